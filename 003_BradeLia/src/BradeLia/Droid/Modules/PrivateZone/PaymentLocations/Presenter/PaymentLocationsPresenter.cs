@@ -1,0 +1,141 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+
+using Android.Content;
+using Android.Gms.Extensions;
+using Android.Util;
+using Bussines.Base;
+using Bussines.Facade;
+using Data.models.Response.Payment;
+using Data.models.Response.Payment.Retrieve;
+using Data.services.Result;
+using BradeLia.Droid.Modules.PrivateZone.PaymentLocations.IView;
+using Microsoft.IdentityModel.Tokens;
+using Xamarin.Essentials;
+using BradeLia.Droid.Modules.Core;
+using BradeLia.Droid.Modules.SSLExceptionManager;
+using Permission = Android.Content.PM.Permission;
+using Android.Graphics;
+
+namespace BradeLia.Droid.Modules.PrivateZone.PaymentLocations.Presenter
+{
+    /// <summary>
+    /// Loads payment points and derives the category list used for the filter spinner from them.
+    /// </summary>
+    public class PaymentLocationsPresenter : BasePresenter
+    {
+        private IPaymentLocationsView view;
+
+        private List<GetPaymentPointsListaPuntosPago> paymentLocationList;
+
+        public PaymentLocationsPresenter(IPaymentLocationsView view)
+        {
+            this.view = view;
+        }
+
+        public async Task LoadPaymentLocations()
+        {
+            // Empty config, city and type are passed to ask for the points without filtering.
+            string configToUse = string.Empty;
+            string city = string.Empty;
+            string type = string.Empty;
+            ServiceResponse result = null;
+            result = await PaymentBusinessFacade.Instance.GetPaymentPoints(configToUse, city, type);
+
+            var reader = SSLExceptionManagerCore.RetrieveResponse(result, this);
+            if(reader.Result) {
+                return;
+            }
+
+            try {
+                //Converte o retorno
+                var resultConvert = result.Success ? (GetPaymentPointsResponse)result.ResponseBody : null;
+
+                if (resultConvert != null)
+                {
+                    view?.SetPaymentLocationsList(resultConvert.Body.ListaPuntosPago);
+                    //Copia para filtragem posteriormente
+                    paymentLocationList = resultConvert.Body.ListaPuntosPago;
+                    //Realiza a atualização das categorias do spinner
+                    GetCategories();
+                }
+
+            } catch(Exception ex) {
+                Log.Debug($"{nameof(PaymentLocationsPresenter)}->catch::{nameof(LoadPaymentLocations)}", ex.Message);
+            }
+        }
+
+        public override void OnDestroy()
+        {
+            view = null;
+        }
+
+        public async Task checkLocationsPermission(PermissionStatus location_permissions)
+        {
+                // This assigns only the local parameter, so the caller never sees the granted
+                // status.
+                location_permissions = await Permissions.RequestAsync<Permissions.LocationWhenInUse>();
+                Log.Debug(nameof(PaymentLocationsPresenter), "Permission Location Is: " + location_permissions);
+        }
+
+        public async Task GetCategories(string city = "")
+        {//Seleciona os tipos das categorias vinda da Api
+            List<string> allTypesList;
+
+            // With a city set, grouping by Ciudad == city gives at most two groups, true and
+            // false, so only up to two types come out. Without a city there is one type per city,
+            // taken from that city's first point.
+            if (!string.IsNullOrEmpty(city))
+            {
+                allTypesList = paymentLocationList
+                    .GroupBy(x => x.Ciudad == city)
+                    .Select(group => group.First().Tipo)
+                    .ToList();
+            }
+            else
+            {
+                allTypesList = paymentLocationList
+                .GroupBy(x => x.Ciudad)
+                    .Select(group => group.First().Tipo)
+                    .ToList();
+            } 
+
+            view?.SetCategoriesList(allTypesList.Distinct().ToList());
+        }
+
+        internal async Task SetPaymentPointsAndBranches()
+        {
+            //Lista selecionada pelo filtro do usuario
+            var selectedPointList = new List<GetPaymentPointsListaPuntosPago>();
+            selectedPointList.Clear();
+
+            //Itens selecionados pelo usuario para realizar a filtragem
+            var city = view?.GetCitySelected();
+            var category = view?.GetCategorySelected();
+
+            // A point is kept if its city matches or, failing that, its category matches. This is
+            // an OR, not an AND. Item.Ciudad or Tipo being null throws before the try.
+            paymentLocationList.ForEach(item => {
+                var city_found = item.Ciudad.Equals(city);
+                var type_found = item.Tipo.Equals(category);
+                try {
+                    if (city_found) {
+                        selectedPointList.Add(item);
+                    } else if (type_found) {
+                            selectedPointList.Add(item);
+                    }
+                } catch(Exception ex) {
+                    Log.Debug($"{nameof(PaymentLocationsPresenter)}::{nameof(SetPaymentPointsAndBranches)}", ex.Message);
+                }
+            });
+        }
+
+        public override void ShowSslExceptionAlert()
+        {
+            view?.NavigateToSslAlert();
+        }
+
+    }
+}

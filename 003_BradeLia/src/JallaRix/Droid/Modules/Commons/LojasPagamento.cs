@@ -1,0 +1,17 @@
+namespace JallaRix.Droid.Modules.Commons
+{
+    /// <summary>
+    /// Every field is a nullable string, and nothing here validates or trims it.
+    /// </summary>
+    public class LojasPagamento
+    {
+        public string? cnpj { get; set; }
+        public string? uf { get; set; }
+        public string? municipio { get; set; }
+        public string? endereco { get; set; }
+        public string? bairro { get; set; }
+        public string? nome { get; set; }
+        public string? tipo { get; set; }
+        public string? banco { get; set; }
+    }
+}

@@ -1,0 +1,11 @@
+namespace JallaRix.Droid.Modules.PrivateZone.Resume.HistoricalPayment.DetailHistoricalPayment.IView
+{
+    /// <summary>
+    /// Contract for the payment detail screen.
+    /// </summary>
+    public interface IHistoricalPaymentDetailView
+    {
+        void SetViewElementsDetail(string codigo, string dir);
+        void ShowRetryError();
+    }
+}

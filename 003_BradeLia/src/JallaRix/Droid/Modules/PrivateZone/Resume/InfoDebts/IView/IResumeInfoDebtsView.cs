@@ -1,0 +1,23 @@
+using Data.models.Response.Supply.Retrive;
+
+namespace JallaRix.Droid.Modules.PrivateZone.Resume.InfoDebts.IView
+{
+    /// <summary>
+    /// Contract for the debt summary card.
+    /// </summary>
+    public interface IResumeInfoDebtsView
+    {
+        /// <summary>
+        /// Shown when there is no debt, with the payment date and the date for the payment method.
+        /// </summary>
+        void ShowNoDebt(string paymentDate, string methodDate);
+        void ShowErrorDebt();
+        void ShowLoading();
+        void NavigateToPayment(bool showSuppliesList);
+        /// <summary>
+        /// One debt and several debts are shown with different layouts.
+        /// </summary>
+        void ShowOneDebt(ListaInformacionSuministroBR_TORNERO listaInformacionSuministroBR_TORNERO);
+        void ShowMultiDebt(ListaInformacionSuministroBR_TORNERO listaInformacionSuministroBR_TORNERO);
+    }
+}

@@ -1,0 +1,10 @@
+namespace JallaRix.Droid.Modules.PrivateZone.Resume.MainView.IView
+{
+    /// <summary>
+    /// Lets the chart open the consumption history.
+    /// </summary>
+    public interface IResumeChart
+    {
+        void NavigateToHistoricalConsumption();
+    }
+}

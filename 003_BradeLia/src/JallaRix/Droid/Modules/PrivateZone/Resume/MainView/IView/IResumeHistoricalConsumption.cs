@@ -1,0 +1,10 @@
+namespace JallaRix.Droid.Modules.PrivateZone.Resume.MainView.IView
+{
+    /// <summary>
+    /// Lets the consumption summary open the consumption history.
+    /// </summary>
+    public interface IResumeHistoricalConsumption
+    {
+        void NavigateToHistoricalConsumption();
+    }
+}

@@ -1,0 +1,11 @@
+namespace JallaRix.Droid.Modules.PrivateZone.Resume.MainView.IView
+{
+    /// <summary>
+    /// Lets the debt card open the payment screens.
+    /// </summary>
+    public interface IResumeInfoDebtsContainer
+    {
+        void NavigateToPayment(bool showSuppliesList);
+        void NavigateToHistoricalPayment();
+    }
+}

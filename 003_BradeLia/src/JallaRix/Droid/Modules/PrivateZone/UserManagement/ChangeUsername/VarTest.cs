@@ -1,0 +1,10 @@
+namespace JallaRix.Droid.Modules.PrivateZone.UserManagement.ChangeUsername
+{
+    /// <summary>
+    /// Holds a single release flag.
+    /// </summary>
+    public struct VarTest
+    {
+        public bool release;        
+    }
+}

@@ -1,0 +1,11 @@
+namespace JallaRix.Droid.Modules.PublicZone.UserManagement.CompletionConsent.IView
+{
+    /// <summary>
+    /// Contract for the completion consent screen.
+    /// </summary>
+    public interface ICompletionConsentView
+    {
+        void NavigateToHome();
+        void NavigateToMerge();
+    }
+}

@@ -1,0 +1,101 @@
+using Data.models.Home;
+using Data.models.Logger;
+using Data.models.ManageLocalData;
+using Data.models.Response;
+using Data.models.Response.Client;
+using Data.models.Response.Consumption.Retrieve;
+using Data.models.Response.Debt.Retrieve;
+using Data.models.Response.Invoice.Retrieve;
+using Data.models.Response.Notification;
+using Data.models.Response.Payment.Retrieve;
+using Data.models.Response.Payment_method.Retrieve;
+using Data.models.Response.SmartMeter.WeeklyConsumption;
+using Data.models.Response.Supply.Retrive;
+using Data.models.Response.Supply.Retrive.SupplyGeneralDataPE;
+using Data.models.Response.User.Retrieve;
+using Data.models.Security;
+using Data.models.Session;
+using Data.models.SmartMeter;
+using Realms;
+using Realms.Schema;
+
+/// <summary>
+/// Registers the stored record types with Realm as the default schema.
+/// </summary>
+internal class RealmModuleInitializer
+{
+	/// <summary>
+	/// Preserve keeps the linker from stripping this method, which otherwise has no visible
+	/// callers.
+	/// </summary>
+	[Preserve]
+	public static void Initialize()
+	{
+		// Only types listed here are part of the default schema, so a new stored record class must
+		// be added or Realm will reject it. Nested types such as SSLPinningKeys.DomainList need
+		// their own entry too. The list covers session, security, supply, invoice, debt, payment,
+		// consumption and notification records for several regional variants.
+		RealmSchema.AddDefaultTypes(new[]
+		{
+			typeof(SmartMeterData),
+			typeof(UserSession),
+			typeof(SSLPinningKeys),
+			typeof(SSLPinningKeys.DomainList),
+			typeof(Header),
+			typeof(AccountInfo),
+			typeof(GetProfileBody),
+			typeof(DatosMedidor),
+			typeof( DatosPropietario),
+			typeof(DatosVelocidad),
+			typeof(InformacionDetalleCompensacion),
+			typeof(ListaFacturasAPagar),
+			typeof(ListaFacturasAPagarBR_TORNERO),
+			typeof(ListaInformacionSuministro),
+			typeof(ListaInformacionSuministroFaro),
+			typeof(ListaInformacionSuministroBRZendetor),
+			typeof(ListaInformacionSuministroBR_TORNERO),
+			typeof(ListaInformacionSuministroBR_RIO),
+			typeof(SupplyDetailBody),
+			typeof(SupplyGeneralDataBody),
+			typeof(SupplyGeneralDataBodyBRZendetor),
+			typeof(SupplyGeneralDataBodyBR_TORNERO),
+			typeof(SupplyGeneralDataBodyBR_RIO),
+			typeof(SupplyInfoBody),
+			typeof(DatosGenerales),
+			typeof(SupplyGeneralDataBodyPE),
+			typeof(Day),
+			typeof(Deuda),
+			typeof(GetHistoricalPaymentsListaPagos),
+			typeof(ListNotifications),
+			typeof(GetHistoricalInvoicesListaFactura),
+			typeof(GetHistoricalInvoicesListaFacturaFaro),
+			typeof(GetDebtsByServiceListFaro),
+			typeof(GetDebtsByServiceListModel),
+			typeof(GetDebtsByServiceResponseFaro),
+			typeof(GetDebtsByServiceResponseBodyFaro),
+			typeof(GetHistoricalConsumptionsListaBR_TORNERO),
+			typeof(GetHistoricalConsumptionsListaBR_RIO),
+			typeof(ListaConsumo),
+			typeof(ListaConsumoFaro),
+			typeof(MunicipalitiesList),
+			typeof(AnonymousUserData),
+			typeof(ManageLocalData),
+               typeof(ErrorMessage),
+			typeof(DebtsResponse),
+			typeof(DigitalTicketStatus),
+			typeof(HistoricalConsumptions),
+			typeof(HistoricalConsumptionsFaro),
+			typeof(HistoricalConsumptionsBR_TORNERO),
+			typeof(HistoricalConsumptionsBR_RIO),
+			typeof(HistoricalConsumptionsByYear),
+			typeof(HistoricalConsumptionsByYearFaro),
+			typeof(HistoricalConsumptionsByYearBR_TORNERO),
+			typeof(HistoricalConsumptionsByYearBR_RIO),
+			typeof(HistoricalInvoices),
+			typeof(HistoricalInvoicesFaro),
+			typeof(HistoricalPayments),
+			typeof(ListaSuministro),
+			typeof(SupplyPrincipal)
+		});
+	}
+}

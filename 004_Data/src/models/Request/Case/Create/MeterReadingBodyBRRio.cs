@@ -1,0 +1,26 @@
+namespace Data.models.Request.Case.Create
+{
+    /// <summary>
+    /// Same members as MeterReadingBodyBRTornero, kept as a separate type.
+    /// </summary>
+    public class MeterReadingBodyBRRio
+    {
+        public string? NumeroSuministro { get; set; }
+        public string? MesReferencia { get; set; }
+        public string? AnioReferencia { get; set; }
+        public string? NombreRemitente { get; set; }
+        public string? TelefonoRemitente { get; set; }
+        public string? FechaLectura { get; set; }
+        public string? LecturaConsumida { get; set; }
+        public string? LecturaInjectada { get; set; }
+        public string? LecturaPunta { get; set; }
+        public string? LecturaNoPunta { get; set; }
+        public string? LecturaIntermedia { get; set; }
+        public string? Tipo { get; set; }
+        public string? LecturaConfirmada { get; set; }
+        /// <summary>
+        /// Null unless assigned; the property name is the JSON key.
+        /// </summary>
+        public string evvanixID { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+namespace Data.models.Request.User.Retrieve{
+    /// <summary>
+    /// Token refresh body. The snake_case names are the JSON keys.
+    /// </summary>
+    public class RefreshTokenBody{
+        public string refresh_token { get; set; }
+        public string grand_type { get; set; }
+    }
+}

@@ -1,0 +1,19 @@
+namespace Data.models.Response.Case.Retrieve
+{
+    /// <summary>
+    /// Same shape as the TORNERO list item; keeping the types separate lets each region's contract
+    /// change alone.
+    /// </summary>
+    public class CaseRetrieveListaSolicitud2BR_RIO
+    {
+        public string FechaEsperadaResolucion { get; set; }
+        public long NumeroSuministro { get; set; }
+        public string Detalle { get; set; }
+        public string Estado { get; set; }
+        public string FechaApertura { get; set; }
+        public string FechaCierre { get; set; }
+        public string Notas { get; set; }
+        public long NumeroProtocolo { get; set; }
+        public string SolicitudSubTipo { get; set; }
+    }
+}
