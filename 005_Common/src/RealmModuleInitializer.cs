@@ -1,6 +1,5 @@
 using Data.models.Session;
 using Realms;
-using Realms.Logging;
 using Realms.Schema;
 using Data.models.Security;
 using Data.models.Response.Supply.Retrive;

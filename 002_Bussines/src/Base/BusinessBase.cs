@@ -180,6 +180,26 @@ namespace Bussines.Base
         }
 
         /// <summary>
+        /// Preparar la cabecera con el origen del sistema dado y la posición 0
+        /// </summary>
+        internal static Header PrepareHeader(string methodName, string originSystem) => PrepareHeader(methodName, originSystem, 0, string.Empty, string.Empty);
+
+        /// <summary>
+        /// Preparar la cabecera con el tipo de origen (OH / BR) como origen del sistema
+        /// </summary>
+        internal static Header PrepareHeader(string methodName, OriginType originType) => PrepareHeader(methodName, originType.ToString());
+
+        /// <summary>
+        /// Preparar la cabecera con el origen del sistema dado y el tipo de origen como código de sistema
+        /// </summary>
+        internal static Header PrepareHeader(string methodName, string originSystem, OriginType originType)
+        {
+            Header header = PrepareHeader(methodName, originSystem);
+            header.CodSistema = originType.ToString();
+            return header;
+        }
+
+        /// <summary>
         /// Preparar la cabecera principal de la petición de servicios con Realm
         /// </summary>
         /// <param name="methodName">Nombre de la funcion a llamar del lado del Web Service externo</param>

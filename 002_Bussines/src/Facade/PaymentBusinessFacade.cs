@@ -43,7 +43,7 @@ namespace Bussines.Facade
             var getHistoricalPaymentsRequest = new GetHistoricalPaymentsRequest();
             // Historical payments use version tag 1, unlike payment points and payment profile,
             // which use 0.
-            var head = PrepareHeader(requestMethod: "getHistoricalPayments", versionTagId: 1);
+            var head = PrepareHeader(methodName: "getHistoricalPayments", position: 1);
             var body = PrepareBodyHistoricalPayments(NumeroSuministro, FechaInicio, FechaFin);
             getHistoricalPaymentsRequest.Body = body;
             getHistoricalPaymentsRequest.Header = head;
@@ -78,7 +78,7 @@ namespace Bussines.Facade
                 return returnMsg;
             }
             var getPaymentPointsRequest = new GetPaymentPointsRequest();
-            var head = PrepareHeader(requestMethod: "getPaymentPoints", versionTagId: 0);
+            var head = PrepareHeader(methodName: "getPaymentPoints", position: 0);
             var body = PrepareBodyGetPaymentPoints(CodigoMunicipio, Direccion, Tipo);
             getPaymentPointsRequest.Body = body;
             getPaymentPointsRequest.Header = head;

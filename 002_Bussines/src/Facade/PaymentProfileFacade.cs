@@ -40,7 +40,7 @@ namespace Bussines.Facade
             }
 
             var getPaymentProfileRequest = new GetPaymentProfileRequest();
-            var head = PrepareHeader(requestMethod : "getPaymentProfile" , versionTagId : 0);
+            var head = PrepareHeader(methodName: "getPaymentProfile", position: 0);
             var body = PrepareBodyPaymentsProfile(docNumber, installationNumber);
             getPaymentProfileRequest.Body = body;
             getPaymentProfileRequest.Header = head;

@@ -1,13 +1,11 @@
 using System.Threading.Tasks;
 using Bussines.Base;
-using Bussines.Exception;
 using Bussines.Properties;
 using Common.functions;
 using Common.functions.Security;
 using Data.models.Request;
 using Data.models.Request.Supply.Retrieve;
 using Data.models.Request.Supply.Update;
-using Data.models.Security.SSLPinningKeys;
 using Data.services.Base;
 using Data.services.Delegate;
 using Data.services.Result;

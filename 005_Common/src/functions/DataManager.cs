@@ -129,7 +129,7 @@ namespace Common.functions
 
         public static bool IsCreatedOrUpdated = false;
 
-        public static DireccionXY requestDirectionXY { get; set; }
+        public static Data.models.Request.Case.Create.DireccionXY requestDirectionXY { get; set; }
 
         public static Resultado directionSelected { get; set; }
 

@@ -6,7 +6,7 @@ using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using System.Linq;
 using Realms;
-using static Data.models.Response.Supply.Retrive;
+using Data.models.Response.Supply.Retrive;
 using Data.models.Home;
 using Data.models.ManageLocalData;
 using Data.models.Session;

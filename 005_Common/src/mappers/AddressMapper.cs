@@ -1,6 +1,7 @@
 using Data.models.Request.Case.Create;
 using Data.models.Response.Address;
 using System;
+using DireccionXY = Data.models.Request.Case.Create.DireccionXY;
 
 namespace Common.mappers
 {

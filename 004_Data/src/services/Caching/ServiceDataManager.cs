@@ -60,23 +60,25 @@ namespace Data.services.Caching
         //Diccionario inicial de los servicios que hacen uso del accesstoken UAT para paso a futuro
         public static Dictionary<string, string> AccessTokenUATURLs = new Dictionary<string, string>
         {
-            { "registration", "https://api-qual.example/api/registration/oauth2" },
-            { "migration", "https://api-qual.example/api/migration/oauth2" },
-            { "provisioning", "https://api-qual.example/api/provisioning/oauth2" },
-            { "profile", "https://api-qual.example/api/profile/oauth2" },
-            { "backoffice", "https://api-qual.example/api/backoffice/oauth2" },
-            { "social", "https://api-qual.example/api/social/oauth2" },
+            { "registration", ServicesConstants.BACKEND_URL + "/api/registration/oauth2" },
+            { "migration", ServicesConstants.BACKEND_URL + "/api/migration/oauth2" },
+            { "provisioning", ServicesConstants.BACKEND_URL + "/api/provisioning/oauth2" },
+            { "profile", ServicesConstants.BACKEND_URL + "/api/profile/oauth2" },
+            { "backoffice", ServicesConstants.BACKEND_URL + "/api/backoffice/oauth2" },
+            { "social", ServicesConstants.BACKEND_URL + "/api/social/oauth2" },
+            { "changeStatus", ServicesConstants.BACKEND_URL + "/api/backoffice/oauth2" },
         };
 
         //Diccionario inicial de los servicios que hacen uso del accesstoken PROD para paso a futuro
         public static Dictionary<string, string> AccessTokenURLs = new Dictionary<string, string>
         {
-            { "registration", "https://api-prod.example/api/registration/oauth2" },
-            { "migration", "https://api-prod.example/api/migration/oauth2" },
-            { "provisioning", "https://api-prod.example/api/provisioning/oauth2" },
-            { "profile", "https://api-prod.example/api/profile/oauth2" },
-            { "backoffice", "https://api-prod.example/api/backoffice/oauth2" },
-            { "social", "https://api-prod.example/api/social/oauth2" },
+            { "registration", ServicesConstants.BACKEND_URL + "/api/registration/oauth2" },
+            { "migration", ServicesConstants.BACKEND_URL + "/api/migration/oauth2" },
+            { "provisioning", ServicesConstants.BACKEND_URL + "/api/provisioning/oauth2" },
+            { "profile", ServicesConstants.BACKEND_URL + "/api/profile/oauth2" },
+            { "backoffice", ServicesConstants.BACKEND_URL + "/api/backoffice/oauth2" },
+            { "social", ServicesConstants.BACKEND_URL + "/api/social/oauth2" },
+            { "changeStatus", ServicesConstants.BACKEND_URL + "/api/backoffice/oauth2" },
         };
 
         //Diccionario inicial de los servicios que hacen uso del token en la consola, para futuras renovaciones.            

@@ -14,7 +14,7 @@ namespace Data.services.Delegate
 
         public async Task<ServiceResponse> GetDetailsAboutApplication(string country, string bundle)
         {
-            var serviceResponse = default(ServiceResponse);
+            var serviceResponse = new ServiceResponse();
             try
             {
                 // Checking connectivity first gives an offline response instead of a failed

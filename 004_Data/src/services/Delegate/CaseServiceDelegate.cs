@@ -4,15 +4,11 @@ using System.Net.Http;
 using Data.services.Base;
 using System.Threading.Tasks;
 using Data.services.Result;
-using Data.services.CachingObj;
 using System.Net;
 using System.Linq;
 using Newtonsoft.Json;
 using Data.services.Caching;
-using Data.services.Notifiers;
 using Data.services.Properties;
-using Data.services.Encoders;
-using Data.services.Utils;
 using Newtonsoft.Json.Linq;
 using Data.models.Request.Case.Create;
 using Data.models.Request.Case.Retrieve;
@@ -21,12 +17,6 @@ using Data.models.Response.Case.Update;
 using Data.models.Request.Case.Update;
 using Data.models.Response.Case.Create;
 using Data.models.Environment;
-using Data.services.Encoders.TokenObj;
-using Data.services.Encoders.TokenObj.Base;
-using Data.models.Response.Case.Cancel;
-using Data.models.Request.Case.Cancel;
-using Data.models.Request.MasterData;
-using Data.models.Response.MasterData;
 using Data.models.Response;
 
 namespace Data.services.Delegate

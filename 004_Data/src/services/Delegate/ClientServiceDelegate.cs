@@ -58,7 +58,7 @@ namespace Data.services.Delegate
                     {
                         PrepareClient(token);
 
-                        String uriPath = ObjetctModelEnvironment.RETRIEVE_PATH;
+                        ObjetctModelEnvironment uriPath = ObjetctModelEnvironment.RETRIEVE_PATH;
 
                         StringContent requestBody = new StringContent(JsonConvert.SerializeObject(request), Encoding.UTF8, "application/json");
 
@@ -154,7 +154,7 @@ namespace Data.services.Delegate
                     {
                         PrepareClient(token);
 
-                        String uriPath = ObjetctModelEnvironment.RETRIEVE_PATH;
+                        ObjetctModelEnvironment uriPath = ObjetctModelEnvironment.RETRIEVE_PATH;
 
                         StringContent requestBody = new StringContent(JsonConvert.SerializeObject(request), Encoding.UTF8, "application/json");
 
@@ -230,7 +230,7 @@ namespace Data.services.Delegate
                     {
                         PrepareClient(token);
 
-                        String uriPath = ObjetctModelEnvironment.RETRIEVE_PATH;
+                        ObjetctModelEnvironment uriPath = ObjetctModelEnvironment.RETRIEVE_PATH;
 
                         StringContent requestBody = new StringContent(JsonConvert.SerializeObject(request), Encoding.UTF8, "application/json");
 
@@ -305,7 +305,7 @@ namespace Data.services.Delegate
                     {
                         PrepareClient(token);
 
-                        String uriPath = ObjetctModelEnvironment.RETRIEVE_PATH;
+                        ObjetctModelEnvironment uriPath = ObjetctModelEnvironment.RETRIEVE_PATH;
 
                         StringContent requestBody = new StringContent(JsonConvert.SerializeObject(request), Encoding.UTF8, "application/json");
 
@@ -383,7 +383,7 @@ namespace Data.services.Delegate
                     {
                         PrepareClient(token);
 
-                        String uriPath = ObjetctModelEnvironment.RETRIEVE_PATH;
+                        ObjetctModelEnvironment uriPath = ObjetctModelEnvironment.RETRIEVE_PATH;
 
                         StringContent requestBody = new StringContent(JsonConvert.SerializeObject(request), Encoding.UTF8, "application/json");
 

@@ -6,7 +6,6 @@ using System.Threading.Tasks;
 using Data.models.Environment;
 using Data.models.Request.Debt.Retrieve;
 using Data.models.Request.Debt.Update;
-using Data.models.Response.Debt.Create;
 using Data.models.Response.Debt.Retrieve;
 using Data.models.Response.Debt.Update;
 using Data.services.Base;

@@ -32,9 +32,9 @@ namespace Data.services.Delegate
         /// </summary>
         public async Task<ServiceResponse> GetNotifications(NotificationsRequest request)
         {
-            // ServiceResponse is assigned field by field below, so it is assumed to be a struct;
-            // default gives an all-zero, unsuccessful starting value.
-            ServiceResponse result = default(ServiceResponse);
+            // ServiceResponse is assigned field by field below; a new one starts all-zero and
+            // unsuccessful.
+            ServiceResponse result = new ServiceResponse();
             try
             {
                 if (GetNetworkStatus())
@@ -111,7 +111,7 @@ namespace Data.services.Delegate
         /// </summary>
         public async Task<ServiceResponse> UpdatedNotifications(NotificationsUpdatedRequest request)
         {
-            ServiceResponse result = default(ServiceResponse);
+            ServiceResponse result = new ServiceResponse();
             try
             {
                 if (GetNetworkStatus())

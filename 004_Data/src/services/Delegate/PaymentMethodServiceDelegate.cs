@@ -33,7 +33,7 @@ namespace Data.services.Delegate
         /// </summary>
         public async Task<ServiceResponse> GetDebts(GetDebtsRequest request)
         {
-            ServiceResponse result = default(ServiceResponse);
+            ServiceResponse result = new ServiceResponse();
             try
             {
                 if (GetNetworkStatus())
@@ -305,7 +305,7 @@ namespace Data.services.Delegate
         /// </summary>
         public async Task<ServiceResponse> GetPaymentMethods(GetPaymentMethodsResquest request, string ORIGIN_SYSTEM = null)
         {
-            ServiceResponse result = default(ServiceResponse);
+            ServiceResponse result = new ServiceResponse();
             try
             {
                 if (GetNetworkStatus())

@@ -1,9 +1,6 @@
-using Data.models.Element;
 using Data.models.Environment;
 using Data.models.Request.User.Create;
 using Data.models.Request.User.Update;
-using Data.models.Response.Reto.PaymentMethods;
-using Data.models.Response.Tenant;
 using Data.models.Response.User;
 using Data.models.Response.User.Create;
 using Data.models.Response.User.Update;

@@ -1,6 +1,5 @@
 using Data.models.Environment;
 using Data.models.Request.User.Create;
-using Data.models.Response.RegistrationFast;
 using Data.models.Response.User.Create;
 using Data.services.Base;
 using Data.services.Caching;

@@ -3,7 +3,6 @@ using Data.models.Response.Maps;
 using Data.services.Base;
 using Data.services.Caching;
 using Data.services.Properties;
-using Data.services.Request;
 using Data.services.Result;
 using Newtonsoft.Json;
 using Plugin.Connectivity;

@@ -1,6 +1,5 @@
 using Data;
 using Data.models.Security;
-using Data.models.Security.Settings;
 using System;
 using System.Collections.Generic;
 using System.Linq;

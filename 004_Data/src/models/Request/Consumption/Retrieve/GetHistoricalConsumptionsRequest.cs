@@ -1,4 +1,3 @@
-using Data.models.Unused;
 
 namespace Data.models.Request.Consumption.Retrieve
 {

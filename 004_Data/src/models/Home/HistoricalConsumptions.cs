@@ -1,0 +1,8 @@
+using Realms;
+
+namespace Data.models.Home
+{
+    public class HistoricalConsumptions : RealmObject
+    {
+    }
+}

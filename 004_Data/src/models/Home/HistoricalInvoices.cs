@@ -1,0 +1,12 @@
+using Realms;
+using System.Collections.Generic;
+using Data.models.Response.Invoice.Retrieve;
+
+namespace Data.models.Home
+{
+    public class HistoricalInvoices : RealmObject
+    {
+        public List<GetHistoricalInvoicesListaFactura> ListInvoices { get; set; }
+        public string Year { get; set; }
+    }
+}

@@ -1,0 +1,6 @@
+namespace Data.models.Home
+{
+    public class SelectedChannel
+    {
+    }
+}

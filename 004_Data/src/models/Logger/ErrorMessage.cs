@@ -1,0 +1,8 @@
+using Realms;
+
+namespace Data.models.Logger
+{
+    public class ErrorMessage : RealmObject
+    {
+    }
+}

@@ -1,0 +1,8 @@
+using Realms;
+
+namespace Data.models.ManageLocalData
+{
+    public class AnonymousUserData : RealmObject
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Data.models.Request.Case.Create
+{
+    public class NewRequestReconnectionBodyInformacionContacto
+    {
+    }
+}

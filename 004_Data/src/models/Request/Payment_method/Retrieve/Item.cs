@@ -1,0 +1,6 @@
+namespace Data.models.Request.Payment_method.Retrieve
+{
+    public class Item
+    {
+    }
+}

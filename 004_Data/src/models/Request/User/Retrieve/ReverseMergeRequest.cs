@@ -1,0 +1,6 @@
+namespace Data.models.Request.User.Retrieve
+{
+    public class ReverseMergeRequest
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Data.models.Response.Client
+{
+    public class ClientNumberResponse
+    {
+    }
+}

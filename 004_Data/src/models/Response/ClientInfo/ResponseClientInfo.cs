@@ -1,0 +1,6 @@
+namespace Data.models.Response.ClientInfo
+{
+    public class ResponseClientInfo
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Data.models.Response.Consumption.Retrieve
+{
+    public class GetHourlyRangeConsumptionResponse
+    {
+    }
+}

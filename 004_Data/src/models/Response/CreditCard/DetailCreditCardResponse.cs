@@ -1,0 +1,6 @@
+namespace Data.models.Response.CreditCard
+{
+    public class DetailCreditCardResponse
+    {
+    }
+}

@@ -1,0 +1,8 @@
+using Realms;
+
+namespace Data.models.Response.Debt.Retrieve
+{
+    public class GetDebtsByServiceResponseBodyFaro : RealmObject
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Data.models.Response.Debt.Update
+{
+    public class SetDebtsParcelOptionsResponseCOLFaro
+    {
+    }
+}

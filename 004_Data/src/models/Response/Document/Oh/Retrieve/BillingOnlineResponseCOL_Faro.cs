@@ -1,0 +1,6 @@
+namespace Data.models.Response.Document.Oh.Retrieve
+{
+    public class BillingOnlineResponseCOL_Faro
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Data.models.Response.Emergency.Retrieve
+{
+    public class DeadlineLackLightResponse
+    {
+    }
+}

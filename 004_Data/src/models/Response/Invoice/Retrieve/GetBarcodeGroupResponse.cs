@@ -1,0 +1,6 @@
+namespace Data.models.Response.Invoice.Retrieve
+{
+    public class GetBarcodeGroupResponse
+    {
+    }
+}

@@ -1,0 +1,8 @@
+using Realms;
+
+namespace Data.models.Response.Invoice.Retrieve
+{
+    public class GetHistoricalInvoicesListaFacturaFaro : RealmObject
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Data.models.Response.Maps
+{
+    public class Sucursal
+    {
+    }
+}

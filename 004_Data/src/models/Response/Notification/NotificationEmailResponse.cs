@@ -1,0 +1,6 @@
+namespace Data.models.Response.Notification
+{
+    public class NotificationEmailResponse
+    {
+    }
+}

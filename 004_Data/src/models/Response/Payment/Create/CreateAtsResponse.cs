@@ -1,0 +1,6 @@
+namespace Data.models.Response.Payment.Create
+{
+    public class CreateAtsResponse
+    {
+    }
+}

@@ -1,0 +1,8 @@
+using Realms;
+
+namespace Data.models.Response.Payment.Retrieve
+{
+    public class GetHistoricalPaymentsListaPagos : RealmObject
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Data.models.Response.Payment_method.Retrieve
+{
+    public class GetPaymentMethodsResponse
+    {
+    }
+}

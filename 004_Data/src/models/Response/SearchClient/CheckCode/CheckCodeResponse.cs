@@ -1,0 +1,6 @@
+namespace Data.models.Response.SearchClient.CheckCode
+{
+    public class CheckCodeResponse
+    {
+    }
+}

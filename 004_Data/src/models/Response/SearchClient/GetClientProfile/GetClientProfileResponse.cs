@@ -1,0 +1,6 @@
+namespace Data.models.Response.SearchClient.GetClientProfile
+{
+    public class GetClientProfileResponse
+    {
+    }
+}

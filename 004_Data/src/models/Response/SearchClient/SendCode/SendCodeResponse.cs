@@ -1,0 +1,6 @@
+namespace Data.models.Response.SearchClient.SendCode
+{
+    public class SendCodeResponse
+    {
+    }
+}

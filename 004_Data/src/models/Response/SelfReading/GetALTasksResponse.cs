@@ -1,0 +1,6 @@
+namespace Data.models.Response.SelfReading
+{
+    public class GetALTasksResponse
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Data.models.Response.SelfReading.GetUriTaskImage
+{
+    public class GetUriTaskImageResponse
+    {
+    }
+}

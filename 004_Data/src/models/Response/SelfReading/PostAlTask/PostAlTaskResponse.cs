@@ -1,0 +1,6 @@
+namespace Data.models.Response.SelfReading.PostAlTask
+{
+    public class PostAlTaskResponse
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Data.models.Response.SelfReading.ProcessAlImage
+{
+    public class ProcessAlImageResponse
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Data.models.Response.SelfReading.UploadImage
+{
+    public class UploadimageResponse
+    {
+    }
+}

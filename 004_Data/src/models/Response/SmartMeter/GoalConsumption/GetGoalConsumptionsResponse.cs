@@ -1,0 +1,6 @@
+namespace Data.models.Response.SmartMeter.GoalConsumption
+{
+    public class GetGoalConsumptionsResponse
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Data.models.Response.SmartMeter.HourlyConsumption
+{
+    public class GetHourlyConsumptionsResponse
+    {
+    }
+}

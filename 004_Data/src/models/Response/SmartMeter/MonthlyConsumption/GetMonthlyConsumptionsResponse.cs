@@ -1,0 +1,6 @@
+namespace Data.models.Response.SmartMeter.MonthlyConsumption
+{
+    public class GetMonthlyConsumptionsResponse
+    {
+    }
+}

@@ -1,0 +1,8 @@
+using Realms;
+
+namespace Data.models.Response.SmartMeter.WeeklyConsumption
+{
+    public class Day : RealmObject
+    {
+    }
+}

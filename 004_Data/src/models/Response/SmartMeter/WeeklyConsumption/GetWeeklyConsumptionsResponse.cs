@@ -1,0 +1,6 @@
+namespace Data.models.Response.SmartMeter.WeeklyConsumption
+{
+    public class GetWeeklyConsumptionsResponse
+    {
+    }
+}

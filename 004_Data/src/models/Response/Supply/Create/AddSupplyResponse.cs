@@ -1,0 +1,6 @@
+namespace Data.models.Response.Supply.Create
+{
+    public class AddSupplyResponse
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Data.models.Response.Supply.Delete
+{
+    public class RemoveSupplyResponse
+    {
+    }
+}

@@ -1,0 +1,8 @@
+using Realms;
+
+namespace Data.models.Response.Supply.Retrive
+{
+    public class ListaInformacionSuministroBR_RIO : RealmObject
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Data.models.Response.Supply.Retrive.SupplyGeneralDataPE.Response
+{
+    public class SupplyGeneralDataResponsePE
+    {
+    }
+}

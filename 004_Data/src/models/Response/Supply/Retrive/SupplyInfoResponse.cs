@@ -1,0 +1,6 @@
+namespace Data.models.Response.Supply.Retrive
+{
+    public class SupplyInfoResponse
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Data.models.Response.User.Create
+{
+    public class GetUserKeyIdAccountsResponse
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Data.models.Response.User.Retrieve
+{
+    public class UserContractInfoResponse
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Data.models.Response.User.Update
+{
+    public class RecoverPasswordResponse
+    {
+    }
+}

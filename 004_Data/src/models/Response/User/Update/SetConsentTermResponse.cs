@@ -1,0 +1,12 @@
+namespace Data.models.Response.User.Update
+{
+    public class SetConsentTermResponse
+    {
+        public SetConsentTermResponseBody Body { get; set; }
+    }
+
+    public class SetConsentTermResponseBody
+    {
+        public string result { get; set; }
+    }
+}

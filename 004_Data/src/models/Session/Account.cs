@@ -1,0 +1,6 @@
+namespace Data.models.Session
+{
+    public class Account
+    {
+    }
+}

@@ -1,0 +1,8 @@
+using Realms;
+
+namespace Data.models.SmartMeter
+{
+    public class SmartMeterData : RealmObject
+    {
+    }
+}
