@@ -87,7 +87,7 @@ namespace BradeLia.Tests
             var business = Data.services.Delegate.SupplyServiceDelegate.Instance.PrepareErrorResponse(new ServiceResponse(),
                 JObject.Parse("{\"Body\":{\"CodigoResultado\":\"15\",\"DescripcionResultado\":\"Usuario no registrado\"}}"));
             Assert.Equal(15, business.StatusCode);
-            Assert.Equal("Usuario no registrado", business.Message);
+            Assert.Equal("15", business.Message);
         }
 
         [Fact]

@@ -21,5 +21,8 @@ namespace Xamarin.Essentials
     public static class DeviceInfo
     {
         public static DevicePlatform Platform => DevicePlatform.Android;
+
+        /// <summary>The Android version of the stand-in device (Android 13, as Build.VERSION.SdkInt).</summary>
+        public static System.Version Version => new System.Version(13, 0);
     }
 }

@@ -195,7 +195,7 @@ namespace BradeLia.Droid
         /// <summary>
         /// Defines the <see cref="Layout" />
         /// </summary>
-        public class Layout
+        public partial class Layout
         {
             // aapt resource value: 0x7f0e0000
             public const int abc_action_bar_title_item = 2131623936;

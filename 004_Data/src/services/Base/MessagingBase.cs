@@ -22,10 +22,10 @@ namespace Data.services.Base
         }
 
         /// <summary>
-        /// One static client per closed generic type T, pointing at the fixed messaging database
-        /// root.
+        /// One static client per closed generic type T, pointing at the messaging database root of
+        /// the backend.
         /// </summary>
-        private static readonly FirebaseClient firebaseClient = new FirebaseClient("https://messaging-app.example/");
+        private static readonly FirebaseClient firebaseClient = new FirebaseClient(ServicesConstants.BACKEND_URL + "/messaging/");
         internal static FirebaseClient FirebaseClient { get { return firebaseClient; } }
     }
 }

@@ -179,14 +179,14 @@ namespace Data.services.Base
         }
 
         /// <summary>
-        /// Respuesta de negocio con un CodigoResultado que no es de éxito: el código, si es numérico,
-        /// queda en StatusCode, la descripción en Message y el cuerpo en ResponseBody.
+        /// Respuesta de negocio con un CodigoResultado que no es de éxito: el código queda en
+        /// Message (y en StatusCode si es numérico) y la descripción en ResponseBody.
         /// </summary>
         public ServiceResponse PrepareErrorResponse(ServiceResponse serviceResponse, JObject json)
         {
             var body = json[ServicesConstants.BODY] ?? json;
-            serviceResponse.Message = body[ServicesConstants.DESCRIPCION_RESULTADO]?.ToString();
-            serviceResponse.ResponseBody = body.ToString();
+            serviceResponse.Message = body[ServicesConstants.CODIGO_RESULTADO]?.ToString();
+            serviceResponse.ResponseBody = body[ServicesConstants.DESCRIPCION_RESULTADO]?.ToString();
             if (int.TryParse(body[ServicesConstants.CODIGO_RESULTADO]?.ToString(), out int code))
                 serviceResponse.StatusCode = code;
             serviceResponse.Success = false;

@@ -41,7 +41,7 @@ namespace Data.services.Delegate
                     // environment throws KeyNotFoundException, which the catch converts into an
                     // error response.
                     var env = ServicesConstants.SERVICE_URL[ServicesConstants.TYPE_SERVICE[typeof(EmergencyServiceDelegate)]];
-                    var url = env.PRD ? "https://api-prod.utility.example" : "https://api-qual.utility.example";
+                    var url = ServicesConstants.BACKEND_URL;
                     url += "/emergencies/PowerOn/retrieve";
 
                     var token = await CallToken(env);
@@ -132,7 +132,7 @@ namespace Data.services.Delegate
                     // path below resolves against the gateway chosen here.
                     HttpClient httpClientAMI = new HttpClient();
 
-                    string baseAddress = env.PRD ? "https://rest-gateway-pro.example" : "https://rest-gateway-dev.example";
+                    string baseAddress = ServicesConstants.BACKEND_URL;
                     httpClientAMI.BaseAddress = new Uri(baseAddress);
 
                     // The credentials passed to PrepareEmergencies follow the same PRD flag that

@@ -303,16 +303,13 @@ namespace Data.services.Delegate
         }
 
         /// <summary>
-        /// Builds the authorize link for a provider; the country sets client_id, and the PRD flag
-        /// picks the host.
+        /// Builds the authorize link for a provider; the country sets client_id.
         /// </summary>
         public string GetURLSocialLogin(string provider, string country)
         {
             ModelEnvironmentUID model = ServicesConstants.SERVICE_URL_UID[ServicesConstants.TYPE_SERVICE_UID[Instance.GetType()]];
 
-            // The test authorize host sits on port 9443, the production host on the default HTTPS
-            // port.
-            string loginUrl = model.PRD ? "https://accounts.identity.example/oauth2/authorize" : "https://accounts-test.identity.example:9443/oauth2/authorize";
+            string loginUrl = ServicesConstants.BACKEND_URL + "/oauth2/authorize";
 
             // Values are inserted without URL-encoding, so provider and client id must not contain
             // reserved query characters.
@@ -328,7 +325,7 @@ namespace Data.services.Delegate
         {
             ModelEnvironmentUID model = ServicesConstants.SERVICE_URL_UID[ServicesConstants.TYPE_SERVICE_UID[Instance.GetType()]];
 
-            string loginUrl = model.PRD ? "https://accounts.identity.example/oauth2/authorize" : "https://accounts-test.identity.example:9443/oauth2/authorize";
+            string loginUrl = ServicesConstants.BACKEND_URL + "/oauth2/authorize";
 
             loginUrl += $"?response_type=code&client_id={GetClientId(country, model)}";
 

@@ -134,7 +134,7 @@ namespace Data.services.Properties
             { 2, Identity("consent") },
             { 3, Identity("otp") },
             { 4, Identity("migration") },
-            { 5, Identity("migration/evvanixid") },
+            { 5, Identity("migration/evvanixid", "/") },
             { 6, Identity("migration/legacy") },
             { 7, Identity("profile") },
             { 8, Identity("provisioning/change") },
@@ -166,10 +166,14 @@ namespace Data.services.Properties
             PRD = true
         };
 
-        private static ModelEnvironmentUID Identity(string area) => new ModelEnvironmentUID
+        /// <summary>
+        /// Rutas de un servicio de identidad; idSeparator va delante del id que el servicio
+        /// agrega a las rutas de alta, aviso y asociación.
+        /// </summary>
+        private static ModelEnvironmentUID Identity(string area, string idSeparator = "") => new ModelEnvironmentUID
         {
             BASE_PATH = BACKEND_URL + "/identity/" + area,
-            CREATE_PATH = "/create",
+            CREATE_PATH = "/create" + idSeparator,
             RETRIEVE_PATH = "/retrieve",
             RETRIEVE_ENELID_PATH = "/retrieve/",
             UPDATE_PATH = "/update/",
@@ -179,8 +183,8 @@ namespace Data.services.Properties
             REQUEST_PATH = "/request",
             VERIFY_PATH = "/verify",
             AUTOLOGIN_PATH = "/autologin",
-            NOTIFY_PATH = "/notify",
-            ASSOCIATE_PATH = "/associate",
+            NOTIFY_PATH = "/notify" + idSeparator,
+            ASSOCIATE_PATH = "/associate" + idSeparator,
             LOGIN_PATH = "/token",
             CHECK_ACCOUNT_PATH = "/check",
             PRD = true,

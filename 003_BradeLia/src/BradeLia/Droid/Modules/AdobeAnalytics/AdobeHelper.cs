@@ -90,7 +90,7 @@ namespace BradeLia.Droid.Modules.AdobeAnalytics
             }
         }
 
-        public static void TrackScreen(bool isPrivateUser, string origin, string type, Common.functions.AdobeAnalyticsProperties.LevelAction action, string eventName = "", string level = "level2", Dictionary<string, string> newdicionary = null)
+        public static void TrackScreen(bool isPrivateUser, string origin, string type, LevelAction action, string eventName = "", string level = "level2", Dictionary<string, string> newdicionary = null)
         {
             try
             {
@@ -98,7 +98,7 @@ namespace BradeLia.Droid.Modules.AdobeAnalytics
 
                 // Built before FillAdobeData, but its keys are copied afterwards, so they must not
                 // clash with user_login_status, user_id or user_type.
-                Dictionary<string, string> dataProcess = Common.functions.DictionaryProcess.checkTheOrigin(origin, type, eventName, action, level, newdicionary);
+                Dictionary<string, string> dataProcess = DictionaryProcess.checkTheOrigin(origin, type, eventName, action, level, newdicionary);
                 FillAdobeData(ref adobeData);
                 FillDataProcessApp(ref adobeData, dataProcess);
 
@@ -158,13 +158,13 @@ namespace BradeLia.Droid.Modules.AdobeAnalytics
             }
         }
 
-        public static void TrackEvent(bool isPrivateUser, string eventName, string origin, string type, Common.functions.AdobeAnalyticsProperties.LevelAction action, string level = "level2", Dictionary<string, string> newdicionary = null)
+        public static void TrackEvent(bool isPrivateUser, string eventName, string origin, string type, LevelAction action, string level = "level2", Dictionary<string, string> newdicionary = null)
         {
             try
             {
                 var adobeData = GetBaseAdobeData();
 
-                Dictionary<string, string> dataProcess = Common.functions.DictionaryProcess.checkTheOrigin(origin, type, eventName, action, level, newdicionary);
+                Dictionary<string, string> dataProcess = DictionaryProcess.checkTheOrigin(origin, type, eventName, action, level, newdicionary);
                 FillAdobeData(ref adobeData);
                 FillDataProcessApp(ref adobeData, dataProcess);
                 ACPCore.TrackAction(eventName, adobeData);

@@ -3,13 +3,11 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Text;
-using Bussines.Services;
 using Common.functions;
 using Data.models.Request;
-using Data.models.Request.Login;
 using Data.models.Response;
 using Data.models.Response.User.Retrieve;
-using NuGet.Packaging;
+using BradeLia.Droid.Modules.Utils.Extensions;
 using Realms;
 using static BradeLia.Droid.Modules.AdobeAnalytics.AdobeProperties;
 

@@ -1,5 +1,3 @@
-using Data.exceptions.Base;
-
 namespace BradeLia.Droid.Modules.Core
 {
     /// <summary>

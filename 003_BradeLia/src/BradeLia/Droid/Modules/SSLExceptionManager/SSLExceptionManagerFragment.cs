@@ -3,16 +3,11 @@ using Android.OS;
 using Android.Views;
 using Android.Widget;
 using Autofac;
-using DataBaseAccessAndMethodsForMainModules.Repository.Local;
 using BradeLia.Droid.Modules.Core;
-using BradeLia.Droid.Modules.Core.Interfaces;
-using BradeLia.Droid.Modules.SSLExceptionManager.IPresenter;
 using BradeLia.Droid.Modules.SSLExceptionManager.IView;
-using BradeLia.Droid.Modules.SSLExceptionManager.Presenter;
 using BradeLia.Droid.Modules.Utils;
 using BradeLia.Droid.Modules.Utils.Dialogs;
 using System;
-using static DataBaseAccessAndMethodsForMainModules.SecurityPersistence.SecurityPersistence;
 
 namespace BradeLia.Droid.Modules.SSLExceptionManager
 {

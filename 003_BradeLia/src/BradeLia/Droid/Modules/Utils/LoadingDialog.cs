@@ -1,6 +1,7 @@
 using Android.App;
 using Android.Content;
 using Android.Graphics;
+using BradeLia.Droid.Modules.Utils.Dialogs;
 
 namespace BradeLia.Droid.Modules.Utils
 {
@@ -44,6 +45,13 @@ namespace BradeLia.Droid.Modules.Utils
             dialog.SetContentView(Resource.Layout.layout_loading_dialog);
             dialog.Window.SetStatusBarColor(Color.Transparent);
         }
+
+        /// <summary>
+        /// Shows the shared loading dialog over the activity; CloseDialogoLoading closes it.
+        /// </summary>
+        public static void ViewDialogoLoading(Activity activity) => LoadingPresenter.ViewDialogo(activity, null);
+
+        public static void CloseDialogoLoading() => LoadingPresenter.CloseDialogo();
 
         public void OnDestroy()
         {

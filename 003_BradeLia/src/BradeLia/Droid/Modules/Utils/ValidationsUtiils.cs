@@ -1,6 +1,5 @@
 using System;
 using System.Text.RegularExpressions;
-using Data.Enum;
 
 namespace BradeLia.Droid.Modules.Utils
 {

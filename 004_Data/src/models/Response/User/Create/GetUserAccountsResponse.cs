@@ -2,5 +2,6 @@ namespace Data.models.Response.User.Create
 {
     public class GetUserAccountsResponse
     {
+        public User[] Users { get; set; }
     }
 }

@@ -2,5 +2,6 @@ namespace Data.models.Response.User.Create
 {
     public class GetUserKeyIdAccountsResponse
     {
+        public UserKeyId[] Users { get; set; }
     }
 }

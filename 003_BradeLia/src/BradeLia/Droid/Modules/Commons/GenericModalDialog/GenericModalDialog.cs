@@ -2,7 +2,6 @@ using System;
 using Android.OS;
 using Android.Views;
 using BradeLia.Droid.Modules.Core;
-using Mobile_app_maua.Modules.Supply.Add;
 using FragmentTransaction = AndroidX.Fragment.App.FragmentTransaction;
 using Android.Graphics;
 using Android.Widget;
@@ -20,6 +19,7 @@ namespace BradeLia.Droid.Modules.Commons.GenericModalDialog
 
         private Action primaryAction;
         private Action secondaryAction;
+        private Action thenDismissCallback;
         private string messageText;
         private string primaryButtonText = "";
         private string secondaryButtonText = "";
@@ -51,6 +51,14 @@ namespace BradeLia.Droid.Modules.Commons.GenericModalDialog
             this.messageText = messageText;
             this.primaryButtonText = primaryButtonText;
             this.secondaryButtonText = secondaryButtonText;
+        }
+
+        //Construtor para Modal Alert com botão de fechar e ação depois de fechar
+        public GenericModalDialog(string messageText, string primaryButtonText, Action thenDismissCallback, bool showDismissButton = true) {
+            this.messageText = messageText;
+            this.primaryButtonText = primaryButtonText;
+            this.thenDismissCallback = thenDismissCallback;
+            this.showDismissButton = showDismissButton;
         }
 
         /// <summary>
@@ -107,6 +115,7 @@ namespace BradeLia.Droid.Modules.Commons.GenericModalDialog
                 }
                 _buttonCancel.Click += (object sender, EventArgs e) => {
                     dialog.Dismiss();
+                    thenDismissCallback?.Invoke();
                 };
             }
 

@@ -1,6 +1,5 @@
 using Android.Views;
 using Android.Widget;
-using BradeLia.Droid.Modules.Commons.Activities;
 
 namespace BradeLia.Droid.Modules.Commons.Helper
 {

@@ -2,7 +2,6 @@ using Android.Content.PM;
 using Android.Net;
 using Android.OS;
 using Android.Runtime;
-using Android.Telecom;
 using Android.Views;
 using Com.Scottyab.Rootbeer;
 using BradeLia.Droid.Modules.Core;

@@ -1,6 +1,6 @@
 using Android.Content.PM;
 using Common.functions;
-using TorreZoZendetor.Droid.Modules.Utils;
+using BradeLia.Droid.Modules.Utils;
 using Firebase.Messaging;
 using System;
 using System.Linq;

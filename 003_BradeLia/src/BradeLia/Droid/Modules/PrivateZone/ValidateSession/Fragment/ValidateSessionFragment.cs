@@ -49,12 +49,12 @@ namespace BradeLia.Droid.Modules.PrivateZone.ValidateSession.Fragment
             Success();
             // Popping up to this screen inclusive removes it from the back stack, so Back from the
             // home screen does not return here.
-            Navigate(Resource.Id.PrivateHomeFragment).SetAnimation(NavigationAnims.AnimType.TO_LOAD_PAGE).SetPopUpTo(Resource.Id.ValidateSessionFragment, true).Execute();
+            Navigate(Resource.Id.PrivateHomeFragment).SetAnimation(NavigationAnims.AnimType.TO_LOAD_PAGE).SetPopUpTo(Resource.Id.validateSessionFragment, true).Execute();
         }
         private void NavigateToPublicHome()
         {
             Success();
-            Navigate(Resource.Id.PublicHomeFragment).SetAnimation(NavigationAnims.AnimType.TO_LOAD_PAGE).SetPopUpTo(Resource.Id.ValidateSessionFragment, true).Execute();
+            Navigate(Resource.Id.publicHomeFragment).SetAnimation(NavigationAnims.AnimType.TO_LOAD_PAGE).SetPopUpTo(Resource.Id.validateSessionFragment, true).Execute();
         }
 
         public void CloseSession()

@@ -46,7 +46,7 @@ namespace BradeLia.Droid.Modules.PublicZone.Onboarding.Carousel
 
         public CarouselAdapter(FragmentManager fm) : base(fm) { }
 
-        public override Fragment GetItem(int position)
+        public override AndroidX.Fragment.App.Fragment GetItem(int position)
         {
             CarouselItemFragment carouselItemFragment = new CarouselItemFragment(titles[position], messages[position], images[position], backgrounds[position], onClickCarouselItem);
             return carouselItemFragment;

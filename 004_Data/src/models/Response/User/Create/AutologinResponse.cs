@@ -1,0 +1,7 @@
+namespace Data.models.Response.User.Create
+{
+    public class AutologinResponse
+    {
+        public string accessToken { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Data.models.Response.User.Retrieve
+{
+    public class SearchAccountResponse
+    {
+        public AccountInfoResponse[] accounts { get; set; }
+    }
+}

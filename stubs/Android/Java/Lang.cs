@@ -1,0 +1,71 @@
+// Stand-in for the Java.Lang binding types the app uses: a plain base object and exceptions.
+using System;
+
+namespace Java.Lang
+{
+    public class Object : IDisposable
+    {
+        public IntPtr Handle => IntPtr.Zero;
+
+        public void Dispose() { }
+    }
+
+    public class Throwable : System.Exception
+    {
+        public Throwable() { }
+        public Throwable(string message) : base(message) { }
+    }
+
+    public class Exception : Throwable
+    {
+        public Exception() { }
+        public Exception(string message) : base(message) { }
+    }
+
+    public class RuntimeException : Exception
+    {
+        public RuntimeException(string message) : base(message) { }
+    }
+
+    public class IllegalArgumentException : RuntimeException
+    {
+        public IllegalArgumentException(string message) : base(message) { }
+    }
+
+    public class IllegalStateException : RuntimeException
+    {
+        public IllegalStateException(string message) : base(message) { }
+    }
+
+    public interface ICharSequence
+    {
+        string ToString();
+    }
+
+    public class String : Object, ICharSequence
+    {
+        private readonly string value;
+
+        public String(string value) => this.value = value;
+
+        public override string ToString() => value;
+    }
+}
+
+namespace Android.Runtime
+{
+    /// <summary>The app's Resource classes call this from their static constructors; ids are fixed here.</summary>
+    public static class ResourceIdManager
+    {
+        public static void UpdateIdValues() { }
+    }
+
+    [AttributeUsage(AttributeTargets.Parameter | AttributeTargets.ReturnValue | AttributeTargets.Property)]
+    public class GeneratedEnumAttribute : Attribute { }
+
+    [AttributeUsage(AttributeTargets.All)]
+    public class PreserveAttribute : Attribute
+    {
+        public bool AllMembers { get; set; }
+    }
+}
