@@ -46,6 +46,8 @@ namespace BradeLia.Tests
             return Backend.Db.Codes[DataManager.VerificationID]["code"].ToString();
         }
 
+        private static string OtherCode(string code) => ((int.Parse(code) + 1) % 1000000).ToString("D6");
+
         /// <summary>
         /// Registers a new account with the body the check-in screen builds, consents loaded as the
         /// public home loads them.
@@ -111,7 +113,7 @@ namespace BradeLia.Tests
         {
             var code = await SendCode("REGISTRATION", "+5521900001111", "PHONE", "codigo@example.com");
 
-            var wrong = await Facade.VerifyOTP(((int.Parse(code) + 1) % 1000000).ToString("D6"));
+            var wrong = await Facade.VerifyOTP(OtherCode(code));
             Assert.False(wrong.Success);
             Assert.Equal(20001, wrong.StatusCode);
 
@@ -141,7 +143,7 @@ namespace BradeLia.Tests
             DataManager.resetID = new KeyValuePair<string, string>("EMAIL", email);
             var code = await SendCode("RESET_PASSWORD", email, "EMAIL", email);
 
-            Assert.Equal(20001, (await Facade.ResetPassword("Nova@2025", "000000" == code ? "111111" : "000000")).StatusCode);
+            Assert.Equal(20001, (await Facade.ResetPassword("Nova@2025", OtherCode(code))).StatusCode);
             Assert.True((await Facade.ResetPassword("Nova@2025", code)).Success);
             Assert.True((await Facade.LoginUser(email, "Nova@2025", "RIO")).Success);
         }

@@ -135,9 +135,8 @@ namespace Data.services.Delegate
                     string baseAddress = ServicesConstants.BACKEND_URL;
                     httpClientAMI.BaseAddress = new Uri(baseAddress);
 
-                    // The credentials passed to PrepareEmergencies follow the same PRD flag that
-                    // picked the base address, so host and credentials always belong to the same
-                    // environment.
+                    // The credentials passed to PrepareEmergencies follow the environment's PRD
+                    // flag.
                     if (env.PRD)
                     {
                         PrepareEmergencies("EMERGENCIES_PRD_CREDENTIALS_PLACEHOLDER", httpClientAMI);
