@@ -165,7 +165,7 @@ namespace Bussines.Facade
                 AccountInfo account = DataManager.RealmInstance.All<AccountInfo>().FirstOrDefault();
                 return await GetUserAccountsParameters(account?.email, account?.personalId, country);
             }
-            return await GetUserAccountsParameters(DataManager.Email, "", country);
+            return await GetUserAccountsParameters(DataManager.Email, DataManager.DocumentNumber, country);
         }
 
         /// <summary>
@@ -237,7 +237,7 @@ namespace Bussines.Facade
         {
             if (ValidateCountryParams())
                 return MinimalParamsResponse();
-            VerifyOTPBody body = new VerifyOTPBody { verificationId = "", code = code, metadata = PrepareMetadata() };
+            VerifyOTPBody body = new VerifyOTPBody { verificationId = DataManager.VerificationID, code = code, metadata = PrepareMetadata() };
             return await RegisterOTPServiceDelegate.Instance.VerifyOTP(body);
         }
         #endregion
@@ -252,7 +252,7 @@ namespace Bussines.Facade
                 return MinimalParamsResponse();
             ResetPasswordRequest request = new ResetPasswordRequest
             {
-                username = "",
+                username = DataManager.resetID.Value,
                 newPassword = newPassword,
                 verificationId = DataManager.VerificationID,
                 code = code,
