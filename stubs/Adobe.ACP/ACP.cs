@@ -1,6 +1,7 @@
 // Stand-in for the Adobe Experience Platform (ACP) Android SDK facades the app's AdobeHelper calls
 // (ACPCore, ACPAnalytics, ACPIdentity, ACPLifecycle, ACPSignal, ACPUserProfile). Nothing is sent:
-// each call is recorded in ACPCore.Calls, and callbacks are never called back.
+// each call is recorded in ACPCore.Calls and written to the log (tag ACPCore), and callbacks are
+// never called back.
 using System.Collections.Generic;
 using System.Linq;
 
@@ -18,8 +19,12 @@ namespace Com.Adobe.Marketing.Mobile
         private static LoggingMode logLevel;
         private static Android.App.Application application;
 
-        internal static void Record(string call, IDictionary<string, string> data = null) =>
-            Calls.Add(data == null ? call : call + " {" + string.Join(", ", data.Select(p => p.Key + "=" + p.Value)) + "}");
+        internal static void Record(string call, IDictionary<string, string> data = null)
+        {
+            var line = data == null ? call : call + " {" + string.Join(", ", data.Select(p => p.Key + "=" + p.Value)) + "}";
+            Calls.Add(line);
+            Android.Util.Log.Debug("ACPCore", line);
+        }
 
         public static LoggingMode LogLevel
         {
@@ -33,7 +38,7 @@ namespace Com.Adobe.Marketing.Mobile
             set { application = value; Record("Application"); }
         }
 
-        public static void SetWrapperType(WrapperType wrapperType) => Record("SetWrapperType " + wrapperType);
+        public static void SetWrapperType(WrapperType wrapperType) => Record("SetWrapperType " + (wrapperType?.ToString() ?? "null"));
         public static void SetPrivacyStatus(MobilePrivacyStatus privacyStatus) => Record("SetPrivacyStatus " + privacyStatus);
         public static void Start(IAdobeCallback callback) => Record("Start");
         public static void ConfigureWithAppID(string appId) => Record("ConfigureWithAppID " + appId);

@@ -3,20 +3,20 @@ using System;
 
 namespace Java.Lang
 {
-    public class Object : IDisposable
+    public partial class Object : IDisposable
     {
-        public IntPtr Handle => IntPtr.Zero;
+        public IntPtr Handle { get; private set; }
 
-        public void Dispose() { }
+        public void Dispose() => Dispose(true);
     }
 
-    public class Throwable : System.Exception
+    public partial class Throwable : System.Exception
     {
         public Throwable() { }
         public Throwable(string message) : base(message) { }
     }
 
-    public class Exception : Throwable
+    public partial class Exception : Throwable
     {
         public Exception() { }
         public Exception(string message) : base(message) { }
