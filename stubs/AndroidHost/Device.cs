@@ -22,6 +22,7 @@ namespace AndroidHost
         private readonly TimeSpan timeout;
         private int toastsSeen;
         private int intentsSeen;
+        private int unreachedSeen;
 
         public Device(TimeSpan? timeout = null) => this.timeout = timeout ?? TimeSpan.FromSeconds(30);
 
@@ -76,6 +77,7 @@ namespace AndroidHost
                     return null;
                 case "select":
                     if (Find(words[1]) is ViewPager pager) pager.SetCurrentItem(int.Parse(words[2]), true);
+                    else if (Find(words[1]) is AdapterView list && list.Enabled) list.SetSelection(int.Parse(words[2]));
                     else return words[1] + " has no choices";
                     return null;
                 case "item":
@@ -138,8 +140,10 @@ namespace AndroidHost
             sb.AppendLine("== " + Activity.GetType().Name + (Destination != null ? " / " + Destination : "") + " ==");
             foreach (var toast in ActivityThread.Toasts.Skip(toastsSeen)) sb.AppendLine("toast: " + toast);
             foreach (var intent in ActivityThread.StartedIntents.Skip(intentsSeen)) sb.AppendLine("intent: " + intent);
+            foreach (var id in NavController?.Unreached.Skip(unreachedSeen) ?? Enumerable.Empty<string>()) sb.AppendLine("no destination: " + id);
             toastsSeen = ActivityThread.Toasts.Count;
             intentsSeen = ActivityThread.StartedIntents.Count;
+            unreachedSeen = NavController?.Unreached.Count ?? 0;
             Print(Activity.ContentView, 0, sb);
             foreach (var dialog in ActivityThread.Dialogs)
             {
@@ -168,6 +172,7 @@ namespace AndroidHost
             if (view is CompoundButton box) state.Add(box.Checked ? "checked" : "unchecked");
             if (view is TextView field && string.IsNullOrEmpty(text) && field.Hint != null) state.Add("hint: " + field.Hint);
             if (view is ImageView image && image.Drawable != null) state.Add("image: " + image.Drawable.Name);
+            if (view is AdapterView choice && choice.SelectedItem != null) state.Add("selected: " + choice.SelectedItem);
             if (view is ViewPager pager && pager.Adapter != null) state.Add("page " + (pager.CurrentItem + 1) + "/" + pager.Adapter.Count);
             if (view.LayoutParameters.Behavior is Google.Android.Material.BottomSheet.BottomSheetBehavior sheet)
                 state.Add(sheet.State == Google.Android.Material.BottomSheet.BottomSheetBehavior.StateExpanded ? "expanded" : "collapsed");

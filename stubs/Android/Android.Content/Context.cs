@@ -14,6 +14,7 @@ namespace Android.Content
         public const string ClipboardService = "clipboard";
         public const string ConnectivityService = "connectivity";
         public const string DownloadService = "download";
+        public const string KeyguardService = "keyguard";
 
         private static readonly Resources resources = new Resources();
 
@@ -31,7 +32,8 @@ namespace Android.Content
 
         public virtual Java.Lang.Object GetSystemService(string name) =>
             name == InputMethodService ? new Android.Views.InputMethods.InputMethodManager()
-            : name == LayoutInflaterService ? Android.Views.LayoutInflater.From(this) : (Java.Lang.Object)null;
+            : name == LayoutInflaterService ? Android.Views.LayoutInflater.From(this)
+            : name == KeyguardService ? new Android.App.KeyguardManager() : (Java.Lang.Object)null;
 
         public virtual void StartActivity(Intent intent) => Android.App.ActivityThread.StartActivity(this, intent);
 
@@ -156,6 +158,13 @@ namespace Android.Net
         public static Uri Parse(string uriString) => new Uri(uriString);
 
         public string Scheme => text.Contains(':') ? text.Substring(0, text.IndexOf(':')) : null;
+
+        private System.Collections.Specialized.NameValueCollection Query =>
+            System.Web.HttpUtility.ParseQueryString(text.Contains('?') ? text.Substring(text.IndexOf('?') + 1) : "");
+
+        public ICollection<string> QueryParameterNames => new List<string>(Query.AllKeys);
+
+        public string GetQueryParameter(string key) => Query[key];
 
         public override string ToString() => text;
     }

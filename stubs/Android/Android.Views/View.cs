@@ -25,7 +25,10 @@ namespace Android.Views
 
     public enum MotionEventActions { Down = 0, Up = 1, Move = 2, Cancel = 3 }
 
-    public interface IViewParent { }
+    public interface IViewParent
+    {
+        IViewParent Parent { get; }
+    }
 
     public class KeyEvent : Java.Lang.Object
     {
@@ -143,6 +146,15 @@ namespace Android.Views
                 Touch(this, args);
                 if (args.Handled) return true;
             }
+            if (clickListener == null && Click == null) return false;
+            clickListener?.OnClick(this);
+            Click?.Invoke(this, EventArgs.Empty);
+            return true;
+        }
+
+        /// <summary>Runs the click listeners directly, with no touch.</summary>
+        public bool CallOnClick()
+        {
             if (clickListener == null && Click == null) return false;
             clickListener?.OnClick(this);
             Click?.Invoke(this, EventArgs.Empty);

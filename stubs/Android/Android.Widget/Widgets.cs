@@ -1,6 +1,7 @@
 // Stand-in for Android.Widget: the plain widgets. A TextView keeps its text and raises TextChanged
 // when it is set; an ImageView keeps the resource it shows; toasts are recorded as shown.
 using System;
+using System.Linq;
 using Android.Content;
 using Android.Content.Res;
 using Android.Graphics;
@@ -31,13 +32,13 @@ namespace Android.Text
     /// <summary>HTML to displayed text: line breaks kept, tags dropped, entities decoded.</summary>
     public static class Html
     {
-        public static Java.Lang.ICharSequence FromHtml(string source) => FromHtml(source, FromHtmlOptions.ModeLegacy);
+        public static ISpanned FromHtml(string source) => FromHtml(source, FromHtmlOptions.ModeLegacy);
 
-        public static Java.Lang.ICharSequence FromHtml(string source, FromHtmlOptions flags)
+        public static ISpanned FromHtml(string source, FromHtmlOptions flags)
         {
             var text = System.Text.RegularExpressions.Regex.Replace(source ?? "", @"<br\s*/?>|</p>", "\n", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
             text = System.Text.RegularExpressions.Regex.Replace(text, "<[^>]+>", "");
-            return new Java.Lang.String(System.Net.WebUtility.HtmlDecode(text).Trim());
+            return new SpannableString(System.Net.WebUtility.HtmlDecode(text).Trim());
         }
     }
 
@@ -64,6 +65,7 @@ namespace Android.Widget
     public class TextView : View
     {
         private string text = "";
+        private Java.Lang.ICharSequence formatted;
 
         public TextView(Context context) : base(context) { }
 
@@ -83,15 +85,35 @@ namespace Android.Widget
             set
             {
                 var old = text;
+                formatted = null;
                 text = value ?? "";
                 if (old != text) TextChanged?.Invoke(this, new Android.Text.TextChangedEventArgs(text, 0, old.Length, text.Length));
             }
         }
 
+        /// <summary>The text with its spans (links, colours) as set.</summary>
         public Java.Lang.ICharSequence TextFormatted
         {
-            get => new Java.Lang.String(text);
-            set => Text = value?.ToString();
+            get => formatted ?? new Java.Lang.String(text);
+            set
+            {
+                Text = value?.ToString();
+                formatted = value;
+            }
+        }
+
+        public Android.Text.Method.IMovementMethod MovementMethod { get; set; }
+
+        /// <summary>A tap on a text with links (LinkMovementMethod) runs its link; otherwise a plain click.</summary>
+        public override bool PerformClick()
+        {
+            if (Enabled && MovementMethod is Android.Text.Method.LinkMovementMethod && formatted is Android.Text.ISpanned spanned
+                && spanned.Spans.OfType<Android.Text.Style.ClickableSpan>().FirstOrDefault() is Android.Text.Style.ClickableSpan link)
+            {
+                link.OnClick(this);
+                return true;
+            }
+            return base.PerformClick();
         }
 
         public string Hint { get; set; }
@@ -100,6 +122,7 @@ namespace Android.Widget
         public Android.Text.InputTypes InputType { get; set; }
 
         public void SetTextColor(Color color) => CurrentTextColor = color.ToArgb();
+        public void SetLinkTextColor(Color color) { }
         public void SetTextColor(ColorStateList colors) => CurrentTextColor = colors.DefaultColor;
         public void SetText(int resid) => Text = Context.GetString(resid);
         public void SetTextSize(Android.Util.ComplexUnitType unit, float size) { }

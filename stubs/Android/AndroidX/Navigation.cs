@@ -128,6 +128,9 @@ namespace AndroidX.Navigation
 
         public NavGraph Graph { get; private set; }
         public NavDestination CurrentDestination => backStack.LastOrDefault()?.Destination;
+
+        /// <summary>The ids the app navigated to that the graph does not have (Navigate threw).</summary>
+        public List<string> Unreached { get; } = new List<string>();
         public IReadOnlyList<NavBackStackEntry> BackStack => backStack;
         public NavBackStackEntry CurrentBackStackEntry => backStack.LastOrDefault();
 
@@ -152,8 +155,11 @@ namespace AndroidX.Navigation
             var action = current.Actions.TryGetValue(resId, out var a) ? a : Graph.Actions.TryGetValue(resId, out var g) ? g : null;
             var destination = Graph.FindNode(action?.DestinationId ?? resId);
             if (destination == null)
+            {
+                Unreached.Add(ResourceTable.NameOf("Id", resId) ?? resId.ToString());
                 throw new Java.Lang.IllegalArgumentException("Navigation action/destination " + (ResourceTable.NameOf("Id", resId) ?? resId.ToString())
                                                              + " cannot be found from the current destination " + current);
+            }
             var options = navOptions ?? action?.Options;
             if (options != null && options.PopUpTo != 0) PopTo(options.PopUpTo, options.IsPopUpToInclusive);
             if (options != null && options.ShouldLaunchSingleTop && CurrentDestination?.Id == destination.Id) return;

@@ -8,7 +8,6 @@ using Common.functions;
 using Data.models;
 using Data.models.Response.User.Retrieve;
 using Data.models.Session;
-using Data.realm;
 using BradeLia.Droid.Modules.Core;
 using BradeLia.Droid.Modules.PublicZone.UserManagement.Merge.IView;
 using Google.Android.Material.TextField;

@@ -5,7 +5,6 @@ using Android.App;
 using Bussines.Facade;
 using Common;
 using Common.functions;
-using Common.Utils;
 using Data.models.Response.User.Retrieve;
 using Data.models.Session;
 using Data.services.Result;

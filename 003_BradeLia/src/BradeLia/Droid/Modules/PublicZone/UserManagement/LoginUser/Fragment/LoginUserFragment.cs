@@ -15,11 +15,8 @@ using AndroidX.Navigation;
 using Autofac;
 using Bussines.Facade;
 using Common.functions;
-using Data.models.CommonsData;
-using Data.models.Responses.Holders;
 using Data.models.Session;
 using BradeLia.Droid.Modules.PrivateZone.Payment.AutomaticDebitRegistration.AutomaticDebitRegistrationPreviewInfo.Fragment;
-using TorreZoZendetor.Droid.Modules.Utils;
 using BradeLia.Droid.Modules.AdobeAnalytics;
 using BradeLia.Droid.Modules.Commons.CustomToolbar;
 using BradeLia.Droid.Modules.Commons.GenericModalDialog;
@@ -166,7 +163,7 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.LoginUser.Fragment
 
             myClickableSpan.Click += (View obj) =>
             {
-                BradeLia.Droid.Modules.AdobeAnalytics.AdobeHelper.TrackEvent(actionLink: false, subsection: "registration-click");
+                BradeLia.Droid.Modules.AdobeAnalytics.AdobeHelper.TrackEvent(false, "registration-click");
                 NavigateToRegister();
             };
 
@@ -338,16 +335,16 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.LoginUser.Fragment
             recoverpasswordButton.Click += delegate
             {
                 BradeLia.Droid.Modules.AdobeAnalytics.AdobeHelper.TrackEvent(
-                    actionLink: true,
-                    subsection: "password_recovery");
+                    true,
+                    "password_recovery");
                 loginFragmentPresenter.OnRecoverPasswordButtonClicked();
             };
 
             recoverusernameButton.Click += delegate
             {
                 BradeLia.Droid.Modules.AdobeAnalytics.AdobeHelper.TrackEvent(
-                    actionLink: true,
-                    subsection: "username_recovery");
+                    true,
+                    "username_recovery");
                 loginFragmentPresenter.OnRecoverUsernameButtonClicked();
             };
 
@@ -577,7 +574,7 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.LoginUser.Fragment
             // Back from home cannot return to this screen.
             Navigate(Resource.Id.nav_sac)
                 .SetAnimation(NavigationAnims.AnimType.TO_LOAD_PAGE)
-                .SetPopUpTo(id: Resource.Id.loginUserFragment, inclusive: true)
+                .SetPopUpTo(upTo: Resource.Id.loginUserFragment, inclusive: true)
                 .Execute();
         }
 
@@ -777,7 +774,7 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.LoginUser.Fragment
                     {"processStepNumber", "1"},
                     {"processEngagement", ""},
                 };
-            AdobeHelper.TrackScreen(pageName: "app:br:prelogin-home:registration:step1", data: analyticsMap);
+            AdobeHelper.TrackScreen("app:br:prelogin-home:registration:step1", analyticsMap);
         }
 
         public void NavigateToSslAlert()
@@ -980,7 +977,7 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.LoginUser.Fragment
                 var splitis = username.Split("@");
                 var user = splitis[0];
                 var host = splitis[1];
-                user = ValidationsUtiils.Anonymize(user, 2, localizeInit: false);
+                user = ValidationsUtiils.Anonymize(user, 2, showFinalCharacters: false);
                 user = user.Replace("*", "x");
                 username = user + "@" + host;
                 return username;

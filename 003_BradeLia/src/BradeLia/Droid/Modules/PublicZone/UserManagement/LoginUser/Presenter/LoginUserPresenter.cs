@@ -29,16 +29,12 @@ using Android.Content;
 using Autofac;
 using Bussines.Facade;
 using Common.functions;
-using Data.models.Request.IntegrationEvvanixId;
 using Data.models.Response;
-using Data.models.Response.MergeAccount;
 using Data.models.Response.User.Create;
 using Data.models.Response.User.Retrieve;
 using Data.models.Session;
 using Data.services.Result;
 using BradeLia.Droid.Modules.SSLExceptionManager;
-using BradeLia.Droid.Modules.MergeAccount;
-using AccessMyEvvanixWrapper.Base;
 using Newtonsoft.Json;
 using Plugin.Connectivity;
 using static Bussines.Facade.UserBusinessFacade;
@@ -48,8 +44,6 @@ using BradeLia.Droid.Modules.Core;
 using BradeLia.Droid.Modules.AdobeAnalytics;
 using Android.Widget;
 using Data.models.Response;
-using Android.Provider;
-using Java.Time.Temporal;
 using System.Runtime.InteropServices;
 using Microsoft.IdentityModel.Tokens;
 
@@ -88,7 +82,7 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.LoginUser.Presenter
 
                 var txtLoginPassword = view?.GetPassword();
         
-                CallServiceLogin(txtLoginUser.CleanupPrefix(), txtLoginPassword);
+                CallServiceLogin(CleanupPrefix(txtLoginUser), txtLoginPassword);
             
                 // When an SSL exception process is running, the phone flag is left unchanged.
                 if (IsRunningProcess())

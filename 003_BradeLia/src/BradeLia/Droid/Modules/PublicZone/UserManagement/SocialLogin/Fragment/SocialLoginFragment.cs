@@ -17,7 +17,6 @@ using AndroidNet = Android.Net;
 using Android.Webkit;
 using Data.models.Response.User.Create;
 using Bussines.Base;
-using BradeLia.Droid.Controllers;
 using AndroidX.Navigation;
 using Android.OS;
 
@@ -143,7 +142,7 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.SocialLogin.Fragment
 
     class ExtendWebViewClient : WebViewClient
     {
-        private const string HOST = "https://sso-callback.example:3333";
+        private const string HOST = "https://app-callback.example:3333";
         private Android.App.Activity activity;
         private SocialLoginPresenter socialLoginPresenter;
             public ExtendWebViewClient(Android.App.Activity activity, SocialLoginPresenter socialLoginPresenter)

@@ -1,6 +1,5 @@
 using Android.App;
 using Bussines.Facade;
-using Data.constants.sessionStorage;
 using Data.models.Request.User.Retrieve;
 using Data.models.Response.User.Create;
 using Data.models.Response.User.Retrieve;
@@ -9,7 +8,6 @@ using Data.services.Result;
 using BradeLia.Droid.Modules.Main;
 using BradeLia.Droid.Modules.SSLExceptionManager;
 using BradeLia.Droid.Modules.Utils;
-using Java.Security;
 using Newtonsoft.Json;
 using Plugin.Connectivity;
 using System;

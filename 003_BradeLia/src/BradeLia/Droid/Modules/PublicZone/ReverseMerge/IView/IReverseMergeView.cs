@@ -1,4 +1,4 @@
-namespace JallaRix.Droid.Modules.PublicZone.ReverseMerge.IView
+namespace BradeLia.Droid.Modules.PublicZone.ReverseMerge.IView
 {
     /// <summary>
     /// Contract for the reverse merge screen.

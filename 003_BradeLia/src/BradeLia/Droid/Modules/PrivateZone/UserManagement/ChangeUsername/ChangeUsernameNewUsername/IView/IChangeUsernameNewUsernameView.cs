@@ -1,4 +1,4 @@
-namespace JallaRix.Droid.Modules.PrivateZone.UserManagement.ChangeUsername.ChangeUsernameNewUsername.IView
+namespace BradeLia.Droid.Modules.PrivateZone.UserManagement.ChangeUsername.ChangeUsernameNewUsername.IView
 {
     /// <summary>
     /// Moves on to verification with the new username.

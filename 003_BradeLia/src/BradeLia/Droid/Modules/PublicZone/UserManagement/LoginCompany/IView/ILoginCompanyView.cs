@@ -1,7 +1,6 @@
-using JallaRix.Droid.Modules.Commons.LoadingComponent;
 using Data.services.Result;
 
-namespace JallaRix.Droid.Modules.PublicZone.UserManagement.LoginCompany.IView
+namespace BradeLia.Droid.Modules.PublicZone.UserManagement.LoginCompany.IView
 {
     /// <summary>
     /// Contract for the company login screen.
