@@ -57,7 +57,7 @@ namespace Android.Content
     }
 
     [Flags]
-    public enum ActivityFlags { NewTask = 0x10000000, ClearTop = 0x4000000, ClearTask = 0x8000, NoHistory = 0x40000000, GrantReadUriPermission = 1 }
+    public enum ActivityFlags { NewTask = 0x10000000, ClearTop = 0x4000000, ClearTask = 0x8000, NoHistory = 0x40000000, GrantReadUriPermission = 1, ForwardResult = 0x2000000, PreviousIsTop = 0x1000000 }
 
     public class Intent : Java.Lang.Object
     {

@@ -25,7 +25,10 @@ namespace Android.Views
 
     public enum MotionEventActions { Down = 0, Up = 1, Move = 2, Cancel = 3 }
 
-    public interface IViewParent { }
+    public interface IViewParent
+    {
+        IViewParent Parent { get; }
+    }
 
     public class KeyEvent : Java.Lang.Object
     {

@@ -31,13 +31,13 @@ namespace Android.Text
     /// <summary>HTML to displayed text: line breaks kept, tags dropped, entities decoded.</summary>
     public static class Html
     {
-        public static Java.Lang.ICharSequence FromHtml(string source) => FromHtml(source, FromHtmlOptions.ModeLegacy);
+        public static ISpanned FromHtml(string source) => FromHtml(source, FromHtmlOptions.ModeLegacy);
 
-        public static Java.Lang.ICharSequence FromHtml(string source, FromHtmlOptions flags)
+        public static ISpanned FromHtml(string source, FromHtmlOptions flags)
         {
             var text = System.Text.RegularExpressions.Regex.Replace(source ?? "", @"<br\s*/?>|</p>", "\n", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
             text = System.Text.RegularExpressions.Regex.Replace(text, "<[^>]+>", "");
-            return new Java.Lang.String(System.Net.WebUtility.HtmlDecode(text).Trim());
+            return new SpannableString(System.Net.WebUtility.HtmlDecode(text).Trim());
         }
     }
 
@@ -98,9 +98,11 @@ namespace Android.Widget
         public int CurrentTextColor { get; private set; }
         public GravityFlags Gravity { get; set; }
         public Android.Text.InputTypes InputType { get; set; }
+        public Android.Text.Method.IMovementMethod MovementMethod { get; set; }
 
         public void SetTextColor(Color color) => CurrentTextColor = color.ToArgb();
         public void SetTextColor(ColorStateList colors) => CurrentTextColor = colors.DefaultColor;
+        public void SetLinkTextColor(Color color) { }
         public void SetText(int resid) => Text = Context.GetString(resid);
         public void SetTextSize(Android.Util.ComplexUnitType unit, float size) { }
         public void SetTextAppearance(int resId) { }
@@ -120,6 +122,21 @@ namespace Android.Widget
         public EditText(Context context, IAttributeSet attrs, int defStyleAttr) : this(context, attrs) { }
 
         public void SetSelection(int index) { }
+
+        private Android.Text.IInputFilter[] filters = new Android.Text.IInputFilter[0];
+
+        public void SetFilters(Android.Text.IInputFilter[] value) => filters = value;
+
+        /// <summary>Set text goes through the input filters first.</summary>
+        public override string Text
+        {
+            get => base.Text;
+            set
+            {
+                foreach (var filter in filters) value = filter.Filter(value ?? "");
+                base.Text = value;
+            }
+        }
     }
 
     public class CompoundButton : Button
@@ -145,10 +162,12 @@ namespace Android.Widget
         public override bool PerformClick()
         {
             if (!Enabled) return false;
-            Checked = !Checked;
+            Toggle();
             base.PerformClick();
             return true;
         }
+
+        protected virtual void Toggle() => Checked = !Checked;
 
         public class CheckedChangeEventArgs : EventArgs
         {

@@ -327,6 +327,7 @@ namespace AndroidX.CardView.Widget
     {
         public CardView(Context context) : base(context) { }
         public CardView(Context context, IAttributeSet attrs) : base(context, attrs) { }
+        public CardView(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr) { }
     }
 }
 

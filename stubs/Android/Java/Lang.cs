@@ -7,6 +7,9 @@ namespace Java.Lang
     {
         public IntPtr Handle => IntPtr.Zero;
 
+        /// <summary>A string passed where a Java object is expected becomes a Java string.</summary>
+        public static implicit operator Object(string value) => value == null ? null : new String(value);
+
         public void Dispose() { }
     }
 

@@ -1,5 +1,6 @@
 // Stand-in for the Xamarin.Essentials members the app uses (the served package throws off-device):
-// preferences kept for the life of the process, the current activity, and this machine's network.
+// preferences kept for the life of the process, the current activity, this machine's network, and
+// the browser (a view intent).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -42,6 +43,16 @@ namespace Xamarin.Essentials
         public static string CurrentVersion =>
             Android.App.ActivityThread.AppAssembly == null ? null
                 : new Android.Content.PM.PackageManager().GetPackageInfo(Android.App.ActivityThread.PackageName, 0).VersionName;
+    }
+
+    public static class Browser
+    {
+        /// <summary>Opens the page as Android does: a view intent for the address.</summary>
+        public static System.Threading.Tasks.Task OpenAsync(Uri uri)
+        {
+            Android.App.Application.Context.StartActivity(new Android.Content.Intent(Android.Content.Intent.ActionView, Android.Net.Uri.Parse(uri.ToString())));
+            return System.Threading.Tasks.Task.CompletedTask;
+        }
     }
 
     public enum NetworkAccess { Unknown = 0, None = 1, Local = 2, ConstrainedInternet = 3, Internet = 4 }

@@ -23,8 +23,7 @@ using BradeLia.Droid.Modules.PublicZone.UserManagement.PasswordRecoveryEnterUser
 using BradeLia.Droid.Modules.PublicZone.UserManagement.UsernameRecovery.VerifyNewUsername.IView;
 using BradeLia.Droid.Modules.SSLExceptionManager;
 using BradeLia.Droid.Modules.Utils.Dialogs;
-using BradeLias.Droid.Modules.PublicZone.UserManagement.UsernameRecovery;
-using TorreZoZendetor.Droid.Modules.Utils;
+using BradeLia.Droid.Modules.PublicZone.UserManagement.UsernameRecovery;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;

@@ -2,13 +2,11 @@ using System;
 
 
 using Android.Content;
-using Android.InputMethodServices;
 using Android.OS;
 using Android.Util;
 using Android.Views;
 using Android.Widget;
 using AndroidX.ConstraintLayout.Widget;
-using Java.Util.Concurrent.Atomic;
 using Xamarin.Essentials;
 using static BradeLia.Droid.Resource;
 

@@ -391,7 +391,7 @@ namespace BradeLia.Droid.Modules.PublicZone.PaymentLocations.Fragment
 
                 using (System.Net.WebClient wc = new System.Net.WebClient())
                 {
-                    var stream = wc?.OpenRead("https://content.example/locais-de-pagamento/service_points/jsonFile");
+                    var stream = wc?.OpenRead(Data.services.Properties.ServicesConstants.BACKEND_URL + "/locais-de-pagamento/service_points/jsonFile");
 
                     string jsonResult;
                     using (var reader = new StreamReader(stream))
@@ -419,7 +419,7 @@ namespace BradeLia.Droid.Modules.PublicZone.PaymentLocations.Fragment
 
                 using (System.Net.WebClient wc = new System.Net.WebClient())
                 {
-                    var stream = wc.OpenRead("https://content.example/pontos-de-atendimento/service_points/jsonFile");
+                    var stream = wc.OpenRead(Data.services.Properties.ServicesConstants.BACKEND_URL + "/pontos-de-atendimento/service_points/jsonFile");
 
                     string jsonResult;
                     using (var reader = new StreamReader(stream))

@@ -190,7 +190,7 @@ namespace BradeLia.Droid.Modules.PublicZone.PublicAccessForm.Presenter
                 .Instance.GetClientProfile(document, string.IsNullOrEmpty(supplyNumber) ? " " : supplyNumber);
             if (retrieveAllReports.Success)
             {
-                var response = (GetClientProfileResponse)retrieveAllReports.ResponseBody;
+                var response = (Data.models.Response.SearchClient.GetClientProfile.GetClientProfileResponse)retrieveAllReports.ResponseBody;
 
                 if (response.Body.Email != null && response.Body.Email != "")
                 {

@@ -6,14 +6,7 @@ using Android.Views;
 using Android.Widget;
 using Autofac;
 using Data.models.Response.User.Retrieve;
-using BradeLia.Bussines.Resources.Base;
-using BradeLia.Bussines.Resources.Constants;
-using BradeLia.Bussines.Resources.Service;
-using BradeLia.Droid.Modules.Commons.CpfValidator;
-using BradeLia.Droid.Modules.Commons.CurrentSupplyComponent;
 using BradeLia.Droid.Modules.Commons.CustomToolbar;
-using BradeLia.Droid.Modules.Commons.Dialogs;
-using BradeLia.Droid.Modules.Commons.Field;
 using BradeLia.Droid.Modules.Commons.FinishProcess;
 using BradeLia.Droid.Modules.Commons.GenericModalDialog;
 using BradeLia.Droid.Modules.Commons.Supply.Component;
@@ -22,7 +15,7 @@ using BradeLia.Droid.Modules.Core;
 using BradeLia.Droid.Modules.PublicZone.ReportNoLight.IView;
 using BradeLia.Droid.Modules.PublicZone.ReportNoLight.Presenter;
 using BradeLia.Droid.Modules.Utils;
-using BradeLia.Droid.Modules.Utils.ValidationAndroid;
+using static BradeLia.Droid.Modules.Utils.ValidationAndroid;
 using Microsoft.IdentityModel.Tokens;
 using Newtonsoft.Json;
 using System.Linq;
@@ -30,7 +23,6 @@ using static BradeLia.Droid.Modules.Utils.NavigationAnims;
 
 using ModelsHome = Data.models.Home;
 using Common.functions;
-using BradeLia.Droid.Modules.Utils.DataServices;
 
 namespace BradeLia.Droid.Modules.PublicZone.ReportNoLight.Fragment
 {
@@ -474,7 +466,7 @@ namespace BradeLia.Droid.Modules.PublicZone.ReportNoLight.Fragment
             {
                 // With no stored session userData is null and the next line throws; the catch only
                 // rethrows.
-                GetProfileBody userData = Common.functions.DataManager.RealmInstance.All<Data.models.Session.UserSession>().FirstOrDefault()?.userData;
+                GetProfileBody userData = global::Common.functions.DataManager.RealmInstance.All<Data.models.Session.UserSession>().FirstOrDefault()?.userData;
                 reportNoLightNameEditText.Text = userData.Nombre;
                 reportNoLightLastNameEditText.Text = userData.ApellidoPaterno;
                 // The main phone wins over the secondary one; if both are empty the phone field is

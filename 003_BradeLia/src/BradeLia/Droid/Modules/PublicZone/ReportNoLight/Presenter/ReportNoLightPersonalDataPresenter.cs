@@ -10,7 +10,6 @@ using Data.models.Response.Client;
 using Data.models.Response.Emergency.Retrieve;
 using Data.models.Response.Supply.Retrive;
 using Data.services.Result;
-using BradeLia.Droid.Modules.PublicZone.ReportNoLight.View;
 using BradeLia.Droid.Modules.SSLExceptionManager;
 using BradeLia.Droid.Modules.Utils;
 using BradeLia.Droid.Modules.Utils.Dialogs;

@@ -1,7 +1,6 @@
 using Android.Views;
 using Android.Widget;
 using BradeLia.Droid.Modules.Commons.CustomToolbar;
-using BradeLia.Droid.Modules.Commons.EnterBalloon;
 using BradeLia.Droid.Modules.Commons.FinishProcess;
 using BradeLia.Droid.Modules.Commons.GenericModalDialog;
 using BradeLia.Droid.Modules.Commons.Supply.Component;

@@ -1,0 +1,102 @@
+// Stand-in for AndroidX RecyclerView: on each layout pass (the next turn of the loop after the adapter
+// is set or its data changes) it makes one holder per item, keeps it as a child view and binds it.
+using System.Collections.Generic;
+using Android.Content;
+using Android.OS;
+using Android.Util;
+using Android.Views;
+
+namespace AndroidX.RecyclerView.Widget
+{
+    public class RecyclerView : ViewGroup
+    {
+        private readonly List<ViewHolder> holders = new List<ViewHolder>();
+        private Adapter adapter;
+        private bool layoutPosted;
+
+        public RecyclerView(Context context) : base(context) { }
+        public RecyclerView(Context context, IAttributeSet attrs) : base(context, attrs) { }
+
+        public LayoutManager Layout { get; private set; }
+        public bool HasFixedSize { get; set; }
+
+        public Adapter GetAdapter() => adapter;
+
+        public void SetAdapter(Adapter value)
+        {
+            adapter = value;
+            RemoveAllViews();
+            holders.Clear();
+            if (adapter != null) adapter.Owner = this;
+            PostLayout();
+        }
+
+        public void SetLayoutManager(LayoutManager layout) => Layout = layout;
+
+        internal void PostLayout()
+        {
+            if (layoutPosted) return;
+            layoutPosted = true;
+            Looper.MainLooper.Post(LayoutItems);
+        }
+
+        /// <summary>Holders are made for new positions and bound again for all; extra ones go.</summary>
+        private void LayoutItems()
+        {
+            layoutPosted = false;
+            int count = adapter?.ItemCount ?? 0;
+            for (int i = 0; i < count; i++)
+            {
+                if (i == holders.Count)
+                {
+                    var holder = adapter.OnCreateViewHolder(this, adapter.GetItemViewType(i));
+                    holders.Add(holder);
+                    AddView(holder.ItemView);
+                }
+                holders[i].LayoutPosition = i;
+                adapter.OnBindViewHolder(holders[i], i);
+            }
+            while (holders.Count > count)
+            {
+                RemoveView(holders[count].ItemView);
+                holders.RemoveAt(count);
+            }
+        }
+
+        public abstract class Adapter : Java.Lang.Object
+        {
+            internal RecyclerView Owner { get; set; }
+
+            public abstract int ItemCount { get; }
+            public abstract ViewHolder OnCreateViewHolder(ViewGroup parent, int viewType);
+            public abstract void OnBindViewHolder(ViewHolder holder, int position);
+            public virtual int GetItemViewType(int position) => 0;
+
+            public void NotifyDataSetChanged() => Owner?.PostLayout();
+            public void NotifyItemChanged(int position) => Owner?.PostLayout();
+        }
+
+        public abstract class ViewHolder : Java.Lang.Object
+        {
+            protected ViewHolder(View itemView) => ItemView = itemView;
+
+            public View ItemView { get; }
+            public int LayoutPosition { get; internal set; } = -1;
+            public int AdapterPosition => LayoutPosition;
+        }
+
+        public abstract class LayoutManager : Java.Lang.Object { }
+    }
+
+    public class LinearLayoutManager : RecyclerView.LayoutManager
+    {
+        public const int Vertical = 1;
+        public const int Horizontal = 0;
+
+        public LinearLayoutManager(Context context) : this(context, Vertical, false) { }
+
+        public LinearLayoutManager(Context context, int orientation, bool reverseLayout) => Orientation = orientation;
+
+        public int Orientation { get; }
+    }
+}
