@@ -31,6 +31,50 @@ namespace BradeLia.Tests
         }
 
         [Fact]
+        public void AccessFormWithSeededDocumentAndSupplyReachesTheOutageReport()
+        {
+            device.Execute("tap ReportNoLightBottomMenuLayout");
+            device.Execute("type documentSelector_documentNumber 11144477735");
+            device.Execute("type supplyNumberEditText 63011290");
+            var screen = device.Execute("tap publicAccessFormNextButton");
+            Assert.Equal("publicAccessFormFragment", device.Destination);
+            Assert.Contains("#txtContent \"CPF não identificado", screen);
+            Assert.Contains("error: Confira o número da instalação.", screen);
+
+            device.Execute("tap btnCancelar");
+            device.Execute("type documentSelector_documentNumber 71460325826");
+            screen = device.Execute("tap publicAccessFormNextButton");
+            Assert.Equal("publicNoLightHomeFragment", device.Destination);
+            Assert.Contains("\"Instalação 63011290\"", screen);
+            Assert.Empty(Looper.MainLooper.Errors);
+        }
+
+        [Fact]
+        public void PublicOutageReportCreatesACaseWithProtocolNumber()
+        {
+            device.Execute("tap ReportNoLightBottomMenuLayout");
+            device.Execute("type documentSelector_documentNumber 52998224725");
+            device.Execute("type supplyNumberEditText 41087345");
+            device.Execute("tap publicAccessFormNextButton");
+            device.Execute("tap ok_button");
+            device.Execute("type reportNoLightNameEditText Ana");
+            device.Execute("type reportNoLightLastNameEditText Souza");
+            device.Execute("type reportNoLightPhoneEditText 21987654321");
+            device.Execute("tap nextButton");
+            device.Execute("tap primaryActionTextButton");
+            device.Execute("select report_no_light_reason 0");
+            device.Execute("type report_no_light_input_reference Em frente à padaria");
+            var screen = device.Execute("tap report_no_light_send_submit_button");
+
+            Assert.Equal("reportNoLightMap", device.Destination);
+            var protocol = System.Text.RegularExpressions.Regex.Match(screen, "\"Protocolo: (\\d+)\"").Groups[1].Value;
+            Assert.NotEmpty(protocol);
+            lock (Backend.Db.Gate)
+                Assert.Contains(Backend.Db.Cases, c => c["NumeroCaso"].ToString() == protocol && c["NumeroSuministro"].ToString() == "41087345");
+            Assert.Empty(Looper.MainLooper.Errors);
+        }
+
+        [Fact]
         public void PaymentLocationsListTheBackendPoints()
         {
             device.Execute("tap getPaymentLocationBottomMenuLayout");
