@@ -50,6 +50,23 @@ namespace BradeLia.Tests
         }
 
         [Fact]
+        public void FindMyInstallationListsTheCustomersContacts()
+        {
+            device.Execute("tap ReportNoLightBottomMenuLayout");
+            device.Execute("type documentSelector_documentNumber 24358190642");
+            device.Execute("tap supplySearchButton");
+            device.Execute("type searchInstallationUserNameEditText Rafael");
+            var screen = device.Execute("tap searchInstallationUserNextButton");
+            Assert.Equal("reg_step2", device.Destination);
+            Assert.Contains("#contactTextView \"raxxx@example.com\"", screen);
+
+            screen = device.Execute("item searchInstallationUserDataRecyclerView 0");
+            Assert.Contains("#searchInstallationUserDataRadioButton [checked]", screen);
+            Assert.DoesNotContain("#searchInstallationUserSendButton \"Enviar código\" [disabled]", screen);
+            Assert.Empty(Looper.MainLooper.Errors);
+        }
+
+        [Fact]
         public void PublicOutageReportCreatesACaseWithProtocolNumber()
         {
             device.Execute("tap ReportNoLightBottomMenuLayout");

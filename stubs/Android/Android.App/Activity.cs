@@ -138,9 +138,10 @@ namespace Android.App
         /// <summary>The activity's view tree (the window's content).</summary>
         public View ContentView => content;
 
-        public View FindViewById(int id) => content?.FindViewById(id);
+        /// <summary>android.R.id.content is the window's content, the activity's view tree.</summary>
+        public View FindViewById(int id) => id == Android.Resource.Id.Content ? content : content?.FindViewById(id);
 
-        public T FindViewById<T>(int id) where T : View => (T)content?.FindViewById(id);
+        public T FindViewById<T>(int id) where T : View => (T)FindViewById(id);
 
         public void StartActivityForResult(Intent intent, int requestCode) => StartActivity(intent);
 
