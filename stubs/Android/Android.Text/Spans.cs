@@ -1,5 +1,6 @@
-// Stand-in for Android.Text spans and movement methods: a spannable text keeps its spans; a
-// clickable span is what a tap on a linked TextView runs (see TextView.PerformClick).
+// Stand-in for Android.Text spans, input filters and movement methods: a spannable text keeps its
+// spans; a clickable span is what a tap on a linked TextView runs (see TextView.PerformClick); an
+// EditText's input filters see each text set on it.
 using System.Collections.Generic;
 using System.Linq;
 using Android.Views;
@@ -72,6 +73,25 @@ namespace Android.Text
     {
         public bool UnderlineText { get; set; }
         public Android.Graphics.Color Color { get; set; }
+    }
+
+    /// <summary>Returns the text to put in place of source, or null to keep it as typed.</summary>
+    public interface IInputFilter
+    {
+        Java.Lang.ICharSequence FilterFormatted(Java.Lang.ICharSequence source, int start, int end, ISpanned dest, int dstart, int dend);
+    }
+
+    public class InputFilterLengthFilter : Java.Lang.Object, IInputFilter
+    {
+        private readonly int max;
+
+        public InputFilterLengthFilter(int max) => this.max = max;
+
+        public Java.Lang.ICharSequence FilterFormatted(Java.Lang.ICharSequence source, int start, int end, ISpanned dest, int dstart, int dend)
+        {
+            int keep = max - (dest.ToString().Length - (dend - dstart));
+            return keep >= end - start ? null : new Java.Lang.String(source.ToString().Substring(start, System.Math.Max(0, keep)));
+        }
     }
 }
 

@@ -1,6 +1,6 @@
-// Stand-in for the Android choice widgets: a spinner keeps its adapter's items and the selected
-// position and raises ItemSelected when it changes; a switch is a compound button; the framework's
-// own spinner layouts are plain ids.
+// Stand-in for the Android choice widgets: an adapter holds its items; a spinner keeps its adapter's
+// items and the selected position and raises ItemSelected when it changes; a switch is a compound
+// button; the framework's own layouts and ids are plain numbers.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -16,8 +16,15 @@ namespace Android
     {
         public static class Layout
         {
+            public const int SimpleListItem1 = 17367043;
             public const int SimpleSpinnerItem = 17367048;
             public const int SimpleSpinnerDropDownItem = 17367049;
+            public const int SimpleDropDownItem1Line = 17367050;
+        }
+
+        public static class Id
+        {
+            public const int Content = 16908290;
         }
     }
 }
@@ -34,12 +41,22 @@ namespace Android.Widget
     {
         protected readonly List<object> items;
 
-        public ArrayAdapter(Context context, int resource, System.Collections.IEnumerable objects) =>
+        public ArrayAdapter(Context context, int resource, System.Collections.IEnumerable objects)
+        {
+            Context = context;
             items = objects.Cast<object>().ToList();
+        }
 
+        public Context Context { get; }
         public int Count => items.Count;
 
         public Java.Lang.Object GetItem(int position) => new Java.Lang.String(items[position]?.ToString());
+
+        public string ItemText(int position) => items[position]?.ToString();
+
+        /// <summary>An adapter over a string array of the app's resources.</summary>
+        public static ArrayAdapter CreateFromResource(Context context, int textArrayResId, int textViewResId) =>
+            new ArrayAdapter<string>(context, textViewResId, ResourceTable.Array(textArrayResId));
 
         public void SetDropDownViewResource(int resource) { }
 
@@ -50,9 +67,7 @@ namespace Android.Widget
     {
         public ArrayAdapter(Context context, int resource, IList<T> objects) : base(context, resource, objects) { }
 
-        /// <summary>An adapter over a string array of the app's resources.</summary>
-        public static ArrayAdapter<string> CreateFromResource(Context context, int textArrayResId, int textViewResId) =>
-            new ArrayAdapter<string>(context, textViewResId, ResourceTable.Array(textArrayResId));
+        public new T GetItem(int position) => (T)items[position];
     }
 
     public class AdapterView : ViewGroup
@@ -63,6 +78,15 @@ namespace Android.Widget
         public AdapterView(Context context, IAttributeSet attrs) : base(context, attrs) { }
 
         public event EventHandler<ItemSelectedEventArgs> ItemSelected;
+
+        public class ItemClickEventArgs : EventArgs
+        {
+            public ItemClickEventArgs(AdapterView parent, View view, int position, long id) { Parent = parent; View = view; Position = position; Id = id; }
+            public AdapterView Parent { get; }
+            public View View { get; }
+            public int Position { get; }
+            public long Id { get; }
+        }
 
         public int SelectedItemPosition => selected;
         public Java.Lang.Object SelectedItem => selected >= 0 ? GetItemAtPosition(selected) : null;

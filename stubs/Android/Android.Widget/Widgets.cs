@@ -143,6 +143,23 @@ namespace Android.Widget
         public EditText(Context context, IAttributeSet attrs, int defStyleAttr) : this(context, attrs) { }
 
         public void SetSelection(int index) { }
+
+        private Android.Text.IInputFilter[] filters = new Android.Text.IInputFilter[0];
+
+        public void SetFilters(Android.Text.IInputFilter[] value) => filters = value;
+
+        /// <summary>Set text goes through the input filters first.</summary>
+        public override string Text
+        {
+            get => base.Text;
+            set
+            {
+                value ??= "";
+                foreach (var filter in filters)
+                    value = filter.FilterFormatted(new Java.Lang.String(value), 0, value.Length, new Android.Text.SpannableString(""), 0, 0)?.ToString() ?? value;
+                base.Text = value;
+            }
+        }
     }
 
     public class CompoundButton : Button
@@ -168,10 +185,12 @@ namespace Android.Widget
         public override bool PerformClick()
         {
             if (!Enabled) return false;
-            Checked = !Checked;
+            Toggle();
             base.PerformClick();
             return true;
         }
+
+        protected virtual void Toggle() => Checked = !Checked;
 
         public class CheckedChangeEventArgs : EventArgs
         {

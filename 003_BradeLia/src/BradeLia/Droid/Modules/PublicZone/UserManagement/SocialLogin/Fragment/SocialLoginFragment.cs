@@ -185,8 +185,8 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.SocialLogin.Fragment
             {
                 view.Destroy();
 
-                Common.functions.ValidationUtility.DeleteUserSession();
-                Common.functions.ValidationUtility.CloseSession();
+                global::Common.functions.ValidationUtility.DeleteUserSession();
+                global::Common.functions.ValidationUtility.CloseSession();
                  socialLoginPresenter.NavigateToHome();
             }
             else if (url.Contains("login.html"))

@@ -68,9 +68,9 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.SocialLogin.Presenter
                 string json = JsonConvert.SerializeObject(response.ResponseBody);
                 DataSession dataSession = JsonConvert.DeserializeObject<DataSession>(json);
 
-                Common.functions.DataManager.SessionData = dataSession;
-                Common.functions.DataManager.FromUserManagement = true;
-                Common.functions.DataManager.SocialLogin = true;
+                global::Common.functions.DataManager.SessionData = dataSession;
+                global::Common.functions.DataManager.FromUserManagement = true;
+                global::Common.functions.DataManager.SocialLogin = true;
 
                 GetProfileBody profileBody = new GetProfileBody();
 
@@ -121,11 +121,11 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.SocialLogin.Presenter
                     SearchAccountResponse account = JsonConvert.DeserializeObject<SearchAccountResponse>(json);
 
                     // Only the first returned account is used; an empty accounts list throws here.
-                    Common.functions.ValidationUtility.SaveAccountInfo(account.accounts[0], "BR");
-                    Common.functions.DataManager.AccountInfoResponse = account.accounts[0];
+                    global::Common.functions.ValidationUtility.SaveAccountInfo(account.accounts[0], "BR");
+                    global::Common.functions.DataManager.AccountInfoResponse = account.accounts[0];
                     // The refresh token is stored in the Password field and later used as the
                     // saved session password.
-                    Common.functions.DataManager.UserSession = new UserSession()
+                    global::Common.functions.DataManager.UserSession = new UserSession()
                     {
                         Username = account.accounts[0].email,
                         Password = refresh_token,
@@ -190,7 +190,7 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.SocialLogin.Presenter
                     if (app_per_P & app_per_LT)
                     {
                         // The session is saved only when consents allow it, before the sync runs.
-                        Common.functions.ValidationUtility.SaveUserSession(Common.functions.DataManager.UserSession.Username, Common.functions.DataManager.UserSession.Password, Common.functions.DataManager.UserSession.userData, "");
+                        global::Common.functions.ValidationUtility.SaveUserSession(global::Common.functions.DataManager.UserSession.Username, global::Common.functions.DataManager.UserSession.Password, global::Common.functions.DataManager.UserSession.userData, "");
                         await this.SalesforceSynchronization(account);
                     }
                     else
@@ -254,7 +254,7 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.SocialLogin.Presenter
                     string json = JsonConvert.SerializeObject(response.ResponseBody);
                     GetUserAccountsResponse accountsResponse = JsonConvert.DeserializeObject<GetUserAccountsResponse>(json);
 
-                    Common.functions.DataManager.UserAccounts = accountsResponse;
+                    global::Common.functions.DataManager.UserAccounts = accountsResponse;
 
                     Account account = new Account();
 
@@ -264,9 +264,9 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.SocialLogin.Presenter
                     {
                         // Old merge state is reset so a previous login's list or token is not
                         // reused.
-                        Common.functions.DataManager.MigrationToken = "";
+                        global::Common.functions.DataManager.MigrationToken = "";
 
-                        Common.functions.DataManager.MergeAccounts.Clear();
+                        global::Common.functions.DataManager.MergeAccounts.Clear();
                         foreach (User user in accountsResponse.Users)
                         {
                             // Only legacy accounts are offered for merging. The username prefers
@@ -290,7 +290,7 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.SocialLogin.Presenter
                                 }
 
                                 account.legacyChannel = user.legacyChannel;
-                                Common.functions.DataManager.MergeAccounts.Add(account);
+                                global::Common.functions.DataManager.MergeAccounts.Add(account);
                             }
                         }
 
@@ -318,7 +318,7 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.SocialLogin.Presenter
         {
             GetLegacyUserRequest request = new GetLegacyUserRequest()
             {
-                token = Common.functions.DataManager.MigrationToken
+                token = global::Common.functions.DataManager.MigrationToken
             };
 
             ServiceResponse response = await UserBusinessFacade.Instance.GetLegacyUser(request);
@@ -392,7 +392,7 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.SocialLogin.Presenter
                     }
                 }
 
-                Common.functions.DataManager.UserDataMigration = userRequest;
+                global::Common.functions.DataManager.UserDataMigration = userRequest;
                 await GetUserAccounts("BR");
             }
             else
@@ -428,7 +428,7 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.SocialLogin.Presenter
                     string json = JsonConvert.SerializeObject(response.ResponseBody);
                     GetUserAccountsResponse accountsResponse = JsonConvert.DeserializeObject<GetUserAccountsResponse>(json);
 
-                    Common.functions.DataManager.UserAccounts = accountsResponse;
+                    global::Common.functions.DataManager.UserAccounts = accountsResponse;
 
                     bool haveUniqueId = false;
 
@@ -463,7 +463,7 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.SocialLogin.Presenter
                                 account.legacyChannel = "EVVANIX_GOI_APP_BRA";
                             }
 
-                            Common.functions.DataManager.UniqueIDAccount = account;
+                            global::Common.functions.DataManager.UniqueIDAccount = account;
                         }
                     }
 
@@ -475,7 +475,7 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.SocialLogin.Presenter
                     }
                     else if (!haveUniqueId)
                     {
-                        Common.functions.DataManager.IsMigratrionProcess = true;
+                        global::Common.functions.DataManager.IsMigratrionProcess = true;
                         view?.NavigateToCompletion();
                     }
                 }

@@ -1,7 +1,7 @@
 using Data.models.Home;
-using JallaRix.Droid.Modules.Common.SearchSupply;
+using BradeLia.Droid.Modules.Common.SearchSupply;
 
-namespace JallaRix.Droid.Modules.PublicZone.ResearchYourInstallation.Step1_SearchUser.IView
+namespace BradeLia.Droid.Modules.PublicZone.ResearchYourInstallation.Step1_SearchUser.IView
 {
     /// <summary>
     /// Contract for the first step of the installation search.
@@ -15,5 +15,6 @@ namespace JallaRix.Droid.Modules.PublicZone.ResearchYourInstallation.Step1_Searc
         /// </summary>
         void SetOnOffForm(bool flag);
         void NavigateToSearchSupplyUserData();
+        void NavigateToSslAlert();
     }
 }

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
-using JallaRix.Droid.Modules.Common.SearchSupply;
+using BradeLia.Droid.Modules.Common.SearchSupply;
 
-namespace JallaRix.Droid.Modules.PublicZone.ResearchYourInstallation.Step2_SearchDataUser.IView
+namespace BradeLia.Droid.Modules.PublicZone.ResearchYourInstallation.Step2_SearchDataUser.IView
 {
   /// <summary>
   /// Receives the position of the item that was tapped in the user data list.

@@ -1,4 +1,4 @@
-namespace JallaRix.Droid.Modules.PublicZone.ReportNoLight.IView
+namespace BradeLia.Droid.Modules.PublicZone.ReportNoLight.IView
 {
     /// <summary>
     /// Contract for the personal data step of the public no-light report.

@@ -1,7 +1,7 @@
 using Data.models.Home;
 using Data.services.Result; 
 
-namespace JallaRix.Droid.Modules.PublicZone.PublicAccessForm.IView
+namespace BradeLia.Droid.Modules.PublicZone.PublicAccessForm.IView
 {
     /// <summary>
     /// Contract for the public access form, where the user enters a supply number.
