@@ -1,6 +1,7 @@
 // Stand-in for Android's list widgets: an adapter holds its items; an AutoCompleteTextView offers its
 // adapter's items as choices and, when one is picked (ListSelection + PerformCompletion, as the
-// drop-down does), takes its text and raises ItemClick; a radio button only checks on a tap.
+// drop-down does), takes its text and raises ItemClick; a radio button only checks on a tap; the
+// framework's own resource ids (android.R) the app names.
 using System;
 using System.Collections.Generic;
 using System.Linq;
