@@ -77,7 +77,12 @@ namespace AndroidHost
                     return null;
                 case "select":
                     if (Find(words[1]) is ViewPager pager) pager.SetCurrentItem(int.Parse(words[2]), true);
-                    else if (Find(words[1]) is AdapterView list && list.Enabled) list.SetSelection(int.Parse(words[2]));
+                    else if (Find(words[1]) is AutoCompleteTextView choices && choices.Adapter != null)
+                    {
+                        choices.ListSelection = int.Parse(words[2]);
+                        choices.PerformCompletion();
+                    }
+                    else if (Find(words[1]) is Spinner spinner && spinner.Enabled) spinner.SetSelection(int.Parse(words[2]));
                     else return words[1] + " has no choices";
                     return null;
                 case "item":
@@ -172,8 +177,15 @@ namespace AndroidHost
             if (view is CompoundButton box) state.Add(box.Checked ? "checked" : "unchecked");
             if (view is TextView field && string.IsNullOrEmpty(text) && field.Hint != null) state.Add("hint: " + field.Hint);
             if (view is ImageView image && image.Drawable != null) state.Add("image: " + image.Drawable.Name);
-            if (view is AdapterView choice && choice.SelectedItem != null) state.Add("selected: " + choice.SelectedItem);
+            if (view is Spinner choice && choice.SelectedItem != null) state.Add("selected: " + choice.SelectedItem);
             if (view is ViewPager pager && pager.Adapter != null) state.Add("page " + (pager.CurrentItem + 1) + "/" + pager.Adapter.Count);
+            if (view is AutoCompleteTextView list && list.Adapter != null)
+                state.Add("choices: " + string.Join(" | ", Enumerable.Range(0, list.Adapter.Count).Select(i => i + " " + list.Adapter.ItemText(i))));
+            if (view is Google.Android.Material.TextField.TextInputLayout input)
+            {
+                if (input.Hint != null) state.Add("hint: " + input.Hint);
+                if (input.Error != null) state.Add("error: " + input.Error);
+            }
             if (view.LayoutParameters.Behavior is Google.Android.Material.BottomSheet.BottomSheetBehavior sheet)
                 state.Add(sheet.State == Google.Android.Material.BottomSheet.BottomSheetBehavior.StateExpanded ? "expanded" : "collapsed");
             if (name == null && string.IsNullOrEmpty(text) && state.Count == 0) return null;

@@ -115,7 +115,7 @@ namespace BradeLia.Tests
 
             var wrong = await Facade.VerifyOTP(OtherCode(code));
             Assert.False(wrong.Success);
-            Assert.Equal(20001, wrong.StatusCode);
+            Assert.Equal(20002, wrong.StatusCode);
 
             var right = await Facade.VerifyOTP(code);
             Assert.True(right.Success);
@@ -143,7 +143,7 @@ namespace BradeLia.Tests
             DataManager.resetID = new KeyValuePair<string, string>("EMAIL", email);
             var code = await SendCode("RESET_PASSWORD", email, "EMAIL", email);
 
-            Assert.Equal(20001, (await Facade.ResetPassword("Nova@2025", OtherCode(code))).StatusCode);
+            Assert.Equal(20002, (await Facade.ResetPassword("Nova@2025", OtherCode(code))).StatusCode);
             Assert.True((await Facade.ResetPassword("Nova@2025", code)).Success);
             Assert.True((await Facade.LoginUser(email, "Nova@2025", "RIO")).Success);
         }

@@ -11,9 +11,9 @@ namespace Common.Values
     public class ConstantsTextBR_RIO
     {
         /// <summary>
-        /// Starts as null; it must be assigned before use or enumeration throws.
+        /// Phone prefixes offered by the registration form ("Country (+code)").
         /// </summary>
-        public static List<string> prefix_array { get; set; }
+        public static List<string> prefix_array { get; set; } = new List<string> { "Brasil (+55)" };
 
         //Cadastre o celular e e-mail que você usará para acessar o site e o App da Evvanix.
         //Com esse cadastro, acesse todas as unidades em sua titularidade 

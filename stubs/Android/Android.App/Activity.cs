@@ -64,6 +64,7 @@ namespace Android.App
             var previous = Current;
             var activity = (Activity)Activator.CreateInstance(type);
             activity.Intent = intent;
+            activity.ResultTarget = intent.ResultTarget;
             Activities.Add(activity);
             previous?.CallOnPause();
             activity.PerformCreate(null);
@@ -79,6 +80,7 @@ namespace Android.App
             activity.CallOnDestroy();
             foreach (var dialog in Dialogs.Where(d => d.Owner == activity).ToList()) Dialogs.Remove(dialog);
             Current?.CallOnResume();
+            activity.ResultTarget?.Invoke(activity.ResultCode, activity.ResultData);
         }
     }
 
@@ -92,6 +94,18 @@ namespace Android.App
         public Application Application => (Application)Android.App.Application.Context;
         public View CurrentFocus => View.FocusedView;
         public LayoutInflater LayoutInflater => LayoutInflater.From(this);
+
+        internal Action<Result, Intent> ResultTarget { get; set; }
+        internal Result ResultCode { get; private set; } = Result.Canceled;
+        internal Intent ResultData { get; private set; }
+
+        public void SetResult(Result resultCode) => SetResult(resultCode, null);
+
+        public void SetResult(Result resultCode, Intent data)
+        {
+            ResultCode = resultCode;
+            ResultData = data;
+        }
 
         /// <summary>What back does after the views passed on it (a nav host pops its stack here).</summary>
         internal Func<bool> BackPressedHandler { get; set; }

@@ -83,6 +83,9 @@ namespace Android.Content
         public Type Component { get; }
         public ActivityFlags Flags { get; set; }
 
+        /// <summary>Who gets the result of the activity this intent starts (StartActivityForResult).</summary>
+        internal Action<Android.App.Result, Intent> ResultTarget { get; set; }
+
         public Intent SetData(Android.Net.Uri data)
         {
             Data = data;

@@ -62,7 +62,8 @@ namespace Android.Content.Res
         public static string NameOf(string kind, int id) =>
             names.TryGetValue(kind, out var map) && map.TryGetValue(id, out var name) ? name : null;
 
-        /// <summary>Resolves "@+id/x", "@id/x", "@layout/x", ... to the constant (a number is the id itself); 0 if none.</summary>
+        /// <summary>Resolves "@+id/x", "@id/x", "@layout/x", ... to the constant, a plain number (an id the
+        /// code writes as a number) to itself; 0 if none.</summary>
         public static int Reference(string value)
         {
             if (int.TryParse(value, out var number)) return number;

@@ -1,7 +1,7 @@
-// Stand-in for Android.Text spans and movement methods: a spannable text keeps its spans; a
-// clickable span is what a tap on a linked TextView runs (see TextView.PerformClick).
+// Stand-in for Android.Text spans and input filters: a spannable keeps its text and its spans; a
+// length filter cuts text set on an EditText to its limit (and the Android.Graphics typeface styles).
 using System.Collections.Generic;
-using System.Linq;
+using Android.Graphics;
 using Android.Views;
 
 namespace Android.Graphics
@@ -11,36 +11,33 @@ namespace Android.Graphics
 
 namespace Android.Text
 {
-    public enum SpanTypes { ExclusiveExclusive = 33, ExclusiveInclusive = 34, InclusiveExclusive = 17, InclusiveInclusive = 18 }
+    public enum SpanTypes { ExclusiveExclusive = 33, InclusiveExclusive = 17, InclusiveInclusive = 18 }
 
-    public interface ISpanned : Java.Lang.ICharSequence
+    public class TextPaint : Java.Lang.Object
     {
-        IEnumerable<object> Spans { get; }
+        public Color Color { get; set; }
+        public bool UnderlineText { get; set; }
     }
+
+    public interface ISpanned : Java.Lang.ICharSequence { }
 
     public class SpannableString : Java.Lang.Object, ISpanned
     {
         private readonly string text;
-        private readonly List<object> spans = new List<object>();
 
-        public SpannableString(string text) => this.text = text ?? "";
+        public SpannableString(string source) => text = source ?? "";
 
-        public SpannableString(Java.Lang.ICharSequence text) : this(text?.ToString())
-        {
-            if (text is ISpanned spanned) spans.AddRange(spanned.Spans);
-        }
+        public List<(object What, int Start, int End)> Spans { get; } = new List<(object, int, int)>();
 
-        public IEnumerable<object> Spans => spans;
-
-        public int Length() => text.Length;
-
-        /// <summary>Throws as Android does when the range is outside the text.</summary>
-        public void SetSpan(Java.Lang.Object what, int start, int end, SpanTypes flags)
+        /// <summary>A range outside the text throws, as on Android.</summary>
+        public void SetSpan(object what, int start, int end, SpanTypes flags)
         {
             if (start < 0 || end > text.Length || start > end)
-                throw new System.IndexOutOfRangeException("setSpan (" + start + " ... " + end + ") ends beyond length " + text.Length);
-            spans.Add(what);
+                throw new Java.Lang.RuntimeException("setSpan (" + start + " ... " + end + ") ends beyond length " + text.Length);
+            Spans.Add((what, start, end));
         }
+
+        public int Length() => text.Length;
 
         public override string ToString() => text;
     }
@@ -48,16 +45,6 @@ namespace Android.Text
     public class SpannableStringBuilder : Java.Lang.Object, ISpanned
     {
         private readonly System.Text.StringBuilder text = new System.Text.StringBuilder();
-        private readonly List<object> spans = new List<object>();
-
-        public IEnumerable<object> Spans => spans;
-
-        public SpannableStringBuilder Append(Java.Lang.ICharSequence part)
-        {
-            text.Append(part?.ToString());
-            if (part is ISpanned spanned) spans.AddRange(spanned.Spans);
-            return this;
-        }
 
         public SpannableStringBuilder Append(string part)
         {
@@ -68,10 +55,15 @@ namespace Android.Text
         public override string ToString() => text.ToString();
     }
 
-    public class TextPaint : Java.Lang.Object
+    public interface IInputFilter { string Filter(string text); }
+
+    public class InputFilterLengthFilter : Java.Lang.Object, IInputFilter
     {
-        public bool UnderlineText { get; set; }
-        public Android.Graphics.Color Color { get; set; }
+        private readonly int max;
+
+        public InputFilterLengthFilter(int max) => this.max = max;
+
+        public string Filter(string text) => text.Length > max ? text.Substring(0, max) : text;
     }
 }
 
@@ -79,33 +71,30 @@ namespace Android.Text.Style
 {
     public abstract class CharacterStyle : Java.Lang.Object { }
 
-    /// <summary>A link in a text: a tap on the text view runs OnClick.</summary>
     public abstract class ClickableSpan : CharacterStyle
     {
         public abstract void OnClick(View widget);
-
-        public virtual void UpdateDrawState(TextPaint ds) => ds.UnderlineText = true;
+        public virtual void UpdateDrawState(TextPaint ds) { }
     }
 
-    public class ForegroundColorSpan : CharacterStyle
-    {
-        public ForegroundColorSpan(Android.Graphics.Color color) => ForegroundColor = color.ToArgb();
-
-        public int ForegroundColor { get; }
-    }
+    public class UnderlineSpan : CharacterStyle { }
 
     public class RelativeSizeSpan : CharacterStyle
     {
         public RelativeSizeSpan(float proportion) => SizeChange = proportion;
-
         public float SizeChange { get; }
     }
 
     public class StyleSpan : CharacterStyle
     {
-        public StyleSpan(Android.Graphics.TypefaceStyle style) => Style = style;
+        public StyleSpan(TypefaceStyle style) => Style = style;
+        public TypefaceStyle Style { get; }
+    }
 
-        public Android.Graphics.TypefaceStyle Style { get; }
+    public class ForegroundColorSpan : CharacterStyle
+    {
+        public ForegroundColorSpan(Color color) => ForegroundColor = color;
+        public Color ForegroundColor { get; }
     }
 }
 
@@ -113,7 +102,7 @@ namespace Android.Text.Method
 {
     public interface IMovementMethod { }
 
-    /// <summary>Makes the clickable spans of a text view take taps.</summary>
+    /// <summary>Lets taps on a text's clickable spans reach them.</summary>
     public class LinkMovementMethod : Java.Lang.Object, IMovementMethod
     {
         public static LinkMovementMethod Instance { get; } = new LinkMovementMethod();

@@ -384,6 +384,7 @@ namespace Android.Views
         public void SetStatusBarColor(Color color) => StatusBarColor = color;
         public void SetBackgroundDrawable(Drawable drawable) { }
         public void SetLayout(int width, int height) { }
+        public void SetGravity(GravityFlags gravity) { }
         public void SetSoftInputMode(SoftInput mode) { }
         public void AddFlags(WindowManagerFlags flags) { }
         public void ClearFlags(WindowManagerFlags flags) { }
@@ -401,6 +402,8 @@ namespace Android.Views.InputMethods
     public enum HideSoftInputFlags { None = 0, ImplicitOnly = 1, NotAlways = 2 }
 
     public enum ShowFlags { Implicit = 1, Forced = 2 }
+
+    public enum ImeAction { None = 1, Go = 2, Search = 3, Send = 4, Next = 5, Done = 6 }
 
     /// <summary>There is no soft keyboard here; hiding it always succeeds.</summary>
     public class InputMethodManager : Java.Lang.Object

@@ -56,6 +56,7 @@ namespace Android.Webkit
         public void SetAcceptThirdPartyCookies(WebView webview, bool accept) { }
         public void RemoveAllCookies(Java.Lang.Object callback) => Cookies = new CookieContainer();
         public void RemoveSessionCookie() => Cookies = new CookieContainer();
+        public void RemoveAllCookie() => Cookies = new CookieContainer();
         public void Flush() { }
     }
 

@@ -1,117 +1,64 @@
-// Stand-in for the Android choice widgets: a spinner keeps its adapter's items and the selected
-// position and raises ItemSelected when it changes; a switch is a compound button; the framework's
-// own spinner layouts are plain ids.
+// Stand-in for the Android spinners, radio groups and the switch: a spinner shows one item of its
+// adapter, keeps the selected position and raises ItemSelected when it changes; checking a radio
+// button unchecks the others of its group; a switch is a compound button.
 using System;
-using System.Collections.Generic;
-using System.Linq;
 using Android.Content;
-using Android.Content.Res;
 using Android.Util;
-using Android.Views;
-
-namespace Android
-{
-    /// <summary>The framework's resources (android.R) the app names.</summary>
-    public static class Resource
-    {
-        public static class Layout
-        {
-            public const int SimpleSpinnerItem = 17367048;
-            public const int SimpleSpinnerDropDownItem = 17367049;
-        }
-    }
-}
 
 namespace Android.Widget
 {
-    public interface ISpinnerAdapter
-    {
-        int Count { get; }
-        Java.Lang.Object GetItem(int position);
-    }
-
-    public class ArrayAdapter : Java.Lang.Object, ISpinnerAdapter
-    {
-        protected readonly List<object> items;
-
-        public ArrayAdapter(Context context, int resource, System.Collections.IEnumerable objects) =>
-            items = objects.Cast<object>().ToList();
-
-        public int Count => items.Count;
-
-        public Java.Lang.Object GetItem(int position) => new Java.Lang.String(items[position]?.ToString());
-
-        public void SetDropDownViewResource(int resource) { }
-
-        public void NotifyDataSetChanged() { }
-    }
-
-    public class ArrayAdapter<T> : ArrayAdapter
-    {
-        public ArrayAdapter(Context context, int resource, IList<T> objects) : base(context, resource, objects) { }
-
-        /// <summary>An adapter over a string array of the app's resources.</summary>
-        public static ArrayAdapter<string> CreateFromResource(Context context, int textArrayResId, int textViewResId) =>
-            new ArrayAdapter<string>(context, textViewResId, ResourceTable.Array(textArrayResId));
-    }
-
-    public class AdapterView : ViewGroup
+    public class Spinner : AdapterView
     {
         private int selected = -1;
+        private ArrayAdapter adapter;
 
-        public AdapterView(Context context) : base(context) { }
-        public AdapterView(Context context, IAttributeSet attrs) : base(context, attrs) { }
+        public Spinner(Context context) : base(context) { }
+        public Spinner(Context context, IAttributeSet attrs) : base(context, attrs) { }
 
         public event EventHandler<ItemSelectedEventArgs> ItemSelected;
 
         public int SelectedItemPosition => selected;
         public Java.Lang.Object SelectedItem => selected >= 0 ? GetItemAtPosition(selected) : null;
 
-        protected ISpinnerAdapter Items { get; set; }
+        /// <summary>A new adapter selects its first item, as the spinner's layout pass does.</summary>
+        public ArrayAdapter Adapter
+        {
+            get => adapter;
+            set
+            {
+                adapter = value;
+                selected = -1;
+                if (value != null && value.Count > 0) SetSelection(0);
+            }
+        }
 
-        public Java.Lang.Object GetItemAtPosition(int position) => Items?.GetItem(position);
+        public Java.Lang.Object GetItemAtPosition(int position) => adapter == null ? null : new Java.Lang.String(adapter.ItemText(position));
 
-        /// <summary>Selects a position of the adapter; a new position tells ItemSelected.</summary>
+        /// <summary>Selects an item of the adapter (a position it has not is ignored); a new position tells ItemSelected.</summary>
         public void SetSelection(int position)
         {
-            if (Items == null || position < 0 || position >= Items.Count)
-                throw new ArgumentException("no item " + position);
-            if (selected == position) return;
+            if (adapter == null || position < 0 || position >= adapter.Count || selected == position) return;
             selected = position;
             ItemSelected?.Invoke(this, new ItemSelectedEventArgs(this, this, position, position));
         }
-
-        public class ItemSelectedEventArgs : EventArgs
-        {
-            public ItemSelectedEventArgs(AdapterView parent, View view, int position, long id)
-            {
-                Parent = parent;
-                View = view;
-                Position = position;
-                Id = id;
-            }
-
-            public AdapterView Parent { get; }
-            public View View { get; }
-            public int Position { get; }
-            public long Id { get; }
-        }
     }
 
-    public class Spinner : AdapterView
+    /// <summary>Radio buttons in one group: checking one unchecks the others.</summary>
+    public class RadioGroup : LinearLayout
     {
-        public Spinner(Context context) : base(context) { }
-        public Spinner(Context context, IAttributeSet attrs) : base(context, attrs) { }
+        public RadioGroup(Context context) : base(context) { }
+        public RadioGroup(Context context, IAttributeSet attrs) : base(context, attrs) { }
 
-        /// <summary>A new adapter selects its first item, as a spinner's layout pass does.</summary>
-        public ISpinnerAdapter Adapter
+        public override void AddView(Android.Views.View child, int index)
         {
-            get => Items;
-            set
-            {
-                Items = value;
-                if (value != null && value.Count > 0) SetSelection(0);
-            }
+            base.AddView(child, index);
+            if (child is RadioButton radio)
+                radio.CheckedChange += (s, e) =>
+                {
+                    if (!e.IsChecked) return;
+                    foreach (var other in Children)
+                        if (other is RadioButton button && button != radio) button.Checked = false;
+                };
         }
     }
 

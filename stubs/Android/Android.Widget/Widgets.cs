@@ -102,13 +102,11 @@ namespace Android.Widget
             }
         }
 
-        public Android.Text.Method.IMovementMethod MovementMethod { get; set; }
-
         /// <summary>A tap on a text with links (LinkMovementMethod) runs its link; otherwise a plain click.</summary>
         public override bool PerformClick()
         {
-            if (Enabled && MovementMethod is Android.Text.Method.LinkMovementMethod && formatted is Android.Text.ISpanned spanned
-                && spanned.Spans.OfType<Android.Text.Style.ClickableSpan>().FirstOrDefault() is Android.Text.Style.ClickableSpan link)
+            if (Enabled && MovementMethod is Android.Text.Method.LinkMovementMethod && formatted is Android.Text.SpannableString spanned
+                && spanned.Spans.Select(s => s.What).OfType<Android.Text.Style.ClickableSpan>().FirstOrDefault() is Android.Text.Style.ClickableSpan link)
             {
                 link.OnClick(this);
                 return true;
@@ -120,13 +118,25 @@ namespace Android.Widget
         public int CurrentTextColor { get; private set; }
         public GravityFlags Gravity { get; set; }
         public Android.Text.InputTypes InputType { get; set; }
+        public Android.Text.Method.IMovementMethod MovementMethod { get; set; }
 
         public void SetTextColor(Color color) => CurrentTextColor = color.ToArgb();
-        public void SetLinkTextColor(Color color) { }
         public void SetTextColor(ColorStateList colors) => CurrentTextColor = colors.DefaultColor;
+        public void SetLinkTextColor(Color color) { }
+        public void SetCursorVisible(bool visible) { }
         public void SetText(int resid) => Text = Context.GetString(resid);
         public void SetTextSize(Android.Util.ComplexUnitType unit, float size) { }
         public void SetTextAppearance(int resId) { }
+
+        /// <summary>The listener of the keyboard's action key (Done) in this field.</summary>
+        public IOnEditorActionListener EditorActionListener { get; private set; }
+
+        public void SetOnEditorActionListener(IOnEditorActionListener listener) => EditorActionListener = listener;
+
+        public interface IOnEditorActionListener
+        {
+            bool OnEditorAction(TextView v, Android.Views.InputMethods.ImeAction actionId, KeyEvent e);
+        }
     }
 
     public class Button : TextView
@@ -143,6 +153,21 @@ namespace Android.Widget
         public EditText(Context context, IAttributeSet attrs, int defStyleAttr) : this(context, attrs) { }
 
         public void SetSelection(int index) { }
+
+        private Android.Text.IInputFilter[] filters = new Android.Text.IInputFilter[0];
+
+        public void SetFilters(Android.Text.IInputFilter[] value) => filters = value;
+
+        /// <summary>Set text goes through the input filters first.</summary>
+        public override string Text
+        {
+            get => base.Text;
+            set
+            {
+                foreach (var filter in filters) value = filter.Filter(value ?? "");
+                base.Text = value;
+            }
+        }
     }
 
     public class CompoundButton : Button
@@ -168,10 +193,12 @@ namespace Android.Widget
         public override bool PerformClick()
         {
             if (!Enabled) return false;
-            Checked = !Checked;
+            Toggle();
             base.PerformClick();
             return true;
         }
+
+        protected virtual void Toggle() => Checked = !Checked;
 
         public class CheckedChangeEventArgs : EventArgs
         {

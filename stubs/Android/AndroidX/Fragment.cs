@@ -53,7 +53,12 @@ namespace AndroidX.Fragment.App
         public string GetString(int resId, params object[] formatArgs) => Resources.GetString(resId, formatArgs);
 
         public void StartActivity(Intent intent) => RequireContext().StartActivity(intent);
-        public void StartActivityForResult(Intent intent, int requestCode) => RequireContext().StartActivity(intent);
+        /// <summary>The started activity's result comes back to OnActivityResult when it finishes.</summary>
+        public void StartActivityForResult(Intent intent, int requestCode)
+        {
+            intent.ResultTarget = (code, data) => OnActivityResult(requestCode, (int)code, data);
+            RequireContext().StartActivity(intent);
+        }
 
         public virtual void OnAttach(Context context) { }
         public virtual void OnCreate(Bundle savedInstanceState) { }
@@ -66,7 +71,7 @@ namespace AndroidX.Fragment.App
         public virtual void OnDestroyView() { }
         public virtual void OnDestroy() { }
         public virtual void OnDetach() { }
-        public virtual void OnActivityResult(int requestCode, Result resultCode, Intent data) { }
+        public virtual void OnActivityResult(int requestCode, int resultCode, Intent data) { }
 
         internal FragmentManager ChildManagerIfAny => childFragmentManager;
     }

@@ -1,5 +1,5 @@
 // Stand-in for Google's Material components the app uses: the bottom sheet behavior keeps its
-// state and tells its callbacks; the bottom navigation is a plain view; a text field shows its error.
+// state and tells its callbacks; the bottom navigation is a plain view.
 using System.Collections.Generic;
 using System.Linq;
 using Android.Content;
@@ -65,68 +65,5 @@ namespace Google.Android.Material.BottomNavigation
         public BottomNavigationView(Context context, IAttributeSet attrs) : base(context, attrs) { }
 
         public int SelectedItemId { get; set; }
-    }
-}
-
-namespace Google.Android.Material.TextField
-{
-    /// <summary>
-    /// A text field's frame: it finds its EditText and shows its error as a text line under it
-    /// while the error is enabled.
-    /// </summary>
-    public class TextInputLayout : global::Android.Widget.LinearLayout
-    {
-        private global::Android.Widget.TextView errorView;
-        private bool errorEnabled;
-        private string error;
-
-        public TextInputLayout(Context context) : base(context) { }
-        public TextInputLayout(Context context, IAttributeSet attrs) : base(context, attrs) => Hint = global::Android.Content.Res.ResourceTable.Text(attrs?.GetAttributeValue("hint"));
-
-        public string Hint { get; set; }
-
-        public global::Android.Widget.EditText EditText => Descendants().OfType<global::Android.Widget.EditText>().FirstOrDefault();
-
-        public bool ErrorEnabled
-        {
-            get => errorEnabled;
-            set
-            {
-                errorEnabled = value;
-                ShowError();
-            }
-        }
-
-        /// <summary>Setting an error enables it, as on Android.</summary>
-        public string Error
-        {
-            get => errorEnabled ? error : null;
-            set
-            {
-                error = value;
-                if (!string.IsNullOrEmpty(value)) errorEnabled = true;
-                ShowError();
-            }
-        }
-
-        public void SetErrorTextColor(global::Android.Content.Res.ColorStateList colors) { }
-
-        private void ShowError()
-        {
-            if (errorView == null)
-            {
-                if (string.IsNullOrEmpty(error)) return;
-                errorView = new global::Android.Widget.TextView(Context);
-                AddView(errorView);
-            }
-            errorView.Text = error;
-            errorView.Visibility = errorEnabled && !string.IsNullOrEmpty(error) ? ViewStates.Visible : ViewStates.Gone;
-        }
-    }
-
-    public class TextInputEditText : global::Android.Widget.EditText
-    {
-        public TextInputEditText(Context context) : base(context) { }
-        public TextInputEditText(Context context, IAttributeSet attrs) : base(context, attrs) { }
     }
 }

@@ -1,5 +1,6 @@
 // Stand-in for the Xamarin.Essentials members the app uses (the served package throws off-device):
-// preferences kept for the life of the process, the current activity, this machine's network, and the browser.
+// preferences kept for the life of the process, the current activity, this machine's network, and
+// the browser (a view intent).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -44,9 +45,9 @@ namespace Xamarin.Essentials
                 : new Android.Content.PM.PackageManager().GetPackageInfo(Android.App.ActivityThread.PackageName, 0).VersionName;
     }
 
-    /// <summary>A page opened in the browser is an intent to view it.</summary>
     public static class Browser
     {
+        /// <summary>Opens the page as Android does: a view intent for the address.</summary>
         public static System.Threading.Tasks.Task OpenAsync(Uri uri)
         {
             Android.App.Application.Context.StartActivity(new Android.Content.Intent(Android.Content.Intent.ActionView, Android.Net.Uri.Parse(uri.ToString())));

@@ -1,33 +1,26 @@
 using Android.App;
-using Android.Graphics;
-using Android.Widget;
-using BradeLia.Droid;
+using BradeLia.Droid.Modules.Utils;
 
 namespace Common_Android.CrossSectionalComponents.CrossViewControllers
 {
     /// <summary>
-    /// Message dialog with one button that closes it.
+    /// Message dialog whose only button closes it.
     /// </summary>
     public static class MessageActionDismissDialog
     {
+        /// <summary>
+        /// The button reads "Ok".
+        /// </summary>
         public const string TYPE_OK = "OK";
 
-        public static void ViewDialog(Activity activity, string message, string type = TYPE_OK)
-        {
-            Dialog customDialog = new Dialog(activity, Resource.Style.DialogTheme);
-            customDialog.SetCancelable(true);
-            customDialog.SetContentView(Resource.Layout.dialog_message_dismiss);
-            customDialog.FindViewById<TextView>(Resource.Id.messageDismissTextView).Text = message;
-            Button btnOKdismiss = customDialog.FindViewById<Button>(Resource.Id.btnOKdismiss);
-            btnOKdismiss.Text = type == TYPE_OK ? "Ok" : "Cancelar";
-            btnOKdismiss.Click += (sender, e) => customDialog.Dismiss();
-            customDialog.Window.SetStatusBarColor(Color.Transparent);
-            customDialog.Show();
-        }
+        public static void ViewDialog(Activity activity, string message, string type = TYPE_OK) =>
+            ValidationAndroid.EventDialogDialogRegister(activity, message, type);
+
+        public static void ViewDialogBR(Activity activity, string message) => ViewDialog(activity, message, TYPE_OK);
 
         /// <summary>
-        /// The same dialog, for the Brazil texts.
+        /// The same dialog, for an error of the customer system (Salesforce).
         /// </summary>
-        public static void ViewDialogBR(Activity activity, string message) => ViewDialog(activity, message);
+        public static void ViewDialogSalesforceError(Activity activity, string message) => ViewDialog(activity, message, TYPE_OK);
     }
 }

@@ -2,5 +2,6 @@ namespace Data.models.Response.Client
 {
     public class ClientInfoResponse
     {
+        public GetClientBody Body { get; set; }
     }
 }

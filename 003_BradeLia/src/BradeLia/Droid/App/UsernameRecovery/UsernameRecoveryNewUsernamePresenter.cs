@@ -4,10 +4,9 @@ using Android.Widget;
 using BradeLia.Droid.Modules.Core;
 using BradeLia.Droid.Modules.Utils;
 using BradeLia.Droid.Modules.Utils.Dialogs;
-using BradeLias.Droid.Modules.PublicZone.UserManagement.UsernameRecovery;
+using BradeLia.Droid.Modules.PublicZone.UserManagement.UsernameRecovery;
 using Java.Lang;
 using Plugin.Connectivity;
-using static Android.Views.ContextThemeWrapper;
 using static Android.Views.View;
 using static Fr.Ganfra.MaterialSpinner.MaterialSpinner;
 using static AndroidX.Core.Content.ContextCompat;
@@ -87,6 +86,16 @@ namespace BradeLia.Droid.App.UsernameRecovery
                 txtConfirmNewUsername.InputType = InputTypes.ClassNumber;
             }
 
+        }
+
+        /// <summary>
+        /// A new Brazilian mobile takes an area code (DDD); for another country's prefix the area
+        /// code field is hidden.
+        /// </summary>
+        public void phonePrefixChanged(Activity activity, MaterialSpinner phoneidentificationspinner, EditText txtNewUsername, EditText txtConfirmNewUsername, EditText txtCheckInPhoneDDD, TextInputLayout tilCheckInPhoneDDD)
+        {
+            bool brazil = phoneidentificationspinner.GetItemAtPosition(phoneidentificationspinner.SelectedItemPosition).ToString().ToLower().Contains("brasil");
+            tilCheckInPhoneDDD.Visibility = txtCheckInPhoneDDD.Visibility = brazil ? ViewStates.Visible : ViewStates.Gone;
         }
 
         private string Composemobileprefix(MaterialSpinner phoneidentificationspinner, string phonenumber)

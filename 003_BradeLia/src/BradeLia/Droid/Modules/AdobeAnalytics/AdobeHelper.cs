@@ -275,9 +275,9 @@ namespace BradeLia.Droid.Modules.AdobeAnalytics
                 // the three known ones throws, so TrackLogin then sends no login action.
                 var loginType = socialNetwork switch
                 {
-                    Common.functions.Constants.SocialLogin.GOOGLE => "google",
-                    Common.functions.Constants.SocialLogin.FACEBOOK => "facebook",
-                    Common.functions.Constants.SocialLogin.APPLE => "apple",
+                    global::Common.functions.Constants.SocialLogin.GOOGLE => "google",
+                    global::Common.functions.Constants.SocialLogin.FACEBOOK => "facebook",
+                    global::Common.functions.Constants.SocialLogin.APPLE => "apple",
                     _ => throw new ArgumentOutOfRangeException()
                 };
                 return loginType;

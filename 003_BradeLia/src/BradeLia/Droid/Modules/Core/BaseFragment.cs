@@ -391,15 +391,15 @@ namespace BradeLia.Droid.Modules.Core
                     // are cleared, then the public home opens. Any exception is swallowed.
                     if (!(bool)session.Success)
                     {
-                        var realm = Common.functions.DataManager.RealmInstance.All<Data.models.Session.UserSession>();
-                        Common.functions.DataManager.FirstTimeResume = true;
-                        Common.functions.DataManager.ShowModalDebtsFeeResume = true;
-                        Common.functions.ValidationUtility.UpdateAutomaticLogoff(DateTimeOffset.MinValue);
+                        var realm = global::Common.functions.DataManager.RealmInstance.All<Data.models.Session.UserSession>();
+                        global::Common.functions.DataManager.FirstTimeResume = true;
+                        global::Common.functions.DataManager.ShowModalDebtsFeeResume = true;
+                        global::Common.functions.ValidationUtility.UpdateAutomaticLogoff(DateTimeOffset.MinValue);
                         // The topic name is the username with '@' replaced by '-', matching the
                         // subscription format.
                         string username = realm?.First().Username?.Replace("@", "-");
                         FirebaseMessaging.Instance.UnsubscribeFromTopic(username);
-                        Common.functions.ValidationUtility.CloseSession();
+                        global::Common.functions.ValidationUtility.CloseSession();
                         DataUtils.Clear();
                         NavigateToPublicHome();
                     }

@@ -2,5 +2,6 @@ namespace Data.models.Response.User.Update
 {
     public class RecoverPasswordResponse
     {
+        public RecoverPasswordBody Body { get; set; }
     }
 }

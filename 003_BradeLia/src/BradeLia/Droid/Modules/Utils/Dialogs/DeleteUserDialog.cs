@@ -81,9 +81,9 @@ namespace BradeLia.Droid.Modules.Utils.Dialogs
         public static void ViewDialog(Activity activity,  
                 BradeLia.Droid.Modules.PublicZone.UserManagement.Register.VerifyCheckIn.Presenter.VerifyCheckInPresenter presenter3, 
                 BradeLia.Droid.App.PasswordRecovery.PasswordRecoveryPresenter presenter,
-                BradeLia.Droid.App.UsernameRecovery.UsernameRecoveryNewUsernamePresenter presenter1,
-                BradeLia.Droid.Modules.PublicZone.UserManagement.UsernameRecovery.VerifyNewUsernamePresenter presenter2,
-                BradeLia.Droid.Modules.PublicZone.ResearchYourInstallation.Step4_SearcSecurityData.Fragment.Step4_SearchSecurityCodeFragment presenter4)
+                BradeLia.Droid.App.UsernameRecovery.UsernameRecoveryNewUsernamePresenter presenter1 = null,
+                BradeLia.Droid.Modules.PublicZone.UserManagement.UsernameRecovery.VerifyNewUsernamePresenter presenter2 = null,
+                BradeLia.Droid.Modules.PublicZone.ResearchYourInstallation.Step4_SearcSecurityData.Fragment.Step4_SearchSecurityCodeFragment presenter4 = null)
         {
             customDialog = new Dialog(activity, Resource.Style.SheetDialog);
 

@@ -61,8 +61,8 @@ namespace BradeLia.Droid.Modules.PrivateZone.ValidateSession.Fragment
         {
             // Both the stored session and the active session are cleared before navigating, so the
             // public home screen never sees a leftover login.
-            Common.functions.ValidationUtility.DeleteUserSession();
-            Common.functions.ValidationUtility.CloseSession();
+            global::Common.functions.ValidationUtility.DeleteUserSession();
+            global::Common.functions.ValidationUtility.CloseSession();
 
             NavigateToPublicHome();
 

@@ -18,7 +18,6 @@ using BradeLia.Droid.Modules.Core;
 using BradeLia.Droid.Modules.PublicZone.UserManagement.CompletionConsent.IView;
 using BradeLia.Droid.Modules.PublicZone.UserManagement.Consents;
 using BradeLia.Droid.Modules.Utils;
-using MaterialSpinnerAdapter = Fr.Ganfra.MaterialSpinner.MaterialSpinnerAdapter;
 using Android.Content;
 
 namespace BradeLia.Droid.Modules.PublicZone.UserManagement.CompletionConsent

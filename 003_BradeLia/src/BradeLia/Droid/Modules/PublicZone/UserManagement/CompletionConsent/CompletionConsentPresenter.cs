@@ -124,6 +124,16 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.CompletionConsent
             }
         }
 
+        /// <summary>
+        /// The document field follows the chosen type (CPF or CNPJ): its hint names it and an error
+        /// of the other type goes.
+        /// </summary>
+        public void userIdentificationChanged(Activity activity, MaterialSpinner userIdentificationSpinner, EditText userIdentificationText, TextInputLayout userIdentificationInput)
+        {
+            userIdentificationInput.Hint = userIdentificationSpinner.GetItemAtPosition(userIdentificationSpinner.SelectedItemPosition)?.ToString();
+            hideIdentificationError(activity, userIdentificationInput);
+        }
+
         private void showIdentificationError(Context context, TextInputLayout tilCheckInUserIdentification, string message)
         {
             // Setting null before the new text makes the layout redraw even when the message is

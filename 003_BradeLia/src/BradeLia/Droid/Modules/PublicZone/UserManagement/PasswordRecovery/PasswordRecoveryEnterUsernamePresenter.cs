@@ -14,9 +14,6 @@ using BradeLia.Droid.Modules.Utils;
 using BradeLia.Droid.Modules.PublicZone.UserManagement.PasswordRecoveryEnterUsername.IView;
 using Log = Android.Util.Log;
 using Plugin.Connectivity;
-using Data.apis.Alpi;
-using Data.services.Responses.AuthorSchema;
-using BradeLia.Droid.Modules.Utils.Validations;
 
 namespace BradeLia.Droid.Modules.PublicZone.UserManagement.PasswordRecovery
 {

@@ -7,7 +7,6 @@ using Android.Text.Style;
 using Android.Views;
 using Android.Views.InputMethods;
 using Android.Widget;
-using AndroidX.Lifecycle;
 using AndroidX.Navigation;
 using Common_Android.CrossSectionalComponents.CrossComponents;
 using BradeLia.Droid.App.PasswordRecovery;

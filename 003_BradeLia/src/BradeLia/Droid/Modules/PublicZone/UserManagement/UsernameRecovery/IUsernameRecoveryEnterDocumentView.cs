@@ -1,7 +1,7 @@
 namespace BradeLia.Droid.Modules.PublicZone.UserManagement.UsernameRecovery
 {
     /// <summary>
-    /// Contract for a screen that starts username recovery from the document.
+    /// Contract for the screen where the document of a username recovery is entered.
     /// </summary>
     public interface IUsernameRecoveryEnterDocumentView
     {

@@ -17,7 +17,6 @@ using Xamarin.Essentials;
 using Common_Android.CrossSectionalComponents.CrossComponents;
 using Common.functions;
 using Object = Java.Lang.Object;
-using Common.connections.WebService;
 
 using Data.services;
 using Data.models.Session;
@@ -31,12 +30,7 @@ using BradeLia.Droid.Modules.AdobeAnalytics;
 using BradeLia.Droid.Modules.Utils;
 using Android.Text.Method;
 using Plugin.Connectivity;
-using Data.models.Base;
-using Data.services.Responses.AuthorSchema;
 using System.Runtime;
-using Data.apis.Alpi;
-using BradeLia.Droid.Modules.Utils.Validations;
-using Google.Android.Material.Snackbar;
 
 namespace BradeLia.Droid.Modules.PublicZone.UserManagement.UsernameRecovery
 {

@@ -5,7 +5,6 @@ using BradeLia.Droid.Modules.Core;
 using BradeLia.Droid.Modules.Utils;
 using BradeLia.Droid.Modules.Utils.Dialogs;
 using Android.OS;
-using BradeLia.Droid.Modules.PublicZone.Resetpassword;
 
 namespace BradeLia.Droid.Modules.PublicZone.UserManagement.UsernameRecovery
 {

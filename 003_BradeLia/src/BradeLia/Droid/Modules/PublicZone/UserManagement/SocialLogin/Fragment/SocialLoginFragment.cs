@@ -22,6 +22,7 @@ using Android.OS;
 
 namespace BradeLia.Droid.Modules.PublicZone.UserManagement.SocialLogin.Fragment
 {
+    using Common = global::Common;
     public class SocialLoginFragment : BaseFragment, ISocialLoginView
     {
         public const string TAG = "SocialLoginFragment";

@@ -17,6 +17,7 @@ using System.Security.Cryptography;
 
 namespace BradeLia.Droid.Modules.PublicZone.UserManagement.SocialLogin.Presenter
 {
+    using Common = global::Common;
     /// <summary>
     /// Drives the social login flow: exchanges the code for tokens, loads the account, checks
     /// consents, syncs the account, then goes to home, consent completion or account merge.

@@ -34,12 +34,8 @@ using Data.models.Response.User.Retrieve;
 using BradeLia.Droid.Modules.SSLExceptionManager;
 using Data.models.Response.CreditCard;
 using Data.models.Response.Notification;
-using Data.models.Response.WebView;
-using Data.models.Response.Balance;
-using static BradeLia.Droid.Modules.functions.CommonsConstantsPTBR;
 using Android.Content.Res;
 using BradeLia.Droid.Modules.AdobeAnalytics;
-using BradeLia.Droid.Modules.PublicZone.Login.HandleCode.View;
 using Autofac.Core;
 using Data.models.Response.Client;
 using Xamarin.Essentials;
@@ -150,6 +146,26 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.Register.CheckIn.Pres
             }
 
             showIdentificationError(activity, tilCheckInUserIdentification, errorMessage);
+        }
+
+        /// <summary>
+        /// The document field follows the chosen type (CPF or CNPJ): its hint names it and an error
+        /// of the other type goes.
+        /// </summary>
+        public void userIdentificationChanged(Activity activity, MaterialSpinner userIdentificationSpinner, EditText userIdentificationText, TextInputLayout userIdentificationInput)
+        {
+            userIdentificationInput.Hint = userIdentificationSpinner.GetItemAtPosition(userIdentificationSpinner.SelectedItemPosition)?.ToString();
+            hideIdentificationError(activity, userIdentificationInput);
+        }
+
+        /// <summary>
+        /// Brazilian numbers take an area code (DDD); for another country's prefix the area code
+        /// field is hidden.
+        /// </summary>
+        public void phonePrefixChanged(MaterialSpinner phoneidentificationspinner, EditText txtCheckInPhone, EditText txtCheckInPhoneDDD, TextInputLayout tilCheckInPhoneDDD)
+        {
+            bool brazil = phoneidentificationspinner.GetItemAtPosition(phoneidentificationspinner.SelectedItemPosition).ToString().ToLower().Contains("brasil");
+            tilCheckInPhoneDDD.Visibility = txtCheckInPhoneDDD.Visibility = brazil ? ViewStates.Visible : ViewStates.Gone;
         }
 
         void showIdentificationError(Context context, TextInputLayout tilCheckInUserIdentification, String message)

@@ -49,7 +49,7 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.Register.FinishCheckI
             // Tracks a successful transaction when the caller passed a name. This runs on each
             // view creation, so a recreated view tracks it again.
             if (!String.IsNullOrEmpty(Arguments.GetString("ADOBE_TRANSACTION")))
-                AdobeHelper.TrackEvent(success: true, Arguments.GetString("ADOBE_TRANSACTION"));
+                AdobeHelper.TrackEvent(true, Arguments.GetString("ADOBE_TRANSACTION"));
         }
 
         public override void FindViews(View view)

@@ -14,11 +14,9 @@ using Common.functions;
 using Common.Values;
 
 using BradeLia.Droid.Modules.AdobeAnalytics;
-using BradeLia.Droid.Modules.Homolog;
 using BradeLia.Droid.Modules.Utils;
 using Android.Text;
 using AndroidX.Navigation;
-using BradeLia.Droid.Navigation;
 using Android.App;
 
 namespace BradeLia.Droid.Modules.PublicZone.UserManagement.Register.VerifyCheckIn.Fragment

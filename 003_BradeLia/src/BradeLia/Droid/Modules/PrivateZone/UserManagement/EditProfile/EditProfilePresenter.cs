@@ -10,26 +10,21 @@ using Android.Views;
 using Android.Webkit;
 using Android.Widget;
 using AndroidX.AppCompat.Widget;
-using JallaRix.Droid.Modules.Core;
-using JallaRix.Droid.Modules.PrivateZone.UserManagement.EditProfile.IView;
-using JallaRix.Droid.Modules.Utils;
+using BradeLia.Droid.Modules.Core;
+using BradeLia.Droid.Modules.PrivateZone.UserManagement.EditProfile.IView;
+using BradeLia.Droid.Modules.Utils;
 using Bussines.Facade;
 using Common.functions;
 using Common_Android.CrossSectionalComponents.CrossComponents;
-using Data.control;
-using Data.models.Message.Enums;
 using Data.models.Response.User.Create;
 using Data.models.Response.User.Retrieve;
-using Data.services.Authentication;
-using JallaRix.Droid.GenericAsyncTask;
-using JallaRix.Droid.Main;
-using JallaRix.Droid.Modules.Commons.GenericModalDialog;
-using JallaRix.Droid.Modules.SSLExceptionManager;
+using BradeLia.Droid.Modules.Commons.GenericModalDialog;
+using BradeLia.Droid.Modules.SSLExceptionManager;
 using Fr.Ganfra.MaterialSpinner;
 using Newtonsoft.Json;
 using Xamarin.Essentials;
 
-namespace JallaRix.Droid.Modules.PrivateZone.UserManagement.EditProfile
+namespace BradeLia.Droid.Modules.PrivateZone.UserManagement.EditProfile
 {
     /// <summary>
     /// Presenter for the profile screen: fills the read-only fields from the first stored

@@ -1,4 +1,4 @@
-namespace JallaRix.Droid.Modules.PublicZone.UserManagement.CompletionConsent.IView
+namespace BradeLia.Droid.Modules.PublicZone.UserManagement.CompletionConsent.IView
 {
     /// <summary>
     /// Contract for the completion consent screen.
@@ -7,5 +7,6 @@ namespace JallaRix.Droid.Modules.PublicZone.UserManagement.CompletionConsent.IVi
     {
         void NavigateToHome();
         void NavigateToMerge();
+        void NavigateToSslAlert();
     }
 }

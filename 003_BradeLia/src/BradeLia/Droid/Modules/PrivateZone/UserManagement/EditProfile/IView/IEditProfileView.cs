@@ -1,4 +1,4 @@
-namespace JallaRix.Droid.Modules.PrivateZone.UserManagement.EditProfile.IView
+namespace BradeLia.Droid.Modules.PrivateZone.UserManagement.EditProfile.IView
 {
     /// <summary>
     /// Contract for the profile editing screen.

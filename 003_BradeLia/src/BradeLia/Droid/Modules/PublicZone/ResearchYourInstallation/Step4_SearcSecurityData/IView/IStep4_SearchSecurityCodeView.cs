@@ -1,4 +1,4 @@
-namespace JallaRix.Droid.Modules.PublicZone.ResearchYourInstallation.Step4_SearcSecurityData.IView
+namespace BradeLia.Droid.Modules.PublicZone.ResearchYourInstallation.Step4_SearcSecurityData.IView
 {
     /// <summary>
     /// Contract for the security code step.

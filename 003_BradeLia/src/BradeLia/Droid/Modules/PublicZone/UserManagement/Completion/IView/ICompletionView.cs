@@ -1,4 +1,4 @@
-namespace JallaRix.Droid.Modules.PublicZone.UserManagement.Completion.IView
+namespace BradeLia.Droid.Modules.PublicZone.UserManagement.Completion.IView
 {
     /// <summary>
     /// Contract for the registration completion screen.
