@@ -1,5 +1,6 @@
 // Stand-in for AndroidX Navigation: a NavController that follows the app's navigation graph XML
-// (destinations, actions, pop-up-to, back stack) and shows each destination's fragment in the nav host.
+// (destinations, actions, pop-up-to, back stack) and shows each destination's fragment in the nav host; an id the
+// graph has not is kept as unreached.
 using System;
 using System.Collections.Generic;
 using System.Linq;
