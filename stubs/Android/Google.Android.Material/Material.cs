@@ -1,5 +1,5 @@
 // Stand-in for Google's Material components the app uses: the bottom sheet behavior keeps its
-// state and tells its callbacks; the bottom navigation is a plain view; a text field shows its error.
+// state and tells its callbacks; the bottom navigation is a plain view.
 using System.Collections.Generic;
 using System.Linq;
 using Android.Content;
@@ -65,14 +65,5 @@ namespace Google.Android.Material.BottomNavigation
         public BottomNavigationView(Context context, IAttributeSet attrs) : base(context, attrs) { }
 
         public int SelectedItemId { get; set; }
-    }
-}
-
-namespace Google.Android.Material.TextField
-{
-    public class TextInputEditText : global::Android.Widget.EditText
-    {
-        public TextInputEditText(Context context) : base(context) { }
-        public TextInputEditText(Context context, IAttributeSet attrs) : base(context, attrs) { }
     }
 }

@@ -1,5 +1,5 @@
 // Stand-in for the Material text field, snackbar and button: a TextInputLayout wraps its EditText in
-// an inner frame (as Material does), keeps its hint and shows its error under the field, and a tap on it outside the field
+// an inner frame (as Material does), keeps its hint and error, and a tap on it outside the field
 // reaches its end icon; a snackbar is built on a parent view with its text view; a ConstraintSet
 // (AndroidX ConstraintLayout) changes nothing, as nothing is drawn.
 using Android.Content;
@@ -15,8 +15,6 @@ namespace Google.Android.Material.TextField
         private FrameLayout inputFrame;
         private View.IOnClickListener endIconListener;
         private string error;
-        private bool errorEnabled;
-        private TextView errorView;
 
         public TextInputLayout(Context context) : base(context) { }
 
@@ -27,41 +25,18 @@ namespace Google.Android.Material.TextField
         public int EndIconDrawable { get; private set; }
         public global::Android.Widget.EditText EditText => inputFrame?.GetChildAt(0) as global::Android.Widget.EditText;
 
-        public bool ErrorEnabled
-        {
-            get => errorEnabled;
-            set
-            {
-                errorEnabled = value;
-                ShowError();
-            }
-        }
-
-        /// <summary>Setting an error turns the error on, as on Android; it shows as a text line under the field.</summary>
+        /// <summary>Setting an error turns the error on; turning it off clears it.</summary>
         public string Error
         {
-            get => errorEnabled ? error : null;
+            get => ErrorEnabled ? error : null;
             set
             {
                 error = value;
-                if (!string.IsNullOrEmpty(value)) errorEnabled = true;
-                ShowError();
+                if (value != null) ErrorEnabled = true;
             }
         }
 
-        public void SetErrorTextColor(ColorStateList colors) { }
-
-        private void ShowError()
-        {
-            if (errorView == null)
-            {
-                if (string.IsNullOrEmpty(error)) return;
-                errorView = new TextView(Context);
-                base.AddView(errorView, -1);
-            }
-            errorView.Text = error;
-            errorView.Visibility = errorEnabled && !string.IsNullOrEmpty(error) ? ViewStates.Visible : ViewStates.Gone;
-        }
+        public bool ErrorEnabled { get; set; }
 
         public override void AddView(View child, int index)
         {
@@ -74,6 +49,8 @@ namespace Google.Android.Material.TextField
             base.AddView(inputFrame, index);
             inputFrame.AddView(child);
         }
+
+        public void SetErrorTextColor(ColorStateList colors) { }
 
         public void SetEndIconDrawable(int resId) => EndIconDrawable = resId;
 

@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 namespace Data.models.Response.Client
 {
     /// <summary>
@@ -5,5 +7,6 @@ namespace Data.models.Response.Client
     /// </summary>
     public class GetClientBody
     {
+        public List<ListadoCliente> ListadoCliente { get; set; }
     }
 }
