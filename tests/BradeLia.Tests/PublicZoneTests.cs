@@ -50,7 +50,7 @@ namespace BradeLia.Tests
         }
 
         [Fact]
-        public void FindMyInstallationListsTheCustomersContacts()
+        public void FindMyInstallationSendsAndChecksACode()
         {
             device.Execute("tap ReportNoLightBottomMenuLayout");
             device.Execute("type documentSelector_documentNumber 24358190642");
@@ -62,7 +62,20 @@ namespace BradeLia.Tests
 
             screen = device.Execute("item searchInstallationUserDataRecyclerView 0");
             Assert.Contains("#searchInstallationUserDataRadioButton [checked]", screen);
-            Assert.DoesNotContain("#searchInstallationUserSendButton \"Enviar código\" [disabled]", screen);
+            device.Execute("tap searchInstallationUserSendButton");
+            Assert.Equal("reg_step3", device.Destination);
+
+            string code;
+            lock (Backend.Db.Gate)
+                code = Backend.Db.Codes["cliente:24358190642"]["code"].ToString();
+            device.Execute("type searchInstallationSecurityCodeEditText " + (code == "000000" ? "111111" : "000000"));
+            screen = device.Execute("tap searchInstallationSecurityCodeSendButton");
+            Assert.Equal("reg_step3", device.Destination);
+            Assert.Contains("Código de segurança inválido.", screen);
+
+            device.Execute("type searchInstallationSecurityCodeEditText " + code);
+            device.Execute("tap searchInstallationSecurityCodeSendButton");
+            Assert.Equal("publicAccessFormFragment", device.Destination);
             Assert.Empty(Looper.MainLooper.Errors);
         }
 
