@@ -114,14 +114,19 @@ namespace Backend
             var (_, supply) = Db.Supply(c["NumeroSuministro"]);
             if (supply == null)
                 return Result("01", "Instalação não encontrada");
-            var last = Db.Invoices(supply).Last();
+            var invoices = Db.Invoices(supply);
+            var last = invoices.Last();
             var open = Db.OpenInvoices(supply);
+            var paid = invoices.LastOrDefault(i => i.S("FechaPago") != "");
+            var read = DateTime.Parse(last.S("FechaLectura"));
             return Result("000", "OK", ("ListaInformacionSuministro", new JsonArray(new JsonObject
             {
                 ["NumeroSuministro"] = supply.S("CodigoSuministro"),
                 ["ConsumoUltimoPeriodo"] = last.S("Consumo"),
-                ["FechaLectura"] = last.S("FechaLectura"),
-                ["PeriodoFacturacion"] = DateTime.Parse(last.S("FechaReferencia")).ToString("MM/yyyy"),
+                ["FechaLectura"] = read.ToString("dd/MM/yyyy"),
+                ["PeriodoFacturacion"] = $"{read.AddMonths(-1):yy/MM} – {read:yy/MM}",
+                ["FechaUltimoPago"] = paid?.S("FechaPago") ?? "",
+                ["LugarUltimoPago"] = paid == null ? "" : supply.S("paymentPlace"),
                 ["FechaVencimiento"] = (open.FirstOrDefault() ?? last).S("FechaVencimiento"),
                 ["TotalBalance"] = Text.Money(open.Sum(i => Text.Amount(i.S("Cantidad")))),
                 ["ListaFacturasAPagar"] = ToPay(supply)

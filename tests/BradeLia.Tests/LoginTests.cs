@@ -34,6 +34,8 @@ namespace BradeLia.Tests
             device.Dispose();
             ValidationUtility.DeleteUserSession();
             ValidationUtility.DeleteAccountInfo();
+            ValidationUtility.DeleteListSupply();
+            ValidationUtility.CleanupDataManager();
         }
 
         private string Login(string user, string password)
@@ -48,7 +50,7 @@ namespace BradeLia.Tests
         {
             Login("ana.souza@example.com", "Bradelia@2024");
 
-            Assert.Equal("nav_sac", device.NavController.Unreached.Single());
+            Assert.Equal("resumeFragment", device.Destination);
             var session = DataManager.RealmInstance.All<UserSession>().Single();
             Assert.Equal("ana.souza@example.com", session.Username);
             Assert.False(string.IsNullOrEmpty(session.Password));

@@ -25,7 +25,8 @@ namespace BradeLia.Tests
         public void Dispose()
         {
             ValidationUtility.DeleteUserSession();
-            DataManager.LoginSilent = false;
+            ValidationUtility.DeleteListSupply();
+            ValidationUtility.CleanupDataManager();
         }
 
         [Fact]
@@ -52,7 +53,7 @@ namespace BradeLia.Tests
         }
 
         [Fact]
-        public void StartWithStoredValidSessionGoesToValidateSession()
+        public void StartWithStoredValidSessionGoesThroughValidateSessionToThePrivateHome()
         {
             DataManager.RealmInstance.Write(() => DataManager.RealmInstance.Add(new UserSession
             {
@@ -64,7 +65,7 @@ namespace BradeLia.Tests
 
             device.Start();
 
-            Assert.Equal("validateSessionFragment", device.Destination);
+            Assert.Equal("resumeFragment", device.Destination);
             Assert.True(DataManager.LoginSilent);
             Assert.Empty(Looper.MainLooper.Errors);
         }

@@ -293,6 +293,14 @@ namespace Android.Graphics
 
         public override string ToString() => "#" + argb.ToString("X8");
     }
+
+    /// <summary>A font, known by its resource (nothing is drawn).</summary>
+    public class Typeface : Java.Lang.Object
+    {
+        public Typeface(int resourceId) => ResourceId = resourceId;
+
+        public int ResourceId { get; }
+    }
 }
 
 namespace Android.Graphics.Drawables

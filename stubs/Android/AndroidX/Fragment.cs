@@ -342,3 +342,11 @@ namespace AndroidX.Core.Content
         public static Android.Graphics.Drawables.Drawable GetDrawable(Context context, int id) => new Android.Graphics.Drawables.Drawable(id);
     }
 }
+
+namespace AndroidX.Core.Content.Resources
+{
+    public static class ResourcesCompat
+    {
+        public static Android.Graphics.Typeface GetFont(Context context, int id) => new Android.Graphics.Typeface(id);
+    }
+}

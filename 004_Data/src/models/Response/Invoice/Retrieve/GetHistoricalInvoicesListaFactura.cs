@@ -6,5 +6,7 @@ namespace Data.models.Response.Invoice.Retrieve
     {
         public string FechaLectura { get; set; }
         public string FechaReferencia { get; set; }
+        public string EnlacePDF { get; set; }
+        public string CodigoBarras { get; set; }
     }
 }

@@ -1,4 +1,3 @@
-using BradeLia.Droid.Modules.Common.Supply.Fragments;
 using BradeLia.Droid.Modules.Core;
 
 namespace BradeLia.Droid.Modules.Common.Supply.Constants

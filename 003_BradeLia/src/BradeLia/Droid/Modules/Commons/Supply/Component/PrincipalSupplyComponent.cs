@@ -67,13 +67,12 @@ namespace BradeLia.Droid.Modules.Commons.Supply.Component
         void ActivateClick()
         {
             supplyComponentArrowRightImageView.Visibility = ViewStates.Visible;
-            // Each call adds another handler, so repeated ShowSupplyInfo calls with a click set
-            // will run the action more than once.
-            supplyComponentLayout.Click += (c, e) =>
-            {
-                actionToExecute();
-            };
+            // Removed first, so repeated ShowSupplyInfo calls keep one handler.
+            supplyComponentLayout.Click -= OnSupplyClick;
+            supplyComponentLayout.Click += OnSupplyClick;
         }
+
+        void OnSupplyClick(object sender, EventArgs e) => actionToExecute();
 
         void SetSupplyContent() {
             var mainSupplyList = DataManager.RealmInstance.All<SupplyPrincipal>().ToList();

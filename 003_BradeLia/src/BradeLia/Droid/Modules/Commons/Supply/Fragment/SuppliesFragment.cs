@@ -9,7 +9,6 @@ using BradeLia.Droid.Modules.Commons.Supply.Presenter;
 using System;
 using Data.models.Home;
 using BradeLia.Droid.Modules.Commons.Supply.Adapter;
-using BradeLia.Droid.Modules.Utils.NavigationAnims;
 using System.Collections.Generic;
 using Data.models.Session;
 using System.Linq;
@@ -19,7 +18,6 @@ using Common.functions;
 using BradeLia.Droid.Modules.Utils;
 using Newtonsoft.Json;
 using Android.Runtime;
-using static BradeLia.Droid.Modules.Commons.AccessControl.Activity.AccessControlActivity;
 using BradeLia.Droid.Modules.Commons.ViewStateComponent;
 
 namespace BradeLia.Droid.Modules.Commons.Supply.Fragment 
@@ -53,7 +51,7 @@ namespace BradeLia.Droid.Modules.Commons.Supply.Fragment
         bool autoSelect;
         private LoadingDialog loadingDialog;
         string username = "";
-        ViewStateComponent viewStateComponent;
+        ViewStateComponent.ViewStateComponent viewStateComponent;
 
         public override int ProvideLayoutId() {
             return Resource.Layout.fragment_supplies_list;

@@ -2,8 +2,6 @@ using Android.Views;
 using Android.Widget;
 using AndroidX.CardView.Widget;
 using BradeLia.Droid.Modules.Core;
-using BradeLia.Droid.Modules.Commons.Models.Models;
-using BradeLia.Droid.Modules.Commons.Models.ViewModels;
 using BradeLia.Droid.Modules.PrivateZone.Resume.MainView.IView;
 
 namespace BradeLia.Droid.Modules.PrivateZone.Resume.OtherOptions

@@ -1,6 +1,5 @@
 using Data.models.Home;
 using BradeLia.Droid.Modules.Core;
-using BradeLia.Droid.Modules.Core.Exceptions;
 using BradeLia.Droid.Modules.PrivateZone.Resume.InfoDebts.IView;
 using System;
 using System.Linq;

@@ -10,7 +10,6 @@ using Data.models.Home;
 using Data.models.Response.Invoice.Retrieve;
 using Data.services.Result;
 using BradeLia.Droid.Modules.Core;
-using BradeLia.Droid.Modules.PrivateZone.Resume.Etanomi;
 using BradeLia.Droid.Modules.PrivateZone.Resume.Rename.IView;
 using BradeLia.Droid.Modules.SSLExceptionManager;
 using BradeLia.Droid.Modules.Utils;

@@ -1,6 +1,6 @@
 using Android.Text;
 using Android.Text.Style;
-using Common;
+using functions = Common.functions;
 using Data.models.Session;
 using BradeLia.Droid.Modules.Core;
 using BradeLia.Droid.Modules.Utils;

@@ -1,6 +1,6 @@
 using Data.models.Response.Supply.Retrive;
 
-namespace JallaRix.Droid.Modules.PrivateZone.Resume.MainView.IView
+namespace BradeLia.Droid.Modules.PrivateZone.Resume.MainView.IView
 {
     /// <summary>
     /// Contract for the main summary screen.
@@ -17,5 +17,14 @@ namespace JallaRix.Droid.Modules.PrivateZone.Resume.MainView.IView
         string GetSupplyCode();
         void SetSupplyCode(string supplyCode);
         void ShowErrorDebts();
+        void NavigateToSslAlert();
+        /// <summary>
+        /// Shows the installments card when the supply has bills that can be split.
+        /// </summary>
+        void OnOffDebtsFees(bool visible);
+        /// <summary>
+        /// Answer of the data confirmation service; on success the update modal follows.
+        /// </summary>
+        void OpenModalOne(bool success);
     }
 }

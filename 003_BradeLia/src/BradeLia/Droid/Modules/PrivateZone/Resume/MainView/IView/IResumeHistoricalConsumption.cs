@@ -1,4 +1,4 @@
-namespace JallaRix.Droid.Modules.PrivateZone.Resume.MainView.IView
+namespace BradeLia.Droid.Modules.PrivateZone.Resume.MainView.IView
 {
     /// <summary>
     /// Lets the consumption summary open the consumption history.

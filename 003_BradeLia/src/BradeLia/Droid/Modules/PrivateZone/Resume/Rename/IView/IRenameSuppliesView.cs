@@ -1,6 +1,6 @@
 using Data.services.Result;
 
-namespace JallaRix.Droid.Modules.PrivateZone.Resume.Rename.IView
+namespace BradeLia.Droid.Modules.PrivateZone.Resume.Rename.IView
 {
     /// <summary>
     /// Contract for the screen that renames supplies.

@@ -1,6 +1,6 @@
 using Android.Text;
 
-namespace JallaRix.Droid.Modules.PrivateZone.Resume.UserInfo.IView
+namespace BradeLia.Droid.Modules.PrivateZone.Resume.UserInfo.IView
 {
     /// <summary>
     /// Contract for the user info card, which receives the text already formatted.
@@ -10,5 +10,6 @@ namespace JallaRix.Droid.Modules.PrivateZone.Resume.UserInfo.IView
         void ShowUserError();
         void SetUserInfo(SpannableStringBuilder text);
         string GetUserCheckingInfo();
+        void NavigateToSslAlert();
     }
 }

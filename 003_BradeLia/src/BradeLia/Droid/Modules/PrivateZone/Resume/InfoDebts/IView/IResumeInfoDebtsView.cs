@@ -1,6 +1,6 @@
 using Data.models.Response.Supply.Retrive;
 
-namespace JallaRix.Droid.Modules.PrivateZone.Resume.InfoDebts.IView
+namespace BradeLia.Droid.Modules.PrivateZone.Resume.InfoDebts.IView
 {
     /// <summary>
     /// Contract for the debt summary card.
@@ -17,7 +17,7 @@ namespace JallaRix.Droid.Modules.PrivateZone.Resume.InfoDebts.IView
         /// <summary>
         /// One debt and several debts are shown with different layouts.
         /// </summary>
-        void ShowOneDebt(ListaInformacionSuministroBR_TORNERO listaInformacionSuministroBR_TORNERO);
-        void ShowMultiDebt(ListaInformacionSuministroBR_TORNERO listaInformacionSuministroBR_TORNERO);
+        void ShowOneDebt(ListaInformacionSuministroBR_RIO listaInformacionSuministroBR_RIO);
+        void ShowMultiDebt(ListaInformacionSuministroBR_RIO listaInformacionSuministroBR_RIO);
     }
 }

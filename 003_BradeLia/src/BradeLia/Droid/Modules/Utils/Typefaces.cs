@@ -1,0 +1,9 @@
+namespace BradeLia.Droid.Modules.Utils
+{
+    /// <summary>
+    /// The app's fonts for StringFormat.GetTypeFace; each value is a font resource id.
+    /// </summary>
+    public enum Typefaces
+    {
+    }
+}
