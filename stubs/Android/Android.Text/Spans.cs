@@ -46,6 +46,12 @@ namespace Android.Text
     {
         private readonly System.Text.StringBuilder text = new System.Text.StringBuilder();
 
+        public SpannableStringBuilder Append(Java.Lang.ICharSequence part)
+        {
+            text.Append(part?.ToString());
+            return this;
+        }
+
         public SpannableStringBuilder Append(string part)
         {
             text.Append(part);
