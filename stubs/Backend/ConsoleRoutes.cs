@@ -181,11 +181,12 @@ namespace Backend
         }
 
         /// <summary>
-        /// The open bills asked for, or null when one of them is not an open bill of the supply.
+        /// The open bills asked for (with anyState, any bills of the supply), or null when one of them
+        /// is not one of those.
         /// </summary>
-        private static List<JsonObject> Chosen(JsonObject supply, JsonNode list)
+        private static List<JsonObject> Chosen(JsonObject supply, JsonNode list, bool anyState = false)
         {
-            var open = supply == null ? new List<JsonObject>() : Db.OpenInvoices(supply);
+            var open = supply == null ? new List<JsonObject>() : anyState ? Db.Invoices(supply) : Db.OpenInvoices(supply);
             var numbers = (list as JsonArray ?? new JsonArray()).Select(n => n.S("NumeroFactura")).ToList();
             var chosen = open.Where(i => numbers.Contains(i.S("NumeroFactura"))).ToList();
             return numbers.Count == 0 || chosen.Count != numbers.Count ? null : chosen;
@@ -205,18 +206,20 @@ namespace Backend
         }
 
         /// <summary>
-        /// Payment slip (boleto) of the chosen open bills: link, barcode and PIX code.
+        /// Payment slip (boleto) of the chosen bills: link, and for open bills the barcode and PIX
+        /// code (a paid bill's slip is its second copy).
         /// </summary>
         private static JsonObject Boleta(Call c)
         {
             var (_, supply) = Db.Supply(c["AccountID"]);
-            var chosen = Chosen(supply, c.Body["ListaFacturas"]);
+            var chosen = Chosen(supply, c.Body["ListaFacturas"], anyState: true);
             if (chosen == null)
-                return Result("01", "Faturas não encontradas em aberto");
+                return Result("01", "Faturas não encontradas");
             var total = chosen.Sum(i => Text.Amount(i.S("Cantidad")));
             var document = chosen.Count == 1 ? chosen[0].S("NumeroFactura") : supply.S("CodigoSuministro") + chosen.Count.ToString("D2");
-            return Result("000", "OK", ("URL", $"{Db.BaseUrl}/faturas/{document}.pdf"), ("CodBarras", Text.Barcode(total, document)),
-                ("Qrcode", Text.Pix(total, document)), ("ValorTotal", Text.Money(total)));
+            var open = chosen.All(i => i.S("EstadoFactura") == "EM ABERTO");
+            return Result("000", "OK", ("URL", $"{Db.BaseUrl}/faturas/{document}.pdf"), ("CodBarras", open ? Text.Barcode(total, document) : ""),
+                ("Qrcode", open ? Text.Pix(total, document) : ""), ("ValorTotal", Text.Money(total)));
         }
 
         #endregion
@@ -244,7 +247,7 @@ namespace Backend
                 ("ListaFacturas", Array(open.Select(i => new JsonObject
                 {
                     ["Correlativo"] = i.S("NumeroFactura"),
-                    ["ReferenciaFactura"] = DateTime.Parse(i.S("FechaReferencia")).ToString("yyyyMM"),
+                    ["ReferenciaFactura"] = DateTime.ParseExact(i.S("FechaReferencia"), "MM/yyyy", null).ToString("yyyyMM"),
                     ["FechaVencimientoFactura"] = i.S("FechaVencimiento"),
                     ["TotalFactura"] = i.S("Cantidad")
                 }))));

@@ -46,6 +46,8 @@ namespace Backend
             app.MapGet("/remote-config", () => Results.Json(Db.Seed["remoteConfig"]));
             app.MapGet("/{kind}/jsonFile", (string kind) => ServicePoints(kind));
             app.MapGet("/{kind}/service_points/jsonFile", (string kind) => ServicePoints(kind));
+            app.MapGet("/faturas/{number}.pdf", (string number) => InvoicePdf(number));
+            app.MapGet("/faturas/grupo/{number}.pdf", (string number) => InvoicePdf(number));
             app.Start();
             Db.BaseUrl = app.Urls.First().TrimEnd('/');
             return app;
@@ -89,6 +91,28 @@ namespace Backend
 
         private static IResult ServicePoints(string kind) =>
             Db.Seed["servicePoints"]?[kind] is JsonNode list ? Results.Json(list) : Results.NotFound();
+
+        /// <summary>
+        /// A bill's PDF (second copy) by its number; a group's (supply number and count) lists the
+        /// supply's open bills.
+        /// </summary>
+        private static IResult InvoicePdf(string number)
+        {
+            lock (Db.Gate)
+            {
+                foreach (var customer in Db.Customers.OfType<JsonObject>())
+                    foreach (var supply in customer["supplies"].AsArray().OfType<JsonObject>())
+                    {
+                        var bills = Db.Invoices(supply).Where(i => i.S("NumeroFactura") == number).ToList();
+                        if (bills.Count == 0 && number.Length == supply.S("CodigoSuministro").Length + 2 && number.StartsWith(supply.S("CodigoSuministro")))
+                            bills = Db.OpenInvoices(supply);
+                        if (bills.Count > 0)
+                            return Results.File(Text.Pdf(new[] { $"Conta de energia - {customer.S("Nombre")} {customer.S("ApellidoPaterno")}", $"Instalação {supply.S("CodigoSuministro")}" }
+                                .Concat(bills.Select(i => $"Fatura {i.S("NumeroFactura")}: R$ {i.S("Cantidad")}, {i.S("Consumo")} kWh, vencimento {i.S("FechaVencimiento")}, {i.S("EstadoFactura")} {i.S("CodigoBarras")}"))), "application/pdf");
+                    }
+                return Results.NotFound();
+            }
+        }
 
         internal static async Task<JsonNode> Read(HttpRequest r)
         {
@@ -268,7 +292,7 @@ namespace Backend
                 list.Add(new JsonObject
                 {
                     ["NumeroFactura"] = number,
-                    ["FechaReferencia"] = month.ToString("yyyy-MM-dd"),
+                    ["FechaReferencia"] = month.ToString("MM/yyyy"),
                     ["FechaLectura"] = read.ToString("yyyy-MM-dd"),
                     ["FechaVencimiento"] = due.ToString("dd/MM/yyyy"),
                     ["FechaPago"] = state == "PAGA" ? due.AddDays(-3).ToString("dd/MM/yyyy") : "",
@@ -276,8 +300,9 @@ namespace Backend
                     ["Consumo"] = kwh[i].ToString(),
                     ["LecturaActual"] = reading.ToString(),
                     ["EstadoFactura"] = state,
-                    ["CodigoBarras"] = Text.Barcode(amount, number),
-                    ["Qrcode"] = Text.Pix(amount, number),
+                    // A paid bill has nothing left to pay: no bar code, no PIX code.
+                    ["CodigoBarras"] = state == "PAGA" ? "" : Text.Barcode(amount, number),
+                    ["Qrcode"] = state == "PAGA" ? "" : Text.Pix(amount, number),
                     ["EnlacePDF"] = $"{BaseUrl}/faturas/{number}.pdf"
                 });
             }
@@ -342,6 +367,35 @@ namespace Backend
             $"00020126580014br.gov.bcb.pix0136pix@distribuidora.example52044900530398654{Money(amount).Length:D2}{Money(amount)}5802BR5913DISTRIBUIDORA6014RIO DE JANEIRO62{(document.Length + 4):D2}05{document.Length:D2}{document}6304";
 
         public static JsonArray Array(IEnumerable<JsonNode> items) => new JsonArray(items.Select(i => i?.DeepClone()).ToArray());
+
+        /// <summary>
+        /// A one-page PDF holding the lines as text.
+        /// </summary>
+        public static byte[] Pdf(IEnumerable<string> lines)
+        {
+            var text = string.Join(" ", lines.Select(l => "(" + l.Replace("\\", "\\\\").Replace("(", "\\(").Replace(")", "\\)") + ") '"));
+            var content = "BT /F1 11 Tf 40 800 Td 16 TL " + text + " ET";
+            var objects = new[]
+            {
+                "<< /Type /Catalog /Pages 2 0 R >>",
+                "<< /Type /Pages /Kids [3 0 R] /Count 1 >>",
+                "<< /Type /Page /Parent 2 0 R /MediaBox [0 0 595 842] /Contents 4 0 R /Resources << /Font << /F1 5 0 R >> >> >>",
+                $"<< /Length {Encoding.Latin1.GetByteCount(content)} >>\nstream\n{content}\nendstream",
+                "<< /Type /Font /Subtype /Type1 /BaseFont /Helvetica /Encoding /WinAnsiEncoding >>"
+            };
+            var pdf = new StringBuilder("%PDF-1.4\n");
+            var offsets = new List<int>();
+            for (int i = 0; i < objects.Length; i++)
+            {
+                offsets.Add(Encoding.Latin1.GetByteCount(pdf.ToString()));
+                pdf.Append($"{i + 1} 0 obj\n{objects[i]}\nendobj\n");
+            }
+            int xref = Encoding.Latin1.GetByteCount(pdf.ToString());
+            pdf.Append($"xref\n0 {objects.Length + 1}\n0000000000 65535 f \n");
+            foreach (var offset in offsets) pdf.Append($"{offset:D10} 00000 n \n");
+            pdf.Append($"trailer\n<< /Size {objects.Length + 1} /Root 1 0 R >>\nstartxref\n{xref}\n%%EOF\n");
+            return Encoding.Latin1.GetBytes(pdf.ToString());
+        }
 
         /// <summary>
         /// Masks a contact for display, e.g. "an***@example.com" or "(21) *****-4321".

@@ -25,7 +25,9 @@ namespace Android.OS
 
         private Looper() => Context = new LoopContext(this);
 
-        internal static long Now => Environment.TickCount64;
+        internal static long Now => System.Environment.TickCount64;
+
+        private const long LaterEventMillis = 5000;
 
         public void Post(Action action, long delayMillis = 0)
         {
@@ -42,8 +44,8 @@ namespace Android.OS
         }
 
         /// <summary>
-        /// Runs due messages until nothing is left to run: no message waiting, no delayed message and
-        /// no async void operation still going. Returns false if the timeout came first.
+        /// Runs due messages until nothing is left to run: no message waiting, no delayed message due
+        /// within a few seconds and no async void operation still going. Returns false if the timeout came first.
         /// </summary>
         public bool RunUntilIdle(TimeSpan timeout)
         {
@@ -67,7 +69,8 @@ namespace Android.OS
                         }
                         else
                         {
-                            if (queue.Count == 0 && pendingOperations == 0) return true;
+                            // A message due seconds from now (a review prompt in 30 s) is a later event, not part of this action.
+                            if (pendingOperations == 0 && queue.TrueForAll(m => m.due > Math.Min(end, Now + LaterEventMillis))) return true;
                             if (Now >= end) return false;
                             long wait = end - Now;
                             foreach (var m in queue) wait = Math.Min(wait, Math.Max(1, m.due - Now));
@@ -182,6 +185,6 @@ namespace Android.OS
 
     public static class SystemClock
     {
-        public static long ElapsedRealtime() => Environment.TickCount64;
+        public static long ElapsedRealtime() => System.Environment.TickCount64;
     }
 }

@@ -228,6 +228,10 @@ namespace Android.Views
         public void SetBackgroundResource(int resid) => Background = new Drawable(resid);
         public void SetBackgroundDrawable(Drawable background) => Background = background;
         public void SetPadding(int left, int top, int right, int bottom) { }
+
+        /// <summary>Nothing is laid out here: a measured view has no size.</summary>
+        public void Measure(int widthMeasureSpec, int heightMeasureSpec) { }
+        public int MeasuredHeight => 0;
         public void Invalidate() { }
         public void RequestLayout() { }
         public ViewPropertyAnimator Animate() => new ViewPropertyAnimator(this);

@@ -115,6 +115,7 @@ namespace Android.Widget
         }
 
         public string Hint { get; set; }
+        public Typeface Typeface { get; set; }
         public int CurrentTextColor { get; private set; }
         public GravityFlags Gravity { get; set; }
         public Android.Text.InputTypes InputType { get; set; }
@@ -290,6 +291,7 @@ namespace Android.Graphics
         public static Color Black => new Color(unchecked((int)0xFF000000));
         public static Color White => new Color(-1);
         public static Color Red => new Color(unchecked((int)0xFFFF0000));
+        public static Color Blue => new Color(unchecked((int)0xFF0000FF));
 
         public int ToArgb() => argb;
 

@@ -33,6 +33,9 @@ namespace AndroidX.RecyclerView.Widget
 
         public void SetLayoutManager(LayoutManager layout) => Layout = layout;
 
+        /// <summary>Every item is on the screen already.</summary>
+        public void ScrollToPosition(int position) { }
+
         internal void PostLayout()
         {
             if (layoutPosted) return;

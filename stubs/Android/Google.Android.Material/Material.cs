@@ -1,5 +1,6 @@
 // Stand-in for Google's Material components the app uses: the bottom sheet behavior keeps its
-// state and tells its callbacks; the bottom navigation is a plain view.
+// state and tells its callbacks; the bottom navigation is a plain view; a tab layout holds one tab
+// per TabItem of its layout, and a tap on a tab's view selects it.
 using System.Collections.Generic;
 using System.Linq;
 using Android.Content;
@@ -65,5 +66,86 @@ namespace Google.Android.Material.BottomNavigation
         public BottomNavigationView(Context context, IAttributeSet attrs) : base(context, attrs) { }
 
         public int SelectedItemId { get; set; }
+    }
+}
+
+namespace Google.Android.Material.Tabs
+{
+    /// <summary>The tab's view: its text, shown as the layout's TabItem; a tap selects the tab.</summary>
+    public class TabItem : global::Android.Widget.TextView
+    {
+        public TabItem(Context context) : base(context) { }
+        public TabItem(Context context, IAttributeSet attrs) : base(context, attrs) { }
+
+        internal TabLayout.Tab Tab { get; set; }
+
+        public override bool PerformClick()
+        {
+            Tab?.Select();
+            return Tab != null;
+        }
+    }
+
+    public class TabLayout : global::Android.Widget.FrameLayout
+    {
+        private readonly List<Tab> tabs = new List<Tab>();
+
+        public TabLayout(Context context) : base(context) { }
+        public TabLayout(Context context, IAttributeSet attrs) : base(context, attrs) { }
+
+        public event System.EventHandler<TabSelectedEventArgs> TabSelected;
+
+        public int SelectedTabPosition => tabs.FindIndex(t => t.IsSelected);
+
+        public override void AddView(View child, int index)
+        {
+            base.AddView(child, index);
+            if (child is TabItem item)
+            {
+                item.Tab = new Tab(this, item, tabs.Count);
+                tabs.Add(item.Tab);
+                // The first tab added is the selected one, as on a device.
+                if (tabs.Count == 1) item.Selected = true;
+            }
+        }
+
+        public Tab GetTabAt(int index) => index >= 0 && index < tabs.Count ? tabs[index] : null;
+
+        public class Tab : Java.Lang.Object
+        {
+            private readonly TabLayout parent;
+            private readonly TabItem view;
+
+            internal Tab(TabLayout parent, TabItem view, int position)
+            {
+                this.parent = parent;
+                this.view = view;
+                Position = position;
+            }
+
+            public int Position { get; }
+            public bool IsSelected => view.Selected;
+
+            public Tab SetText(string text)
+            {
+                view.Text = text;
+                return this;
+            }
+
+            /// <summary>Selects this tab; TabSelected is raised when it was not selected already.</summary>
+            public void Select()
+            {
+                if (IsSelected) return;
+                parent.tabs.ForEach(t => t.view.Selected = false);
+                view.Selected = true;
+                parent.TabSelected?.Invoke(parent, new TabSelectedEventArgs(this));
+            }
+        }
+
+        public class TabSelectedEventArgs : System.EventArgs
+        {
+            public TabSelectedEventArgs(Tab tab) => Tab = tab;
+            public Tab Tab { get; }
+        }
     }
 }

@@ -5,6 +5,6 @@ namespace Data.models.Home
 {
     public class HistoricalConsumptionsBR_RIO : RealmObject
     {
-        public List<HistoricalConsumptionsByYearBR_RIO> HistoricalByYear { get; set; }
+        public IList<HistoricalConsumptionsByYearBR_RIO> HistoricalByYear { get; }
     }
 }

@@ -6,7 +6,7 @@ namespace Data.models.Home
 {
     public class HistoricalConsumptionsByYearBR_RIO : RealmObject
     {
-        public List<GetHistoricalConsumptionsListaBR_RIO> ListConsumption { get; set; }
+        public IList<GetHistoricalConsumptionsListaBR_RIO> ListConsumption { get; }
         public string Year { get; set; }
     }
 }

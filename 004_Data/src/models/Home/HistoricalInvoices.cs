@@ -6,7 +6,7 @@ namespace Data.models.Home
 {
     public class HistoricalInvoices : RealmObject
     {
-        public List<GetHistoricalInvoicesListaFactura> ListInvoices { get; set; }
+        public IList<GetHistoricalInvoicesListaFactura> ListInvoices { get; }
         public string Year { get; set; }
     }
 }

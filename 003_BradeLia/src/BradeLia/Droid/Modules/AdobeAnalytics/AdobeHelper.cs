@@ -158,6 +158,14 @@ namespace BradeLia.Droid.Modules.AdobeAnalytics
             }
         }
 
+        /// <summary>
+        /// An event of a flow (origin) with its result type, as an action.
+        /// </summary>
+        public static void TrackEvent(bool isPrivateUser, string eventName, string origin, string type = "", Dictionary<string, string> dictionary = null)
+        {
+            TrackEvent(isPrivateUser, eventName, origin, type, LevelAction.action, "level2", dictionary);
+        }
+
         public static void TrackEvent(bool isPrivateUser, string eventName, string origin, string type, LevelAction action, string level = "level2", Dictionary<string, string> newdicionary = null)
         {
             try

@@ -2,5 +2,11 @@ namespace Data.models.Response.Invoice.Retrieve
 {
     public class GetBoletaResponse
     {
+        public GetBoletaResponseBody Body { get; set; }
+    }
+
+    public class GetBoletaResponseBody
+    {
+        public string URL { get; set; }
     }
 }

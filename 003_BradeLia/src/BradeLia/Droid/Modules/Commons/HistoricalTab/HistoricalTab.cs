@@ -6,6 +6,12 @@ namespace BradeLia.Droid.Modules.Commons.HistoricalTab
     public enum HistoricalTab
     {
         CURRENT_YEAR,
-        ONE_YEAR_AGO
+        ONE_YEAR_AGO,
+        /// <summary>
+        /// The names the invoice and payment histories use for the same two tabs.
+        /// </summary>
+        TabYear = CURRENT_YEAR,
+        TabLastYear = ONE_YEAR_AGO,
+        THIS_YEAR_AGO = CURRENT_YEAR
     }
 }

@@ -1,6 +1,5 @@
 using System.Linq;
 using Common.functions;
-using Common.resource;
 using Data.models.Response.Consumption.Retrieve;
 using BradeLia.Droid.Modules.Commons.HistoricalTab;
 using BradeLia.Droid.Modules.Core;

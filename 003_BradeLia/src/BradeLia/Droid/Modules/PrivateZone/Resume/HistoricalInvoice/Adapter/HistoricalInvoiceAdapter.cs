@@ -69,7 +69,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.Resume.HistoricalInvoice.Adapter
             }
             else
             {
-                ((HistoricalInvoiceViewHolder)holder).expireDateTextView.Text = Common.functions.ValidationUtility.ConvertDateStringToEspecificFormat(invoiceList[position].FechaVencimiento.Replace("-", "/"), "dd/MM/yyyy", "dd/MM");
+                ((HistoricalInvoiceViewHolder)holder).expireDateTextView.Text = global::Common.functions.ValidationUtility.ConvertDateStringToEspecificFormat(invoiceList[position].FechaVencimiento.Replace("-", "/"), "dd/MM/yyyy", "dd/MM");
             }
 
 

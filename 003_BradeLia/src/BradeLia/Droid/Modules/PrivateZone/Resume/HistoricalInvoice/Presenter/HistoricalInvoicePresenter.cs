@@ -1,6 +1,5 @@
 using System;
 using Common.functions;
-using Data.models.Resume;
 using Data.models.Session;
 using Data.models.Home;
 using BradeLia.Droid.Modules.Core;
@@ -11,7 +10,6 @@ using Data.models.Response.Invoice.Retrieve;
 using Data.services.Result;
 using System.Collections.Generic;
 using BradeLia.Droid.Modules.Commons.HistoricalTab;
-using Data.models.Request.Bases;
 using BradeLia.Droid.Modules.PrivateZone.Resume.HistoricalInvoice.IView;
 using BradeLia.Droid.Modules.Utils;
 using BradeLia.Droid.Modules.SSLExceptionManager;

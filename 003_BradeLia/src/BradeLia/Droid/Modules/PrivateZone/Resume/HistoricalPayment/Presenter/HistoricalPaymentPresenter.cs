@@ -9,7 +9,6 @@ using Data.models.Response.Invoice.Retrieve;
 using Data.services.Result;
 using BradeLia.Droid.Modules.Commons.HistoricalTab;
 using BradeLia.Droid.Modules.Core;
-using BradeLia.Droid.Modules.PrivateZone.Resume.Etanomi;
 using BradeLia.Droid.Modules.PrivateZone.Resume.HistoricalPayment.IView;
 using BradeLia.Droid.Modules.SSLExceptionManager;
 using BradeLia.Droid.Modules.Utils;

@@ -8,7 +8,6 @@ using Data.models.Home;
 using Data.models.Response.Invoice.Retrieve;
 using Data.services.Result;
 using BradeLia.Droid.Modules.Core;
-using BradeLia.Droid.Modules.Exceptions;
 using BradeLia.Droid.Modules.PrivateZone.Resume.HistoricalPayment.DetailHistoricalPayment.IView;
 using BradeLia.Droid.Modules.PrivateZone.Resume.HistoricalPayment.Presenter;
 using BradeLia.Droid.Modules.SSLExceptionManager;

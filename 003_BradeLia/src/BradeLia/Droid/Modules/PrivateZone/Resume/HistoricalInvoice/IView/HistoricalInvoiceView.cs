@@ -1,8 +1,8 @@
 using System.Collections.Generic;
 using Data.models.Response.Invoice.Retrieve;
-using JallaRix.Droid.Modules.Commons.HistoricalTab;
+using BradeLia.Droid.Modules.Commons.HistoricalTab;
 
-namespace JallaRix.Droid.Modules.PrivateZone.Resume.HistoricalInvoice.IView
+namespace BradeLia.Droid.Modules.PrivateZone.Resume.HistoricalInvoice.IView
 {
     /// <summary>
     /// Contract for the invoice history screen, which has a tab for this year and one for last

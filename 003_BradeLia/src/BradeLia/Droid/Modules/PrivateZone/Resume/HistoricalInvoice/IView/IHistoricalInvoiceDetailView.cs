@@ -1,4 +1,4 @@
-namespace JallaRix.Droid.Modules.PrivateZone.Resume.HistoricalInvoice.IView
+namespace BradeLia.Droid.Modules.PrivateZone.Resume.HistoricalInvoice.IView
 {
     /// <summary>
     /// Contract for the invoice detail screen.
@@ -11,5 +11,6 @@ namespace JallaRix.Droid.Modules.PrivateZone.Resume.HistoricalInvoice.IView
         /// Opens the browser at the payment link.
         /// </summary>
         void StartBrowserPayment(string url);
+        void NavigateToSslAlert();
     }
 }

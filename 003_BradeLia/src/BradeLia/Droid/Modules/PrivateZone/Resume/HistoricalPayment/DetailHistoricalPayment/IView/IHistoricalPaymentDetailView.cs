@@ -1,4 +1,4 @@
-namespace JallaRix.Droid.Modules.PrivateZone.Resume.HistoricalPayment.DetailHistoricalPayment.IView
+namespace BradeLia.Droid.Modules.PrivateZone.Resume.HistoricalPayment.DetailHistoricalPayment.IView
 {
     /// <summary>
     /// Contract for the payment detail screen.
@@ -7,5 +7,6 @@ namespace JallaRix.Droid.Modules.PrivateZone.Resume.HistoricalPayment.DetailHist
     {
         void SetViewElementsDetail(string codigo, string dir);
         void ShowRetryError();
+        void NavigateToSslAlert();
     }
 }

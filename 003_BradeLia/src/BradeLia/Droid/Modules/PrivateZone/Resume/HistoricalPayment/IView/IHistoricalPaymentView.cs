@@ -1,8 +1,8 @@
 using System.Collections.Generic;
 using Data.models.Response.Invoice.Retrieve;
-using JallaRix.Droid.Modules.Commons.HistoricalTab;
+using BradeLia.Droid.Modules.Commons.HistoricalTab;
 
-namespace JallaRix.Droid.Modules.PrivateZone.Resume.HistoricalPayment.IView
+namespace BradeLia.Droid.Modules.PrivateZone.Resume.HistoricalPayment.IView
 {
     /// <summary>
     /// Contract for the payment history screen, with tabs for this year and last year.
