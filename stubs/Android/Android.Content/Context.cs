@@ -124,6 +124,9 @@ namespace Android.Content.PM
 
     public enum ScreenOrientation { Unspecified = -1, Landscape = 0, Portrait = 1 }
 
+    [Flags]
+    public enum PackageInfoFlags { Activities = 1 }
+
     public class PackageInfo : Java.Lang.Object
     {
         public string PackageName { get; set; }
@@ -137,6 +140,13 @@ namespace Android.Content.PM
         {
             public NameNotFoundException(string name) : base(name) { }
         }
+
+        /// <summary>This device has only the app installed (no bank apps).</summary>
+        public IList<PackageInfo> GetInstalledPackages(PackageInfoFlags flags) =>
+            new List<PackageInfo> { new PackageInfo { PackageName = Android.App.ActivityThread.PackageName } };
+
+        /// <summary>Null for a package not installed, as on Android.</summary>
+        public Intent GetLaunchIntentForPackage(string packageName) => null;
 
         /// <summary>The app's version name is its assembly's version (the manifest's versionName on a device).</summary>
         public PackageInfo GetPackageInfo(string packageName, int flags)

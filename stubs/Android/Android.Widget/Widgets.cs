@@ -226,6 +226,7 @@ namespace Android.Widget
         public Drawable Drawable { get; private set; }
 
         public void SetImageResource(int resId) => Drawable = new Drawable(resId);
+        public void SetImageBitmap(Bitmap bm) => Drawable = new BitmapDrawable(bm);
         public void SetImageDrawable(Drawable drawable) => Drawable = drawable;
     }
 
@@ -304,6 +305,37 @@ namespace Android.Graphics
         public override string ToString() => "#" + argb.ToString("X8");
     }
 
+    /// <summary>An image in memory: it keeps its ARGB pixels (nothing is drawn).</summary>
+    public class Bitmap : Java.Lang.Object
+    {
+        private readonly int[] pixels;
+
+        private Bitmap(int width, int height)
+        {
+            Width = width;
+            Height = height;
+            pixels = new int[width * height];
+        }
+
+        public int Width { get; }
+        public int Height { get; }
+
+        public static Bitmap CreateBitmap(int width, int height, Config config) => new Bitmap(width, height);
+
+        public void SetPixels(int[] colors, int offset, int stride, int x, int y, int width, int height)
+        {
+            for (int row = 0; row < height; row++)
+                System.Array.Copy(colors, offset + row * stride, pixels, (y + row) * Width + x, width);
+        }
+
+        public int GetPixel(int x, int y) => pixels[y * Width + x];
+
+        public class Config : Java.Lang.Object
+        {
+            public static Config Argb8888 { get; } = new Config();
+        }
+    }
+
     /// <summary>A font, known by its resource (nothing is drawn).</summary>
     public class Typeface : Java.Lang.Object
     {
@@ -322,7 +354,17 @@ namespace Android.Graphics.Drawables
 
         public int ResourceId { get; }
 
-        public string Name => Android.Content.Res.ResourceTable.NameOf("Drawable", ResourceId)
+        public virtual string Name => Android.Content.Res.ResourceTable.NameOf("Drawable", ResourceId)
                               ?? Android.Content.Res.ResourceTable.NameOf("Mipmap", ResourceId) ?? ResourceId.ToString();
+    }
+
+    /// <summary>A drawable made from a bitmap, known by its size.</summary>
+    public class BitmapDrawable : Drawable
+    {
+        public BitmapDrawable(Android.Graphics.Bitmap bitmap) : base(0) => Bitmap = bitmap;
+
+        public Android.Graphics.Bitmap Bitmap { get; }
+
+        public override string Name => "bitmap " + Bitmap.Width + "x" + Bitmap.Height;
     }
 }

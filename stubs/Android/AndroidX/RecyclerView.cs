@@ -33,6 +33,11 @@ namespace AndroidX.RecyclerView.Widget
 
         public void SetLayoutManager(LayoutManager layout) => Layout = layout;
 
+        /// <summary>Dividers are drawn only; nothing to keep.</summary>
+        public void AddItemDecoration(ItemDecoration decor) { }
+
+        public abstract class ItemDecoration : Java.Lang.Object { }
+
         /// <summary>Every item is on the screen already.</summary>
         public void ScrollToPosition(int position) { }
 
@@ -101,5 +106,10 @@ namespace AndroidX.RecyclerView.Widget
         public LinearLayoutManager(Context context, int orientation, bool reverseLayout) => Orientation = orientation;
 
         public int Orientation { get; }
+    }
+
+    public class DividerItemDecoration : RecyclerView.ItemDecoration
+    {
+        public DividerItemDecoration(Context context, int orientation) { }
     }
 }

@@ -86,6 +86,9 @@ namespace Google.Android.Material.Snackbar
             return new Snackbar(layout);
         }
 
+        /// <summary>Shown as a toast is: the device records its text.</summary>
+        public void Show() => global::Android.App.ActivityThread.Toasts.Add(((TextView)View.FindViewById(ResourceTable.IdOf("Id", "snackbar_text"))).Text);
+
         public class SnackbarLayout : LinearLayout
         {
             public SnackbarLayout(Context context) : base(context) { }

@@ -1,6 +1,6 @@
 // Stand-in for the Xamarin.Essentials members the app uses (the served package throws off-device):
-// preferences kept for the life of the process, the current activity, this machine's network, and
-// the browser (a view intent).
+// preferences kept for the life of the process, the current activity, this machine's network, the
+// browser (a view intent), the clipboard, and permissions (granted).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -55,6 +55,20 @@ namespace Xamarin.Essentials
         }
     }
 
+    /// <summary>The device's clipboard: the text last copied.</summary>
+    public static class Clipboard
+    {
+        private static string text;
+
+        public static System.Threading.Tasks.Task SetTextAsync(string value)
+        {
+            text = value;
+            return System.Threading.Tasks.Task.CompletedTask;
+        }
+
+        public static System.Threading.Tasks.Task<string> GetTextAsync() => System.Threading.Tasks.Task.FromResult(text);
+    }
+
     public enum NetworkAccess { Unknown = 0, None = 1, Local = 2, ConstrainedInternet = 3, Internet = 4 }
 
     public static class Connectivity
@@ -62,5 +76,18 @@ namespace Xamarin.Essentials
         /// <summary>Internet when an interface of this machine is up (the backend runs on loopback).</summary>
         public static NetworkAccess NetworkAccess =>
             NetworkInterface.GetAllNetworkInterfaces().Any(n => n.OperationalStatus == OperationalStatus.Up) ? NetworkAccess.Internet : NetworkAccess.None;
+    }
+
+    public enum PermissionStatus { Unknown = 0, Denied = 1, Disabled = 2, Granted = 3, Restricted = 4 }
+
+    /// <summary>The user of this device grants what the app asks for.</summary>
+    public static class Permissions
+    {
+        public abstract class BasePermission { }
+
+        public class LocationWhenInUse : BasePermission { }
+
+        public static System.Threading.Tasks.Task<PermissionStatus> RequestAsync<T>() where T : BasePermission, new() =>
+            System.Threading.Tasks.Task.FromResult(PermissionStatus.Granted);
     }
 }

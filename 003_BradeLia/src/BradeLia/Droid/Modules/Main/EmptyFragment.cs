@@ -1,5 +1,4 @@
 using System;
-using Google.Android.Material.Card;
 using Android.Widget;
 using static Xamarin.Essentials.Platform;
 using Xamarin.Essentials;
@@ -12,17 +11,13 @@ using Data.models.Response.Invoice.Retrieve;
 using BradeLia.Droid.Modules.Commons.FinishProcess;
 using Android.Views;
 using BradeLia.Droid.Modules.Commons.InAppReview.Fragment;
-using Bussines.services.Invoice;
 using AndroidX.AppCompat.App;
 using BradeLia.Droid.Modules.Utils;
 using Google.Android.Material.Button;
 using AndroidX.Fragment.App;
-using BradeLia.Droid.Modules.PrivateZone.MainPayments.Fragment;
 using BradeLia.Droid.Modules.Commons.Supply.Component;
 using BradeLia.Droid.Modules.PrivateZone.Payment.Fragment;
 using AndroidX.Navigation;
-using BradeLia.Droid.Modules.Commons.StackService.Handler;
-using Data.models.Response.Invoice.Enums;
 
 namespace BradeLia.Droid.Modules.Main
 {

@@ -5,17 +5,12 @@ using Bussines;
 using Bussines.Base;
 using Bussines.Facade;
 using Common.functions;
-using Data.helpers;
 using Data.models.Home;
 using Data.models.Request.Case.Create;
 using Data.models.Request.Case.Update;
-using Data.models.Request.Generic;
-using Data.models.services.FLUX;
 using Data.services.Base;
 using BradeLia.Droid.Modules.Core;
-using BradeLia.Droid.Modules.Core.Interfaces;
 using BradeLia.Droid.Modules.SSLExceptionManager;
-using static Bussines.Enumerations.Protocols;
 
 namespace BradeLia.Droid.Modules.Utils
 {

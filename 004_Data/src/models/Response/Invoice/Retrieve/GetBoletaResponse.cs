@@ -8,5 +8,7 @@ namespace Data.models.Response.Invoice.Retrieve
     public class GetBoletaResponseBody
     {
         public string URL { get; set; }
+        public string CodBarras { get; set; }
+        public string Qrcode { get; set; }
     }
 }

@@ -8,6 +8,7 @@ namespace Data.models.Response.Invoice.Retrieve
         public string FechaReferencia { get; set; }
         public string EnlacePDF { get; set; }
         public string CodigoBarras { get; set; }
+        public string Qrcode { get; set; }
         public string NumeroFactura { get; set; }
         public string EstadoFactura { get; set; }
         public string FechaVencimiento { get; set; }

@@ -16,5 +16,6 @@ namespace Data.models.Response.Payment.Retrieve
     {
         public string Titulo { get; set; }
         public string Ciudad { get; set; }
+        public string Tipo { get; set; }
     }
 }

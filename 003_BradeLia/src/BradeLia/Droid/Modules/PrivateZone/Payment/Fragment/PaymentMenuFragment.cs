@@ -5,9 +5,8 @@ using BradeLia.Droid.Modules.Core;
 using BradeLia.Droid.Modules.Commons.CustomToolbar;
 using BradeLia.Droid.Modules.Commons.Supply.Component;
 using BradeLia.Droid.Modules.PrivateZone.Payment.IView;
-using BradeLia.Droid.Modules.Utils.Validator;
 using BradeLia.Droid.Modules.Utils;
-using BradeLia.Droid.Modules.Utils.NavigationAnims;
+using static BradeLia.Droid.Modules.Utils.NavigationAnims;
 using Android.Graphics;
 using BradeLia.Droid.Modules.PrivateZone.Payment.Presenter;
 using BradeLia.Droid.Modules.AdobeAnalytics;
@@ -84,7 +83,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.Payment.Fragment
         private void SetTitle()
         {
             customToolbar.SetTitle(Resources.GetString(Resource.String.title_pay_my_bill_title));
-            customToolbar.ShowBackButton(backArrow: false);
+            customToolbar.ShowBackButton(false);
         }
 
         /// <summary>

@@ -8,7 +8,7 @@ using BradeLia.Droid.Modules.Commons.GenericModalDialog;
 using BradeLia.Droid.Modules.Commons.Supply.Component;
 using BradeLia.Droid.Modules.Core;
 using BradeLia.Droid.Modules.Utils;
-using BradeLia.Droid.Modules.Utils.NavigationAnims;
+using static BradeLia.Droid.Modules.Utils.NavigationAnims;
 using System;
 using Xamarin.Essentials;
 

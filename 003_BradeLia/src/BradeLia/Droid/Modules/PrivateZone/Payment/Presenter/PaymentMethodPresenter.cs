@@ -8,7 +8,6 @@ using Data.models.Request.Invoice.Retrieve;
 using Data.models.Response.Invoice.Retrieve;
 using Data.models.Session;
 using Data.services.Result;
-using BradeLia.Droid.Modules.Commons.ViewState.Presenter;
 using BradeLia.Droid.Modules.Core;
 using BradeLia.Droid.Modules.PrivateZone.Payment.IView;
 using BradeLia.Droid.Modules.SSLExceptionManager;

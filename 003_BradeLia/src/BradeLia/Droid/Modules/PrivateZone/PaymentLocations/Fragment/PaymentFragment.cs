@@ -2,11 +2,9 @@ using BradeLia.Droid.Modules.Commons;
 using BradeLia.Droid.Modules.Commons.CustomToolbar;
 using BradeLia.Droid.Modules.Commons.FinishProcess;
 using BradeLia.Droid.Modules.Commons.Supply.Component;
-using BradeLia.Droid.Modules.Commons.Supply.Listener;
 using BradeLia.Droid.Modules.Commons.ViewStateComponent;
 using BradeLia.Droid.Modules.Core;
 using BradeLia.Droid.Modules.PrivateZone.Payment.Fragment.Adapter;
-using BradeLia.Droid.Modules.PrivateZone.Payment.IPresenter;
 using BradeLia.Droid.Modules.PrivateZone.Payment.IView;
 using BradeLia.Droid.Modules.PrivateZone.Payment.Presenter;
 using BradeLia.Droid.Modules.Utils;
@@ -18,7 +16,6 @@ using Android.Widget;
 using AndroidX.AppCompat.Widget;
 using AndroidX.ConstraintLayout.Widget;
 using AndroidX.RecyclerView.Widget;
-using Data.Domain;
 using Data.models.Response.Invoice.Retrieve;
 using Newtonsoft.Json;
 using System;
@@ -395,7 +392,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.PaymentLocations.Fragment
                 {
                     // The stream is disposed by the reader. Any network, read or JSON error below
                     // ends in the catch and yields null.
-                    Stream stream = wc.OpenRead("https://service-points.example/locais-de-pagamento/jsonFile");
+                    Stream stream = wc.OpenRead(Data.services.Properties.ServicesConstants.BACKEND_URL + "/locais-de-pagamento/service_points/jsonFile");
                     string content;
                     using (StreamReader sr = new StreamReader(stream))
                     {
@@ -419,7 +416,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.PaymentLocations.Fragment
             {
                 using (WebClient wc = new WebClient())
                 {
-                    Stream stream = wc.OpenRead("https://service-points.example/pontos-de-atendimento/jsonFile");
+                    Stream stream = wc.OpenRead(Data.services.Properties.ServicesConstants.BACKEND_URL + "/pontos-de-atendimento/service_points/jsonFile");
                     string content;
                     using (StreamReader sr = new StreamReader(stream))
                     {

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Threading.Tasks;
 
 using Android.Content;
-using Android.Gms.Extensions;
 using Android.Util;
 using Bussines.Base;
 using Bussines.Facade;
@@ -16,7 +15,6 @@ using Microsoft.IdentityModel.Tokens;
 using Xamarin.Essentials;
 using BradeLia.Droid.Modules.Core;
 using BradeLia.Droid.Modules.SSLExceptionManager;
-using Permission = Android.Content.PM.Permission;
 using Android.Graphics;
 
 namespace BradeLia.Droid.Modules.PrivateZone.PaymentLocations.Presenter

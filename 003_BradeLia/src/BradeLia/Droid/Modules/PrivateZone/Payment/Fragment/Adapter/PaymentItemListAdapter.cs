@@ -33,7 +33,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.Payment.Fragment.Adapter
         {
             ((PaymentItemListViewHolder)holder).titleInvoiceTextView.Text = Xamarin.Essentials.Platform.AppContext.GetString(Resource.String.payment_invoice);
             ((PaymentItemListViewHolder)holder).amountTextView.Text = CurrencyUtils.FormattedCurrency(paymentItemList[position].Cantidad);
-            ((PaymentItemListViewHolder)holder).detailPeriodInvoiceTextView.Text = Xamarin.Essentials.Platform.AppContext.GetString(Resource.String.payment_invoice_detail, (string.IsNullOrEmpty(paymentItemList[position].FechaVencimiento) ? "-" : paymentItemList[position].FechaVencimiento.StringDateDayMonth()), (string.IsNullOrEmpty(paymentItemList[position].FechaReferencia) ? "-" : paymentItemList[position].FechaReferencia.StringDateShortYear()));
+            ((PaymentItemListViewHolder)holder).detailPeriodInvoiceTextView.Text = Xamarin.Essentials.Platform.AppContext.GetString(Resource.String.payment_invoice_detail, (string.IsNullOrEmpty(paymentItemList[position].FechaVencimiento) ? "-" : ValidationUtility.StringDateDayMonth(paymentItemList[position].FechaVencimiento)), (string.IsNullOrEmpty(paymentItemList[position].FechaReferencia) ? "-" : ValidationUtility.StringDateShortYear(paymentItemList[position].FechaReferencia)));
 
             ((PaymentItemListViewHolder)holder).selectInvoiceItemCheckbox.Checked = selectedList.Contains(paymentItemList[position]);
         }

@@ -1,8 +1,8 @@
 using System.Collections.Generic;
 using Data.models.Response.Payment.Retrieve;
-using JallaRix.Droid.Modules.Commons.ViewStateComponent;
+using BradeLia.Droid.Modules.Commons.ViewStateComponent;
 
-namespace JallaRix.Droid.Modules.PrivateZone.PaymentLocations.IView
+namespace BradeLia.Droid.Modules.PrivateZone.PaymentLocations.IView
 {
     /// <summary>
     /// Contract for the payment locations screen.
