@@ -198,6 +198,7 @@ namespace AndroidHost
         {
             Looper.MainLooper.Post(() => ActivityThread.Activities.Where(a => !a.IsFinishing).ToList().ForEach(a => a.Finish()));
             Looper.MainLooper.RunUntilIdle(timeout);
+            Looper.MainLooper.DropPending();
         }
     }
 }

@@ -62,14 +62,14 @@ namespace BradeLia.Tests
         [Fact]
         public async Task Debt_installments_are_offered_then_closed_once()
         {
-            var options = await DebtsBusinessFacade.Instance.DebtsParcelOptions("41099812");
+            var options = await DebtsBusinessFacade.Instance.DebtsParcelOptions("63011290");
             Assert.True(options.Success);
             var debts = ((GetDebtsParcelOptionsResponseBR_RIO)options.ResponseBody).Body;
-            Assert.Equal(4, debts.ListaFacturas.Count);
+            Assert.Single(debts.ListaFacturas);
 
             var choice = new SetDebtsParcelOptionsBodyBR_RIO
             {
-                CuentaContrato = "41099812",
+                CuentaContrato = "63011290",
                 CantidadCuotas = "6",
                 DiaVencimientoCuota = "15",
                 ValorEntrada = (double.Parse(debts.TotalDeuda, CultureInfo.InvariantCulture) / 5).ToString("0.00", CultureInfo.InvariantCulture),
@@ -84,7 +84,7 @@ namespace BradeLia.Tests
 
             var again = await DebtsBusinessFacade.Instance.SetDebtsParcelOptions(choice);
             Assert.Equal("003", ((SetDebtsParcelOptionsResponseBR_RIO)again.ResponseBody).Body.CodigoResultado);
-            Assert.False((await DebtsBusinessFacade.Instance.DebtsParcelOptions("41099812")).Success);
+            Assert.False((await DebtsBusinessFacade.Instance.DebtsParcelOptions("63011290")).Success);
         }
 
         [Fact]

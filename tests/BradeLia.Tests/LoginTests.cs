@@ -24,6 +24,7 @@ namespace BradeLia.Tests
             Preferences.Set("flagOnboarding", true);
             ValidationUtility.DeleteUserSession();
             ValidationUtility.DeleteAccountInfo();
+            DataManager.Email = DataManager.DocumentNumber = DataManager.Phone = null;
             Looper.MainLooper.Errors.Clear();
             device.Start();
             device.Execute("tap loginPersonButton");

@@ -19,7 +19,7 @@ namespace BradeLia.Tests
     /// <summary>
     /// The identity jobs through UserBusinessFacade, its delegates and the backend stand-in.
     /// </summary>
-    public class UserFacadeTests
+    public class UserFacadeTests : IDisposable
     {
         private static UserBusinessFacade Facade => UserBusinessFacade.Instance;
 
@@ -28,6 +28,15 @@ namespace BradeLia.Tests
             BusinessBase<UserBusinessFacade>.SetCountry("BR");
             BusinessBase<UserBusinessFacade>.SetOriginSystem("AMP");
             BusinessBase<UserBusinessFacade>.SetLanguage("pR");
+        }
+
+        /// <summary>
+        /// The values these tests put in DataManager stand for screens the other tests go through.
+        /// </summary>
+        public void Dispose()
+        {
+            DataManager.Email = DataManager.DocumentNumber = DataManager.Phone = DataManager.UserConsents = DataManager.VerificationID = null;
+            DataManager.resetID = new KeyValuePair<string, string>();
         }
 
         /// <summary>

@@ -43,6 +43,12 @@ namespace Android.OS
             lock (gate) queue.RemoveAll(m => m.action == action);
         }
 
+        /// <summary>Drops every message still waiting, as when the app's process ends.</summary>
+        public void DropPending()
+        {
+            lock (gate) queue.Clear();
+        }
+
         /// <summary>
         /// Runs due messages until nothing is left to run: no message waiting, no delayed message due
         /// within a few seconds and no async void operation still going. Returns false if the timeout came first.
