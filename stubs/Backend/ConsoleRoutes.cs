@@ -47,6 +47,8 @@ namespace Backend
             ["user/update/setContract"] = SetContract,
             ["user/retrieve/getContact"] = GetContact,
             ["user/update/setDataConfirmation"] = SetDataConfirmation,
+            ["user/update/setConsentTerm"] = SetConsentTerm,
+            ["user/create/reportGeneration"] = ReportGeneration,
             ["user/create/createNewAccount"] = CreateNewAccount,
             ["user/update/setProfile"] = SetProfile,
             ["user/update/setProfileMigration"] = SetProfile,
@@ -497,6 +499,17 @@ namespace Backend
         }
 
         /// <summary>
+        /// The app's protocol list reads the case dates as UTC ISO times ("...Z").
+        /// </summary>
+        private static JsonObject UtcDates(JsonObject item, params string[] keys)
+        {
+            foreach (var key in keys)
+                if (Text.Date(item.S(key)) is DateTime date)
+                    item[key] = date.ToUniversalTime().ToString("yyyy-MM-ddTHH:mm:ssZ");
+            return item;
+        }
+
+        /// <summary>
         /// Origin APP: the supply's protocols (code 200, list "Resultado"); any other origin: one
         /// protocol by number (code 0, list "ListaSolicitud").
         /// </summary>
@@ -506,7 +519,7 @@ namespace Backend
             if (c.Origin == "APP")
                 return Result("200", "OK", ("Resultado", Array(cases
                     .Where(k => k.S("NumeroSuministro") == c["NumeroSuministro"] && (c["NumeroProtocolo"] == "" || k.S("NumeroCaso") == c["NumeroProtocolo"]))
-                    .Reverse().Select(k => (JsonNode)Pick(k, "NumeroCaso", "Estado", "FechaCreacion", "FechaCierre", "Origen", "SubCausaBR")))));
+                    .Reverse().Select(k => (JsonNode)UtcDates(Pick(k, "NumeroCaso", "Estado", "FechaCreacion", "FechaCierre", "Origen", "SubCausaBR"), "FechaCreacion", "FechaCierre")))));
             var item = cases.FirstOrDefault(k => k.S("NumeroCaso") == c["NumeroProtocolo"]);
             if (item == null)
                 return Result("02", "Protocolo não encontrado");
@@ -688,6 +701,13 @@ namespace Backend
             body["result"] = "000";
             body["docNumber"] = customer.S("IdCliente");
             body["installationNumber"] = c["installationNumber"];
+            // The contact and the consent answers (none given yet: empty) go with the contract.
+            string phone = customer.S("TelefonoPrincipal");
+            body["prefix"] ??= phone.Length > 2 ? phone.Substring(0, 2) : "";
+            body["phoneNumber"] ??= phone.Length > 2 ? phone.Substring(2) : "";
+            body["email"] ??= customer.S("Email");
+            body["optInMarketing"] ??= "";
+            body["optInDataSharing"] ??= "";
             return body;
         }
 
@@ -724,6 +744,68 @@ namespace Backend
                 ["flagOutdatedEmail"] = false
             };
         }
+
+        /// <summary>
+        /// The LGPD consent answers ("4" yes, "3" no, "5" later) and topics of the contract; the terms
+        /// go by e-mail (written to the console) or come back as a PDF to save (reportConsentTerms "1"
+        /// or "2").
+        /// </summary>
+        private static JsonObject SetConsentTerm(Call c)
+        {
+            Contract(c, out var customer);
+            if (customer == null)
+                return new JsonObject { ["result"] = "404", ["message"] = "Contrato não encontrado" };
+            string[] answers = { "", "3", "4", "5" };
+            if (!answers.Contains(c["optInMarketing"]) || !answers.Contains(c["optInDataSharing"]))
+                return new JsonObject { ["result"] = "400", ["message"] = "Resposta de consentimento inválida" };
+            bool byEmail = c["reportConsentTerms"] == "1";
+            if (byEmail && !c["emailSendConsentTerm"].Contains('@'))
+                return new JsonObject { ["result"] = "400", ["message"] = "E-mail inválido" };
+            var contract = customer["contract"] as JsonObject ?? new JsonObject();
+            customer["contract"] = contract;
+            foreach (var (key, value) in c.Body.Where(p => p.Key.StartsWith("optIn") || p.Key.StartsWith("flag")).ToList())
+                contract[key] = value?.ToString();
+            var term = Pdf($"Termo de consentimento\nUso para ofertas: {c["optInMarketing"]}\nCompartilhamento: {c["optInDataSharing"]}");
+            if (byEmail)
+                Console.WriteLine($"[backend] termo de consentimento enviado para {c["emailSendConsentTerm"]}");
+            return new JsonObject { ["result"] = "000", ["termo"] = byEmail ? "" : term, ["termoEvvanixX"] = "" };
+        }
+
+        /// <summary>
+        /// A PDF with the personal data the flags ask for; by e-mail it is also written to the console
+        /// as sent.
+        /// </summary>
+        private static JsonObject ReportGeneration(Call c)
+        {
+            var contract = Contract(c, out var customer);
+            if (customer == null)
+                return new JsonObject { ["result"] = "404", ["message"] = "Contrato não encontrado" };
+            var asked = c.Body.Where(p => p.Key.StartsWith("flag") && p.Value?.GetValueKind() == System.Text.Json.JsonValueKind.True).Select(p => p.Key).ToList();
+            if (asked.Count == 0)
+                return new JsonObject { ["result"] = "400", ["message"] = "Escolha ao menos um dado" };
+            if (c["reportConsentTerms"] == "1" && !c["emailSendConsentTerm"].Contains('@'))
+                return new JsonObject { ["result"] = "400", ["message"] = "E-mail inválido" };
+            var known = new Dictionary<string, string>
+            {
+                ["flagClientName"] = $"{customer.S("Nombre")} {customer.S("ApellidoPaterno")} {customer.S("ApellidoMaterno")}",
+                ["flagCpf"] = customer.S("IdCliente"),
+                ["flagDocumentType"] = contract.S("userDocumentType"),
+                ["flagDocumentNumber"] = contract.S("userDocumentNum"),
+                ["flagMothersName"] = contract.S("maternalSurname"),
+                ["flagBirthDate"] = contract.S("birthday"),
+                ["flagClientNumber"] = c["installationNumber"],
+                ["flagTel1"] = customer.S("TelefonoPrincipal"),
+                ["flagTel2"] = customer.S("TelefonoSecundario"),
+                ["flagMainEmail"] = customer.S("Email"),
+                ["flagAlternativeEmail"] = customer.S("EmailSecundario")
+            };
+            var lines = asked.Select(f => f + ": " + (known.TryGetValue(f, out var v) && v.Trim() != "" ? v : "Informação não consta em nossa base"));
+            if (c["reportConsentTerms"] == "1")
+                Console.WriteLine($"[backend] relatório de dados enviado para {c["emailSendConsentTerm"]}");
+            return new JsonObject { ["result"] = "000", ["pdfReport"] = Pdf("Relatório de dados pessoais\n" + string.Join("\n", lines)) };
+        }
+
+        private static string Pdf(string text) => Convert.ToBase64String(Encoding.UTF8.GetBytes("%PDF-1.4\n" + text + "\n%%EOF\n"));
 
         private static JsonObject SetDataConfirmation(Call c)
         {

@@ -665,6 +665,30 @@ namespace Bussines.Facade
             };
             return await UserServiceDelegate.Instance.SetDataConfirmation(request);
         }
+
+        /// <summary>
+        /// Guarda los consentimientos LGPD del contrato y pide el envío o la descarga de los términos.
+        /// </summary>
+        public async Task<ServiceResponse> SetConsentTerm(SetConsentTermBody body)
+        {
+            if (ValidateCountryParams())
+                return MinimalParamsResponse();
+            body.codigoEmpresa = BusinessConstants.CODE_COMPANY;
+            SetConsentTermRequest request = new SetConsentTermRequest { Header = PrepareHeader(BusinessConstants.USER_SET_CONSENT_TERM), Body = body };
+            return await UserServiceDelegate.Instance.SetConsentTerm(request);
+        }
+
+        /// <summary>
+        /// Pide el informe de los datos personales marcados, por e-mail o para descargar.
+        /// </summary>
+        public async Task<ServiceResponse> ReportGeneration(ReportGenerationBody body)
+        {
+            if (ValidateCountryParams())
+                return MinimalParamsResponse();
+            body.codigoEmpresa = BusinessConstants.CODE_COMPANY;
+            ReportGenerationRequest request = new ReportGenerationRequest { Header = PrepareHeader(BusinessConstants.USER_REPORT_GENERATION), Body = body };
+            return await UserServiceDelegate.Instance.ReportGeneration(request);
+        }
         #endregion
 
         #region Correo

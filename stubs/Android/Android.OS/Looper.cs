@@ -25,7 +25,7 @@ namespace Android.OS
 
         private Looper() => Context = new LoopContext(this);
 
-        internal static long Now => Environment.TickCount64;
+        internal static long Now => System.Environment.TickCount64;
 
         public void Post(Action action, long delayMillis = 0)
         {
@@ -182,6 +182,6 @@ namespace Android.OS
 
     public static class SystemClock
     {
-        public static long ElapsedRealtime() => Environment.TickCount64;
+        public static long ElapsedRealtime() => System.Environment.TickCount64;
     }
 }

@@ -57,6 +57,7 @@ namespace Android.Views
         public static View FocusedView { get; internal set; }
 
         private IOnClickListener clickListener;
+        private IOnLongClickListener longClickListener;
         private IOnKeyListener keyListener;
         private IOnTouchListener touchListener;
         private ViewStates visibility;
@@ -131,6 +132,7 @@ namespace Android.Views
         public event EventHandler<KeyEventArgs> KeyPress;
 
         public void SetOnClickListener(IOnClickListener listener) => clickListener = listener;
+        public void SetOnLongClickListener(IOnLongClickListener listener) => longClickListener = listener;
         public void SetOnKeyListener(IOnKeyListener listener) => keyListener = listener;
         public void SetOnTouchListener(IOnTouchListener listener) => touchListener = listener;
 
@@ -163,6 +165,7 @@ namespace Android.Views
 
         public bool PerformLongClick()
         {
+            if (longClickListener != null) return longClickListener.OnLongClick(this);
             var args = new LongClickEventArgs(true);
             LongClick?.Invoke(this, args);
             return LongClick != null;

@@ -79,6 +79,8 @@ namespace Android.Widget
 
         public event EventHandler<Android.Text.TextChangedEventArgs> TextChanged;
 
+        public Android.Graphics.Typeface Typeface { get; set; }
+
         public virtual string Text
         {
             get => text;

@@ -282,6 +282,11 @@ namespace AndroidX.AppCompat.App
     public class AlertDialog : Dialog
     {
         public AlertDialog(Context context) : base(context) { }
+
+        public class Builder : Java.Lang.Object
+        {
+            public Builder(Context context) { }
+        }
     }
 }
 

@@ -11,6 +11,7 @@ namespace AndroidX.RecyclerView.Widget
     public class RecyclerView : ViewGroup
     {
         private readonly List<ViewHolder> holders = new List<ViewHolder>();
+        private readonly List<ItemDecoration> decorations = new List<ItemDecoration>();
         private Adapter adapter;
         private bool layoutPosted;
 
@@ -32,6 +33,14 @@ namespace AndroidX.RecyclerView.Widget
         }
 
         public void SetLayoutManager(LayoutManager layout) => Layout = layout;
+
+        /// <summary>Decorations only draw (dividers, ...), so they are just kept.</summary>
+        public int ItemDecorationCount => decorations.Count;
+
+        public void AddItemDecoration(ItemDecoration decoration) => decorations.Add(decoration);
+
+        /// <summary>Every item is kept as a child here, so the cache size changes nothing.</summary>
+        public void SetItemViewCacheSize(int size) { }
 
         internal void PostLayout()
         {
@@ -86,6 +95,13 @@ namespace AndroidX.RecyclerView.Widget
         }
 
         public abstract class LayoutManager : Java.Lang.Object { }
+
+        public abstract class ItemDecoration : Java.Lang.Object { }
+    }
+
+    public class DividerItemDecoration : RecyclerView.ItemDecoration
+    {
+        public DividerItemDecoration(Context context, int orientation) { }
     }
 
     public class LinearLayoutManager : RecyclerView.LayoutManager

@@ -1,8 +1,11 @@
 // Stand-in for Google's Material components the app uses: the bottom sheet behavior keeps its
-// state and tells its callbacks; the bottom navigation is a plain view.
+// state and tells its callbacks; the bottom navigation shows one item view per item of its menu
+// (app:menu), and a tap on one selects it and tells ItemSelected.
 using System.Collections.Generic;
 using System.Linq;
 using Android.Content;
+using Android.Content.Res;
+using AndroidX.Navigation;
 using Android.Util;
 using Android.Views;
 
@@ -62,8 +65,62 @@ namespace Google.Android.Material.BottomNavigation
     public class BottomNavigationView : global::Android.Widget.FrameLayout
     {
         public BottomNavigationView(Context context) : base(context) { }
-        public BottomNavigationView(Context context, IAttributeSet attrs) : base(context, attrs) { }
+        public BottomNavigationView(Context context, IAttributeSet attrs) : base(context, attrs)
+        {
+            var menu = ResourceTable.Reference(attrs?.GetAttributeValue("menu"));
+            if (menu == 0) return;
+            var file = System.IO.Path.Combine(ResourceTable.Folder, "menu", ResourceTable.NameOf("Menu", menu) + ".xml");
+            foreach (var element in System.Xml.Linq.XDocument.Load(file).Root.Elements())
+            {
+                var item = new MenuItemView(context) { Id = ResourceTable.Reference((string)element.Attribute(ResourceTable.AndroidNs + "id")) };
+                item.Text = ResourceTable.Text((string)element.Attribute(ResourceTable.AndroidNs + "title"));
+                item.Click += (s, e) => Select(item);
+                AddView(item);
+            }
+        }
 
         public int SelectedItemId { get; set; }
+
+        public event System.EventHandler<ItemSelectedEventArgs> ItemSelected;
+
+        private void Select(MenuItemView item)
+        {
+            SelectedItemId = item.Id;
+            ItemSelected?.Invoke(this, new ItemSelectedEventArgs(item));
+        }
+
+        public class ItemSelectedEventArgs : System.EventArgs
+        {
+            public ItemSelectedEventArgs(IMenuItem item) => Item = item;
+
+            public IMenuItem Item { get; }
+            public bool Handled { get; set; } = true;
+        }
+
+        private class MenuItemView : global::Android.Widget.TextView, IMenuItem
+        {
+            public MenuItemView(Context context) : base(context) { }
+
+            public int ItemId => Id;
+        }
+    }
+}
+
+namespace Android.Views
+{
+    public interface IMenuItem
+    {
+        int ItemId { get; }
+    }
+}
+
+namespace AndroidX.Navigation.UI
+{
+    public static class NavigationUI
+    {
+        /// <summary>A tap on an item of the bar goes to the destination (or action) of the item's id, once.</summary>
+        public static void SetupWithNavController(Google.Android.Material.BottomNavigation.BottomNavigationView bottomNavigationView, NavController navController) =>
+            bottomNavigationView.ItemSelected += (s, e) =>
+                navController.Navigate(e.Item.ItemId, null, new NavOptions.Builder().SetLaunchSingleTop(true).Build());
     }
 }

@@ -65,6 +65,15 @@ namespace Google.Android.Material.TextField
     }
 }
 
+namespace Google.Android.Material.TextField
+{
+    public class TextInputEditText : global::Android.Widget.EditText
+    {
+        public TextInputEditText(Context context) : base(context) { }
+        public TextInputEditText(Context context, IAttributeSet attrs) : base(context, attrs) { }
+    }
+}
+
 namespace Google.Android.Material.Snackbar
 {
     public class Snackbar : Java.Lang.Object

@@ -70,5 +70,12 @@ namespace Java.Util
 
 namespace Java.IO
 {
-    public class File : Java.Lang.Object { }
+    public class File : Java.Lang.Object
+    {
+        public File() { }
+
+        public File(string path) => AbsolutePath = path;
+
+        public string AbsolutePath { get; }
+    }
 }

@@ -10,6 +10,9 @@ namespace Java.Lang
         /// <summary>A string passed where a Java object is expected becomes a Java string.</summary>
         public static implicit operator Object(string value) => value == null ? null : new String(value);
 
+        /// <summary>A Java string back as text (an item of a list of texts).</summary>
+        public static explicit operator string(Object value) => value?.ToString();
+
         public void Dispose() => Dispose(true);
     }
 

@@ -42,6 +42,15 @@ namespace Common_Android.CrossSectionalComponents.CrossComponents
 
         public static string DeletePrefixToPhone(string phone) => CrossFunctionsUniqueId.DeletePrefixToPhone(phone);
 
+        /// <summary>
+        /// A document added to the account: a Brazilian one passes the CPF/CNPJ check of its type,
+        /// another country's needs at least six letters or digits.
+        /// </summary>
+        public static bool AddPersonalIdValidations(string country, string documentType, string documentNumber) =>
+            !string.IsNullOrWhiteSpace(documentNumber) && (country == "BRASIL" || country == "BRAZIL"
+                ? CrossFunctionsUniqueId.ValidateDocument(documentType, documentNumber)
+                : documentNumber.Count(char.IsLetterOrDigit) >= 6);
+
         public void HideKeyboard(Activity activity, View view)
         {
             var inputMethodManager = (InputMethodManager)activity.GetSystemService(Context.InputMethodService);

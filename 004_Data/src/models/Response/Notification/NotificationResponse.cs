@@ -9,7 +9,7 @@ namespace Data.models.Response.Notification
 
     public class NotificationBody
     {
-        public List<Notificacion> Notificaciones { get; set; }
+        public List<ListNotifications> Notificaciones { get; set; }
     }
 
     public class Notificacion

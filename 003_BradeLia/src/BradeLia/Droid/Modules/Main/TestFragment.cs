@@ -11,7 +11,6 @@ using BradeLia.Droid.Modules.Commons.ViewStateComponent;
 using BradeLia.Droid.Modules.Constants;
 using BradeLia.Droid.Modules.Core;
 using BradeLia.Droid.Modules.Utils;
-using BradeLia.Droid.Modules.Utils.ListItem;
 
 
 namespace BradeLia.Droid.Modules.Main

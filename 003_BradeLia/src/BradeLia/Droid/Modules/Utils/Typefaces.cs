@@ -5,5 +5,8 @@ namespace BradeLia.Droid.Modules.Utils
     /// </summary>
     public enum Typefaces
     {
+        ROBERT_BLACK,
+        ROBERT_REGULAR,
+        ROBERT_LIGHT
     }
 }

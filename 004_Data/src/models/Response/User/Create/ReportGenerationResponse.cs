@@ -8,5 +8,6 @@ namespace Data.models.Response.User.Create
     public class ReportGenerationResponseBody
     {
         public string result { get; set; }
+        public string pdfReport { get; set; }
     }
 }

@@ -8,5 +8,7 @@ namespace Data.models.Response.User.Update
     public class SetConsentTermResponseBody
     {
         public string result { get; set; }
+        public string termo { get; set; }
+        public string termoEvvanixX { get; set; }
     }
 }

@@ -9,7 +9,7 @@ using Data.models.Session;
 using Bussines.Base;
 using Bussines.Facade;
 using BradeLia.Droid.Modules.PrivateZone.MyData.IView;
-using static BradeLia.Droid.Modules.Utils.ValidationsUtiils;
+using BradeLia.Droid.Modules.Utils;
 using BradeLia.Droid.Modules.PrivateZone.MyData.Helper;
 
 namespace BradeLia.Droid.Modules.PrivateZone.MyData.Presenter
@@ -107,7 +107,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.MyData.Presenter
             string safeLegalRepresentativeName = ContractDTO.LegalRepresentativeName.IsEmptyOrDefaultMessageForm() ? string.Empty : ContractDTO.LegalRepresentativeName;
             string safeLegalRepresentativeCpf = ContractDTO.LegalRepresentativeCpf.IsEmptyOrDefaultMessageForm() ? string.Empty : ContractDTO.LegalRepresentativeCpf;
 
-            var response = await SetContractService(_view.GetDocumentType(), Unmask(_view.GetDocumentNumber()), _view.GetMotherName(), _view.GetBirthDate(), safeLegalRepresentativeName, Unmask(safeLegalRepresentativeCpf), _view.GetSpouseName(), Unmask(_view.GetSpouseCPF()));
+            var response = await SetContractService(_view.GetDocumentType(), ValidationsUtiils.Unmask(_view.GetDocumentNumber()), _view.GetMotherName(), _view.GetBirthDate(), safeLegalRepresentativeName, ValidationsUtiils.Unmask(safeLegalRepresentativeCpf), _view.GetSpouseName(), ValidationsUtiils.Unmask(_view.GetSpouseCPF()));
             if (!response.Success)
             {
                 _view.ShowError();
@@ -123,17 +123,17 @@ namespace BradeLia.Droid.Modules.PrivateZone.MyData.Presenter
 
         private bool ValidateCPF()
         {
-            var cpf = Unmask(_view?.GetSpouseCPF());
+            var cpf = ValidationsUtiils.Unmask(_view?.GetSpouseCPF());
             // An empty spouse CPF is accepted, since the field is optional; any value given must
             // pass CpfIsValid.
-            var isValid = CpfIsValid(cpf) || string.IsNullOrEmpty(cpf);
+            var isValid = ValidationsUtiils.CpfIsValid(cpf) || string.IsNullOrEmpty(cpf);
             _view?.ShowCPFError(!isValid);
             return isValid;
         }
 
         private bool ValidateMotherName()
         {
-            var motherName = Unmask(_view?.GetMotherName());
+            var motherName = ValidationsUtiils.Unmask(_view?.GetMotherName());
             var isValid = !string.IsNullOrEmpty(motherName);
             _view?.ShowMotherNameError(!isValid);
             return isValid;

@@ -10,24 +10,15 @@ using BradeLia.Droid.Modules.AdobeAnalytics;
 using BradeLia.Droid.Modules.PrivateZone.MyEvvanix.IView;
 using BradeLia.Droid.Modules.PrivateZone.MyEvvanix.Presenter;
 using BradeLia.Droid.Modules.PrivateZone.Contact;
-using BradeLia.Droid.Modules.PrivateZone.Register.TermsOfServices;
-using BradeLia.Droid.Modules.PrivateZone.Register;
-using Google.Android.Material.ProgressIndicator;
 using Android.Widget;
 using Android.Views;
 using Android.Content;
 using BradeLia.Droid.Modules.PrivateZone.UserManagement.EditProfile;
 using Newtonsoft.Json;
-using Data.DTO;
-using static Android.Provider.Settings;
-using AndroidX.Navigation.Ui;
 using Xamarin.Essentials;
-using static Xamarin.Essentials.Permissions;
 using Android;
-using Data.DTO.Request.ReportGenerationRequest;
-using BradeLia.Droid.Modules.PrivateZone.Register.FinancialPendency;
 using BradeLia.Droid.Modules.SSLExceptionManager;
-using BradeLia.Droid.Modules.Utils.NavigationAnims;
+using static BradeLia.Droid.Modules.Utils.NavigationAnims;
 
 namespace BradeLia.Droid.Modules.PrivateZone.MyEvvanix.Fragment
 {

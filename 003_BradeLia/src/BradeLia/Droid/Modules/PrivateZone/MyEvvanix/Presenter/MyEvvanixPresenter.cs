@@ -10,14 +10,11 @@ using Android.Widget;
 using Common.functions;
 using Data.models.Response.User.Retrieve;
 using BradeLia.Droid.Modules.Core;
-using BradeLia.Droid.Modules.Loading;
 using BradeLia.Droid.Modules.SSLExceptionManager;
 using BradeLia.Droid.Modules.Utils;
-using BradeLia.Droid.ResourcesApp;
 using Firebase.Messaging;
 using Data.models.Response.User.Create;
 using Bussines.Base;
-using Bussines.Contract;
 using Newtonsoft.Json;
 using Xamarin.Essentials;
 using Bussines.Facade;
@@ -72,7 +69,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.MyEvvanix.Presenter
             var topic = realm.First().Username.Replace("@", "-");
             FirebaseMessaging.Instance.UnsubscribeFromTopic(topic);
             ValidationUtility.CloseSession();
-            ZalraRa.Droid.Modules.Utils.DataUtils.Clear();
+            DataUtils.Clear();
             view?.NavitageToPublicHome();
         }
 
@@ -86,7 +83,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.MyEvvanix.Presenter
 
                 // A true result means the shared handler already dealt with the response, for
                 // example an SSL alert, so the flow stops.
-                if (response.RetrieveResponse(this).Result)
+                if (SSLExceptionManagerCore.RetrieveResponse(response, this).Result)
                     return;
 
                 if (response.Success == true)
@@ -94,7 +91,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.MyEvvanix.Presenter
                     // "D1" is sent as the new status right after the delete call succeeds.
                     ServiceResponse responseStatus = await BusinessBase<UserBusinessFacade>.Instance.ChangeStatus("D1", accountInfo.evvanixId);
 
-                    if (responseStatus.RetrieveResponse(this).Result)
+                    if (SSLExceptionManagerCore.RetrieveResponse(responseStatus, this).Result)
                         return;
 
                     string json = JsonConvert.SerializeObject(response.ResponseBody);
@@ -147,7 +144,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.MyEvvanix.Presenter
                 // is not attempted on this call.
                 ServiceResponse response = await BusinessBase<UserBusinessFacade>.Instance.SearchAccountInfo("BR");
 
-                if (response.RetrieveResponse(this).Result)
+                if (SSLExceptionManagerCore.RetrieveResponse(response, this).Result)
                     return;
 
                 if (response.Success == true)

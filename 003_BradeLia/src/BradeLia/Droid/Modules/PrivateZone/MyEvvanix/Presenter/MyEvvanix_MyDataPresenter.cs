@@ -1,31 +1,19 @@
 using Bussines.Base;
 using Bussines.Facade;
 using Common.functions;
-using Data.dto.Response.Bank;
-using Data.models.DTO;
-using Data.models.Enums;
-using Data.models.Flags;
-using Data.models.FormPost.User.Update;
 using Data.models.Home;
-using Data.models.Response.Bank;
-using Data.models.Response.Creditcard;
-using Data.models.Response.Creditcard.Update;
 using Data.models.Response.Document;
 using Data.models.Response.Payment.Retrieve;
 using Data.models.Response.User.Retrieve;
 using Data.models.Session;
-using Data.models.XamarinCharge;
 using Data.services.Result;
-using BradeLia.Droid.Modules.FlagException.Helper;
 using BradeLia.Droid.Modules.PrivateZone.MyData.Helper;
 using BradeLia.Droid.Modules.PrivateZone.MyEvvanix.IView;
 using BradeLia.Droid.Modules.SSLExceptionManager;
 using BradeLia.Droid.Modules.Utils;
-using RootbeerLib;
 using System.Linq;
 using System.Threading.Tasks;
 using Xamarin.Essentials;
-using static Android.Content.ClipData;
 
 namespace BradeLia.Droid.Modules.PrivateZone.MyEvvanix.Presenter
 {

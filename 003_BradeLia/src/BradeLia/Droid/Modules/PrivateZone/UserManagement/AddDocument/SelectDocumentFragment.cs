@@ -6,7 +6,6 @@ using Android.Views;
 using Android.Widget;
 using AndroidX.Navigation;
 using Com.Adobe.Marketing.Mobile;
-using Common.Constants;
 using Common.functions;
 using BradeLia.Droid.Modules.Core;
 using BradeLia.Droid.Modules.PrivateZone.UserManagement.AddDocument.IView;
@@ -153,11 +152,11 @@ namespace BradeLia.Droid.Modules.PrivateZone.UserManagement.AddDocument
                     break;
                 case "ESPAÑA":
                 case "ESPANHA":
-                    arrayResource = Resource.Array.italy_array;
+                    arrayResource = Resource.Array.spain_array;
                     break;
                 case "ITALIA":
                 case "ITÁLIA":
-                    arrayResource = Resource.Array.spain_array;
+                    arrayResource = Resource.Array.italy_array;
                     break;
                 case "RUMANÍA":
                 case "ROMÊNIA":

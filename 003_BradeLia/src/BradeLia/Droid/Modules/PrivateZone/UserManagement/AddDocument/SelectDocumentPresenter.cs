@@ -19,6 +19,7 @@ using Data.services.Result;
 using BradeLia.Droid.Modules.Core;
 using BradeLia.Droid.Modules.PrivateZone.UserManagement.AddDocument.IView;
 using BradeLia.Droid.Modules.SSLExceptionManager;
+using BradeLia.Droid.Modules.Utils;
 using BradeLia.Droid.Modules.Utils.Dialogs;
 using Fr.Ganfra.MaterialSpinner;
 using Google.Android.Material.TextField;

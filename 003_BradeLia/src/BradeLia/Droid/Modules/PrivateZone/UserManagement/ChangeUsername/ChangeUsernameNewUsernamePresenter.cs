@@ -35,6 +35,30 @@ namespace BradeLia.Droid.Modules.PrivateZone.UserManagement.ChangeUsername
         }
 
         /// <summary>
+        /// Shapes the form for the login being changed: an e-mail takes two e-mail fields, a phone
+        /// the country prefix, the area code and two number fields.
+        /// </summary>
+        public void SetTextActivity(Activity context, TextView lblChangeNewUsername, TextInputLayout tilChangeNewUsername, TextInputLayout tilChangeConfirmNewUsername, EditText txtNewUsername, EditText txtConfirmNewUsername, MaterialSpinner phoneidentificationspinner, TextInputLayout tilCheckInPhoneDDD, EditText txtCheckInPhoneDDD)
+        {
+            bool email = DataManager.resetUsername.Key == "EMAIL";
+            phoneidentificationspinner.Visibility = tilCheckInPhoneDDD.Visibility = txtCheckInPhoneDDD.Visibility = email ? ViewStates.Gone : ViewStates.Visible;
+            lblChangeNewUsername.Text = context.Resources.GetString(email ? Resource.String.modify_email : Resource.String.modify_mobile);
+            tilChangeNewUsername.Hint = context.Resources.GetString(email ? Resource.String.label_new_email : Resource.String.label_new_phone);
+            tilChangeConfirmNewUsername.Hint = context.Resources.GetString(email ? Resource.String.label_confirm_new_email : Resource.String.label_confirm_new_mobile_number);
+            txtNewUsername.InputType = txtConfirmNewUsername.InputType = email ? Android.Text.InputTypes.TextVariationEmailAddress : Android.Text.InputTypes.ClassPhone;
+        }
+
+        /// <summary>
+        /// A Brazilian mobile takes an area code (DDD); for another country's prefix the area code
+        /// field is hidden.
+        /// </summary>
+        public void phonePrefixChanged(Activity activity, MaterialSpinner phoneidentificationspinner, EditText txtNewUsername, EditText txtConfirmNewUsername, EditText txtCheckInPhoneDDD, TextInputLayout tilCheckInPhoneDDD)
+        {
+            bool brazil = phoneidentificationspinner.GetItemAtPosition(phoneidentificationspinner.SelectedItemPosition).ToString().ToLower().Contains("brasil");
+            tilCheckInPhoneDDD.Visibility = txtCheckInPhoneDDD.Visibility = brazil ? ViewStates.Visible : ViewStates.Gone;
+        }
+
+        /// <summary>
         /// Takes the selected spinner entry, splits it on commas, keeps the second part, strips the
         /// parentheses and puts it before the number. An entry with no comma makes index 1 throw.
         /// </summary>

@@ -181,7 +181,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.MyData.GenerationReport.Fragment
         }
 
         /// <summary>
-        /// The report result is used only when it is a ReportGenerationBody. Other outcomes are
+        /// The report result is used only when it is a ReportGenerationResponseBody. Other outcomes are
         /// left to the presenter and view callbacks such as ShowError.
         /// </summary>
         public async void SetReport()
@@ -204,7 +204,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.MyData.GenerationReport.Fragment
                         flagCounty.Checked, flagEmailAccount.Checked, flagSocialregistrySocialBenefit.Checked, flagEssentialServiceClassification.Checked,
                         flagBeneficiary.Checked, flagNis.Checked, flagRani.Checked, flagFamilyIncome.Checked, flagRacialEthnicOrigin.Checked,
                         flagAmountOfPeople.Checked, flagSocialRegistryVitalClient.Checked, flagMedicalCertificate.Checked,
-                        reportConsentTerms, emailInput.Text) is ReportGenerationBody response)
+                        reportConsentTerms, emailInput.Text) is ReportGenerationResponseBody response)
             {
                 ShowSucess(response.pdfReport);
             }

@@ -9,26 +9,22 @@ using Android.Text.Style;
 using Android.Views;
 using Android.Widget;
 using AndroidX.AppCompat.Widget;
-using BradeLia.Droid.Helpers;
 using BradeLia.Droid.Modules.Commons.CustomToolbar;
 using BradeLia.Droid.Modules.Commons.GenericModalDialog;
 using BradeLia.Droid.Modules.Commons.ViewStateComponent;
 using BradeLia.Droid.Modules.Core;
-using BradeLia.Droid.Modules.PrivateZone.Home.Fragment;
 using BradeLia.Droid.Modules.PrivateZone.MyData.Helper;
 using BradeLia.Droid.Modules.PrivateZone.MyData.TermConsent.IView;
 using BradeLia.Droid.Modules.PrivateZone.MyData.TermConsent.Presenter;
 using BradeLia.Droid.Modules.PrivateZone.Payment.AutomaticDebitRegistration.AutomaticDebitRegistrationPreviewInfo.Fragment;
 using BradeLia.Droid.Modules.Utils;
 using Google.Android.Material.TextField;
-using MaterialSpinner;
 using Data.models.Response.User.Retrieve;
 using AndroidX.Core.Content;
 using Xamarin.Essentials;
 using Java.IO;
 using System.IO;
-using BradeLia.Droid.Modules.PrivateZone.MyData.Helper.Model;
-using BradeLia.Droid.Modules.Utils.NavigationAnims;
+using static BradeLia.Droid.Modules.Utils.NavigationAnims;
 
 namespace BradeLia.Droid.Modules.PrivateZone.MyData.TermConsent.Fragment
 {

@@ -1,6 +1,5 @@
 using Data.models.Response.Notification;
 using BradeLia.Droid.Modules.PrivateZone.MyEvvanix.Notification.IView;
-using BradeLia.Droid.Resources.Commom;
 
 namespace BradeLia.Droid.Modules.PrivateZone.MyEvvanix.Notification.Adapter
 {

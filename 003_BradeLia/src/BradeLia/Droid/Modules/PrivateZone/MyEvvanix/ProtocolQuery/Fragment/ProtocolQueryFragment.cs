@@ -10,8 +10,6 @@ using BradeLia.Droid.Modules.Core;
 using BradeLia.Droid.Modules.PrivateZone.MyEvvanix.ProtocolQuery.Adapter;
 using BradeLia.Droid.Modules.PrivateZone.MyEvvanix.ProtocolQuery.IView;
 using BradeLia.Droid.Modules.PrivateZone.MyEvvanix.ProtocolQuery.Presenter;
-using BradeLia.Droid.Modules.PrivateZone.Rate;
-using BradeLia.Droid.Modules.PrivateZone.Rate.Adapter;
 using BradeLia.Droid.Modules.SSLExceptionManager;
 using BradeLia.Droid.Modules.Utils;
 using System.Collections.Generic;

@@ -6,5 +6,6 @@ namespace BradeLia.Droid.Modules.PrivateZone.UserManagement.ChangeUsername.Chang
     public interface IChangeUsernameNewUsernameView
     {
         void NavigateToVerifyUsernameActivity(string param);
+        void NavigateToSslAlert();
     }
 }

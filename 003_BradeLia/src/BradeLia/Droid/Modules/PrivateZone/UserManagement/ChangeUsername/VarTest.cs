@@ -1,4 +1,4 @@
-namespace JallaRix.Droid.Modules.PrivateZone.UserManagement.ChangeUsername
+namespace BradeLia.Droid.Modules.PrivateZone.UserManagement.ChangeUsername
 {
     /// <summary>
     /// Holds a single release flag.

@@ -1,4 +1,4 @@
-namespace JallaRix.Droid.Modules.PrivateZone.UserManagement.ChangeUsername.IView
+namespace BradeLia.Droid.Modules.PrivateZone.UserManagement.ChangeUsername.IView
 {
     /// <summary>
     /// Contract for the start of the username change.

@@ -4,15 +4,15 @@ using Android.Widget;
 using AndroidX.Navigation;
 using AndroidX.Navigation.Fragment;
 using Common_Android.CrossSectionalComponents.CrossComponents;
-using JallaRix.Droid.Modules.Commons.GenericModalDialog;
+using BradeLia.Droid.Modules.Commons.GenericModalDialog;
 using Java.Lang;
-using JallaRix.Droid.Modules.Core;
-using JallaRix.Droid.Modules.PrivateZone.UserManagement.EditProfile.IView;
-using JallaRix.Droid.Modules.PrivateZone.UserManagement.ChangeUsername;
+using BradeLia.Droid.Modules.Core;
+using BradeLia.Droid.Modules.PrivateZone.UserManagement.EditProfile.IView;
+using BradeLia.Droid.Modules.PrivateZone.UserManagement.ChangeUsername;
 using Fr.Ganfra.MaterialSpinner;
-using JallaRix.Droid.Modules.PrivateZone.UserManagement.AddDocument;
+using BradeLia.Droid.Modules.PrivateZone.UserManagement.AddDocument;
 
-namespace JallaRix.Droid.Modules.PrivateZone.UserManagement.EditProfile
+namespace BradeLia.Droid.Modules.PrivateZone.UserManagement.EditProfile
 {
     /// <summary>
     /// Read-only profile screen; from here the user can go to change username, add document, or
@@ -131,7 +131,7 @@ namespace JallaRix.Droid.Modules.PrivateZone.UserManagement.EditProfile
         {
             // The session is closed again here, even though the deletion flow already closed it,
             // so reaching login from this method always ends the session.
-            Common.functions.ValidationUtility.CloseSesion();
+            global::Common.functions.ValidationUtility.CloseSesion();
             navController.Navigate(Resource.Id.loginFragment, null);
         }
 

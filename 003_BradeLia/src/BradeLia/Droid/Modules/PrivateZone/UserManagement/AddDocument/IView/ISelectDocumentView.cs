@@ -1,4 +1,4 @@
-namespace JallaRix.Droid.Modules.PrivateZone.UserManagement.AddDocument.IView
+namespace BradeLia.Droid.Modules.PrivateZone.UserManagement.AddDocument.IView
 {
     /// <summary>
     /// Contract for the document selection screen.

@@ -1,4 +1,4 @@
-namespace JallaRix.Droid.Modules.PrivateZone.UserManagement.ChangePassword.IView
+namespace BradeLia.Droid.Modules.PrivateZone.UserManagement.ChangePassword.IView
 {
     /// <summary>
     /// Contract for the change password screen.

@@ -5,15 +5,15 @@ using Android.Content;
 using Android.Widget;
 using Common_Android.CrossSectionalComponents.CrossComponents;
 using Google.Android.Material.TextField;
-using JallaRix.Droid.Modules.Core;
-using JallaRix.Droid.Modules.PrivateZone.UserManagement.ChangeUsername.IView;
-using JallaRix.Droid.Modules.Utils;
+using BradeLia.Droid.Modules.Core;
+using BradeLia.Droid.Modules.PrivateZone.UserManagement.ChangeUsername.IView;
+using BradeLia.Droid.Modules.Utils;
 using AndroidX.Core.Content;
 using Common.functions;
 using Android.Views;
-using JallaRix.Droid.Modules.Utils.Dialogs;
+using BradeLia.Droid.Modules.Utils.Dialogs;
 
-namespace JallaRix.Droid.Modules.PrivateZone.UserManagement.ChangeUsername
+namespace BradeLia.Droid.Modules.PrivateZone.UserManagement.ChangeUsername
 {
     /// <summary>
     /// Handles the username-choice screen: keeps the two radio buttons mutually exclusive, matches
@@ -44,7 +44,7 @@ namespace JallaRix.Droid.Modules.PrivateZone.UserManagement.ChangeUsername
         /// Shows loading and disables the button first, so a second tap cannot start another run;
         /// both exits close the loading dialog.
         /// </summary>
-        public void ClickBtnResetUsernameFinish(Activity activity, Button btnResetUsernameFinish, RadioButton chkResetUserEmail, RadioButton chkResetUserPhone, TextView txtResetUserEmail, TextView txtResetUserPhone, TextInputLayout tilChangeNewUsername)
+        public void ClickBtnResetUsernameFinish(Activity activity, Button btnResetUsernameFinish, RadioButton chkResetUserEmail, RadioButton chkResetUserPhone, TextView txtResetUserEmail, TextView txtResetUserPhone, TextInputLayout tilChangeNewUsername = null)
         {
             LoadingDialog.ViewDialogoLoading(activity);
             btnResetUsernameFinish.Enabled = false;
