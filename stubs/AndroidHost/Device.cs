@@ -114,10 +114,10 @@ namespace AndroidHost
             if (!down && !up) Activity.OnBackPressed();
         }
 
-        /// <summary>A shown view by its id name, in the open dialog if there is one.</summary>
+        /// <summary>A shown view by its id name (or the number of an id the app writes as a number), in the open dialog if there is one.</summary>
         private View Find(string name, View root = null)
         {
-            var id = ResourceTable.IdOf("Id", name);
+            var id = int.TryParse(name, out var number) ? number : ResourceTable.IdOf("Id", name);
             root ??= ActivityThread.Dialogs.LastOrDefault()?.ContentView ?? Activity.ContentView;
             return Shown(root).FirstOrDefault(v => v.Id == id && id != 0) ?? throw new ArgumentException("no view " + name + " on the screen");
         }
