@@ -1,5 +1,6 @@
 // Stand-in for Android's DownloadManager: an enqueued download is fetched at once and its file written
-// under the app's files folder (Download/<name>); every download is recorded and logged.
+// under the app's files folder (Download/<name>); every download is recorded and logged. The public
+// folder names are in Android.OS.Environment (Storage.cs).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -53,6 +54,8 @@ namespace Android.App
 
             public Request SetNotificationVisibility(DownloadVisibility visibility) => this;
             public Request SetMimeType(string mimeType) => this;
+            public Request SetTitle(string title) => this;
+            public Request SetDescription(string description) => this;
 
             public Request SetDestinationInExternalPublicDir(string dirType, string subPath)
             {
@@ -61,13 +64,5 @@ namespace Android.App
                 return this;
             }
         }
-    }
-}
-
-namespace Android.OS
-{
-    public static class Environment
-    {
-        public const string DirectoryDownloads = "Download";
     }
 }

@@ -79,6 +79,8 @@ namespace Android.Widget
 
         public event EventHandler<Android.Text.TextChangedEventArgs> TextChanged;
 
+        public Android.Graphics.Typeface Typeface { get; set; }
+
         public virtual string Text
         {
             get => text;
@@ -115,7 +117,6 @@ namespace Android.Widget
         }
 
         public string Hint { get; set; }
-        public Typeface Typeface { get; set; }
         public int CurrentTextColor { get; private set; }
         public GravityFlags Gravity { get; set; }
         public Android.Text.InputTypes InputType { get; set; }

@@ -11,6 +11,7 @@ namespace AndroidX.RecyclerView.Widget
     public class RecyclerView : ViewGroup
     {
         private readonly List<ViewHolder> holders = new List<ViewHolder>();
+        private readonly List<ItemDecoration> decorations = new List<ItemDecoration>();
         private Adapter adapter;
         private bool layoutPosted;
 
@@ -33,10 +34,13 @@ namespace AndroidX.RecyclerView.Widget
 
         public void SetLayoutManager(LayoutManager layout) => Layout = layout;
 
-        /// <summary>Dividers are drawn only; nothing to keep.</summary>
-        public void AddItemDecoration(ItemDecoration decor) { }
+        /// <summary>Decorations only draw (dividers, ...), so they are just kept.</summary>
+        public int ItemDecorationCount => decorations.Count;
 
-        public abstract class ItemDecoration : Java.Lang.Object { }
+        public void AddItemDecoration(ItemDecoration decoration) => decorations.Add(decoration);
+
+        /// <summary>Every item is kept as a child here, so the cache size changes nothing.</summary>
+        public void SetItemViewCacheSize(int size) { }
 
         /// <summary>Every item is on the screen already.</summary>
         public void ScrollToPosition(int position) { }
@@ -94,6 +98,13 @@ namespace AndroidX.RecyclerView.Widget
         }
 
         public abstract class LayoutManager : Java.Lang.Object { }
+
+        public abstract class ItemDecoration : Java.Lang.Object { }
+    }
+
+    public class DividerItemDecoration : RecyclerView.ItemDecoration
+    {
+        public DividerItemDecoration(Context context, int orientation) { }
     }
 
     public class LinearLayoutManager : RecyclerView.LayoutManager
@@ -106,10 +117,5 @@ namespace AndroidX.RecyclerView.Widget
         public LinearLayoutManager(Context context, int orientation, bool reverseLayout) => Orientation = orientation;
 
         public int Orientation { get; }
-    }
-
-    public class DividerItemDecoration : RecyclerView.ItemDecoration
-    {
-        public DividerItemDecoration(Context context, int orientation) { }
     }
 }
