@@ -42,6 +42,13 @@ namespace Android.Content.Res
                     byId.TryAdd(value, field.Name);
                 }
             }
+            // The framework's ids (android.R.id) by their names too, so a device can name a view of a
+            // dialog the framework builds ("Button1").
+            foreach (var field in typeof(global::Android.Resource.Id).GetFields(BindingFlags.Public | BindingFlags.Static))
+            {
+                ids["Id"].TryAdd(field.Name, (int)field.GetValue(null));
+                names["Id"].TryAdd((int)field.GetValue(null), field.Name);
+            }
             foreach (var file in Directory.GetFiles(Path.Combine(Folder, "values"), "*.xml"))
                 foreach (var element in XDocument.Load(file).Root.Elements())
                 {
@@ -127,6 +134,8 @@ namespace Android.Content.Res
         }
 
         public static string NavigationFile(int id) => Path.Combine(Folder, "navigation", NameOf("Navigation", id) + ".xml");
+
+        public static string MenuFile(int id) => Path.Combine(Folder, "menu", NameOf("Menu", id) + ".xml");
 
         /// <summary>Java format ("%1$s", "%d", "%.2f") applied to the arguments.</summary>
         public static string Format(string format, object[] args)

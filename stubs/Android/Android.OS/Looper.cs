@@ -1,7 +1,9 @@
 // Stand-in for Android's main thread (Android.OS.Looper/Handler): one message loop that runs
-// lifecycle calls, input, posts and await continuations, in order, on the thread that runs it.
+// lifecycle calls, input, posts and await continuations, in order, on the thread that runs it; it is
+// not idle while the app's HTTP requests are in flight (HttpClient's active-requests counter).
 using System;
 using System.Collections.Generic;
+using System.Diagnostics.Metrics;
 using System.Threading;
 
 namespace Android.OS
@@ -12,6 +14,11 @@ namespace Android.OS
         private readonly List<(long due, long seq, Action action)> queue = new List<(long, long, Action)>();
         private long seq;
         private int pendingOperations;
+        private int userWaits;
+        private long activeRequests;
+        private long lastRequestEnd;
+        private long lastMessageEnd;
+        private readonly MeterListener requests = new MeterListener();
 
         public static Looper MainLooper { get; } = new Looper();
 
@@ -23,7 +30,32 @@ namespace Android.OS
         /// <summary>The synchronization context of the UI thread; await continuations come back through it.</summary>
         public SynchronizationContext Context { get; }
 
-        private Looper() => Context = new LoopContext(this);
+        private Looper()
+        {
+            Context = new LoopContext(this);
+            requests.InstrumentPublished = (instrument, listener) =>
+            {
+                if (instrument.Meter.Name == "System.Net.Http" && instrument.Name == "http.client.active_requests") listener.EnableMeasurementEvents(instrument);
+            };
+            requests.SetMeasurementEventCallback<long>((instrument, change, tags, state) =>
+            {
+                lock (gate)
+                {
+                    activeRequests += change;
+                    if (change < 0) lastRequestEnd = Now;
+                    Monitor.PulseAll(gate);
+                }
+            });
+            requests.Start();
+        }
+
+        /// <summary>
+        /// A request that has just ended still has its answer read and its await continuation posted,
+        /// and a message that has just run may still be starting one on the thread pool; the loop
+        /// gives them this long before it counts as idle.
+        /// </summary>
+        private const long RequestSettleMillis = 50;
+        private const long MessageSettleMillis = 30;
 
         internal static long Now => Environment.TickCount64;
 
@@ -39,6 +71,19 @@ namespace Android.OS
         public void RemoveCallbacks(Action action)
         {
             lock (gate) queue.RemoveAll(m => m.action == action);
+        }
+
+        /// <summary>
+        /// An async operation that waits for the user (a picker the stand-in opens) does not keep
+        /// the loop busy while it waits.
+        /// </summary>
+        internal void WaitingForUser(bool waiting)
+        {
+            lock (gate)
+            {
+                userWaits += waiting ? 1 : -1;
+                Monitor.PulseAll(gate);
+            }
         }
 
         /// <summary>
@@ -67,9 +112,12 @@ namespace Android.OS
                         }
                         else
                         {
-                            if (queue.Count == 0 && pendingOperations == 0) return true;
+                            long settledAt = Math.Max(lastRequestEnd + RequestSettleMillis, lastMessageEnd + MessageSettleMillis);
+                            bool settled = activeRequests == 0 && Now >= settledAt;
+                            if (queue.Count == 0 && pendingOperations <= userWaits && settled) return true;
                             if (Now >= end) return false;
                             long wait = end - Now;
+                            if (activeRequests == 0 && !settled) wait = Math.Min(wait, settledAt - Now);
                             foreach (var m in queue) wait = Math.Min(wait, Math.Max(1, m.due - Now));
                             Monitor.Wait(gate, (int)Math.Min(wait, 200));
                             continue;
@@ -77,6 +125,7 @@ namespace Android.OS
                     }
                     try { next(); }
                     catch (Exception e) { Errors.Add(e); Console.Error.WriteLine("E/AndroidRuntime: " + e); }
+                    lock (gate) lastMessageEnd = Now;
                 }
             }
             finally

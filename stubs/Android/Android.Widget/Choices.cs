@@ -1,7 +1,8 @@
 // Stand-in for the Android spinners, radio groups and the switch: a spinner shows one item of its
 // adapter, keeps the selected position and raises ItemSelected when it changes; checking a radio
-// button unchecks the others of its group; a switch is a compound button.
+// button unchecks the others of its group and tells the group; a switch is a compound button.
 using System;
+using System.Linq;
 using Android.Content;
 using Android.Util;
 
@@ -58,7 +59,20 @@ namespace Android.Widget
                     if (!e.IsChecked) return;
                     foreach (var other in Children)
                         if (other is RadioButton button && button != radio) button.Checked = false;
+                    CheckedChange?.Invoke(this, new CheckedChangeEventArgs(radio.Id));
                 };
+        }
+
+        /// <summary>The checked button's id, -1 when none is.</summary>
+        public int CheckedRadioButtonId => Children.OfType<RadioButton>().FirstOrDefault(r => r.Checked)?.Id ?? -1;
+
+        public event EventHandler<CheckedChangeEventArgs> CheckedChange;
+
+        public class CheckedChangeEventArgs : EventArgs
+        {
+            public CheckedChangeEventArgs(int checkedId) => CheckedId = checkedId;
+
+            public int CheckedId { get; }
         }
     }
 

@@ -24,6 +24,11 @@ namespace Android
         public static class Id
         {
             public const int Content = 16908290;
+            public const int Edit = 16908291;
+            public const int List = 16908298;
+            public const int Title = 16908310;
+            public const int Button1 = 16908313;
+            public const int Button2 = 16908314;
         }
     }
 }

@@ -1,6 +1,8 @@
 // Stand-in for Android.Widget: the plain widgets. A TextView keeps its text and raises TextChanged
-// when it is set; an ImageView keeps the resource it shows; toasts are recorded as shown.
+// when it is set (after telling its text watchers); an ImageView keeps the resource or picture it
+// shows; toasts are recorded as shown.
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using Android.Content;
 using Android.Content.Res;
@@ -27,6 +29,25 @@ namespace Android.Text
         public int AfterCount { get; }
     }
 
+    public interface IEditable : Java.Lang.ICharSequence { }
+
+    /// <summary>Told of each change of a text view's text, before the TextChanged handlers.</summary>
+    public interface ITextWatcher
+    {
+        void BeforeTextChanged(Java.Lang.ICharSequence s, int start, int count, int after);
+        void OnTextChanged(Java.Lang.ICharSequence s, int start, int before, int count);
+        void AfterTextChanged(IEditable s);
+    }
+
+    internal sealed class Editable : Java.Lang.Object, IEditable
+    {
+        private readonly string text;
+
+        public Editable(string text) => this.text = text;
+
+        public override string ToString() => text;
+    }
+
     public enum FromHtmlOptions { ModeLegacy = 0, ModeCompact = 63 }
 
     /// <summary>HTML to displayed text: line breaks kept, tags dropped, entities decoded.</summary>
@@ -42,7 +63,7 @@ namespace Android.Text
         }
     }
 
-    public enum InputTypes { ClassText = 1, ClassNumber = 2, ClassPhone = 3, TextVariationPassword = 128, TextVariationVisiblePassword = 144, TextVariationEmailAddress = 32, NumberVariationPassword = 16 }
+    public enum InputTypes { Null = 0, ClassText = 1, ClassNumber = 2, ClassPhone = 3, TextVariationPassword = 128, TextVariationVisiblePassword = 144, TextVariationEmailAddress = 32, NumberVariationPassword = 16 }
 }
 
 namespace Android.Widget
@@ -85,11 +106,21 @@ namespace Android.Widget
             set
             {
                 var old = text;
+                if (old != (value ?? ""))
+                    foreach (var watcher in watchers.ToList()) watcher.BeforeTextChanged(new Java.Lang.String(old), 0, old.Length, (value ?? "").Length);
                 formatted = null;
                 text = value ?? "";
-                if (old != text) TextChanged?.Invoke(this, new Android.Text.TextChangedEventArgs(text, 0, old.Length, text.Length));
+                if (old == text) return;
+                var now = text;
+                foreach (var watcher in watchers.ToList()) watcher.OnTextChanged(new Java.Lang.String(now), 0, old.Length, now.Length);
+                foreach (var watcher in watchers.ToList()) watcher.AfterTextChanged(new Android.Text.Editable(text));
+                TextChanged?.Invoke(this, new Android.Text.TextChangedEventArgs(text, 0, old.Length, text.Length));
             }
         }
+
+        private readonly List<Android.Text.ITextWatcher> watchers = new List<Android.Text.ITextWatcher>();
+
+        public void AddTextChangedListener(Android.Text.ITextWatcher watcher) => watchers.Add(watcher);
 
         /// <summary>The text with its spans (links, colours) as set.</summary>
         public Java.Lang.ICharSequence TextFormatted
@@ -226,6 +257,7 @@ namespace Android.Widget
 
         public void SetImageResource(int resId) => Drawable = new Drawable(resId);
         public void SetImageDrawable(Drawable drawable) => Drawable = drawable;
+        public void SetImageBitmap(Bitmap bm) => Drawable = bm == null ? null : new Drawable(bm);
     }
 
     public class ImageButton : ImageView
@@ -318,9 +350,13 @@ namespace Android.Graphics.Drawables
     {
         public Drawable(int resourceId) => ResourceId = resourceId;
 
-        public int ResourceId { get; }
+        /// <summary>A picture (a decoded file), known by its file name.</summary>
+        internal Drawable(Android.Graphics.Bitmap bitmap) => Bitmap = bitmap;
 
-        public string Name => Android.Content.Res.ResourceTable.NameOf("Drawable", ResourceId)
+        public int ResourceId { get; }
+        internal Android.Graphics.Bitmap Bitmap { get; }
+
+        public string Name => Bitmap != null ? Bitmap.ToString() : Android.Content.Res.ResourceTable.NameOf("Drawable", ResourceId)
                               ?? Android.Content.Res.ResourceTable.NameOf("Mipmap", ResourceId) ?? ResourceId.ToString();
     }
 }

@@ -1,6 +1,6 @@
 // Stand-in for AndroidX Navigation: a NavController that follows the app's navigation graph XML
 // (destinations, actions, pop-up-to, back stack) and shows each destination's fragment in the nav host; an id the
-// graph has not is kept as unreached.
+// graph has not is kept as unreached; NavigationUI ties the bottom navigation's items to it.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -261,5 +261,32 @@ namespace AndroidX.Navigation.Fragment
         }
 
         public static NavController FindNavController(AndroidX.Fragment.App.Fragment fragment) => Navigation.FindNavController(fragment.RequireView());
+    }
+}
+
+namespace AndroidX.Navigation.UI
+{
+    public static class NavigationUI
+    {
+        /// <summary>
+        /// A tap on an item of the bottom navigation goes to the destination of the item's id, as a
+        /// top-level one (single top, popping up to the graph's start); an id the graph has not is
+        /// not taken.
+        /// </summary>
+        public static void SetupWithNavController(Google.Android.Material.BottomNavigation.BottomNavigationView navigationBarView, NavController navController)
+        {
+            navigationBarView.ItemSelected = id =>
+            {
+                try
+                {
+                    navController.Navigate(id, null, new NavOptions.Builder().SetLaunchSingleTop(true).SetPopUpTo(navController.Graph.StartDestination, false).Build());
+                    return true;
+                }
+                catch (Java.Lang.IllegalArgumentException)
+                {
+                    return false;
+                }
+            };
+        }
     }
 }

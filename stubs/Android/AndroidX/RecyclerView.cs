@@ -74,6 +74,8 @@ namespace AndroidX.RecyclerView.Widget
 
             public void NotifyDataSetChanged() => Owner?.PostLayout();
             public void NotifyItemChanged(int position) => Owner?.PostLayout();
+            public void NotifyItemInserted(int position) => Owner?.PostLayout();
+            public void NotifyItemRemoved(int position) => Owner?.PostLayout();
         }
 
         public abstract class ViewHolder : Java.Lang.Object

@@ -1,7 +1,10 @@
 // Stand-in for Google's Material components the app uses: the bottom sheet behavior keeps its
-// state and tells its callbacks; the bottom navigation is a plain view.
+// state and tells its callbacks; the bottom navigation shows its menu's items; the date picker
+// is known by type only.
 using System.Collections.Generic;
 using System.Linq;
+using System.Xml.Linq;
+using Android.Content.Res;
 using Android.Content;
 using Android.Util;
 using Android.Views;
@@ -62,8 +65,40 @@ namespace Google.Android.Material.BottomNavigation
     public class BottomNavigationView : global::Android.Widget.FrameLayout
     {
         public BottomNavigationView(Context context) : base(context) { }
-        public BottomNavigationView(Context context, IAttributeSet attrs) : base(context, attrs) { }
+
+        /// <summary>One tappable item per item of its menu (app:menu), with the item's id and title.</summary>
+        public BottomNavigationView(Context context, IAttributeSet attrs) : base(context, attrs)
+        {
+            var menu = ResourceTable.Reference(attrs?.GetAttributeValue("menu"));
+            if (menu == 0) return;
+            foreach (var element in XDocument.Load(ResourceTable.MenuFile(menu)).Root.Elements())
+            {
+                string Value(string name) => element.Attributes().FirstOrDefault(a => a.Name.LocalName == name)?.Value;
+                var item = new global::Android.Widget.TextView(context) { Id = ResourceTable.Reference(Value("id")), Text = ResourceTable.Text(Value("title")) };
+                item.Click += (s, e) =>
+                {
+                    if (ItemSelected?.Invoke(item.Id) == true) SelectedItemId = item.Id;
+                };
+                AddView(item);
+            }
+        }
 
         public int SelectedItemId { get; set; }
+
+        /// <summary>What a tap on an item does (NavigationUI sets it); true when the item is taken.</summary>
+        internal System.Func<int, bool> ItemSelected { get; set; }
+    }
+}
+
+namespace Google.Android.Material.DatePicker
+{
+    public class MaterialDatePicker : AndroidX.Fragment.App.DialogFragment
+    {
+        public string HeaderText { get; internal set; }
+    }
+
+    public interface IMaterialPickerOnPositiveButtonClickListener
+    {
+        void OnPositiveButtonClick(Java.Lang.Object p0);
     }
 }

@@ -40,6 +40,16 @@ namespace Java.Lang
         public IllegalStateException(string message) : base(message) { }
     }
 
+    /// <summary>A Java class, known by the .NET type it stands for.</summary>
+    public sealed class Class : Object
+    {
+        private Class(System.Type type) => Type = type;
+
+        public System.Type Type { get; }
+
+        public static Class FromType(System.Type type) => new Class(type);
+    }
+
     public interface ICharSequence
     {
         string ToString();
