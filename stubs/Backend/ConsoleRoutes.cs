@@ -767,6 +767,7 @@ namespace Backend
             if (to == "")
                 return Result("01", "Sem destinatário");
             Console.WriteLine($"[backend] e-mail para {to}: {c["AsuntoCorreo"]}");
+            Db.Mails.Add(c.Body.DeepClone());
             return Result("00", "E-mail enviado");
         }
 

@@ -130,6 +130,11 @@ namespace Backend
         public static JsonArray LegacyUsers => (JsonArray)Seed["legacyUsers"];
         public static JsonArray Cases => (JsonArray)Seed["cases"];
 
+        /// <summary>
+        /// E-mails the app had sent (subject, body, recipients, attachments), in order.
+        /// </summary>
+        public static readonly JsonArray Mails = new JsonArray();
+
         public static void Load(string path)
         {
             lock (Gate)
