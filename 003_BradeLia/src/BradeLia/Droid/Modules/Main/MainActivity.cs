@@ -4,11 +4,13 @@ using Android.OS;
 using Android.Views;
 using Android.Widget;
 using AndroidX.Navigation;
+using AndroidX.Navigation.UI;
 using BradeLia.Droid.Modules.Core;
 using BradeLia.Droid.Modules.SSLExceptionManager;
 using Bussines.Base;
 using Bussines.Facade;
 using Bussines.Properties;
+using Google.Android.Material.BottomNavigation;
 
 namespace BradeLia.Droid.Modules.Main
 {
@@ -32,6 +34,8 @@ namespace BradeLia.Droid.Modules.Main
             BusinessBase<UserBusinessFacade>.SetLanguage(BusinessConstants.LANGUAGE);
             Xamarin.Essentials.Platform.Init(this, savedInstanceState);
             SetContentView(ProvideLayoutId());
+            // The bottom navigation's items open the destinations of the same ids.
+            NavigationUI.SetupWithNavController(FindViewById<BottomNavigationView>(Resource.Id.bottomNavigationView), Navigation.FindNavController(this, Resource.Id.nav_host_fragment));
             Instance = this;
             SSLExceptionManagerCore.SetActivity(this);
         }

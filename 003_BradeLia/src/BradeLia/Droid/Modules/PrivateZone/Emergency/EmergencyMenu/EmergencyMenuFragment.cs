@@ -3,17 +3,12 @@ using Android.Views;
 using Android.Widget;
 using AndroidX.AppCompat.App;
 using BradeLia.Droid.Modules.Commons.CustomToolbar;
-using BradeLia.Droid.Modules.Commons.ServiceAvaliation;
 using BradeLia.Droid.Modules.Core;
 using BradeLia.Droid.Modules.PrivateZone.Emergency.Reconnection.Fragment;
-using BradeLia.Droid.Modules.PrivateZone.Support.Maintenance.Maintenance.ConditionsAndUsage;
-using BradeLia.Droid.Modules.PrivateZone.Support.ServicesOrder.ServicesRequest.ConditionsAndUsage;
 using BradeLia.Droid.Modules.Utils;
 using Google.Android.Material.BottomSheet;
 using System;
 using static Android.Views.View;
-using BradeLia.Droid.Modules.PrivateZone.Support.Maintenance.Maintenance.Maintenance;
-using BradeLia.Droid.Modules.PrivateZone.Support.ServicesOrder.ServicesRequest.ChooseRequest;
 using BradeLia.Droid.Modules.AdobeAnalytics;
 
 namespace BradeLia.Droid.Modules.PrivateZone.Emergency.EmergencyMenu

@@ -2,15 +2,10 @@ using Android.OS;
 using Android.Views;
 using Android.Webkit;
 using Android.Widget;
-using Common.functions.saveSecurity;
-using Common.resource;
 using BradeLia.Droid.Modules.AdobeAnalytics;
 using BradeLia.Droid.Modules.Commons.CustomToolbar;
 using BradeLia.Droid.Modules.Core;
-using BradeLia.Droid.Modules.EventsBus;
-using BradeLia.Droid.Modules.Onboarding.EmailVerification.Fragment;
 using BradeLia.Droid.Modules.Utils;
-using BradeLia.Droid.ThirdParty;
 using Xamarin.Essentials;
 
 namespace BradeLia.Droid.Modules.PrivateZone.MoreServices.Fragment

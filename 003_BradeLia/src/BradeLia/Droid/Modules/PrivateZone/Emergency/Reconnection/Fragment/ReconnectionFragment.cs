@@ -7,17 +7,14 @@ using Android.Views;
 using Android.Widget;
 using AndroidX.AppCompat.Widget;
 using Common.Values;
-using BradeLia.Droid.Modules.Commons.CompanyChange;
+using Data.services.Management;
 using BradeLia.Droid.Modules.Commons.CustomToolbar;
 using BradeLia.Droid.Modules.Commons.FinishProcess;
-using BradeLia.Droid.Modules.Commons.ServiceAvaliation;
 using BradeLia.Droid.Modules.Commons.Supply.Component;
 using BradeLia.Droid.Modules.Commons.ViewStateComponent;
 using BradeLia.Droid.Modules.Core;
 using BradeLia.Droid.Modules.PrivateZone.Emergency.Reconnection.Presenter;
 using BradeLia.Droid.Modules.PrivateZone.Emergency.Reconnection.IView;
-using BradeLia.Droid.Modules.PrivateZone.Support.Maintenance.Maintenance.ConditionsAndUsage;
-using BradeLia.Droid.Modules.PrivateZone.Support.ServicesOrder.ServicesRequest.ConditionsAndUsage;
 using BradeLia.Droid.Modules.Utils;
 using Google.Android.Material.DatePicker;
 using Java.Lang;
@@ -200,9 +197,9 @@ namespace BradeLia.Droid.Modules.PrivateZone.Emergency.Reconnection.Fragment
         /// </summary>
         private void SetReconnectionRates()
         {
-            normalMonophasicValue.Text = " " + CurrencyUtils.FormattedCurrency(Common.Values.ConstantsTextBR_RIO.reconnection_rate_normal_monophasic);
-            normalBiphasicValue.Text = " " + CurrencyUtils.FormattedCurrency(Common.Values.ConstantsTextBR_RIO.reconnection_rate_normal_biphasic);
-            normalTrihasicValue.Text = " " + CurrencyUtils.FormattedCurrency(Common.Values.ConstantsTextBR_RIO.reconnection_rate_normal_triphasic);
+            normalMonophasicValue.Text = " " + CurrencyUtils.FormattedCurrency(global::Common.Values.ConstantsTextBR_RIO.reconnection_rate_normal_monophasic);
+            normalBiphasicValue.Text = " " + CurrencyUtils.FormattedCurrency(global::Common.Values.ConstantsTextBR_RIO.reconnection_rate_normal_biphasic);
+            normalTrihasicValue.Text = " " + CurrencyUtils.FormattedCurrency(global::Common.Values.ConstantsTextBR_RIO.reconnection_rate_normal_triphasic);
         }
 
         /// <summary>

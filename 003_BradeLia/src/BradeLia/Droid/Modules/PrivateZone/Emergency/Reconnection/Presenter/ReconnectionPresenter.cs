@@ -8,7 +8,7 @@ using Data.services.Result;
 using Data.models.Response.Supply.Retrive;
 using BradeLia.Droid.Modules.Core;
 using BradeLia.Droid.Modules.PrivateZone.Emergency.Reconnection.IView;
-using Data.models.Request.Case.Create.NewCaseReconnectionRequestBR_RIO;
+using static Data.models.Request.Case.Create.NewCaseReconnectionRequestBR_RIO;
 using BradeLia.Droid.Modules.Utils;
 using Data.models.Response.Case.Create;
 using Common.Values;

@@ -4,7 +4,6 @@ using System.Threading.Tasks;
 using Android.App;
 using Android.Content;
 using Android.OS;
-using BradeLia.Droid.Modules.PrivateZone.InformacoesConcessionaria.ViewModels;
 using System.Net;
 using System.Text;
 using BradeLia.Droid.Modules.Utils;

@@ -1,10 +1,7 @@
 using Android.Views;
 using BradeLia.Droid.Modules.Commons.CustomToolbar;
 using BradeLia.Droid.Modules.Core;
-using BradeLia.Droid.Modules.MainMenu.MainMenu.Utils;
-using BradeLia.Droid.Modules.PrivateZone.Reading.ReadingHelp.Adapter;
 using BradeLia.Droid.Modules.Utils;
-using Google.Android.Material.AppBar;
 
 namespace BradeLia.Droid.Modules.PrivateZone.Reading.ReadingHelp.Fragment
 {

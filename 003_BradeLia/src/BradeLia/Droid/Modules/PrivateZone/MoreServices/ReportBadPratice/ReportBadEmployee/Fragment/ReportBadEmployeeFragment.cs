@@ -9,33 +9,22 @@ using Android.Text;
 using Android.Util;
 using Android.Views;
 using Android.Widget;
-using AndroidX.AppCompat.Content.Res;
 using AndroidX.AppCompat.Widget;
-using AndroidX.Core.Graphics;
-using AndroidX.Core.Text;
 using Autofac;
 using Java.Lang;
 using Data.models.Request.User.Update;
-using Data.models.Response.Denuncia;
-using BradeLia.Droid.Modules.Commons.CustomErrorMessage.DialogError;
 using BradeLia.Droid.Modules.Commons.FileUpload;
 using Xamarin.Essentials;
 using BradeLia.Droid.Modules.Commons.CustomToolbar;
 using BradeLia.Droid.Modules.Commons.FinishProcess;
 using BradeLia.Droid.Modules.Commons.ViewStateComponent;
 using BradeLia.Droid.Modules.Core;
-using BradeLia.Droid.Modules.Dialog;
-using BradeLia.Droid.Modules.PrivateZone.BillSection.Dialog;
-using BradeLia.Droid.Modules.PrivateZone.MoreServices.ReportFraud.ReportFraud.Dialog;
-using BradeLia.Droid.Modules.PrivateZone.MoreServices.ReportBadPratice.ReportBadEmployee.Dialog;
 using BradeLia.Droid.Modules.PrivateZone.MoreServices.ReportBadPratice.ReportBadEmployee.IView;
 using BradeLia.Droid.Modules.PrivateZone.MoreServices.ReportBadPratice.ReportBadEmployee.Presenter;
 using BradeLia.Droid.Modules.PrivateZone.MoreServices.ReportBadPratice.ReportBadPraticeHelper;
-using BradeLia.Droid.Modules.PrivateZone.MoreServices.ReportFraud.ReportFraud.ViewModels;
 using BradeLia.Droid.Modules.Utils;
 using Google.Android.Material.TextField;
 using CheckBox = Android.Widget.CheckBox;
-using Environment = Android.OS.Environment;
 
 namespace BradeLia.Droid.Modules.PrivateZone.MoreServices.ReportBadPratice.ReportBadEmployee.Fragment
 {

@@ -8,7 +8,6 @@ using Android.OS;
 using Android.Views;
 using Android.Widget;
 using Xamarin.Essentials;
-using BradeLia.Droid.Modules.ChildFragments.CustomAlert;
 using BradeLia.Droid.Modules.Core;
 using BradeLia.Droid.Modules.PrivateZone.MoreServices.ReportBadPratice.ReportFraud.IView;
 using BradeLia.Droid.Modules.SSLExceptionManager;

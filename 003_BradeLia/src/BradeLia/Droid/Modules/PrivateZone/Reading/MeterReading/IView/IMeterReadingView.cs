@@ -1,9 +1,8 @@
 using System.Collections.Generic;
-using Fr.Ganfra.Materialspinner;
 using Google.Android.Material.TextField;
-using JallaRix.Droid.Modules.PrivateZone.Reading.MeterReading.Fragment;
+using BradeLia.Droid.Modules.PrivateZone.Reading.MeterReading.Fragment;
 
-namespace JallaRix.Droid.Modules.PrivateZone.Reading.MeterReading.IView
+namespace BradeLia.Droid.Modules.PrivateZone.Reading.MeterReading.IView
 {
     /// <summary>
     /// Contract for the meter reading screen.

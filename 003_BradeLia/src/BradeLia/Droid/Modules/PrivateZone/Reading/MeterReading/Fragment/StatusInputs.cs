@@ -1,4 +1,4 @@
-namespace JallaRix.Droid.Modules.PrivateZone.Reading.MeterReading.Fragment
+namespace BradeLia.Droid.Modules.PrivateZone.Reading.MeterReading.Fragment
 {
     /// <summary>
     /// Tariff types used by meter reading.

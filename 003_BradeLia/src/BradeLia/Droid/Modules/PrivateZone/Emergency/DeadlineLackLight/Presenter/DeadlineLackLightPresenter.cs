@@ -4,13 +4,13 @@ using System.Threading.Tasks;
 using Bussines.Facade;
 using Common.functions;
 using Data.models.Response.Emergency.Retrieve;
-using JallaRix.Droid.Modules.Core;
-using JallaRix.Droid.Modules.PrivateZone.Emergency.DeadlineLackLight.IView;
-using JallaRix.Droid.Modules.SSLExceptionManager;
-using JallaRix.Droid.Modules.Utils;
+using BradeLia.Droid.Modules.Core;
+using BradeLia.Droid.Modules.PrivateZone.Emergency.DeadlineLackLight.IView;
+using BradeLia.Droid.Modules.SSLExceptionManager;
+using BradeLia.Droid.Modules.Utils;
 using Microsoft.IdentityModel.Tokens;
 
-namespace JallaRix.Droid.Modules.PrivateZone.Emergency.DeadlineLackLight.Presenter
+namespace BradeLia.Droid.Modules.PrivateZone.Emergency.DeadlineLackLight.Presenter
 {
     /// <summary>
     /// Looks up restoration estimates: open emergency protocols, then scheduled or unscheduled
