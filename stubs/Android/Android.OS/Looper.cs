@@ -1,7 +1,9 @@
 // Stand-in for Android's main thread (Android.OS.Looper/Handler): one message loop that runs
-// lifecycle calls, input, posts and await continuations, in order, on the thread that runs it.
+// lifecycle calls, input, posts and await continuations, in order, on the thread that runs it; it is
+// not idle while the app's HTTP requests are in flight (HttpClient's active-requests counter).
 using System;
 using System.Collections.Generic;
+using System.Diagnostics.Metrics;
 using System.Threading;
 
 namespace Android.OS
@@ -12,6 +14,11 @@ namespace Android.OS
         private readonly List<(long due, long seq, Action action)> queue = new List<(long, long, Action)>();
         private long seq;
         private int pendingOperations;
+        private int userWaits;
+        private long activeRequests;
+        private long lastRequestEnd;
+        private long lastMessageEnd;
+        private readonly MeterListener requests = new MeterListener();
 
         public static Looper MainLooper { get; } = new Looper();
 
@@ -23,7 +30,32 @@ namespace Android.OS
         /// <summary>The synchronization context of the UI thread; await continuations come back through it.</summary>
         public SynchronizationContext Context { get; }
 
-        private Looper() => Context = new LoopContext(this);
+        private Looper()
+        {
+            Context = new LoopContext(this);
+            requests.InstrumentPublished = (instrument, listener) =>
+            {
+                if (instrument.Meter.Name == "System.Net.Http" && instrument.Name == "http.client.active_requests") listener.EnableMeasurementEvents(instrument);
+            };
+            requests.SetMeasurementEventCallback<long>((instrument, change, tags, state) =>
+            {
+                lock (gate)
+                {
+                    activeRequests += change;
+                    if (change < 0) lastRequestEnd = Now;
+                    Monitor.PulseAll(gate);
+                }
+            });
+            requests.Start();
+        }
+
+        /// <summary>
+        /// A request that has just ended still has its answer read and its await continuation posted,
+        /// and a message that has just run may still be starting one on the thread pool; the loop
+        /// gives them this long before it counts as idle.
+        /// </summary>
+        private const long RequestSettleMillis = 50;
+        private const long MessageSettleMillis = 30;
 
         internal static long Now => System.Environment.TickCount64;
 
@@ -50,8 +82,22 @@ namespace Android.OS
         }
 
         /// <summary>
+        /// An async operation that waits for the user (a picker the stand-in opens) does not keep
+        /// the loop busy while it waits.
+        /// </summary>
+        internal void WaitingForUser(bool waiting)
+        {
+            lock (gate)
+            {
+                userWaits += waiting ? 1 : -1;
+                Monitor.PulseAll(gate);
+            }
+        }
+
+        /// <summary>
         /// Runs due messages until nothing is left to run: no message waiting, no delayed message due
-        /// within a few seconds and no async void operation still going. Returns false if the timeout came first.
+        /// within a few seconds, no async void operation still going and no HTTP request in flight.
+        /// Returns false if the timeout came first.
         /// </summary>
         public bool RunUntilIdle(TimeSpan timeout)
         {
@@ -75,10 +121,13 @@ namespace Android.OS
                         }
                         else
                         {
+                            long settledAt = Math.Max(lastRequestEnd + RequestSettleMillis, lastMessageEnd + MessageSettleMillis);
+                            bool settled = activeRequests == 0 && Now >= settledAt;
                             // A message due seconds from now (a review prompt in 30 s) is a later event, not part of this action.
-                            if (pendingOperations == 0 && queue.TrueForAll(m => m.due > Math.Min(end, Now + LaterEventMillis))) return true;
+                            if (pendingOperations <= userWaits && settled && queue.TrueForAll(m => m.due > Math.Min(end, Now + LaterEventMillis))) return true;
                             if (Now >= end) return false;
                             long wait = end - Now;
+                            if (activeRequests == 0 && !settled) wait = Math.Min(wait, settledAt - Now);
                             foreach (var m in queue) wait = Math.Min(wait, Math.Max(1, m.due - Now));
                             Monitor.Wait(gate, (int)Math.Min(wait, 200));
                             continue;
@@ -86,6 +135,7 @@ namespace Android.OS
                     }
                     try { next(); }
                     catch (Exception e) { Errors.Add(e); Console.Error.WriteLine("E/AndroidRuntime: " + e); }
+                    lock (gate) lastMessageEnd = Now;
                 }
             }
             finally

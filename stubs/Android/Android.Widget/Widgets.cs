@@ -1,6 +1,8 @@
 // Stand-in for Android.Widget: the plain widgets. A TextView keeps its text and raises TextChanged
-// when it is set; an ImageView keeps the resource it shows; toasts are recorded as shown.
+// when it is set (after telling its text watchers); an ImageView keeps the resource or picture it
+// shows; toasts are recorded as shown.
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using Android.Content;
 using Android.Content.Res;
@@ -27,6 +29,25 @@ namespace Android.Text
         public int AfterCount { get; }
     }
 
+    public interface IEditable : Java.Lang.ICharSequence { }
+
+    /// <summary>Told of each change of a text view's text, before the TextChanged handlers.</summary>
+    public interface ITextWatcher
+    {
+        void BeforeTextChanged(Java.Lang.ICharSequence s, int start, int count, int after);
+        void OnTextChanged(Java.Lang.ICharSequence s, int start, int before, int count);
+        void AfterTextChanged(IEditable s);
+    }
+
+    internal sealed class Editable : Java.Lang.Object, IEditable
+    {
+        private readonly string text;
+
+        public Editable(string text) => this.text = text;
+
+        public override string ToString() => text;
+    }
+
     public enum FromHtmlOptions { ModeLegacy = 0, ModeCompact = 63 }
 
     /// <summary>HTML to displayed text: line breaks kept, tags dropped, entities decoded.</summary>
@@ -42,7 +63,7 @@ namespace Android.Text
         }
     }
 
-    public enum InputTypes { ClassText = 1, ClassNumber = 2, ClassPhone = 3, TextVariationPassword = 128, TextVariationVisiblePassword = 144, TextVariationEmailAddress = 32, NumberVariationPassword = 16 }
+    public enum InputTypes { Null = 0, ClassText = 1, ClassNumber = 2, ClassPhone = 3, TextVariationPassword = 128, TextVariationVisiblePassword = 144, TextVariationEmailAddress = 32, NumberVariationPassword = 16 }
 }
 
 namespace Android.Widget
@@ -87,11 +108,21 @@ namespace Android.Widget
             set
             {
                 var old = text;
+                if (old != (value ?? ""))
+                    foreach (var watcher in watchers.ToList()) watcher.BeforeTextChanged(new Java.Lang.String(old), 0, old.Length, (value ?? "").Length);
                 formatted = null;
                 text = value ?? "";
-                if (old != text) TextChanged?.Invoke(this, new Android.Text.TextChangedEventArgs(text, 0, old.Length, text.Length));
+                if (old == text) return;
+                var now = text;
+                foreach (var watcher in watchers.ToList()) watcher.OnTextChanged(new Java.Lang.String(now), 0, old.Length, now.Length);
+                foreach (var watcher in watchers.ToList()) watcher.AfterTextChanged(new Android.Text.Editable(text));
+                TextChanged?.Invoke(this, new Android.Text.TextChangedEventArgs(text, 0, old.Length, text.Length));
             }
         }
+
+        private readonly List<Android.Text.ITextWatcher> watchers = new List<Android.Text.ITextWatcher>();
+
+        public void AddTextChangedListener(Android.Text.ITextWatcher watcher) => watchers.Add(watcher);
 
         /// <summary>The text with its spans (links, colours) as set.</summary>
         public Java.Lang.ICharSequence TextFormatted
@@ -227,7 +258,7 @@ namespace Android.Widget
         public Drawable Drawable { get; private set; }
 
         public void SetImageResource(int resId) => Drawable = new Drawable(resId);
-        public void SetImageBitmap(Bitmap bm) => Drawable = new BitmapDrawable(bm);
+        public void SetImageBitmap(Bitmap bm) => Drawable = bm == null ? null : new BitmapDrawable(bm);
         public void SetImageDrawable(Drawable drawable) => Drawable = drawable;
     }
 
@@ -306,37 +337,6 @@ namespace Android.Graphics
         public override string ToString() => "#" + argb.ToString("X8");
     }
 
-    /// <summary>An image in memory: it keeps its ARGB pixels (nothing is drawn).</summary>
-    public class Bitmap : Java.Lang.Object
-    {
-        private readonly int[] pixels;
-
-        private Bitmap(int width, int height)
-        {
-            Width = width;
-            Height = height;
-            pixels = new int[width * height];
-        }
-
-        public int Width { get; }
-        public int Height { get; }
-
-        public static Bitmap CreateBitmap(int width, int height, Config config) => new Bitmap(width, height);
-
-        public void SetPixels(int[] colors, int offset, int stride, int x, int y, int width, int height)
-        {
-            for (int row = 0; row < height; row++)
-                System.Array.Copy(colors, offset + row * stride, pixels, (y + row) * Width + x, width);
-        }
-
-        public int GetPixel(int x, int y) => pixels[y * Width + x];
-
-        public class Config : Java.Lang.Object
-        {
-            public static Config Argb8888 { get; } = new Config();
-        }
-    }
-
     /// <summary>A font, known by its resource (nothing is drawn).</summary>
     public class Typeface : Java.Lang.Object
     {
@@ -359,13 +359,13 @@ namespace Android.Graphics.Drawables
                               ?? Android.Content.Res.ResourceTable.NameOf("Mipmap", ResourceId) ?? ResourceId.ToString();
     }
 
-    /// <summary>A drawable made from a bitmap, known by its size.</summary>
+    /// <summary>A drawable made from a bitmap (a decoded file or one made in memory), known by its name and size.</summary>
     public class BitmapDrawable : Drawable
     {
         public BitmapDrawable(Android.Graphics.Bitmap bitmap) : base(0) => Bitmap = bitmap;
 
         public Android.Graphics.Bitmap Bitmap { get; }
 
-        public override string Name => "bitmap " + Bitmap.Width + "x" + Bitmap.Height;
+        public override string Name => Bitmap.ToString();
     }
 }

@@ -1,9 +1,10 @@
 // Stand-in for Google's Material components the app uses: the bottom sheet behavior keeps its
 // state and tells its callbacks; the bottom navigation shows one item view per item of its menu
 // (app:menu), and a tap on one selects it and tells ItemSelected; a tab layout holds one tab per
-// TabItem of its layout, and a tap on a tab's view selects it.
+// TabItem of its layout, and a tap on a tab's view selects it; the date picker is known by type only.
 using System.Collections.Generic;
 using System.Linq;
+using System.Xml.Linq;
 using Android.Content;
 using Android.Content.Res;
 using AndroidX.Navigation;
@@ -119,10 +120,22 @@ namespace AndroidX.Navigation.UI
 {
     public static class NavigationUI
     {
-        /// <summary>A tap on an item of the bar goes to the destination (or action) of the item's id, once.</summary>
+        /// <summary>
+        /// A tap on an item of the bar goes to the destination (or action) of the item's id, once; an
+        /// id the graph has not is not taken.
+        /// </summary>
         public static void SetupWithNavController(Google.Android.Material.BottomNavigation.BottomNavigationView bottomNavigationView, NavController navController) =>
             bottomNavigationView.ItemSelected += (s, e) =>
-                navController.Navigate(e.Item.ItemId, null, new NavOptions.Builder().SetLaunchSingleTop(true).Build());
+            {
+                try
+                {
+                    navController.Navigate(e.Item.ItemId, null, new NavOptions.Builder().SetLaunchSingleTop(true).Build());
+                }
+                catch (Java.Lang.IllegalArgumentException)
+                {
+                    e.Handled = false;
+                }
+            };
     }
 }
 
@@ -204,5 +217,19 @@ namespace Google.Android.Material.Tabs
             public TabSelectedEventArgs(Tab tab) => Tab = tab;
             public Tab Tab { get; }
         }
+    }
+}
+
+namespace Google.Android.Material.DatePicker
+{
+    /// <summary>The Material date picker, known by type only.</summary>
+    public class MaterialDatePicker : AndroidX.Fragment.App.DialogFragment
+    {
+        public string HeaderText { get; internal set; }
+    }
+
+    public interface IMaterialPickerOnPositiveButtonClickListener
+    {
+        void OnPositiveButtonClick(Java.Lang.Object p0);
     }
 }
