@@ -434,8 +434,9 @@ namespace Backend
 
         /// <summary>
         /// newRequest serves three jobs, told apart by TipoSolicitud: 17 reconnection (SUC056# new
-        /// case, OPI066# one already in progress, OPI015# supply not found), 21 automatic debit, any
-        /// other a plain request.
+        /// case, OPI066# one already in progress, OPI015# supply not found), 21 automatic debit (its
+        /// protocol in the description, as the app reads it; OPI075 the supply already pays by
+        /// automatic debit), any other a plain request.
         /// </summary>
         private static JsonObject NewRequest(Call c)
         {
@@ -452,10 +453,15 @@ namespace Backend
             if (supply == null)
                 return Result("01", "Instalação não encontrada");
             var automaticDebit = c["TipoSolicitud"] == "21";
+            var account = c.Body["InformacionCargaAutomatica"];
+            if (automaticDebit && (account.S("Banco") == "" || account.S("Agencia") == "" || account.S("NumeroCuentaBanco") == ""))
+                return Result("02", "Dados bancários incompletos");
+            if (automaticDebit && (supply["bank"].S("Bank") != "" || supply["automaticDebit"] != null))
+                return Result("OPI075", "Débito automático já cadastrado");
             if (automaticDebit)
                 supply["automaticDebit"] = c.Body.DeepClone();
             var request = Db.NewCase(supply.S("CodigoSuministro"), automaticDebit ? "Débito automático" : "Solicitação", automaticDebit ? "Cadastro de débito automático" : c["Nota"]);
-            return Result("0", "Solicitação registrada", ("NumeroCaso", request.S("NumeroCaso")));
+            return Result("0", automaticDebit ? request.S("NumeroCaso") : "Solicitação registrada", ("NumeroCaso", request.S("NumeroCaso")));
         }
 
         /// <summary>

@@ -1,5 +1,5 @@
-// Stand-in for Android.Text spans and input filters: a spannable keeps its text and its spans; a
-// length filter cuts text set on an EditText to its limit (and the Android.Graphics typeface styles).
+// Stand-in for Android.Text spans, input filters and text watchers: a spannable keeps its text and its
+// spans; a length filter cuts text set on an EditText to its limit (and the Android.Graphics typeface styles).
 using System.Collections.Generic;
 using Android.Graphics;
 using Android.Views;
@@ -42,7 +42,9 @@ namespace Android.Text
         public override string ToString() => text;
     }
 
-    public class SpannableStringBuilder : Java.Lang.Object, ISpanned
+    public interface IEditable : Java.Lang.ICharSequence { }
+
+    public class SpannableStringBuilder : Java.Lang.Object, ISpanned, IEditable
     {
         private readonly System.Text.StringBuilder text = new System.Text.StringBuilder();
 
@@ -61,7 +63,11 @@ namespace Android.Text
         public override string ToString() => text.ToString();
     }
 
-    public interface IInputFilter { string Filter(string text); }
+    /// <summary>Decides what of an edit goes in: null keeps source[start..end) as it is.</summary>
+    public interface IInputFilter
+    {
+        Java.Lang.ICharSequence FilterFormatted(Java.Lang.ICharSequence source, int start, int end, ISpanned dest, int dstart, int dend);
+    }
 
     public class InputFilterLengthFilter : Java.Lang.Object, IInputFilter
     {
@@ -69,7 +75,21 @@ namespace Android.Text
 
         public InputFilterLengthFilter(int max) => this.max = max;
 
-        public string Filter(string text) => text.Length > max ? text.Substring(0, max) : text;
+        /// <summary>Keeps as much of the new text as fits in max with what stays of dest.</summary>
+        public Java.Lang.ICharSequence FilterFormatted(Java.Lang.ICharSequence source, int start, int end, ISpanned dest, int dstart, int dend)
+        {
+            int keep = max - (dest.ToString().Length - (dend - dstart));
+            if (keep >= end - start) return null;
+            return new Java.Lang.String(keep <= 0 ? "" : source.ToString().Substring(start, keep));
+        }
+    }
+
+    /// <summary>Told of each change of a text view's text: before, on and after it.</summary>
+    public interface ITextWatcher
+    {
+        void BeforeTextChanged(Java.Lang.ICharSequence s, int start, int count, int after);
+        void OnTextChanged(Java.Lang.ICharSequence s, int start, int before, int count);
+        void AfterTextChanged(IEditable s);
     }
 }
 

@@ -43,11 +43,16 @@ namespace Android.Widget
         }
     }
 
-    /// <summary>Radio buttons in one group: checking one unchecks the others.</summary>
+    /// <summary>Radio buttons in one group: checking one unchecks the others and tells CheckedChange.</summary>
     public class RadioGroup : LinearLayout
     {
         public RadioGroup(Context context) : base(context) { }
         public RadioGroup(Context context, IAttributeSet attrs) : base(context, attrs) { }
+
+        public event EventHandler<CheckedChangeEventArgs> CheckedChange;
+
+        /// <summary>The id of the checked button, -1 when none is.</summary>
+        public int CheckedRadioButtonId { get; private set; } = -1;
 
         public override void AddView(Android.Views.View child, int index)
         {
@@ -58,7 +63,15 @@ namespace Android.Widget
                     if (!e.IsChecked) return;
                     foreach (var other in Children)
                         if (other is RadioButton button && button != radio) button.Checked = false;
+                    CheckedRadioButtonId = radio.Id;
+                    CheckedChange?.Invoke(this, new CheckedChangeEventArgs(radio.Id));
                 };
+        }
+
+        public class CheckedChangeEventArgs : EventArgs
+        {
+            public CheckedChangeEventArgs(int checkedId) => CheckedId = checkedId;
+            public int CheckedId { get; }
         }
     }
 

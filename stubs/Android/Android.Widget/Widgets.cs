@@ -79,15 +79,30 @@ namespace Android.Widget
 
         public event EventHandler<Android.Text.TextChangedEventArgs> TextChanged;
 
+        private readonly System.Collections.Generic.List<Android.Text.ITextWatcher> watchers = new System.Collections.Generic.List<Android.Text.ITextWatcher>();
+
+        public void AddTextChangedListener(Android.Text.ITextWatcher watcher) => watchers.Add(watcher);
+        public void RemoveTextChangedListener(Android.Text.ITextWatcher watcher) => watchers.Remove(watcher);
+
+        /// <summary>A new text is told to the watchers (before, on, after) and to TextChanged.</summary>
         public virtual string Text
         {
             get => text;
             set
             {
                 var old = text;
+                value ??= "";
+                if (old == value)
+                {
+                    formatted = null;
+                    return;
+                }
+                foreach (var watcher in watchers.ToList()) watcher.BeforeTextChanged(new Java.Lang.String(old), 0, old.Length, value.Length);
                 formatted = null;
-                text = value ?? "";
-                if (old != text) TextChanged?.Invoke(this, new Android.Text.TextChangedEventArgs(text, 0, old.Length, text.Length));
+                text = value;
+                foreach (var watcher in watchers.ToList()) watcher.OnTextChanged(new Java.Lang.String(value), 0, old.Length, value.Length);
+                TextChanged?.Invoke(this, new Android.Text.TextChangedEventArgs(value, 0, old.Length, value.Length));
+                foreach (var watcher in watchers.ToList()) watcher.AfterTextChanged(new Android.Text.SpannableStringBuilder().Append(text));
             }
         }
 
@@ -115,6 +130,7 @@ namespace Android.Widget
         }
 
         public string Hint { get; set; }
+        public Typeface Typeface { get; set; }
         public int CurrentTextColor { get; private set; }
         public GravityFlags Gravity { get; set; }
         public Android.Text.InputTypes InputType { get; set; }
@@ -127,6 +143,7 @@ namespace Android.Widget
         public void SetText(int resid) => Text = Context.GetString(resid);
         public void SetTextSize(Android.Util.ComplexUnitType unit, float size) { }
         public void SetTextAppearance(int resId) { }
+        public void SetTextAppearance(Context context, int resId) { }
 
         /// <summary>The listener of the keyboard's action key (Done) in this field.</summary>
         public IOnEditorActionListener EditorActionListener { get; private set; }
@@ -158,13 +175,15 @@ namespace Android.Widget
 
         public void SetFilters(Android.Text.IInputFilter[] value) => filters = value;
 
-        /// <summary>Set text goes through the input filters first.</summary>
+        /// <summary>Set text goes through the input filters first, as a new text (empty dest).</summary>
         public override string Text
         {
             get => base.Text;
             set
             {
-                foreach (var filter in filters) value = filter.Filter(value ?? "");
+                value ??= "";
+                foreach (var filter in filters)
+                    value = filter.FilterFormatted(new Java.Lang.String(value), 0, value.Length, new Android.Text.SpannableString(""), 0, 0)?.ToString() ?? value;
                 base.Text = value;
             }
         }

@@ -299,6 +299,12 @@ namespace AndroidX.AppCompat.Widget
         public AppCompatTextView(Context context, IAttributeSet attrs) : base(context, attrs) { }
     }
 
+    public class AppCompatCheckBox : Android.Widget.CheckBox
+    {
+        public AppCompatCheckBox(Context context) : base(context) { }
+        public AppCompatCheckBox(Context context, IAttributeSet attrs) : base(context, attrs) { }
+    }
+
     public class AppCompatImageView : Android.Widget.ImageView
     {
         public AppCompatImageView(Context context) : base(context) { }

@@ -99,4 +99,26 @@ namespace AndroidX.RecyclerView.Widget
 
         public int Orientation { get; }
     }
+
+    public class StaggeredGridLayoutManager : RecyclerView.LayoutManager
+    {
+        public const int Vertical = 1;
+        public const int Horizontal = 0;
+
+        public StaggeredGridLayoutManager(int spanCount, int orientation)
+        {
+            SpanCount = spanCount;
+            Orientation = orientation;
+        }
+
+        public int SpanCount { get; }
+        public int Orientation { get; }
+    }
+
+    public class GridLayoutManager : LinearLayoutManager
+    {
+        public GridLayoutManager(Context context, int spanCount) : base(context) => SpanCount = spanCount;
+
+        public int SpanCount { get; }
+    }
 }

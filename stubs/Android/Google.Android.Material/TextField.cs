@@ -63,6 +63,12 @@ namespace Google.Android.Material.TextField
             return true;
         }
     }
+
+    public class TextInputEditText : global::Android.Widget.EditText
+    {
+        public TextInputEditText(Context context) : base(context) { }
+        public TextInputEditText(Context context, IAttributeSet attrs) : base(context, attrs) { }
+    }
 }
 
 namespace Google.Android.Material.Snackbar

@@ -40,6 +40,16 @@ namespace Java.Lang
         public IllegalStateException(string message) : base(message) { }
     }
 
+    /// <summary>A class, known by its .NET type.</summary>
+    public class Class : Object
+    {
+        private Class(Type type) => Type = type;
+
+        public Type Type { get; }
+
+        public static Class FromType(Type type) => new Class(type);
+    }
+
     public interface ICharSequence
     {
         string ToString();

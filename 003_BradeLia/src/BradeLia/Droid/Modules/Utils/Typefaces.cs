@@ -5,5 +5,8 @@ namespace BradeLia.Droid.Modules.Utils
     /// </summary>
     public enum Typefaces
     {
+        ROBERT_BLACK = Resource.Font.roboto_black,
+        ROBERT_LIGHT = Resource.Font.roboto_light,
+        ROBERT_REGULAR = Resource.Font.roboto_regular
     }
 }

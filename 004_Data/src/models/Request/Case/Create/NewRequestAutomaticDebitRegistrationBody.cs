@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 namespace Data.models.Request.Case.Create
 {
     public class NewRequestAutomaticDebitRegistrationBody
@@ -6,5 +8,9 @@ namespace Data.models.Request.Case.Create
         public string CodigoEmpresa { get; set; }
         public string CodigoPais { get; set; }
         public string TipoSolicitud { get; set; }
+        public string NumeroSuministro { get; set; }
+        public List<ListaFechaFacturacion> ListaFechaFacturacion { get; set; }
+        public InformacionContacto InformacionContacto { get; set; }
+        public InformacionCargaAutomatica InformacionCargaAutomatica { get; set; }
     }
 }

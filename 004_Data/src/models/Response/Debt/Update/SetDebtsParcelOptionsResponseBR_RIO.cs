@@ -9,5 +9,9 @@ namespace Data.models.Response.Debt.Update
     {
         public string CodigoResultado { get; set; }
         public string NumeroProtocolo { get; set; }
+        public string ValorCuota { get; set; }
+        public string UrlContrato { get; set; }
+        public string CodigoBarras { get; set; }
+        public string Qrcode { get; set; }
     }
 }

@@ -2,14 +2,14 @@ namespace Data.models.Response.SearchClient.GetClientProfile
 {
     public class GetClientProfileResponse
     {
-        public GetClientProfileResponseBody Body { get; set; }
+        public GetClientProfileBody Body { get; set; }
     }
 
     /// <summary>
     /// The customer's contacts as shown, each with its "_cript" value, which is what the code
     /// request sends back.
     /// </summary>
-    public class GetClientProfileResponseBody
+    public class GetClientProfileBody
     {
         public string Email { get; set; }
         public string Email_cript { get; set; }

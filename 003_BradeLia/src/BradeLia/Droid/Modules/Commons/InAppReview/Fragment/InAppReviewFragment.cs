@@ -1,13 +1,7 @@
 using System;
 using Android.OS;
-using BradeLia.Droid.Modules.Commons.Paperless.BottomSheet;
-using BradeLia.Droid.Modules.Commons.Paperless.DialogFragment;
-using BradeLia.Droid.Modules.Commons.Paperless.View;
 using BradeLia.Droid.Modules.Main;
-using Mobile_app_maua.Modules.Supply.Add;
-using AndroidX.Lifecycle;
 using BradeLia.Droid.Modules.Core;
-using AndroidX.Core.App;
 using BradeLia.Droid.Modules.SSLExceptionManager;
 using Xamarin.Google.Android.Play.Core.Tasks;
 using Xamarin.Google.Android.Play.Core.Review;

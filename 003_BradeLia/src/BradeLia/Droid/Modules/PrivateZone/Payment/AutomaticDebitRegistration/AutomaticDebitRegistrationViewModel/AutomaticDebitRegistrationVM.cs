@@ -1,8 +1,6 @@
 using Android.Runtime;
 using AndroidX.Lifecycle;
 using Data.models.Request.Case.Create;
-using BradeLia.Droid.Modules.PrivateZone.Payment.DebtDivision.Step3_Payment.Adapter;
-using BradeLia.Droid.Modules.PrivateZone.Payment.DebtDivision.Step3_Payment.Fragment;
 
 namespace BradeLia.Droid.Modules.PrivateZone.Payment.AutomaticDebitRegistration.AutomaticDebitRegistrationViewModel
 {

@@ -1,5 +1,4 @@
 using AndroidX.RecyclerView.Widget;
-using Data.models.Request.LogComponent;
 using System;
 using System.Collections.Generic;
 using Android.Views;

@@ -8,7 +8,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.VirtualInvoice.VirtualInvoiceList.A
     using Android.Widget;
     using AndroidX.ConstraintLayout.Widget;
     using AndroidX.RecyclerView.Widget;
-    using Common.functions;
+    using global::Common.functions;
     using Data.models.Home;
     using BradeLia.Droid.Modules.Utils;
 

@@ -7,8 +7,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.VirtualInvoice.VirtualInvoiceList.F
     using Android.Text;
     using Android.Views;
     using Android.Widget;
-    using Bussines.Session;
-    using Common.functions;
+    using global::Common.functions;
     using Data.models.Home;
     using Data.models.Session;
     using BradeLia.Droid.Modules.AdobeAnalytics;
@@ -84,9 +83,9 @@ namespace BradeLia.Droid.Modules.PrivateZone.VirtualInvoice.VirtualInvoiceList.F
             SetNavController(view);
 
             AdobeHelper.TrackScreen(true,
-                                        screenName: origin,
-                                        linkName: string.Empty,
-                                        level: LevelAction.list
+                                        origin: origin,
+                                        type: string.Empty,
+                                        action: LevelAction.list
                                         );
         }
 

@@ -1,10 +1,9 @@
 namespace BradeLia.Droid.Modules.PrivateZone.VirtualInvoice.VirtualInvoiceList.Presenter
 {
-    using AnalyticsImplementationModule.Domain;
     using Bussines.Base;
     using Bussines.Facade;
     using Bussines.Facade.SupplyPrincipalFacade;
-    using Common.functions;
+    using global::Common.functions;
     using Data.models.Home;
     using Data.models.Response.User.Update;
     using Data.models.Session;
@@ -149,9 +148,9 @@ namespace BradeLia.Droid.Modules.PrivateZone.VirtualInvoice.VirtualInvoiceList.P
 
                 this.view.NavigateToExcludeSuccess(caseNumber);
                 AdobeHelper.TrackScreen(true,
-                                        screenName: this.origin,
-                                        linkName: "OK",
-                                        level: LevelAction.del);
+                                        origin: this.origin,
+                                        type: "OK",
+                                        action: LevelAction.del);
             }
             else
             {

@@ -1,4 +1,3 @@
-using Adobe.ACPAnalytics.Android;
 using AndroidX.AppCompat.Widget;
 using AndroidX.ConstraintLayout.Widget;
 using AndroidX.Lifecycle;
@@ -16,12 +15,10 @@ using BradeLia.Droid.Modules.Core;
 using BradeLia.Droid.Modules.PrivateZone.Payment.AutomaticDebitRegistration.AutomaticDebitRegistrationViewModel;
 using BradeLia.Droid.Modules.PrivateZone.VirtualInvoice.VirtualInvoiceSubscribe.IView;
 using BradeLia.Droid.Modules.PrivateZone.VirtualInvoice.VirtualInvoiceSubscribe.Presenter;
-using BradeLia.Droid.Modules.Utils.CustomViews;
 using Google.Android.Material.TextField;
 using Newtonsoft.Json;
 using System;
 using System.Text.RegularExpressions;
-using static BradeLia.Droid.Modules.Core.BaseViewModel;
 using static BradeLia.Droid.Modules.Utils.NavigationAnims;
 
 namespace BradeLia.Droid.Modules.PrivateZone.VirtualInvoice.VirtualInvoiceSubscribe.Fragment

@@ -207,7 +207,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.Payment.AutomaticDebitRegistration.
         {
             try
             {
-                var response = Common.functions.ValidationUtility.GetSession();
+                var response = global::Common.functions.ValidationUtility.GetSession();
 
                 if (response != null)
                 {

@@ -10,6 +10,7 @@ using Data.models.Response.SearchClient.GetClientProfile;
 using Data.models.Session;
 using Data.services.Result;
 using BradeLia.Droid.Modules.PrivateZone.Payment.AutomaticDebitRegistration.AutomaticDebitRegistrationFirstStep.IView;
+using BradeLia.Droid.Modules.Core;
 using BradeLia.Droid.Modules.PrivateZone.Payment.AutomaticDebitRegistration.AutomaticDebitRegistrationViewModel;
 using BradeLia.Droid.Modules.SSLExceptionManager;
 using BradeLia.Droid.Modules.Utils;
@@ -105,7 +106,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.Payment.AutomaticDebitRegistration.
             var document = _view.GetDocument();
             // Masked CPF length is 14, for example "123.456.789-09". While shorter, no error
             // shows, yet false is returned so the form stays invalid.
-            var errorMessage = CpfIsValid(document) || string.IsNullOrEmpty(document) || document.Length < 14;
+            var errorMessage = document.CpfIsValid() || string.IsNullOrEmpty(document) || document.Length < 14;
             _view?.ShowCpfError(!errorMessage);
             return document.Length >= 14 ? errorMessage : false;
         }
@@ -115,7 +116,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.Payment.AutomaticDebitRegistration.
             var cnpj = _view.GetDocument();
             // Masked CNPJ length is 18, for example "12.345.678/0001-90"; the same partial-input
             // rule applies.
-            var errorMessage = CnpjIsValid(cnpj) || string.IsNullOrEmpty(cnpj) || cnpj.Length < 18;
+            var errorMessage = cnpj.CnpjIsValid() || string.IsNullOrEmpty(cnpj) || cnpj.Length < 18;
             _view?.ShowCnpjError(!errorMessage);
             return cnpj.Length >= 18 ? errorMessage : false;
         }
@@ -139,7 +140,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.Payment.AutomaticDebitRegistration.
             {
                 errorMessage = messagesCellPhone[0];
             }
-            else if (!DDD_IsValid(cellphone))
+            else if (!cellphone.DDD_IsValid())
             {
                 errorMessage = messagesCellPhone[1];
             }

@@ -4,10 +4,7 @@ using Android.Widget;
 using AndroidX.AppCompat.Widget;
 using AndroidX.Lifecycle;
 using AndroidX.RecyclerView.Widget;
-using EClub.Core.Exceptions.classes;
-using BradeLia.Droid.Common.Extensions;
 using BradeLia.Droid.Modules.Commons.CustomToolbar;
-using BradeLia.Droid.Modules.Commons.ErrorModal;
 using BradeLia.Droid.Modules.Commons.FinishProcess;
 using BradeLia.Droid.Modules.Commons.GenericModalDialog;
 using BradeLia.Droid.Modules.Commons.Supply.Component;
@@ -19,8 +16,7 @@ using BradeLia.Droid.Modules.Utils;
 using Newtonsoft.Json;
 using System.Collections.Generic;
 using System.Linq;
-using curtion.com.customformatting;
-using static BradeLia.Droid.Modules.PrivateZone.Payment.AutomaticDebitRegistration.AutomaticDebitRegistrationViewModel;
+using BradeLia.Droid.Modules.PrivateZone.Payment.AutomaticDebitRegistration.AutomaticDebitRegistrationViewModel;
 using BradeLia.Droid.Modules.PrivateZone.Payment.AutomaticDebitRegistration.AutomaticDebitRegistrationSecondStep.IView;
 
 namespace BradeLia.Droid.Modules.PrivateZone.Payment.AutomaticDebitRegistration.AutomaticDebitRegistrationSecondStep.Fragment

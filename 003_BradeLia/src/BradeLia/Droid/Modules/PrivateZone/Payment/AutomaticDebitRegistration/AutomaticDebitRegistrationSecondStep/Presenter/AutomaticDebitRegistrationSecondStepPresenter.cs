@@ -1,15 +1,12 @@
 using System.Threading.Tasks;
 using Bussines.Base;
 using Bussines.Facade;
-using Data.dtos.Response.Profile;
 using Data.models.Home;
 using Data.models.Request.Case.Create;
 using Data.models.Response;
 using Data.models.Response.Case.Create;
-using Data.models.Response.Profile;
 using Data.models.Session;
 using Data.services.Result;
-using BradeLia.Droid.Common.Global;
 using BradeLia.Droid.Modules.Commons.InAppReview.Fragment;
 using BradeLia.Droid.Modules.Core;
 using BradeLia.Droid.Modules.PrivateZone.Payment.AutomaticDebitRegistration.Helper;
@@ -18,9 +15,8 @@ using System.Linq;
 using System.Collections.Generic;
 using Common.functions;
 using Newtonsoft.Json;
-using BradeLia.Droid.Model;
 using BradeLia.Droid.Modules.PrivateZone;
-using static BradeLia.Droid.Modules.PrivateZone.Payment.AutomaticDebitRegistration.AutomaticDebitRegistrationViewModel;
+using BradeLia.Droid.Modules.PrivateZone.Payment.AutomaticDebitRegistration.AutomaticDebitRegistrationViewModel;
 
 namespace BradeLia.Droid.Modules.PrivateZone.Payment.AutomaticDebitRegistration.AutomaticDebitRegistrationSecondStep.Presenter
 {

@@ -5,10 +5,8 @@ using Android.Widget;
 using System.Collections.Generic;
 using Data.models.Response.Debt.Retrieve;
 using Common.functions;
-using NuGet.ContentModel;
 using BradeLia.Droid.Modules.Utils;
 using Microsoft.IdentityModel.Tokens;
-using static NuGet.Packaging.PackagingConstants;
 
 namespace BradeLia.Droid.Modules.PrivateZone.Payment.DebtDivision.Step1_DebtSelectDebt.Adapter
 {

@@ -1,10 +1,8 @@
-using AndroidX.Lifecycle;
 using AndroidX.RecyclerView.Widget;
 using Android.OS;
 using Android.Views;
 using Android.Widget;
 using BradeLia.Droid.Modules.Commons.CustomToolbar;
-using BradeLia.Droid.Modules.Commons.ProtocolWithCaseFlow;
 using BradeLia.Droid.Modules.Commons.ViewStateComponent;
 using BradeLia.Droid.Modules.Commons.FinishProcess;
 using BradeLia.Droid.Modules.Core;
@@ -16,10 +14,7 @@ using BradeLia.Droid.Modules.Utils;
 using System;
 using System.Collections.Generic;
 using Common.functions;
-using Data.models.Request.Debt.Send;
-using BradeLia.Droid.Modules.PrivateZone.Payment.DebtDivision.Step2_Installments;
 using Data.models.Response.Debt.Retrieve;
-using BradeLia.Droid.Modules.PrivateZone.Payment.DebtDivision.Step2_Installments.Helper;
 using Newtonsoft.Json;
 
 namespace BradeLia.Droid.Modules.PrivateZone.Payment.DebtDivision.Step1_DebtSelectDebt.Fragment

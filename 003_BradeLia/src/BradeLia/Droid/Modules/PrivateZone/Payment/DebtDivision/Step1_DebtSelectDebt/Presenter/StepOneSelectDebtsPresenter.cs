@@ -1,5 +1,4 @@
 using Data.models.Home;
-using Data.models.Request.Debt.Send;
 using Data.models.Response.Debt.Retrieve;
 using Bussines.Base;
 using Bussines.Facade;
@@ -7,10 +6,8 @@ using BradeLia.Droid.Modules.Core;
 using BradeLia.Droid.Modules.PrivateZone.Payment.DebtDivision.Step1_DebtSelectDebt.IView;
 using BradeLia.Droid.Modules.SSLExceptionManager;
 using BradeLia.Droid.Modules.Utils;
-using NuGet.ContentModel;
 using System;
 using System.Linq;
-using AndroidX.Lifecycle;
 using Data.services.Result;
 using Android.Util;
 

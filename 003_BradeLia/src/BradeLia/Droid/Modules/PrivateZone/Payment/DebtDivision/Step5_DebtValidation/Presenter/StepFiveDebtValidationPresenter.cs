@@ -6,7 +6,6 @@ using System.Linq;
 using Android.OS;
 using Common.functions;
 using Data.models.Home;
-using Data.models.Request.Debt.Get;
 using Data.models.Request.Debt.Update;
 using Data.models.Response.Debt.Update;
 using Data.models.Session;

@@ -1,6 +1,6 @@
-using JallaRix.Droid.Modules.PrivateZone.Payment.AutomaticDebitRegistration.AutomaticDebitRegistrationViewModel;
+using BradeLia.Droid.Modules.PrivateZone.Payment.AutomaticDebitRegistration.AutomaticDebitRegistrationViewModel;
 
-namespace JallaRix.Droid.Modules.PrivateZone.VirtualInvoice.VirtualInvoiceSubscribe.IView
+namespace BradeLia.Droid.Modules.PrivateZone.VirtualInvoice.VirtualInvoiceSubscribe.IView
 {
     /// <summary>
     /// Contract for the e-billing subscribe screen.

@@ -2,7 +2,7 @@ using Data.models.Home;
 using Data.services.Result;
 using System.Collections.Generic;
 
-namespace JallaRix.Droid.Modules.PrivateZone.VirtualInvoice.VirtualInvoiceList.IView
+namespace BradeLia.Droid.Modules.PrivateZone.VirtualInvoice.VirtualInvoiceList.IView
 {
     /// <summary>
     /// Contract for the list of supplies enrolled in e-billing.

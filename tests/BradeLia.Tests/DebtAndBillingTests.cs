@@ -1,0 +1,155 @@
+using System;
+using System.Linq;
+using System.Text.Json.Nodes;
+using Android.Content.Res;
+using Android.OS;
+using AndroidHost;
+using Common.functions;
+using Xamarin.Essentials;
+using Xunit;
+
+namespace BradeLia.Tests
+{
+    /// <summary>
+    /// The debt installments, the automatic debit and the e-bill of a logged-in customer, on the
+    /// Android stand-in against the backend; each puts back the backend data it changed.
+    /// </summary>
+    public class DebtAndBillingTests : IDisposable
+    {
+        private readonly Device device = new Device();
+        private readonly int cases;
+
+        public DebtAndBillingTests()
+        {
+            Preferences.Clear();
+            Preferences.Set("flagOnboarding", true);
+            ValidationUtility.DeleteUserSession();
+            ValidationUtility.DeleteListSupply();
+            ValidationUtility.CleanupDataManager();
+            Looper.MainLooper.Errors.Clear();
+            lock (Backend.Db.Gate)
+                cases = Backend.Db.Cases.Count;
+            device.Start();
+            device.Execute("tap loginPersonButton");
+            device.Execute("type emailEditText ana.souza@example.com");
+            device.Execute("type passwordEditText Bradelia@2024");
+            device.Execute("tap loginButton");
+            device.Execute("tap closeModalLayout");
+        }
+
+        public void Dispose()
+        {
+            device.Dispose();
+            ValidationUtility.DeleteUserSession();
+            ValidationUtility.DeleteAccountInfo();
+            ValidationUtility.DeleteListSupply();
+            ValidationUtility.CleanupDataManager();
+            lock (Backend.Db.Gate)
+            {
+                foreach (var number in new[] { "41087345", "41099812" })
+                {
+                    var supply = Backend.Db.Supply(number).supply;
+                    supply.Remove("agreement");
+                    supply.Remove("invoiceStates");
+                    supply.Remove("automaticDebit");
+                }
+                Backend.Db.Supply("41099812").supply["eBill"] = new JsonObject { ["EstadoSuscripcion"] = false, ["EmailPrincipal"] = "" };
+                while (Backend.Db.Cases.Count > cases)
+                    Backend.Db.Cases.RemoveAt(cases);
+            }
+        }
+
+        /// <summary>
+        /// The screen once it shows the text: some presenters start their request as a task the UI
+        /// loop does not wait for, so the answer comes in a later turn.
+        /// </summary>
+        private string ScreenWith(string text)
+        {
+            var screen = device.Execute("screen");
+            for (int i = 0; i < 100 && !screen.Contains(text); i++)
+            {
+                System.Threading.Thread.Sleep(100);
+                screen = device.Execute("screen");
+            }
+            return screen;
+        }
+
+        private static JsonObject Supply(string number)
+        {
+            lock (Backend.Db.Gate)
+                return (JsonObject)Backend.Db.Supply(number).supply.DeepClone();
+        }
+
+        [Fact]
+        public void InstallmentsOfTheOpenDebtsAreAgreedWithTheChosenOption()
+        {
+            var screen = device.Execute("tap debtsFeesCardView");
+            Assert.Contains("#debtDivisionTotalAmountTextView \"R$425,96\"", screen);
+            Assert.Contains("#stepOneDebtDivisionCounts \"2 faturas em aberto\"", screen);
+
+            device.Execute("tap stepOneDebtDivisionNextButton");
+            device.Execute("check firstPaymentWayCheckbox");
+            screen = device.Execute("tap nextAppCompatButton");
+            Assert.Contains("#minMaxValueTextView \"Entre R$42,60 e R$425,96\"", screen);
+            Assert.Contains("#quotesSelectorTextView \"De 1 a 10 parcelas\"", screen);
+
+            device.Execute("type quoteValueTextInputEditText 10000");
+            device.Execute("item quotesSelectorRecyclerView 5");
+            screen = device.Execute("tap nextAppCompatButton");
+            Assert.Contains("#debtDivisionSummaryOtherQuotesTextView \"Mais 6 parcelas de R$54,33\"", screen);
+            Assert.Empty(Looper.MainLooper.Errors);
+        }
+
+        /// <summary>
+        /// The supplies list is opened as the payments menu opens it for automatic debit.
+        /// </summary>
+        [Fact]
+        public void AutomaticDebitWithABankAgencyAndAccountCreatesACase()
+        {
+            var args = new Bundle();
+            args.PutString("ORIGIN", "PRIVATE_AUTOMATIC_DEBIT_REGISTRATION");
+            Looper.MainLooper.Post(() => device.NavController.Navigate(ResourceTable.IdOf("Id", "suppliesFragment"), args));
+            device.Execute("screen");
+            device.Execute("item supplies_rv 1");
+            device.Execute("tap automaticDebitRegistrationInfoAppCompatButton");
+            device.Execute("type automaticDebitRegistrationCellPhoneEditText 21987654321");
+            device.Execute("check automaticDebitRegistrationIsAccountHolderYesRadioButton");
+            device.Execute("tap automaticDebitRegistrationNextCompatButton");
+            device.Execute("item automaticDebitRegistrationBanksRecyclerView 2 imageViewBank");
+            device.Execute("type automaticDebitRegistrationAgencyEditText 1520");
+            device.Execute("type automaticDebitRegistrationCheckingAccountEditText 0098765");
+            device.Execute("type automaticDebitRegistrationCheckingAccountDigitEditText 1");
+            device.Execute("check automaticDebtRegistrationRegisterAccountByEmailNoRadioButton");
+            device.Execute("tap automaticDebitRegistrationSubmitCompatButton");
+            var screen = ScreenWith("Protocolo:");
+
+            var request = Supply("41099812")["automaticDebit"]["InformacionCargaAutomatica"];
+            Assert.Equal("237", request["Banco"].ToString());
+            Assert.Equal("1520", request["Agencia"].ToString());
+            Assert.Equal("0098765", request["NumeroCuentaBanco"].ToString());
+            JsonNode item;
+            lock (Backend.Db.Gate)
+                item = Backend.Db.Cases.Last(c => c["NumeroSuministro"].ToString() == "41099812").DeepClone();
+            Assert.Equal("Débito automático", item["SubCausaBR"].ToString());
+            Assert.Contains("\"Protocolo: " + item["NumeroCaso"] + "\"", screen);
+            Assert.Empty(Looper.MainLooper.Errors);
+        }
+
+        [Fact]
+        public void SubscribingTheEBillWithAnEmailChangesTheSupplyState()
+        {
+            device.Execute("tap component_contract_data_container");
+            device.Execute("item supplies_rv 1");
+            device.Execute("tap invoiceSuscribeCardView");
+            device.Execute("type emailEdittext ana.casa@example.com");
+            device.Execute("check termsAndConditionsCheckbox");
+            var screen = device.Execute("tap actionButton");
+
+            Assert.Contains("\"Fatura digital cadastrada\"", screen);
+            var eBill = Supply("41099812")["eBill"];
+            Assert.True((bool)eBill["EstadoSuscripcion"]);
+            Assert.Equal("ana.casa@example.com", eBill["EmailPrincipal"].ToString());
+            Assert.Empty(Looper.MainLooper.Errors);
+        }
+    }
+}
