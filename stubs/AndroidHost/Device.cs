@@ -17,7 +17,7 @@ namespace AndroidHost
 {
     public sealed class Device : IDisposable
     {
-        public const string Help = "commands: screen | type <id> <text> | tap <id> | check <id> | select <id> <n> | item <list-id> <n> [<id>] | back | quit";
+        public const string Help = "commands: screen | type <id> <text> | tap <id> | check <id> | select <id> <n> | item <list-id> <n> [<id>] | file <path> | back | quit";
 
         private readonly TimeSpan timeout;
         private int toastsSeen;
@@ -91,6 +91,10 @@ namespace AndroidHost
                                ?? throw new ArgumentException(words[1] + " has no item " + parts[0]);
                     var target = parts.Length > 1 ? Find(parts[1], item) : item;
                     return target.PerformClick() ? null : "the item does nothing";
+                case "file":
+                    // The file the user chooses in the next file picker.
+                    Xamarin.Essentials.FilePicker.NextFiles.Add(words.Length > 2 ? words[1] + " " + words[2] : words[1]);
+                    return null;
                 case "back":
                     Back();
                     return null;

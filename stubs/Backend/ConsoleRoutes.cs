@@ -94,7 +94,8 @@ namespace Backend
         {
             ["CodigoFactura"] = i.S("NumeroFactura"),
             ["Cantidad"] = i.S("Cantidad"),
-            ["FechaCaducidad"] = i.S("FechaVencimiento")
+            ["FechaCaducidad"] = i.S("FechaVencimiento"),
+            ["CodigoBarras"] = i.S("CodigoBarras")
         }));
 
         private static JsonObject SupplyDetail(Call c)
@@ -133,14 +134,21 @@ namespace Backend
             })));
         }
 
+        /// <summary>
+        /// Owner change request: the new owner's name, document and at least one attached document
+        /// are required (02). The protocol comes in the description, as the app reads it.
+        /// </summary>
         private static JsonObject ChangeSupplyOwner(Call c)
         {
             var (_, supply) = Db.Supply(c["NumeroSuministro"]);
             if (supply == null)
                 return Result("01", "Instalação não encontrada");
+            var owner = c.Body["DatosPropietarioNuevo"];
+            if (owner.S("Nombre") == "" || owner.S("NumeroDocumento") == "" || (owner?["ListaDocumento"] as JsonArray)?.Count is null or 0)
+                return Result("02", "Dados do novo titular incompletos");
             supply["ownerChange"] = c.Body.DeepClone();
             var item = Db.NewCase(supply.S("CodigoSuministro"), "Troca de titularidade", "Solicitação de troca de titularidade");
-            return Result("0", "Solicitação registrada", ("NumeroCaso", item.S("NumeroCaso")));
+            return Result("0", item.S("NumeroCaso"), ("NumeroCaso", item.S("NumeroCaso")));
         }
 
         #endregion

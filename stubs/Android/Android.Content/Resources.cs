@@ -42,6 +42,12 @@ namespace Android.Content.Res
                     byId.TryAdd(value, field.Name);
                 }
             }
+            // The framework's views in the stand-in's own dialogs, named as layouts write them.
+            foreach (var (name, value) in new[] { ("android:title", 16908310), ("android:list", 16908298), ("android:button1", 16908313), ("android:datePicker", 16909100) })
+            {
+                ids["Id"][name] = value;
+                names["Id"].TryAdd(value, name);
+            }
             foreach (var file in Directory.GetFiles(Path.Combine(Folder, "values"), "*.xml"))
                 foreach (var element in XDocument.Load(file).Root.Elements())
                 {
@@ -87,6 +93,8 @@ namespace Android.Content.Res
 
         public static string String(int id)
         {
+            // A colour read as text gives its value, as Android's getString does ("#ff0a4c95").
+            if (NameOf("String", id) == null && NameOf("Color", id) != null) return "#" + ((uint)Color(id)).ToString("x");
             var name = NameOf("String", id);
             if (name == null || !strings.TryGetValue(name, out var text))
                 throw new Resources.NotFoundException("String resource ID #0x" + id.ToString("x"));

@@ -14,6 +14,8 @@ namespace Android.Views
 {
     public enum ViewStates { Visible = 0, Invisible = 4, Gone = 8 }
 
+    public enum ViewFocusability { NotFocusable = 0, Focusable = 1, FocusableAuto = 16 }
+
     public enum TextAlignment { Inherit = 0, Gravity = 1, TextStart = 2, TextEnd = 3, Center = 4, ViewStart = 5, ViewEnd = 6 }
 
     [Flags]
@@ -83,6 +85,7 @@ namespace Android.Views
         public bool Focusable { get; set; }
         public bool FocusableInTouchMode { get; set; }
         public bool Selected { get; set; }
+        public bool Pressed { get; set; }
         public bool Activated { get; set; }
         public float Alpha { get; set; } = 1;
         public float TranslationY { get; set; }
@@ -223,6 +226,8 @@ namespace Android.Views
         public View FindViewById(int id) => id == 0 ? null : Descendants().FirstOrDefault(v => v.Id == id);
 
         public T FindViewById<T>(int id) where T : View => (T)FindViewById(id);
+
+        public void SetFocusable(ViewFocusability focusable) => Focusable = FocusableInTouchMode = focusable == ViewFocusability.Focusable;
 
         public void SetBackgroundColor(Color color) => BackgroundColor = color.ToArgb();
         public void SetBackgroundResource(int resid) => Background = new Drawable(resid);

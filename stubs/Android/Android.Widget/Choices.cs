@@ -68,6 +68,16 @@ namespace Android.Widget
                 };
         }
 
+        /// <summary>Unchecks the checked button; CheckedChange tells -1.</summary>
+        public void ClearCheck()
+        {
+            if (CheckedRadioButtonId == -1) return;
+            CheckedRadioButtonId = -1;
+            foreach (var child in Children)
+                if (child is RadioButton button) button.Checked = false;
+            CheckedChange?.Invoke(this, new CheckedChangeEventArgs(-1));
+        }
+
         public class CheckedChangeEventArgs : EventArgs
         {
             public CheckedChangeEventArgs(int checkedId) => CheckedId = checkedId;

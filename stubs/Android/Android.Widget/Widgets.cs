@@ -42,7 +42,7 @@ namespace Android.Text
         }
     }
 
-    public enum InputTypes { ClassText = 1, ClassNumber = 2, ClassPhone = 3, TextVariationPassword = 128, TextVariationVisiblePassword = 144, TextVariationEmailAddress = 32, NumberVariationPassword = 16 }
+    public enum InputTypes { Null = 0, ClassText = 1, ClassNumber = 2, ClassPhone = 3, TextVariationPassword = 128, TextVariationVisiblePassword = 144, TextVariationEmailAddress = 32, NumberVariationPassword = 16 }
 }
 
 namespace Android.Widget
@@ -209,11 +209,20 @@ namespace Android.Widget
             }
         }
 
+        /// <summary>A tap presses the button while it toggles and clicks.</summary>
         public override bool PerformClick()
         {
             if (!Enabled) return false;
-            Toggle();
-            base.PerformClick();
+            Pressed = true;
+            try
+            {
+                Toggle();
+                base.PerformClick();
+            }
+            finally
+            {
+                Pressed = false;
+            }
             return true;
         }
 
@@ -244,6 +253,7 @@ namespace Android.Widget
         public Drawable Drawable { get; private set; }
 
         public void SetImageResource(int resId) => Drawable = new Drawable(resId);
+        public void SetImageBitmap(Bitmap bm) => Drawable = new BitmapDrawable(bm);
         public void SetImageDrawable(Drawable drawable) => Drawable = drawable;
     }
 
@@ -281,6 +291,10 @@ namespace Android.Widget
     {
         public RelativeLayout(Context context) : base(context) { }
         public RelativeLayout(Context context, IAttributeSet attrs) : base(context, attrs) { }
+
+        public GravityFlags Gravity { get; private set; }
+
+        public void SetGravity(GravityFlags gravity) => Gravity = gravity;
     }
 
     public class ScrollView : FrameLayout
@@ -309,6 +323,7 @@ namespace Android.Graphics
         public static Color Black => new Color(unchecked((int)0xFF000000));
         public static Color White => new Color(-1);
         public static Color Red => new Color(unchecked((int)0xFFFF0000));
+        public static Color Blue => new Color(unchecked((int)0xFF0000FF));
 
         public int ToArgb() => argb;
 
@@ -319,6 +334,37 @@ namespace Android.Graphics
         public static Color ParseColor(string colorString) => new Color(Android.Content.Res.ResourceTable.ParseColor(colorString));
 
         public override string ToString() => "#" + argb.ToString("X8");
+    }
+
+    /// <summary>An image in memory: it keeps its ARGB pixels (nothing is drawn).</summary>
+    public class Bitmap : Java.Lang.Object
+    {
+        private readonly int[] pixels;
+
+        private Bitmap(int width, int height)
+        {
+            Width = width;
+            Height = height;
+            pixels = new int[width * height];
+        }
+
+        public int Width { get; }
+        public int Height { get; }
+
+        public static Bitmap CreateBitmap(int width, int height, Config config) => new Bitmap(width, height);
+
+        public void SetPixels(int[] colors, int offset, int stride, int x, int y, int width, int height)
+        {
+            for (int row = 0; row < height; row++)
+                System.Array.Copy(colors, offset + row * stride, pixels, (y + row) * Width + x, width);
+        }
+
+        public int GetPixel(int x, int y) => pixels[y * Width + x];
+
+        public class Config : Java.Lang.Object
+        {
+            public static Config Argb8888 { get; } = new Config();
+        }
     }
 
     /// <summary>A font, known by its resource (nothing is drawn).</summary>
@@ -339,7 +385,17 @@ namespace Android.Graphics.Drawables
 
         public int ResourceId { get; }
 
-        public string Name => Android.Content.Res.ResourceTable.NameOf("Drawable", ResourceId)
+        public virtual string Name => Android.Content.Res.ResourceTable.NameOf("Drawable", ResourceId)
                               ?? Android.Content.Res.ResourceTable.NameOf("Mipmap", ResourceId) ?? ResourceId.ToString();
+    }
+
+    /// <summary>A drawable made from a bitmap, known by its size.</summary>
+    public class BitmapDrawable : Drawable
+    {
+        public BitmapDrawable(Android.Graphics.Bitmap bitmap) : base(0) => Bitmap = bitmap;
+
+        public Android.Graphics.Bitmap Bitmap { get; }
+
+        public override string Name => "bitmap " + Bitmap.Width + "x" + Bitmap.Height;
     }
 }

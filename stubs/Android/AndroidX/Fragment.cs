@@ -305,6 +305,12 @@ namespace AndroidX.AppCompat.Widget
         public AppCompatCheckBox(Context context, IAttributeSet attrs) : base(context, attrs) { }
     }
 
+    public class AppCompatSpinner : Android.Widget.Spinner
+    {
+        public AppCompatSpinner(Context context) : base(context) { }
+        public AppCompatSpinner(Context context, IAttributeSet attrs) : base(context, attrs) { }
+    }
+
     public class AppCompatImageView : Android.Widget.ImageView
     {
         public AppCompatImageView(Context context) : base(context) { }

@@ -4,5 +4,9 @@ namespace Data.models.Response.Supply.Retrive
 {
     public class ListaFacturasAPagar : RealmObject
     {
+        public string CodigoFactura { get; set; }
+        public string Cantidad { get; set; }
+        public string FechaCaducidad { get; set; }
+        public string CodigoBarras { get; set; }
     }
 }

@@ -5,21 +5,15 @@ using Android.OS;
 using Android.Views;
 using Android.Widget;
 using AndroidX.AppCompat.Widget;
-using Common.Domain.Security;
-using Data.models.Response.Supply.Fetch;
-using Data.services.Header;
 using BradeLia.Droid.Modules.Core;
 using BradeLia.Droid.Modules.Commons.CustomToolbar;
 using BradeLia.Droid.Modules.PrivateZone.MoreServices.TitularityChange.TitularityChangeFormThirdStep.Presenter;
 using BradeLia.Droid.Modules.PrivateZone.MoreServices.TitularityChange.TitularityChangeFormThirdStep.IView;
 using BradeLia.Droid.Modules.PrivateZone.MoreServices.TitularityChange.TitularityChangeViewModel;
 using Plugin.Connectivity;
-using Data.models.Response.Auth;
-using BradeLia.Droid.Modules.PrivateZone.NewPrivateZoneDash.Fragments;
-using BradeLia.Droid.Modules.PrivateZone.PaymentService;
 using BradeLia.Droid.Modules.Commons.Supply.Component;
 using BradeLia.Droid.Modules.Utils;
-using BradeLia.Droid.Modules.Utils.NavigationAnims;
+using static BradeLia.Droid.Modules.Utils.NavigationAnims;
 using Fragment = AndroidX.Fragment.App.Fragment;
 using Bussines;
 using Bussines.Facade;
@@ -256,7 +250,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.MoreServices.TitularityChange.Titul
 
         public void HideSupplyComponent()
         {
-            if (viewModel.TabSupplyPosition == TabSupplyPositionEnum.FIRST)
+            if (viewModel.TabSupplyPosition == eTabSupplyPosition.SuppluNumber)
             {
                 principalSupplyComponent.Visibility = ViewStates.Visible;
             }
@@ -320,7 +314,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.MoreServices.TitularityChange.Titul
                 .SetPopUpTo(isPublic ? 
                                 Resource.Id.action_TitularityChangeFormThirdStepFragment_to_TitularityChangeThirdStepFragment :
                                 Resource.Id.action_TitularityChangeFormThirdStepFragment_to_privateZoneDashFragment,
-                    isInclusive: false)
+                    inclusive: false)
                 .Execute();
         }
         
@@ -442,7 +436,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.MoreServices.TitularityChange.Titul
         
         public void SetPrincipalSupply()
         {
-            if (viewModel.TabSupplyPosition == TabSupplyPositionEnum.FIRST)
+            if (viewModel.TabSupplyPosition == eTabSupplyPosition.SuppluNumber)
             {
                 // The masking length is a fifth of the address length. For example, a 20-character
                 // address gives 4.

@@ -11,14 +11,11 @@ using Data.models.Response.Invoice.Retrieve;
 using Data.models.Response.Supply.Retrive;
 using Data.models.Session;
 using Data.services.Result;
-using BradeLia.Droid.GoogleAnalytics;
 using BradeLia.Droid.Modules.Core;
 using BradeLia.Droid.Modules.PrivateZone.MoreServices.TitularityChange.TitularityChangeSupply.IView;
 using BradeLia.Droid.Modules.PrivateZone.MoreServices.TitularityChange.TitularityChangeViewModel;
-using BradeLia.Droid.Modules.PrivateZone.Invoice;
 using Bussines.Facade;
 using Data.models.Response.Client;
-using BradeLia.Droid.Modules.PrivateZone.MultiRegister.Enum;
 using BradeLia.Droid.Modules.SSLExceptionManager;
 
 namespace BradeLia.Droid.Modules.PrivateZone.MoreServices.TitularityChange.TitularityChangeSupply.Presenter
