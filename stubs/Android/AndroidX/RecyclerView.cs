@@ -88,18 +88,6 @@ namespace AndroidX.RecyclerView.Widget
         public abstract class LayoutManager : Java.Lang.Object { }
     }
 
-    public class LinearLayoutManager : RecyclerView.LayoutManager
-    {
-        public const int Vertical = 1;
-        public const int Horizontal = 0;
-
-        public LinearLayoutManager(Context context) : this(context, Vertical, false) { }
-
-        public LinearLayoutManager(Context context, int orientation, bool reverseLayout) => Orientation = orientation;
-
-        public int Orientation { get; }
-    }
-
     public class StaggeredGridLayoutManager : RecyclerView.LayoutManager
     {
         public const int Vertical = 1;
@@ -120,5 +108,17 @@ namespace AndroidX.RecyclerView.Widget
         public GridLayoutManager(Context context, int spanCount) : base(context) => SpanCount = spanCount;
 
         public int SpanCount { get; }
+    }
+
+    public class LinearLayoutManager : RecyclerView.LayoutManager
+    {
+        public const int Vertical = 1;
+        public const int Horizontal = 0;
+
+        public LinearLayoutManager(Context context) : this(context, Vertical, false) { }
+
+        public LinearLayoutManager(Context context, int orientation, bool reverseLayout) => Orientation = orientation;
+
+        public int Orientation { get; }
     }
 }
