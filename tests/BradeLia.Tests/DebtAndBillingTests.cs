@@ -81,7 +81,7 @@ namespace BradeLia.Tests
         }
 
         [Fact]
-        public void InstallmentsOfTheOpenDebtsAreAgreedWithTheChosenOption()
+        public void InstallmentsOfTheOpenDebtsAreSimulatedWithTheChosenOption()
         {
             var screen = device.Execute("tap debtsFeesCardView");
             Assert.Contains("#debtDivisionTotalAmountTextView \"R$425,96\"", screen);
