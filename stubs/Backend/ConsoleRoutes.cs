@@ -96,7 +96,8 @@ namespace Backend
         {
             ["CodigoFactura"] = i.S("NumeroFactura"),
             ["Cantidad"] = i.S("Cantidad"),
-            ["FechaCaducidad"] = i.S("FechaVencimiento")
+            ["FechaCaducidad"] = i.S("FechaVencimiento"),
+            ["CodigoBarras"] = i.S("CodigoBarras")
         }));
 
         private static JsonObject SupplyDetail(Call c)
@@ -135,14 +136,21 @@ namespace Backend
             })));
         }
 
+        /// <summary>
+        /// Owner change request: the new owner's name, document and at least one attached document
+        /// are required (02). The protocol comes in the description, as the app reads it.
+        /// </summary>
         private static JsonObject ChangeSupplyOwner(Call c)
         {
             var (_, supply) = Db.Supply(c["NumeroSuministro"]);
             if (supply == null)
                 return Result("01", "Instalação não encontrada");
+            var owner = c.Body["DatosPropietarioNuevo"];
+            if (owner.S("Nombre") == "" || owner.S("NumeroDocumento") == "" || (owner?["ListaDocumento"] as JsonArray)?.Count is null or 0)
+                return Result("02", "Dados do novo titular incompletos");
             supply["ownerChange"] = c.Body.DeepClone();
             var item = Db.NewCase(supply.S("CodigoSuministro"), "Troca de titularidade", "Solicitação de troca de titularidade");
-            return Result("0", "Solicitação registrada", ("NumeroCaso", item.S("NumeroCaso")));
+            return Result("0", item.S("NumeroCaso"), ("NumeroCaso", item.S("NumeroCaso")));
         }
 
         #endregion
@@ -439,8 +447,9 @@ namespace Backend
 
         /// <summary>
         /// newRequest serves three jobs, told apart by TipoSolicitud: 17 reconnection (SUC056# new
-        /// case, OPI066# one already in progress, OPI015# supply not found), 21 automatic debit, any
-        /// other a plain request.
+        /// case, OPI066# one already in progress, OPI015# supply not found), 21 automatic debit (its
+        /// protocol in the description, as the app reads it; OPI075 the supply already pays by
+        /// automatic debit), any other a plain request.
         /// </summary>
         private static JsonObject NewRequest(Call c)
         {
@@ -457,10 +466,15 @@ namespace Backend
             if (supply == null)
                 return Result("01", "Instalação não encontrada");
             var automaticDebit = c["TipoSolicitud"] == "21";
+            var account = c.Body["InformacionCargaAutomatica"];
+            if (automaticDebit && (account.S("Banco") == "" || account.S("Agencia") == "" || account.S("NumeroCuentaBanco") == ""))
+                return Result("02", "Dados bancários incompletos");
+            if (automaticDebit && (supply["bank"].S("Bank") != "" || supply["automaticDebit"] != null))
+                return Result("OPI075", "Débito automático já cadastrado");
             if (automaticDebit)
                 supply["automaticDebit"] = c.Body.DeepClone();
             var request = Db.NewCase(supply.S("CodigoSuministro"), automaticDebit ? "Débito automático" : "Solicitação", automaticDebit ? "Cadastro de débito automático" : c["Nota"]);
-            return Result("0", "Solicitação registrada", ("NumeroCaso", request.S("NumeroCaso")));
+            return Result("0", automaticDebit ? request.S("NumeroCaso") : "Solicitação registrada", ("NumeroCaso", request.S("NumeroCaso")));
         }
 
         /// <summary>

@@ -94,6 +94,8 @@ namespace Android.Content.Res
 
         public static string String(int id)
         {
+            // A colour read as text gives its value, as Android's getString does ("#ff0a4c95").
+            if (NameOf("String", id) == null && NameOf("Color", id) != null) return "#" + ((uint)Color(id)).ToString("x");
             var name = NameOf("String", id);
             if (name == null || !strings.TryGetValue(name, out var text))
                 throw new Resources.NotFoundException("String resource ID #0x" + id.ToString("x"));

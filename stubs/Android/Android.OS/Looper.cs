@@ -129,7 +129,7 @@ namespace Android.OS
                             long wait = end - Now;
                             if (activeRequests == 0 && !settled) wait = Math.Min(wait, settledAt - Now);
                             foreach (var m in queue) wait = Math.Min(wait, Math.Max(1, m.due - Now));
-                            Monitor.Wait(gate, (int)Math.Min(wait, 200));
+                            Monitor.Wait(gate, (int)Math.Max(1, Math.Min(wait, 200)));
                             continue;
                         }
                     }

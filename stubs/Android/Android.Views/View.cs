@@ -14,6 +14,8 @@ namespace Android.Views
 {
     public enum ViewStates { Visible = 0, Invisible = 4, Gone = 8 }
 
+    public enum ViewFocusability { NotFocusable = 0, Focusable = 1, FocusableAuto = 16 }
+
     public enum TextAlignment { Inherit = 0, Gravity = 1, TextStart = 2, TextEnd = 3, Center = 4, ViewStart = 5, ViewEnd = 6 }
 
     [Flags]
@@ -56,6 +58,19 @@ namespace Android.Views
         /// <summary>The view that gets key events (one focused view on the device).</summary>
         public static View FocusedView { get; internal set; }
 
+        /// <summary>Each window (a root view: the activity's, a dialog's) keeps its own focused view.</summary>
+        private static readonly System.Runtime.CompilerServices.ConditionalWeakTable<View, View> focusInWindow = new System.Runtime.CompilerServices.ConditionalWeakTable<View, View>();
+
+        private View Window
+        {
+            get
+            {
+                View v = this;
+                while (v.Parent is View parent) v = parent;
+                return v;
+            }
+        }
+
         private IOnClickListener clickListener;
         private IOnLongClickListener longClickListener;
         private IOnKeyListener keyListener;
@@ -84,6 +99,7 @@ namespace Android.Views
         public bool Focusable { get; set; }
         public bool FocusableInTouchMode { get; set; }
         public bool Selected { get; set; }
+        public bool Pressed { get; set; }
         public bool Activated { get; set; }
         public float Alpha { get; set; } = 1;
         public float TranslationY { get; set; }
@@ -95,8 +111,8 @@ namespace Android.Views
         public IViewParent Parent { get; internal set; }
         public Resources Resources => Context.Resources;
         public IBinder WindowToken => FocusedView == this ? new IBinder() : null;
-        public bool HasFocus => FocusedView == this;
-        public bool IsFocused => FocusedView == this;
+        public bool HasFocus => focusInWindow.TryGetValue(Window, out var focused) && focused == this;
+        public bool IsFocused => HasFocus;
         public bool IsShown => Visibility == ViewStates.Visible && (Parent as View)?.IsShown != false;
 
         /// <summary>The activity whose content this view tree is.</summary>
@@ -187,9 +203,11 @@ namespace Android.Views
         public bool RequestFocus()
         {
             if (!(Focusable || FocusableInTouchMode) || Visibility != ViewStates.Visible) return false;
-            var old = FocusedView;
-            if (old == this) return true;
             FocusedView = this;
+            var window = Window;
+            focusInWindow.TryGetValue(window, out var old);
+            if (old == this) return true;
+            focusInWindow.AddOrUpdate(window, this);
             old?.FocusChange?.Invoke(old, new FocusChangeEventArgs(false));
             FocusChange?.Invoke(this, new FocusChangeEventArgs(true));
             return true;
@@ -197,8 +215,9 @@ namespace Android.Views
 
         public void ClearFocus()
         {
-            if (FocusedView != this) return;
-            FocusedView = null;
+            if (!HasFocus) return;
+            focusInWindow.Remove(Window);
+            if (FocusedView == this) FocusedView = null;
             FocusChange?.Invoke(this, new FocusChangeEventArgs(false));
         }
 
@@ -226,6 +245,8 @@ namespace Android.Views
         public View FindViewById(int id) => id == 0 ? null : Descendants().FirstOrDefault(v => v.Id == id);
 
         public T FindViewById<T>(int id) where T : View => (T)FindViewById(id);
+
+        public void SetFocusable(ViewFocusability focusable) => Focusable = FocusableInTouchMode = focusable == ViewFocusability.Focusable;
 
         public void SetBackgroundColor(Color color) => BackgroundColor = color.ToArgb();
         public void SetBackgroundResource(int resid) => Background = new Drawable(resid);

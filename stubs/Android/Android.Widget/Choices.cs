@@ -44,11 +44,16 @@ namespace Android.Widget
         }
     }
 
-    /// <summary>Radio buttons in one group: checking one unchecks the others.</summary>
+    /// <summary>Radio buttons in one group: checking one unchecks the others and tells CheckedChange.</summary>
     public class RadioGroup : LinearLayout
     {
         public RadioGroup(Context context) : base(context) { }
         public RadioGroup(Context context, IAttributeSet attrs) : base(context, attrs) { }
+
+        public event EventHandler<CheckedChangeEventArgs> CheckedChange;
+
+        /// <summary>The id of the checked button, -1 when none is.</summary>
+        public int CheckedRadioButtonId { get; private set; } = -1;
 
         public override void AddView(Android.Views.View child, int index)
         {
@@ -59,14 +64,20 @@ namespace Android.Widget
                     if (!e.IsChecked) return;
                     foreach (var other in Children)
                         if (other is RadioButton button && button != radio) button.Checked = false;
+                    CheckedRadioButtonId = radio.Id;
                     CheckedChange?.Invoke(this, new CheckedChangeEventArgs(radio.Id));
                 };
         }
 
-        /// <summary>The checked button's id, -1 when none is.</summary>
-        public int CheckedRadioButtonId => Children.OfType<RadioButton>().FirstOrDefault(r => r.Checked)?.Id ?? -1;
-
-        public event EventHandler<CheckedChangeEventArgs> CheckedChange;
+        /// <summary>Unchecks the checked button; CheckedChange tells -1.</summary>
+        public void ClearCheck()
+        {
+            if (CheckedRadioButtonId == -1) return;
+            CheckedRadioButtonId = -1;
+            foreach (var child in Children)
+                if (child is RadioButton button) button.Checked = false;
+            CheckedChange?.Invoke(this, new CheckedChangeEventArgs(-1));
+        }
 
         public class CheckedChangeEventArgs : EventArgs
         {

@@ -123,6 +123,7 @@ namespace Android.Widget
         private readonly List<Android.Text.ITextWatcher> watchers = new List<Android.Text.ITextWatcher>();
 
         public void AddTextChangedListener(Android.Text.ITextWatcher watcher) => watchers.Add(watcher);
+        public void RemoveTextChangedListener(Android.Text.ITextWatcher watcher) => watchers.Remove(watcher);
 
         /// <summary>The text with its spans (links, colours) as set.</summary>
         public Java.Lang.ICharSequence TextFormatted
@@ -160,6 +161,7 @@ namespace Android.Widget
         public void SetText(int resid) => Text = Context.GetString(resid);
         public void SetTextSize(Android.Util.ComplexUnitType unit, float size) { }
         public void SetTextAppearance(int resId) { }
+        public void SetTextAppearance(Context context, int resId) { }
 
         /// <summary>The listener of the keyboard's action key (Done) in this field.</summary>
         public IOnEditorActionListener EditorActionListener { get; private set; }
@@ -191,13 +193,15 @@ namespace Android.Widget
 
         public void SetFilters(Android.Text.IInputFilter[] value) => filters = value;
 
-        /// <summary>Set text goes through the input filters first.</summary>
+        /// <summary>Set text goes through the input filters first, as a new text (empty dest).</summary>
         public override string Text
         {
             get => base.Text;
             set
             {
-                foreach (var filter in filters) value = filter.Filter(value ?? "");
+                value ??= "";
+                foreach (var filter in filters)
+                    value = filter.FilterFormatted(new Java.Lang.String(value), 0, value.Length, new Android.Text.SpannableString(""), 0, 0)?.ToString() ?? value;
                 base.Text = value;
             }
         }
@@ -223,11 +227,20 @@ namespace Android.Widget
             }
         }
 
+        /// <summary>A tap presses the button while it toggles and clicks.</summary>
         public override bool PerformClick()
         {
             if (!Enabled) return false;
-            Toggle();
-            base.PerformClick();
+            Pressed = true;
+            try
+            {
+                Toggle();
+                base.PerformClick();
+            }
+            finally
+            {
+                Pressed = false;
+            }
             return true;
         }
 
@@ -296,6 +309,10 @@ namespace Android.Widget
     {
         public RelativeLayout(Context context) : base(context) { }
         public RelativeLayout(Context context, IAttributeSet attrs) : base(context, attrs) { }
+
+        public GravityFlags Gravity { get; private set; }
+
+        public void SetGravity(GravityFlags gravity) => Gravity = gravity;
     }
 
     public class ScrollView : FrameLayout

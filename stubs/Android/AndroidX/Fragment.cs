@@ -304,6 +304,18 @@ namespace AndroidX.AppCompat.Widget
         public AppCompatTextView(Context context, IAttributeSet attrs) : base(context, attrs) { }
     }
 
+    public class AppCompatCheckBox : Android.Widget.CheckBox
+    {
+        public AppCompatCheckBox(Context context) : base(context) { }
+        public AppCompatCheckBox(Context context, IAttributeSet attrs) : base(context, attrs) { }
+    }
+
+    public class AppCompatSpinner : Android.Widget.Spinner
+    {
+        public AppCompatSpinner(Context context) : base(context) { }
+        public AppCompatSpinner(Context context, IAttributeSet attrs) : base(context, attrs) { }
+    }
+
     public class AppCompatImageView : Android.Widget.ImageView
     {
         public AppCompatImageView(Context context) : base(context) { }

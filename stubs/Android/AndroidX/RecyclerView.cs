@@ -109,6 +109,28 @@ namespace AndroidX.RecyclerView.Widget
         public DividerItemDecoration(Context context, int orientation) { }
     }
 
+    public class StaggeredGridLayoutManager : RecyclerView.LayoutManager
+    {
+        public const int Vertical = 1;
+        public const int Horizontal = 0;
+
+        public StaggeredGridLayoutManager(int spanCount, int orientation)
+        {
+            SpanCount = spanCount;
+            Orientation = orientation;
+        }
+
+        public int SpanCount { get; }
+        public int Orientation { get; }
+    }
+
+    public class GridLayoutManager : LinearLayoutManager
+    {
+        public GridLayoutManager(Context context, int spanCount) : base(context) => SpanCount = spanCount;
+
+        public int SpanCount { get; }
+    }
+
     public class LinearLayoutManager : RecyclerView.LayoutManager
     {
         public const int Vertical = 1;

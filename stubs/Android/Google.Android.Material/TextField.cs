@@ -63,10 +63,7 @@ namespace Google.Android.Material.TextField
             return true;
         }
     }
-}
 
-namespace Google.Android.Material.TextField
-{
     public class TextInputEditText : global::Android.Widget.EditText
     {
         public TextInputEditText(Context context) : base(context) { }
