@@ -81,7 +81,7 @@ namespace BradeLia.Tests
         }
 
         [Fact]
-        public void InstallmentsOfTheOpenDebtsAreSimulatedWithTheChosenOption()
+        public void InstallmentsOfTheOpenDebtsAreAgreedWithTheChosenOption()
         {
             var screen = device.Execute("tap debtsFeesCardView");
             Assert.Contains("#debtDivisionTotalAmountTextView \"R$425,96\"", screen);
@@ -97,6 +97,14 @@ namespace BradeLia.Tests
             device.Execute("item quotesSelectorRecyclerView 5");
             screen = device.Execute("tap nextAppCompatButton");
             Assert.Contains("#debtDivisionSummaryOtherQuotesTextView \"Mais 6 parcelas de R$54,33\"", screen);
+
+            device.Execute("tap debtDivisionAcceptAppCompatButton");
+            device.Execute("check acceptTemsCheckbox");
+            screen = device.Execute("tap debtDivisionAcceptAppCompatButton");
+            var agreement = Supply("41087345")["agreement"];
+            Assert.Equal(6, (int)agreement["CantidadCuotas"]);
+            Assert.Equal("100.00", agreement["ValorEntrada"].ToString());
+            Assert.Contains("\"Protocolo " + agreement["NumeroProtocolo"] + "\"", screen);
             Assert.Empty(Looper.MainLooper.Errors);
         }
 

@@ -79,11 +79,11 @@ namespace BradeLia.Droid.Modules.PrivateZone.Payment.Fragment
         {
             fecharModal.Click += (sender, e) =>
             {
-                // Closing also sends the parent to the payment screen, which assumes the dialog
-                // was shown as a child of PaymentPixFragment.
+                // Closing also sends the parent to the payment screen when the dialog was shown as
+                // a child of PaymentPixFragment.
                 Dismiss();
                 var parentFragment = ParentFragment as PaymentPixFragment;
-                parentFragment.NavigateToPaymentFragment();
+                parentFragment?.NavigateToPaymentFragment();
             };
         }
 
