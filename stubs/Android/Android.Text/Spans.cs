@@ -46,6 +46,20 @@ namespace Android.Text
     {
         private readonly System.Text.StringBuilder text = new System.Text.StringBuilder();
 
+        public SpannableStringBuilder() { }
+
+        public SpannableStringBuilder(string text) => this.text.Append(text);
+
+        public List<(object What, int Start, int End)> Spans { get; } = new List<(object, int, int)>();
+
+        /// <summary>A range outside the text throws, as on Android.</summary>
+        public void SetSpan(object what, int start, int end, SpanTypes flags)
+        {
+            if (start < 0 || end > text.Length || start > end)
+                throw new Java.Lang.RuntimeException("setSpan (" + start + " ... " + end + ") ends beyond length " + text.Length);
+            Spans.Add((what, start, end));
+        }
+
         public SpannableStringBuilder Append(Java.Lang.ICharSequence part)
         {
             text.Append(part?.ToString());
