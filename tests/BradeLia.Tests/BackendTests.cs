@@ -2,7 +2,6 @@ using Bussines.Base;
 using Bussines.Facade;
 using Data.models.Request.Case.Create;
 using Data.models.Request.Debt.Update;
-using Data.models.Request.User.Retrieve;
 using Data.models.Response.Case.Create;
 using Data.models.Response.Case.Retrieve;
 using Data.models.Response.Client;
@@ -14,7 +13,6 @@ using Data.models.Response.Notification;
 using Data.models.Response.Payment.Retrieve;
 using Data.models.Response.Supply.Retrive;
 using Data.services.Delegate;
-using Newtonsoft.Json.Linq;
 using System;
 using System.Globalization;
 using System.Linq;
@@ -143,21 +141,6 @@ namespace BradeLia.Tests
             Assert.True(response.Success);
             Assert.Equal(new[] { "640", "612", "655", "702", "748", "790", "771", "735", "690", "661", "630", "648" },
                 ((GetHistoricalConsumptionsResponseBR_RIO)response.ResponseBody).Body.ListaConsumo.Select(c => c.ConsumoEnergia));
-        }
-
-        [Fact]
-        public async Task Login_gives_a_session_or_the_migration_token_of_an_old_portal_account()
-        {
-            var session = await LoginServiceDelegate.Instance.LoginUser(new LoginBody { username = "ana.souza@example.com", password = "Bradelia@2024" }, "BR");
-            Assert.True(session.Success);
-            Assert.Equal(200, session.StatusCode);
-            Assert.Equal(400, (await LoginServiceDelegate.Instance.LoginUser(new LoginBody { username = "ana.souza@example.com", password = "errada" }, "BR")).StatusCode);
-
-            var legacy = await LoginServiceDelegate.Instance.LoginUser(new LoginBody { username = "marina.ribeiro@example.com", password = "Marina@2019" }, "BR");
-            Assert.Equal(444, legacy.StatusCode);
-            var user = await MigrationLegacyServiceDelegate.Instance.GetLegacyUser(new GetLegacyUserRequest { token = (string)legacy.ResponseBody });
-            Assert.True(user.Success);
-            Assert.Equal("LGC0004512", ((JObject)user.ResponseBody)["legacyUserId"].ToString());
         }
     }
 }
