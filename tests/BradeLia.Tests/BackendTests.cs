@@ -12,7 +12,6 @@ using Data.models.Response.Invoice.Retrieve;
 using Data.models.Response.Notification;
 using Data.models.Response.Payment.Retrieve;
 using Data.models.Response.Supply.Retrive;
-using Data.services.Delegate;
 using System;
 using System.Globalization;
 using System.Linq;
