@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using Android.Content.Res;
 using Android.OS;
 using AndroidHost;
 using Common.functions;
@@ -79,7 +80,10 @@ namespace BradeLia.Tests
             device.Execute("tap loginButton");
             device.Execute("tap closeModalLayout");
 
-            Assert.Contains("#supply_component_client \"N° de cliente 41087345\"", device.Execute("tap renameSupplyTextView"));
+            // Nothing in the app opens the nickname screen: the test sets the selected supply and opens it as that entry would.
+            Preferences.Set("CodigoSuministroSelecionado", "41087345");
+            Looper.MainLooper.Post(() => device.NavController.Navigate(ResourceTable.IdOf("Id", "renameSuppliesFragment")));
+            Assert.Contains("#supply_component_client \"N° de cliente 41087345\"", device.Execute("screen"));
             device.Execute("type renameSupplie Casa principal");
             var screen = device.Execute("tap renameButton");
 

@@ -54,7 +54,6 @@ namespace BradeLia.Droid.Modules.PrivateZone.Resume.MainView.Fragment
         CardView invoiceSuscribeCardView;
         CardView consentTermsCardView;
         CardView debtsFeesCardView;
-        TextView renameSupplyTextView;
         ViewStateComponent viewStateComponent;
         /// <summary>
         /// Static so that the static navigationContact can find a NavController without an
@@ -98,7 +97,6 @@ namespace BradeLia.Droid.Modules.PrivateZone.Resume.MainView.Fragment
             debtsFeesCardView = view.FindViewById<CardView>(Resource.Id.debtsFeesCardView);
             consentTermsCardView = view.FindViewById<CardView>(Resource.Id.consentTermsCardView);
             viewStateComponent = view.FindViewById<ViewStateComponent>(Resource.Id.resumeViewState);
-            renameSupplyTextView = view.FindViewById<TextView>(Resource.Id.renameSupplyTextView);
         }
 
         public override void OnViewCreated(View view, Bundle savedInstanceState)
@@ -212,11 +210,6 @@ namespace BradeLia.Droid.Modules.PrivateZone.Resume.MainView.Fragment
             {
                 NavigateToVirtualDebtsFees();
             };
-
-            renameSupplyTextView.Click += (s, e) =>
-            {
-                NavigateToRenameSupplies();
-            };
         }
 
         void ToolbarConfig()
@@ -315,18 +308,6 @@ namespace BradeLia.Droid.Modules.PrivateZone.Resume.MainView.Fragment
         {
             bundle.PutString("ORIGIN", origin);
             Navigate(Resource.Id.supplyList_fragment).SetAnimation(NavigationAnims.AnimType.DEFAULT).SetExtra(bundle).Execute();
-        }
-
-        /// <summary>
-        /// The nickname screen reads the supply it renames from the "selected supply" preferences:
-        /// the principal supply shown here.
-        /// </summary>
-        public void NavigateToRenameSupplies()
-        {
-            SupplyPrincipal supply = functions.DataManager.RealmInstance.All<SupplyPrincipal>().FirstOrDefault();
-            Xamarin.Essentials.Preferences.Set("CodigoSuministroSelecionado", supply?.CodigoSuministro ?? "");
-            Xamarin.Essentials.Preferences.Set("EnderecoSuministroSelecionado", supply?.Direccion ?? "");
-            Navigate(Resource.Id.renameSuppliesFragment).SetAnimation(NavigationAnims.AnimType.DEFAULT).Execute();
         }
 
         public void NavigateToHistoricalInvoice()
