@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Text.RegularExpressions;
+using Android.Content.Res;
 using Android.OS;
 using AndroidHost;
 using BradeLia.Droid.Modules.PrivateZone.Reading.MeterReading.Fragment;
@@ -13,11 +14,13 @@ namespace BradeLia.Tests
     /// <summary>
     /// The private zone's emergencies and services on the Android stand-in against the backend: the
     /// outage report, reconnection, meter reading and the fraud report, from the bottom navigation.
-    /// Paulo's supply 52058830 and Ana's supply cut for debt (41099812) are theirs alone.
+    /// Paulo's supply 52058830 and Ana's supply cut for debt (41099812) are theirs alone; the cases a
+    /// test opens are removed afterwards.
     /// </summary>
     public class EmergencyServicesTests : IDisposable
     {
         private readonly Device device = new Device();
+        private readonly int cases = Backend.Db.Cases.Count;
 
         public EmergencyServicesTests()
         {
@@ -38,6 +41,9 @@ namespace BradeLia.Tests
             ValidationUtility.DeleteListSupply();
             ValidationUtility.DeleteMunicipalitiesList().Wait();
             ValidationUtility.CleanupDataManager();
+            lock (Backend.Db.Gate)
+                while (Backend.Db.Cases.Count > cases)
+                    Backend.Db.Cases.RemoveAt(cases);
         }
 
         private void Login(string user, string password)
@@ -117,6 +123,76 @@ namespace BradeLia.Tests
 
             Assert.Contains("\"Leitura enviada\"", screen);
             Assert.True(CaseExists(Protocol(screen), "52058830", "Autoleitura"));
+            Assert.Empty(Looper.MainLooper.Errors);
+        }
+
+        [Fact]
+        public void DeadlineQueryShowsTheOpenOutageProtocolAndItsDeadline()
+        {
+            Login("paulo.mendes@example.com", "Paulo@2024");
+            device.Execute("tap emergencyMenuFragment");
+            var screen = device.Execute("tap btnEmergencyDeadlineLackLineQuery");
+            Assert.Equal("deadlineLackLightQueryFragment", device.Destination);
+            Assert.Contains("\"Não identificamos falta de luz nem reclamação aberta para esta instalação.\"", screen);
+
+            System.Text.Json.Nodes.JsonObject open;
+            lock (Backend.Db.Gate)
+                open = Backend.Db.NewCase("52058830", "Falta de energia", "Sem luz na rua", hoursToSolve: 4);
+            device.Execute("tap finishProcess_primaryButton");
+            device.Execute("tap emergencyMenuFragment");
+            screen = device.Execute("tap btnEmergencyDeadlineLackLineQuery");
+
+            Assert.Contains("Protocolo: " + open["NumeroCaso"] + ". Previsão de volta da energia: " + open["FechaEsperadaResolucion"] + ".", screen);
+            Assert.Empty(Looper.MainLooper.Errors);
+        }
+
+        [Fact]
+        public void DeadlineQueryOfASupplyCutForDebtShowsTheSuspension()
+        {
+            Login("ana.souza@example.com", "Bradelia@2024");
+            device.Execute("tap closeModalLayout");
+            device.Execute("tap emergencyMenuFragment");
+            device.Execute("tap btnEmergencyDeadlineLackLineQuery");
+            var screen = device.Execute("item supplies_rv 1");
+
+            Assert.Equal("deadlineLackLightQueryFragment", device.Destination);
+            Assert.Contains("\"O fornecimento desta instalação está suspenso. Pague as contas em aberto para pedir a religação.\"", screen);
+            Assert.Empty(Looper.MainLooper.Errors);
+        }
+
+        [Fact]
+        public void MeterReadingTellsEachRejectedReadingItsOwnText()
+        {
+            Login("paulo.mendes@example.com", "Paulo@2024");
+            // The code opens meter reading from no screen: the test opens its destination.
+            Looper.MainLooper.Post(() => device.NavController.Navigate(ResourceTable.IdOf("Id", "itemMeterReadingFragment")));
+            device.Execute("screen");
+            foreach (var (reading, text) in new[] { ("1", "A leitura deve ter 8 dígitos."), ("", "Informe a leitura."), ("0123", "A leitura não pode começar com 0.") })
+                Assert.Contains("[error: " + text + "]", device.Execute("type meterReadingReport1EditText " + reading));
+
+            foreach (var (reading, text) in new[] { ("10000000", "abaixo"), ("12345678", "acima") })
+            {
+                device.Execute("type meterReadingReport1EditText " + reading);
+                Assert.Contains("#messageTextView \"A leitura está " + text + " do esperado para esta instalação. Confira o número no medidor.\"", device.Execute("tap meterReadingNextButton"));
+                device.Execute("tap secondaryActionTextButton");
+            }
+            Assert.Empty(Looper.MainLooper.Errors);
+        }
+
+        [Fact]
+        public void FraudInformationOpensFromTheReportAndBackReturnsToIt()
+        {
+            Login("paulo.mendes@example.com", "Paulo@2024");
+            device.Execute("tap moreServicesFragment");
+            device.Execute("tap reportBadPraticeRelativeLayout");
+            device.Execute("select report_informations_await_text_view 0");
+            device.Execute("tap report_options_next_app_compat_button");
+            var screen = device.Execute("tap report_fraud_info_linear_layout");
+
+            Assert.Equal("reportBadPraticeInfoFragment", device.Destination);
+            Assert.Contains("\"Fraude de energia é mexer na rede ou no medidor para usar energia sem pagar por ela.\"", screen);
+            device.Execute("back");
+            Assert.Equal("reportFraudFragment", device.Destination);
             Assert.Empty(Looper.MainLooper.Errors);
         }
 

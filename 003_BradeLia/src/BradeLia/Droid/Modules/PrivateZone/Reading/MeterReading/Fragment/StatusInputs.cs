@@ -20,9 +20,9 @@ namespace BradeLia.Droid.Modules.PrivateZone.Reading.MeterReading.Fragment
         /// Zero, meaning no error.
         /// </summary>
         ALL_OK = default,
-        EMPTY = 2131952120,
-        START_WITH_0 = 2131952122,
-        LENGTH = 2131952121,
+        EMPTY = Resource.String.meter_reading_error_empty,
+        START_WITH_0 = Resource.String.meter_reading_error_not_start_0,
+        LENGTH = Resource.String.meter_reading_error_not_length,
     }
 
     /// <summary>
@@ -30,7 +30,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.Reading.MeterReading.Fragment
     /// </summary>
     public enum ConsumptionsMessages
     {
-        LOW_READING = 2131952118,
-        HIGH_READING = 2131952117, 
+        LOW_READING = Resource.String.meter_reading_dialog_message_reading_low,
+        HIGH_READING = Resource.String.meter_reading_dialog_message_reading_high, 
     }
 }
