@@ -46,6 +46,8 @@ namespace Backend
             ["user/retrieve/getContract"] = GetContract,
             ["user/update/setContract"] = SetContract,
             ["user/retrieve/getContact"] = GetContact,
+            ["user/update/setContact"] = SetContact,
+            ["user/update/changePassword"] = ChangePassword,
             ["user/update/setDataConfirmation"] = SetDataConfirmation,
             ["user/update/setConsentTerm"] = SetConsentTerm,
             ["user/create/reportGeneration"] = ReportGeneration,
@@ -718,7 +720,13 @@ namespace Backend
             body["result"] = "000";
             body["docNumber"] = customer.S("IdCliente");
             body["installationNumber"] = c["installationNumber"];
-            // The contact and the consent answers (none given yet: empty) go with the contract.
+            // The customer's name, document and the supply's address, the contact and the consent
+            // answers (none given yet: empty) go with the contract.
+            var supply = Db.Supply(c["installationNumber"]).supply;
+            body["cpf"] ??= customer.S("IdCliente");
+            body["firstName"] ??= $"{customer.S("Nombre")} {customer.S("ApellidoPaterno")} {customer.S("ApellidoMaterno")}";
+            body["adress"] ??= Address(supply);
+            body["CEP"] ??= supply.S("Cep");
             string phone = customer.S("TelefonoPrincipal");
             body["prefix"] ??= phone.Length > 2 ? phone.Substring(0, 2) : "";
             body["phoneNumber"] ??= phone.Length > 2 ? phone.Substring(2) : "";
@@ -733,9 +741,11 @@ namespace Backend
             Contract(c, out var customer);
             if (customer == null)
                 return new JsonObject { ["result"] = "404", ["message"] = "Contrato não encontrado" };
-            var contract = (JsonObject)c.Body.DeepClone();
-            contract.Remove("codigoEmpresa");
+            // The consent answers stay: only the fields sent change.
+            var contract = customer["contract"] as JsonObject ?? new JsonObject();
             customer["contract"] = contract;
+            foreach (var (key, value) in c.Body.Where(p => p.Key != "codigoEmpresa").ToList())
+                contract[key] = value?.DeepClone();
             return new JsonObject { ["result"] = "000", ["message"] = "Dados atualizados" };
         }
 
@@ -752,14 +762,46 @@ namespace Backend
                 ["phone1"] = phone1.Length > 2 ? phone1.Substring(2) : "",
                 ["prefix2"] = phone2.Length > 2 ? phone2.Substring(0, 2) : "",
                 ["phone2"] = phone2.Length > 2 ? phone2.Substring(2) : "",
-                ["phone3"] = "",
-                ["phone4"] = "",
-                ["phone5"] = "",
+                ["phone3"] = customer.S("phone3"),
+                ["phone4"] = customer.S("phone4"),
+                ["phone5"] = customer.S("phone5"),
                 ["email"] = customer.S("Email"),
                 ["alternativeEmail"] = customer.S("EmailSecundario"),
                 ["flagOutdatedPhone"] = false,
                 ["flagOutdatedEmail"] = false
             };
+        }
+
+        /// <summary>
+        /// Phones (digits, with their area code) and e-mail of the customer; phones 3 to 5 are kept as sent.
+        /// </summary>
+        private static JsonObject SetContact(Call c)
+        {
+            Contract(c, out var customer);
+            if (customer == null)
+                return new JsonObject { ["result"] = "404", ["message"] = "Cliente não encontrado" };
+            if (!c["email"].Contains('@') || new[] { "phone1", "phone2", "phone3", "phone4", "phone5" }.Any(k => c[k] != Text.Digits(c[k])))
+                return new JsonObject { ["result"] = "400", ["message"] = "Telefone ou e-mail inválido" };
+            customer["TelefonoPrincipal"] = c["phone1"];
+            customer["TelefonoSecundario"] = c["phone2"];
+            foreach (var key in new[] { "phone3", "phone4", "phone5" })
+                customer[key] = c[key];
+            customer["Email"] = c["email"];
+            return new JsonObject { ["result"] = "000", ["message"] = "Contatos atualizados" };
+        }
+
+        /// <summary>
+        /// The logged user's new password, given the current one (02 when it is wrong).
+        /// </summary>
+        private static JsonObject ChangePassword(Call c)
+        {
+            var user = Db.UserByLogin(c["Username"]);
+            if (user == null || user.S("password") != c["PasswordVieja"])
+                return Result("02", "Senha atual incorreta");
+            if (c["PasswordNueva"].Length < 8)
+                return Result("03", "Nova senha inválida");
+            user["password"] = c["PasswordNueva"];
+            return Result("0", "Senha alterada");
         }
 
         /// <summary>

@@ -22,7 +22,7 @@ namespace BradeLia.Tests
         private readonly Device device = new Device();
         private readonly JsonObject customer = Backend.Db.CustomerByLogin("ana.souza@example.com");
         private readonly JsonObject user = Backend.Db.UserByLogin("ana.souza@example.com");
-        private readonly JsonNode savedContract, savedNotifications;
+        private readonly JsonNode savedContract, savedNotifications, savedEmail, savedPhone;
 
         public MyAccountTests()
         {
@@ -30,6 +30,8 @@ namespace BradeLia.Tests
             {
                 savedContract = customer["contract"].DeepClone();
                 savedNotifications = customer["notifications"].DeepClone();
+                savedEmail = customer["Email"].DeepClone();
+                savedPhone = customer["TelefonoSecundario"].DeepClone();
             }
             Preferences.Clear();
             Preferences.Set("flagOnboarding", true);
@@ -52,6 +54,9 @@ namespace BradeLia.Tests
                 customer["contract"] = savedContract;
                 customer["notifications"] = savedNotifications;
                 user["email"] = "ana.souza@example.com";
+                user["password"] = "Bradelia@2024";
+                customer["Email"] = savedEmail;
+                customer["TelefonoSecundario"] = savedPhone;
             }
             ValidationUtility.DeleteUserSession();
             ValidationUtility.DeleteAccountInfo();
@@ -60,10 +65,10 @@ namespace BradeLia.Tests
             ValidationUtility.CleanupDataManager();
         }
 
-        private string Login(string username)
+        private string Login(string username, string password = "Bradelia@2024")
         {
             device.Execute("type emailEditText " + username);
-            device.Execute("type passwordEditText Bradelia@2024");
+            device.Execute("type passwordEditText " + password);
             return device.Execute("tap loginButton");
         }
 
@@ -162,6 +167,129 @@ namespace BradeLia.Tests
             device.Execute("tap primaryActionTextButton");
             device.Execute("tap ButtonLoginMailChangeId");
             Login("ana.paula@example.com");
+            Assert.Equal("resumeFragment", device.Destination);
+            Assert.Empty(Looper.MainLooper.Errors);
+        }
+
+        [Fact]
+        public void MyDataSectionsShowWhatMyDataLoaded()
+        {
+            device.Execute("tap myEvvanixFragment");
+            device.Execute("tap goto_user_management_linear_layout");
+
+            Assert.Contains("#dataPropertyCepEditText \"22270-010\"", device.Execute("tap my_evvanix_my_data_Immobile"));
+            device.Execute("back");
+            Assert.Contains("#lgpdBankDetailsAccountEditText \"12345-6\"", device.Execute("tap my_evvanix_my_data_bank"));
+            device.Execute("back");
+            Assert.Contains("#billingAddressStreetEditText \"Rua Voluntários da Pátria\"", device.Execute("tap my_evvanix_my_data_address"));
+            device.Execute("back");
+            Assert.Contains("#lgpdSocialBenefitNisEditText \"Informação não consta em nossa base\"", device.Execute("tap my_evvanix_my_data_benefit"));
+            device.Execute("back");
+            Assert.Contains("#lgpdVitalCustomerStatusCheckBox \"Cadastrado como cliente vital\" [disabled, unchecked]", device.Execute("tap my_evvanix_my_data_client"));
+            Assert.Empty(Looper.MainLooper.Errors);
+        }
+
+        [Fact]
+        public void ASupplyWithNoDebitOrActiveServiceOffersToRegisterThem()
+        {
+            device.Execute("tap component_contract_data_container");
+            device.Execute("item supplies_rv 1");
+            device.Execute("tap myEvvanixFragment");
+            device.Execute("tap goto_user_management_linear_layout");
+
+            Assert.DoesNotContain("#lgpdBankDetailsFormLayout", device.Execute("tap my_evvanix_my_data_bank"));
+            device.Execute("tap lgpdBankDetailsRegisterTextView");
+            Assert.Equal("automaticDebitRegistrationPreviewInfoFragment", device.Destination);
+            device.Execute("back");
+            device.Execute("back");
+            Assert.DoesNotContain("#billingAddressFormLayout", device.Execute("tap my_evvanix_my_data_address"));
+            device.Execute("tap billingAddressRegisterTextView");
+            Assert.Equal("nav_virtual_invoice_list", device.Destination);
+            Assert.Empty(Looper.MainLooper.Errors);
+        }
+
+        [Fact]
+        public void ChangedContactsAreKeptAndABadEmailCannotBeSaved()
+        {
+            device.Execute("tap myEvvanixFragment");
+            device.Execute("tap goto_user_management_linear_layout");
+            Assert.Contains("#contactMyDataPhoneTwoEditText \"(21) 25551234\"", device.Execute("tap my_evvanix_my_data_contact"));
+
+            device.Execute("type contactMyDataPhoneTwoEditText (21) 99876-5432");
+            var wrong = device.Execute("type contactMyDataEmailEditText ana.paula@");
+            Assert.Contains("error: Informe um e-mail válido.", wrong);
+            Assert.Contains("#contactMyDataSaveButton \"Salvar alterações\" [disabled]", wrong);
+
+            device.Execute("type contactMyDataEmailEditText ana.paula@example.com");
+            device.Execute("tap contactMyDataSaveButton");
+            Until("Dados atualizados");
+            device.Execute("tap primaryActionTextButton");
+            lock (Backend.Db.Gate)
+            {
+                Assert.Equal("21998765432", customer.S("TelefonoSecundario"));
+                Assert.Equal("ana.paula@example.com", customer.S("Email"));
+            }
+
+            device.Execute("back");
+            device.Execute("back");
+            device.Execute("tap goto_user_management_linear_layout");
+            var reopened = device.Execute("tap my_evvanix_my_data_contact");
+            Assert.Contains("#contactMyDataPhoneTwoEditText \"(21) 998765432\"", reopened);
+            Assert.Contains("#contactMyDataEmailEditText \"ana.paula@example.com\"", reopened);
+            Assert.Empty(Looper.MainLooper.Errors);
+        }
+
+        [Fact]
+        public void TheConsentLinkOpensTheContractWhoseChangesAreSaved()
+        {
+            device.Execute("tap myEvvanixFragment");
+            device.Execute("tap goto_user_management_linear_layout");
+            device.Execute("tap my_evvanix_my_data_Term");
+            Until("#promotionPhone");
+            device.Execute("tap linkContato");
+            Assert.Contains("#myDataContractMotherNameEditText \"Martins\"", Until("#myDataContractMotherNameEditText"));
+
+            device.Execute("check myDataContractSpouseCheckBox");
+            device.Execute("type myDataContractSpouseNameEditText Bruno Martins");
+            var wrong = device.Execute("type myDataContractSpouseCpfEditText 111.111.111-12");
+            Assert.Contains("error: CPF inválido", wrong);
+            Assert.Contains("#myDataContractSaveButton \"Salvar alterações\" [disabled]", wrong);
+
+            device.Execute("type myDataContractSpouseCpfEditText 390.533.447-05");
+            device.Execute("type myDataContractMotherNameEditText Helena Martins");
+            device.Execute("tap myDataContractSaveButton");
+            Until("Dados atualizados");
+            lock (Backend.Db.Gate)
+            {
+                Assert.Equal("Helena Martins", customer["contract"].S("maternalSurname"));
+                Assert.Equal("39053344705", customer["contract"].S("conjugeCpf"));
+                Assert.Equal("3", customer["contract"].S("optInDataSharing"));
+            }
+            Assert.Empty(Looper.MainLooper.Errors);
+        }
+
+        [Fact]
+        public void AWrongCurrentPasswordFailsAndTheNewOneLogsIn()
+        {
+            var account = device.Execute("tap myEvvanixFragment");
+            Assert.DoesNotContain("Apagar", account);
+            device.Execute("tap goto_notifications");
+            device.Execute("type txtChangePasswordCurrent Errada@2024");
+            device.Execute("type txtChangePasswordNew NovaSenha#2025");
+            Assert.Contains("error: Você deve inserir a mesma senha.", device.Execute("type txtChangePasswordConfirmNew NovaSenha#2024"));
+            device.Execute("type txtChangePasswordConfirmNew NovaSenha#2025");
+
+            device.Execute("tap btnChangePassword");
+            Assert.Contains("Os dados não estão corretos", Until("Os dados não estão corretos"));
+            device.Execute("tap btnCancelar");
+            device.Execute("type txtChangePasswordCurrent Bradelia@2024");
+            device.Execute("tap btnChangePassword");
+            Assert.Equal("myEvvanixFragment", device.Destination);
+
+            device.Execute("tap logoutLayout");
+            device.Execute("tap primaryActionTextButton");
+            device.Execute("tap ButtonLoginMailChangeId");
+            Login("ana.souza@example.com", "NovaSenha#2025");
             Assert.Equal("resumeFragment", device.Destination);
             Assert.Empty(Looper.MainLooper.Errors);
         }

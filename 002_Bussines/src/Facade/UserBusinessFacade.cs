@@ -300,6 +300,21 @@ namespace Bussines.Facade
         }
 
         /// <summary>
+        /// Nueva contraseña de la cuenta con sesión, con la contraseña actual.
+        /// </summary>
+        public async Task<ServiceResponse> ChangePassword(string username, string idCliente, string currentPassword, string newPassword)
+        {
+            if (ValidateCountryParams())
+                return MinimalParamsResponse();
+            ChangePasswordRequest request = new ChangePasswordRequest
+            {
+                Header = PrepareHeader(BusinessConstants.USER_CHANGE_PASSWORD),
+                Body = new ChangePasswordBody { Username = username, IdCliente = idCliente, PasswordVieja = currentPassword, PasswordNueva = newPassword }
+            };
+            return await UserServiceDelegate.Instance.ChangePassword(request);
+        }
+
+        /// <summary>
         /// Página web de recuperación de contraseña de la región.
         /// </summary>
         public static string GetUrlResetPasswordSFForBrazilRegions(string region) =>
@@ -643,6 +658,32 @@ namespace Bussines.Facade
                 Body = new GetContactBody { codigoEmpresa = BusinessConstants.CODE_COMPANY, installationNumber = supply, docNumber = idCliente }
             };
             return await UserServiceDelegate.Instance.GetContact(request);
+        }
+
+        /// <summary>
+        /// Actualiza los medios de contacto del cliente: teléfonos con su DDD y e-mail.
+        /// </summary>
+        public async Task<ServiceResponse> SetContact(string supply, string idCliente, string phone1, string phone2, string phone3, string phone4, string phone5, string email)
+        {
+            if (ValidateCountryParams())
+                return MinimalParamsResponse();
+            SetContactRequest request = new SetContactRequest
+            {
+                Header = PrepareHeader(BusinessConstants.USER_SET_CONTACT),
+                Body = new SetContactBody
+                {
+                    codigoEmpresa = BusinessConstants.CODE_COMPANY,
+                    installationNumber = supply,
+                    docNumber = idCliente,
+                    phone1 = phone1,
+                    phone2 = phone2,
+                    phone3 = phone3,
+                    phone4 = phone4,
+                    phone5 = phone5,
+                    email = email
+                }
+            };
+            return await UserServiceDelegate.Instance.SetContact(request);
         }
 
         /// <summary>
