@@ -458,7 +458,7 @@ namespace Bussines.Facade
         /// Cuerpo de la cuenta migrada: el documento, los consentimientos y la metadata del registro,
         /// con el token de migración.
         /// </summary>
-        /// <param name="phonePrefix">Prefijo elegido, ej: "Brasil (+55)"</param>
+        /// <param name="phonePrefix">Prefijo elegido, ej: "Brasil,(+55)"</param>
         public MigrationAccountBody CreateMigrationAccountBody(string country, string phonePrefix, string phone, string email, string firstName, string lastName)
         {
             NewAccountBodyUniqueId account = CreateNewAccountBodyUniqueId(firstName, lastName, email, null, country);
@@ -468,7 +468,7 @@ namespace Bussines.Facade
                 email = email,
                 firstName = firstName,
                 lastName = lastName,
-                phoneNumber = CrossFunctionsUniqueId.CleanupAllPrefix(phonePrefix) + phone,
+                phoneNumber = CrossFunctionsUniqueId.CleanupPrefix(phonePrefix) + phone,
                 countryCode = country,
                 attributes = account.attributes,
                 consents = account.consents,
