@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Linq;
 using Android.OS;
 using AndroidHost;
@@ -73,13 +72,12 @@ namespace BradeLia.Tests
         [Fact]
         public void UsernameRecoveryChangesThePhoneLogin()
         {
-            // What the document step (a screen the app does not have) leaves: the account's logins
-            // and key id, and the login to replace.
-            DataManager.usernames = new Dictionary<string, string> { ["EMAIL"] = "carlos.lima@example.com", ["PHONE"] = "+5521991234567", ["KEYID"] = "KID6D19B4E02A57" };
-            DataManager.resetUsername = new KeyValuePair<string, string>("PHONE", "+5521991234567");
             device.Execute("tap recoverusernameButton");
-            device.Execute("tap btnResendCode");
-            device.Execute("tap btnCancelar");
+            device.Execute("type documentSelector_documentNumber 39810546289");
+            Assert.Contains("#txtRecoverUserPhone \"(21) *****-4567\"", device.Execute("tap btnNext"));
+            device.Execute("check rbtnPhone");
+            device.Execute("tap btnRecoverUserFinish");
+            Assert.Equal("recoverNewUsernameFragment", device.Destination);
             device.Execute("type txtCheckInPhoneDDD 21");
             device.Execute("type txtNewUsername 912345678");
             device.Execute("type txtConfirmNewUsername 912345678");
@@ -97,6 +95,18 @@ namespace BradeLia.Tests
             Login("CarlosRio#2024");
             Assert.Equal("carlos.lima@example.com", DataManager.RealmInstance.All<AccountInfo>().Single().email);
             Assert.Empty(Looper.MainLooper.Errors);
+        }
+
+        [Fact]
+        public void UnknownDocumentGoesStraightToTheNewUsernameStep()
+        {
+            int codes = Backend.Db.Codes.Count;
+            device.Execute("tap recoverusernameButton");
+            device.Execute("type documentSelector_documentNumber 27610458317");
+            device.Execute("tap btnNext");
+
+            Assert.Equal("recoverNewUsernameFragment", device.Destination);
+            Assert.Equal(codes, Backend.Db.Codes.Count);
         }
 
         [Fact]
