@@ -12,7 +12,8 @@ namespace BradeLia.Tests
 {
     /// <summary>
     /// The person login on the Android stand-in against the backend: a session, a wrong password,
-    /// and an old-portal account.
+    /// the consent step, an old-portal account (migrated, or offered to the new account of its
+    /// e-mail) and an account with no CPF.
     /// </summary>
     public class LoginTests : IDisposable
     {
@@ -37,6 +38,7 @@ namespace BradeLia.Tests
             ValidationUtility.DeleteAccountInfo();
             ValidationUtility.DeleteListSupply();
             ValidationUtility.CleanupDataManager();
+            DataManager.EvvanixIDCompletionConsent = null;
         }
 
         private string Login(string user, string password)
@@ -70,16 +72,79 @@ namespace BradeLia.Tests
             Assert.Empty(Looper.MainLooper.Errors);
         }
 
+        private string Consents(string next)
+        {
+            device.Execute("check termsAndConditionCheck");
+            device.Execute("tap consentAcceptButton");
+            device.Execute("check privacyCheck");
+            device.Execute("tap consentAcceptButton");
+            return device.Execute("tap " + next);
+        }
+
+        [Fact]
+        public void ConsentStepLeadsHome()
+        {
+            Login("carlos.lima@example.com", "CarlosRio#2024");
+            Assert.Equal("completionConsentFragment", device.Destination);
+
+            Consents("btnCompletionConsentNext");
+            Assert.Equal("resumeFragment", device.Destination);
+            Assert.Equal("carlos.lima@example.com", DataManager.RealmInstance.All<UserSession>().Single().Username);
+            Assert.Empty(Looper.MainLooper.Errors);
+        }
+
         [Fact]
         public void OldPortalAccountTakesTheMigrationPath()
         {
             Login("marina.ribeiro@example.com", "Marina@2019");
-
-            Assert.False(string.IsNullOrEmpty(DataManager.MigrationToken));
+            Assert.Equal("completionFragment", device.Destination);
             Assert.Equal("71460325826", DataManager.UserDataMigration.personalId);
-            Assert.True(DataManager.IsMigratrionProcess);
-            Assert.Equal("completionFragment", device.NavController.Unreached.Single());
-            Assert.Empty(DataManager.RealmInstance.All<UserSession>());
+            try
+            {
+                device.Execute("type txtCheckInPhoneDDD 21");
+                device.Execute("type txtCheckInPhone 976543210");
+                Consents("btnCheckInFinish");
+                Assert.Equal("verifyCheckInFragment", device.Destination);
+
+                device.Execute("type txt_veriy_check_in_code " + Backend.Db.Codes[DataManager.VerificationID]["code"]);
+                Assert.Contains("#btn_lets_go", device.Execute("tap verify_check_in_finish_btn"));
+                device.Execute("tap btn_lets_go");
+                Assert.Equal("resumeFragment", device.Destination);
+                Assert.Equal("+5521976543210", DataManager.RealmInstance.All<AccountInfo>().Single().phoneNumber);
+                Assert.Empty(Looper.MainLooper.Errors);
+            }
+            finally
+            {
+                // The old-portal account stays to be migrated for the other tests.
+                lock (Backend.Db.Gate)
+                {
+                    Backend.Db.Users.Remove(Backend.Db.Users.FirstOrDefault(u => (string)u["email"] == "marina.ribeiro@example.com"));
+                    Backend.Db.LegacyUsers.Single(l => (string)l["username"] == "marina.ribeiro@example.com").AsObject().Remove("migrated");
+                }
+            }
+        }
+
+        [Fact]
+        public void OldPortalLoginWhoseEmailHasANewAccountTakesTheReverseMerge()
+        {
+            Assert.Contains("lucas.ferreira@example.com", Login("lucas.ferreira@example.com", "Lucas@2017"));
+            Assert.Equal("inverseSocialProductMergeFragment", device.Destination);
+
+            device.Execute("tap btnReverseMerge");
+            Login("lucas.ferreira@example.com", "Lucas@2025");
+            Assert.Equal("socialProductMergeFragment", device.Destination);
+            Assert.Equal("lucas.ferreira@example.com", DataManager.MergeAccounts.Single().username);
+            Assert.Empty(Looper.MainLooper.Errors);
+        }
+
+        [Fact]
+        public void AccountWithNoCpfCompletesItOnTheAccessForm()
+        {
+            var screen = Login("bruno.teixeira@example.com", "Bruno@2024");
+
+            Assert.Equal("publicAccessFormFragment", device.Destination);
+            Assert.Contains("#supplySearchButton", screen);
+            Assert.Equal("EVX6E03B9A1C758", DataManager.EvvanixIDCompletionConsent);
         }
     }
 }

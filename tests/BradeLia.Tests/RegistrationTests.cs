@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using Android.Content.Res;
 using Android.OS;
 using AndroidHost;
 using Common.functions;
@@ -11,8 +10,9 @@ using Xunit;
 namespace BradeLia.Tests
 {
     /// <summary>
-    /// Registration on the Android stand-in against the backend: the form, the code and the finish
-    /// screen, or the options of a document already registered.
+    /// Registration on the Android stand-in against the backend, from the login's "Cadastre-se": the
+    /// access form, the customer's contact code, the form, the code and the finish screen, or the
+    /// options of a document already registered.
     /// </summary>
     public class RegistrationTests : IDisposable
     {
@@ -36,18 +36,20 @@ namespace BradeLia.Tests
         }
 
         /// <summary>
-        /// Opens the form as the installation search does once it found the customer by the
-        /// document (a screen of the public zone), types the mobile and the password, accepts the
-        /// consents and continues.
+        /// From the login's "Cadastre-se": the CPF on the access form, the code sent to the
+        /// customer's e-mail, then the form with the mobile and the password, the consents accepted.
         /// </summary>
         private string Register(string document, string phone, string password)
         {
-            var args = new Bundle();
-            args.PutString("ORIGIN", "REGISTER");
-            args.PutString("VALUE", document);
-            args.PutString("ITEM", "{\"keyValue\":\"Email\"}");
-            Looper.MainLooper.Post(() => device.NavController.Navigate(ResourceTable.IdOf("Id", "userRegistryFragment"), args));
-            device.Execute("screen");
+            device.Execute("tap loginPersonButton");
+            device.Execute("tap ButtonRegisterId");
+            device.Execute("type documentSelector_documentNumber " + document);
+            device.Execute("tap publicAccessFormNextButton");
+            device.Execute("item searchInstallationUserDataRecyclerView 0");
+            device.Execute("tap searchInstallationUserSendButton");
+            device.Execute("type searchInstallationSecurityCodeEditText " + Backend.Db.Codes["cliente:" + document]["code"]);
+            device.Execute("tap searchInstallationSecurityCodeSendButton");
+            Assert.Equal("userRegistryFragment", device.Destination);
             device.Execute("type txtCheckInPhone " + phone);
             device.Execute("type txtCheckInPassword " + password);
             device.Execute("type txtCheckInReenterPassword " + password);
@@ -85,10 +87,13 @@ namespace BradeLia.Tests
         [Fact]
         public void AlreadyRegisteredDocumentOffersTheOptions()
         {
-            var screen = Register("52998224725", "987654321", "Outra@2026");
+            device.Execute("tap loginPersonButton");
+            device.Execute("tap ButtonRegisterId");
+            device.Execute("type documentSelector_documentNumber 52998224725");
+            var screen = device.Execute("tap publicAccessFormNextButton");
 
             Assert.Equal("optionAlreadyRegisterFragment", device.Destination);
-            Assert.Contains("#rbHaveAnUSERPasswordChage", screen);
+            Assert.Contains("\"Já existe um cadastro com estes dados.\"", screen);
             device.Execute("check rbHaveAnUSER");
             device.Execute("tap buttonConfirm");
             Assert.Equal("loginUserFragment", device.Destination);
