@@ -50,15 +50,15 @@ namespace BradeLia.Tests
         }
 
         [Fact]
-        public void FindMyInstallationSendsAndChecksACode()
+        public void FindMyInstallationChecksACodeThenListsTheDocumentsInstallationsForTheReport()
         {
             device.Execute("tap ReportNoLightBottomMenuLayout");
-            device.Execute("type documentSelector_documentNumber 24358190642");
+            device.Execute("type documentSelector_documentNumber 52998224725");
             device.Execute("tap supplySearchButton");
-            device.Execute("type searchInstallationUserNameEditText Rafael");
+            device.Execute("type searchInstallationUserNameEditText Ana");
             var screen = device.Execute("tap searchInstallationUserNextButton");
             Assert.Equal("reg_step2", device.Destination);
-            Assert.Contains("#contactTextView \"raxxx@example.com\"", screen);
+            Assert.Contains("#contactTextView \"anxxx@example.com\"", screen);
 
             screen = device.Execute("item searchInstallationUserDataRecyclerView 0");
             Assert.Contains("#searchInstallationUserDataRadioButton [checked]", screen);
@@ -67,15 +67,79 @@ namespace BradeLia.Tests
 
             string code;
             lock (Backend.Db.Gate)
-                code = Backend.Db.Codes["cliente:24358190642"]["code"].ToString();
+                code = Backend.Db.Codes["cliente:52998224725"]["code"].ToString();
             device.Execute("type searchInstallationSecurityCodeEditText " + (code == "000000" ? "111111" : "000000"));
             screen = device.Execute("tap searchInstallationSecurityCodeSendButton");
             Assert.Equal("reg_step3", device.Destination);
             Assert.Contains("Código de segurança inválido.", screen);
 
             device.Execute("type searchInstallationSecurityCodeEditText " + code);
-            device.Execute("tap searchInstallationSecurityCodeSendButton");
-            Assert.Equal("publicAccessFormFragment", device.Destination);
+            screen = device.Execute("tap searchInstallationSecurityCodeSendButton");
+            Assert.Equal("suppliesFragment", device.Destination);
+            Assert.Contains("\"Instalação 41099812\"", screen);
+
+            screen = device.Execute("item supplies_rv 0");
+            Assert.Equal("reportNoLightMap", device.Destination);
+            Assert.Contains("\"Instalação 41087345\"", screen);
+            device.Execute("back");
+            Assert.Equal("publicHomeFragment", device.Destination);
+            Assert.Empty(Looper.MainLooper.Errors);
+        }
+
+        [Fact]
+        public void PublicPayBillListsTheSupplysOpenBillsAndGoesOnToThePaymentMethods()
+        {
+            device.Execute("tap paymentBottomMenuLayout");
+            device.Execute("type documentSelector_documentNumber 52998224725");
+            device.Execute("type supplyNumberEditText 41087345");
+            var screen = device.Execute("tap publicAccessFormNextButton");
+            Assert.Equal("itemPayment_fragment", device.Destination);
+            Assert.Contains("#fragment_payment_list_total_pendind_amount_label \"R$425,96\"", screen);
+
+            device.Execute("item fragment_payment_list_recycler_view 0 selectInvoiceItemCheckbox");
+            screen = device.Execute("tap fragment_payment_list_calculator_buttom");
+            Assert.Equal("paymentMethodFragment", device.Destination);
+            Assert.Contains("#fragmentpaymentmethod_total_amount \"R$216,20\"", screen);
+            Assert.Empty(Looper.MainLooper.Errors);
+        }
+
+        private string OutageNotice(string document, string supply)
+        {
+            device.Execute("tap ReportNoLightBottomMenuLayout");
+            if (document.Length > 11)
+                device.Execute("select documentSelector_documentType 0");
+            device.Execute("type documentSelector_documentNumber " + document);
+            device.Execute("type supplyNumberEditText " + supply);
+            return device.Execute("tap publicAccessFormNextButton");
+        }
+
+        [Fact]
+        public void OutageNoticeOfAScheduledShutdownGoesHomeAndACompanysSuspendedSupplyToTheCompanyLogin()
+        {
+            Assert.Contains("\"Desligamento programado\"", OutageNotice("39810546289", "52047736"));
+            device.Execute("tap finishProcess_primaryButton");
+            Assert.Equal("publicHomeFragment", device.Destination);
+
+            Assert.Contains("#finishProcess_primaryButton \"Entrar e pagar\"", OutageNotice("27481635000104", "41120456"));
+            device.Execute("tap finishProcess_primaryButton");
+            Assert.Equal("LoginCompanyFragment", device.Destination);
+            Assert.Empty(Looper.MainLooper.Errors);
+        }
+
+        [Fact]
+        public void OutageNoticeOfASuspendedSupplyLeadsToTheLoginAndToItsOpenBills()
+        {
+            OutageNotice("52998224725", "41099812");
+            device.Execute("tap finishProcess_primaryButton");
+            Assert.Equal("loginUserFragment", device.Destination);
+
+            device.Execute("back");
+            device.Execute("tap finishProcess_secondaryButton");
+            device.Execute("type documentSelector_documentNumber 52998224725");
+            device.Execute("type supplyNumberEditText 41099812");
+            var screen = device.Execute("tap publicAccessFormNextButton");
+            Assert.Equal("itemPayment_fragment", device.Destination);
+            Assert.Contains("#fragment_payment_list_total_pendind_amount_label \"R$409,48\"", screen);
             Assert.Empty(Looper.MainLooper.Errors);
         }
 
@@ -116,6 +180,8 @@ namespace BradeLia.Tests
             device.Execute("select autoCompleteBairro 0");
             screen = device.Execute("select autoCompleteEndereco 0");
             Assert.Contains("#textPontoNome \"Lotérica Sorte Grande Rua São Clemente, 98 Botafogo Lotérica\"", screen);
+            device.Execute("tap exitButton");
+            Assert.Equal("publicHomeFragment", device.Destination);
             Assert.Empty(Looper.MainLooper.Errors);
         }
     }

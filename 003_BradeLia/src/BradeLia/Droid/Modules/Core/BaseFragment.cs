@@ -342,7 +342,7 @@ namespace BradeLia.Droid.Modules.Core
             var destination = destinyRelativeSslException > -1 ? destinyRelativeSslException : Resource.Id.exceptionCertificateFragment;
             Navigate(destination)
                         .SetAnimation(NavigationAnims.AnimType.TO_LOAD_PAGE)
-                        .SetPopUpTo(Resource.Id.splashScreenFragment, true)
+                        .SetPopUpTo(Resource.Id.splashFragment, true)
                         .Execute();
         }
 

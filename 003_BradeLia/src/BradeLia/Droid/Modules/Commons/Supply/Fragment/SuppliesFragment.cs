@@ -107,9 +107,8 @@ namespace BradeLia.Droid.Modules.Commons.Supply.Fragment
             // Only these five origins count as public. Any other origin, including null, is
             // treated as private and fetches by username.
             isPublic = origin == "PUBLIC_PAYMENT" || origin == "PUBLIC_REPORT_NO_LIGHT" || origin == "SEARCH_SUPPLY" || origin == "COMPLETION" || origin == "COMPLETIONCONSENTS";
-            // Reads the first stored UserSession even in public flows. FirstOrDefault returns null
-            // when Realm holds no session, so the dereference needs at least one session to exist.
-            username = DataManager.RealmInstance.All<UserSession>().FirstOrDefault().Username;
+            // Reads the first stored UserSession even in public flows, where there is none.
+            username = DataManager.RealmInstance.All<UserSession>().FirstOrDefault()?.Username;
             // The presenter gets autoSelect, which is false for "MY_EVVANIX" and "SELECT_SUPPLY"
             // and true otherwise, including a null origin. Those two origins are the ones whose
             // purpose is to let the user choose a supply.
@@ -289,14 +288,14 @@ namespace BradeLia.Droid.Modules.Commons.Supply.Fragment
                 bundle.PutString("CLIENT_ID", clientID);
                 if (isOneSupply)
                 {
-                    navigate.SetPopUpTo(Resource.Id.publicSlotFragment, false);
+                    navigate.SetPopUpTo(Resource.Id.publicHomeFragment, false);
                 }
             }
             else
             {
                 if (isOneSupply)
                 {
-                    navigate.SetPopUpTo(Resource.Id.paymentHistoryFragment, false);
+                    navigate.SetPopUpTo(Resource.Id.paymentMenuFragment, false);
                 }
             }
             navigate.Execute();
@@ -311,11 +310,11 @@ namespace BradeLia.Droid.Modules.Commons.Supply.Fragment
             var navigate = Navigate(Resource.Id.action_suppliesFragment_to_reportNoLightFragment).SetExtra(bundle).SetAnimation(NavigationAnims.AnimType.DEFAULT);
 
             // The back stack target depends on where the flow began. Public flows return to the
-            // public slot. A single auto-selected supply returns to the resume screen or to home,
-            // depending on the "RESUME" argument. A supply picked from the list returns to this
+            // public home. A single auto-selected supply returns to the resume screen or to the
+            // emergency menu, depending on the "RESUME" argument. A supply picked from the list returns to this
             // list.
             if (isPublic) {
-                navigate.SetPopUpTo(Resource.Id.publicSlotFragment,false);
+                navigate.SetPopUpTo(Resource.Id.publicHomeFragment,false);
             }
             else if (isOneSupply) {
                 if (!originResume.IsNullOrEmpty())
@@ -324,7 +323,7 @@ namespace BradeLia.Droid.Modules.Commons.Supply.Fragment
                 }
                 else
                 {
-                    navigate.SetPopUpTo(Resource.Id.homeFragment, false);
+                    navigate.SetPopUpTo(Resource.Id.emergencyMenuFragment, false);
                 }
             }
             else {
@@ -337,7 +336,7 @@ namespace BradeLia.Droid.Modules.Commons.Supply.Fragment
             var navigate = Navigate(Resource.Id.action_suppliesFragment_to_deadlineLackLightQueryFragment).SetAnimation(NavigationAnims.AnimType.DEFAULT);
             if (isOneSupply)
             {
-                navigate.SetPopUpTo(Resource.Id.homeFragment, false);
+                navigate.SetPopUpTo(Resource.Id.emergencyMenuFragment, false);
             }
             navigate.Execute();
         }
@@ -362,7 +361,7 @@ namespace BradeLia.Droid.Modules.Commons.Supply.Fragment
             
             if (isOneSupply)
             {
-                navigate.SetPopUpTo(Resource.Id.homeFragment, false);
+                navigate.SetPopUpTo(Resource.Id.emergencyMenuFragment, false);
             }
 
             navigate.Execute();
@@ -373,7 +372,7 @@ namespace BradeLia.Droid.Modules.Commons.Supply.Fragment
                 .SetAnimation(NavigationAnims.AnimType.DEFAULT);
 
             if (isOneSupply) {
-                navigate.SetPopUpTo(Resource.Id.workHistoryFragmentSearch, false);
+                navigate.SetPopUpTo(Resource.Id.myEvvanixFragment, false);
             }
 
             navigate.Execute();
@@ -387,7 +386,7 @@ namespace BradeLia.Droid.Modules.Commons.Supply.Fragment
 
             if (isOneSupply)
             {
-                navigate.SetPopUpTo(Resource.Id.paymentHistoryFragment, false);
+                navigate.SetPopUpTo(Resource.Id.paymentMenuFragment, false);
             }
 
             navigate.Execute();

@@ -336,8 +336,8 @@ namespace BradeLia.Droid.Modules.PublicZone.ReportNoLight.Fragment
         private void NavigateToReportNoLight()
         {
             viewStateComponent.ShowSuccessState();
-            // The field bundle is shared; each of these navigations overwrites ORIGIN with the
-            // private value before sending it.
+            // The field bundle is shared; each of these navigations overwrites ORIGIN before
+            // sending it.
             bundle.PutString("ORIGIN", "PRIVATE_REPORT_NO_LIGHT");
             Navigate(Resource.Id.chooseReportnoLight)
                 .SetAnimation(AnimType.DEFAULT)
@@ -405,7 +405,7 @@ namespace BradeLia.Droid.Modules.PublicZone.ReportNoLight.Fragment
 
         private void NavigateToPublicPayment()
         {
-            bundle.PutString("ORIGIN", "PRIVATE_REPORT_NO_LIGHT");
+            bundle.PutString("ORIGIN", "PUBLIC_PAYMENT");
             Navigate(Resource.Id.PublicPaymentActivity)
                 .SetAnimation(AnimType.TO_LOAD_PREVIOUS)
                 .SetExtra(bundle)

@@ -192,9 +192,9 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.LoginCompany.Fragment
 
         public void NavigateToValidate()
         {
-            // LoginFragment is popped inclusively, so pressing back on the validation screen does
+            // The company login is popped inclusively, so pressing back on the validation screen does
             // not return to the login screens.
-            Navigate(Resource.Id.ValidateFragment).SetAnimation(NavigationAnims.AnimType.TO_LOAD_PAGE).SetPopUpTo(Resource.Id.LoginFragment, true).Execute();
+            Navigate(Resource.Id.ValidateFragment).SetAnimation(NavigationAnims.AnimType.TO_LOAD_PAGE).SetPopUpTo(Resource.Id.LoginCompanyFragment, true).Execute();
         }
 
         public string GetInputEmail()

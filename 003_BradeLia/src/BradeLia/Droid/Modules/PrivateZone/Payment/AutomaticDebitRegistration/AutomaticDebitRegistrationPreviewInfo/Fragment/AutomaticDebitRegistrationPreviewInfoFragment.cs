@@ -162,8 +162,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.Payment.AutomaticDebitRegistration.
         }
 
         /// <summary>
-        /// Pops back to and including privateZoneFragment, so Back from the registration form skips
-        /// this screen.
+        /// Pops back to and including this screen, so Back from the registration form skips it.
         /// </summary>
         void NavigateToAutomaticDebitRegistration()
         {
@@ -172,7 +171,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.Payment.AutomaticDebitRegistration.
             Navigate(Resource.Id.action_automaticDebitRegistrationPreviewInfoFragment_to_automaticDebitRegistrationNewFragment)
                 .SetAnimation(AnimType.FROM_LOAD_PAGE)
                 .SetExtra(bundle)
-                .SetPopUpTo(Resource.Id.privateZoneFragment, true)
+                .SetPopUpTo(Resource.Id.automaticDebitRegistrationPreviewInfoFragment, true)
                 .Execute();
         }
     }
