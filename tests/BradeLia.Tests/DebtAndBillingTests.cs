@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Text.Json.Nodes;
-using Android.Content.Res;
 using Android.OS;
 using AndroidHost;
 using Common.functions;
@@ -108,20 +107,24 @@ namespace BradeLia.Tests
             Assert.Empty(Looper.MainLooper.Errors);
         }
 
-        /// <summary>
-        /// The supplies list is opened as the payments menu opens it for automatic debit.
-        /// </summary>
+        /// <summary>Automatic debit from the payment menu: its info screen, then the form's first step.</summary>
+        private string AutomaticDebitFirstStep(int supply)
+        {
+            device.Execute("tap paymentMenuFragment");
+            device.Execute("tap fragmentpayment_relativelayout_automatic_debit");
+            device.Execute("item supplies_rv " + supply);
+            return device.Execute("tap automaticDebitRegistrationInfoAppCompatButton");
+        }
+
         [Fact]
         public void AutomaticDebitWithABankAgencyAndAccountCreatesACase()
         {
-            var args = new Bundle();
-            args.PutString("ORIGIN", "PRIVATE_AUTOMATIC_DEBIT_REGISTRATION");
-            Looper.MainLooper.Post(() => device.NavController.Navigate(ResourceTable.IdOf("Id", "suppliesFragment"), args));
-            device.Execute("screen");
-            device.Execute("item supplies_rv 1");
-            device.Execute("tap automaticDebitRegistrationInfoAppCompatButton");
+            AutomaticDebitFirstStep(1);
+            device.Execute("type automaticDebitRegistrationEmailEditText ana.souza@example");
+            var screen = device.Execute("check automaticDebitRegistrationIsAccountHolderYesRadioButton");
+            Assert.Contains("[hint: E-mail, error: E-mail inválido]", screen);
+            device.Execute("type automaticDebitRegistrationEmailEditText ana.souza@example.com");
             device.Execute("type automaticDebitRegistrationCellPhoneEditText 21987654321");
-            device.Execute("check automaticDebitRegistrationIsAccountHolderYesRadioButton");
             device.Execute("tap automaticDebitRegistrationNextCompatButton");
             device.Execute("item automaticDebitRegistrationBanksRecyclerView 2 imageViewBank");
             device.Execute("type automaticDebitRegistrationAgencyEditText 1520");
@@ -129,7 +132,7 @@ namespace BradeLia.Tests
             device.Execute("type automaticDebitRegistrationCheckingAccountDigitEditText 1");
             device.Execute("check automaticDebtRegistrationRegisterAccountByEmailNoRadioButton");
             device.Execute("tap automaticDebitRegistrationSubmitCompatButton");
-            var screen = ScreenWith("Protocolo:");
+            screen = ScreenWith("Protocolo:");
 
             var request = Supply("41099812")["automaticDebit"]["InformacionCargaAutomatica"];
             Assert.Equal("237", request["Banco"].ToString());
@@ -140,6 +143,23 @@ namespace BradeLia.Tests
                 item = Backend.Db.Cases.Last(c => c["NumeroSuministro"].ToString() == "41099812").DeepClone();
             Assert.Equal("Débito automático", item["SubCausaBR"].ToString());
             Assert.Contains("\"Protocolo: " + item["NumeroCaso"] + "\"", screen);
+            Assert.Empty(Looper.MainLooper.Errors);
+        }
+
+        [Fact]
+        public void AutomaticDebitOfASupplyThatAlreadyPaysByDebitSaysSo()
+        {
+            AutomaticDebitFirstStep(0);
+            device.Execute("check automaticDebitRegistrationIsAccountHolderYesRadioButton");
+            device.Execute("tap automaticDebitRegistrationNextCompatButton");
+            device.Execute("item automaticDebitRegistrationBanksRecyclerView 0 imageViewBank");
+            device.Execute("type automaticDebitRegistrationAgencyEditText 0457");
+            device.Execute("type automaticDebitRegistrationCheckingAccountEditText 12345");
+            device.Execute("type automaticDebitRegistrationCheckingAccountDigitEditText 6");
+            device.Execute("tap automaticDebitRegistrationSubmitCompatButton");
+
+            Assert.Contains("\"Débito automático já cadastrado\"", ScreenWith("já cadastrado"));
+            Assert.Null(Supply("41087345")["automaticDebit"]);
             Assert.Empty(Looper.MainLooper.Errors);
         }
 

@@ -12,7 +12,8 @@ namespace BradeLia.Tests
 {
     /// <summary>
     /// The private zone's emergencies and services on the Android stand-in against the backend: the
-    /// outage report, reconnection, meter reading and the fraud report, from the bottom navigation.
+    /// outage report, reconnection, meter reading and the fraud report, from the bottom navigation
+    /// (meter reading has no entry).
     /// Paulo's supply 52058830 and Ana's supply cut for debt (41099812) are theirs alone.
     /// </summary>
     public class EmergencyServicesTests : IDisposable
@@ -102,11 +103,13 @@ namespace BradeLia.Tests
             Assert.Empty(Looper.MainLooper.Errors);
         }
 
+        /// <summary>Meter reading is opened as its missing entry (ResumeFragment.NavigateToMeterReading) would.</summary>
         [Fact]
         public void MeterReadingIsSentAndAcceptedAndARejectedValueShowsItsMessage()
         {
             Login("paulo.mendes@example.com", "Paulo@2024");
-            device.Execute("tap itemMeterReadingFragment");
+            Looper.MainLooper.Post(() => device.NavController.Navigate(Android.Content.Res.ResourceTable.IdOf("Id", "itemMeterReadingFragment")));
+            device.Execute("screen");
             var screen = device.Execute("type meterReadingReport1EditText 01234567");
             Assert.Contains("error: " + Platform.AppContext.GetString((int)StatusInputs.START_WITH_0) + "]", screen);
             Assert.Contains("#meterReadingNextButton \"Enviar leitura\" [disabled]", screen);

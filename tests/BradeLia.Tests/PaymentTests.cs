@@ -19,8 +19,8 @@ namespace BradeLia.Tests
 {
     /// <summary>
     /// Paying the principal supply's (41087345) open bills from the private home on the Android
-    /// stand-in: by PIX and by bar code; and the private payment locations. The protocols the
-    /// payment screens register are removed afterwards.
+    /// stand-in: by PIX and by bar code; the payment menu; and the private payment locations. The
+    /// protocols the payment screens register are removed afterwards.
     /// </summary>
     public class PaymentTests : IDisposable
     {
@@ -107,13 +107,29 @@ namespace BradeLia.Tests
         }
 
         [Fact]
+        public void PaymentMenuListsTheOpenBillsOfAChosenSupplyAndStartsTheInstallments()
+        {
+            device.Execute("tap paymentMenuFragment");
+            device.Execute("tap fragmentpayment_relativelayout_payment_menu");
+            var screen = device.Execute("item supplies_rv 1");
+            Assert.Equal("itemPayment_fragment", device.Destination);
+            foreach (var bill in Db.OpenInvoices(Db.Supply("41099812").supply))
+                Assert.Contains("#amountTextView \"R$" + Text.Amount(bill.S("Cantidad")).ToString("#,##0.00", new CultureInfo("pt-BR")) + "\"", screen);
+
+            device.Execute("back");
+            device.Execute("back");
+            device.Execute("tap fragmentpayment_relativelayout_debt_division_menu");
+            screen = device.Execute("item supplies_rv 0");
+            Assert.Equal("stepOneSelectDebtsFragment", device.Destination);
+            Assert.Contains("#stepOneDebtDivisionCounts \"" + open.Count + " faturas em aberto\"", screen);
+            Assert.Empty(Looper.MainLooper.Errors);
+        }
+
+        [Fact]
         public void PrivatePaymentLocationsListTheBackendsPoints()
         {
-            // Entered as the more-services menu enters it: payment locations (ORIGIN PAGAMENTO).
-            var args = new Bundle();
-            args.PutString("ORIGIN", "PAGAMENTO");
-            Looper.MainLooper.Post(() => device.NavController.Navigate(ResourceTable.IdOf("Id", "serviceLocationFragment"), args));
-            var screen = device.Execute("screen");
+            device.Execute("tap moreServicesFragment");
+            var screen = device.Execute("tap paymentLocationsLayout");
             var points = Db.Seed["servicePoints"]["locais-de-pagamento"].AsArray().OfType<JsonObject>().ToList();
             var cities = points.Select(p => p.S("municipio")).Distinct().OrderBy(c => c).ToList();
 
@@ -124,6 +140,8 @@ namespace BradeLia.Tests
             screen = device.Execute("select payment_autocomplete_endereco 0");
 
             Assert.Contains("#payment_item_nome_ponto \"" + point.S("nome") + " " + point.S("endereco") + " " + point.S("bairro") + " " + point.S("tipo") + "\"", screen);
+            device.Execute("tap payment_exit_card_button");
+            Assert.Equal("myEvvanixFragment", device.Destination);
             Assert.Empty(Looper.MainLooper.Errors);
         }
     }
