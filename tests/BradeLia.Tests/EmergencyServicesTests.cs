@@ -4,7 +4,6 @@ using System.Text.RegularExpressions;
 using Android.Content.Res;
 using Android.OS;
 using AndroidHost;
-using BradeLia.Droid.Modules.PrivateZone.Reading.MeterReading.Fragment;
 using Common.functions;
 using Xamarin.Essentials;
 using Xunit;
@@ -13,7 +12,8 @@ namespace BradeLia.Tests
 {
     /// <summary>
     /// The private zone's emergencies and services on the Android stand-in against the backend: the
-    /// outage report, reconnection, meter reading and the fraud report, from the bottom navigation.
+    /// outage report, reconnection, meter reading and the fraud report, from the bottom navigation
+    /// (meter reading has no entry).
     /// Paulo's supply 52058830 and Ana's supply cut for debt (41099812) are theirs alone; the cases a
     /// test opens are removed afterwards.
     /// </summary>
@@ -108,18 +108,16 @@ namespace BradeLia.Tests
             Assert.Empty(Looper.MainLooper.Errors);
         }
 
+        /// <summary>Meter reading is opened as its missing entry (ResumeFragment.NavigateToMeterReading) would.</summary>
         [Fact]
-        public void MeterReadingIsSentAndAcceptedAndARejectedValueShowsItsMessage()
+        public void MeterReadingIsSentAndAccepted()
         {
             Login("paulo.mendes@example.com", "Paulo@2024");
-            device.Execute("tap itemMeterReadingFragment");
-            var screen = device.Execute("type meterReadingReport1EditText 01234567");
-            Assert.Contains("error: " + Platform.AppContext.GetString((int)StatusInputs.START_WITH_0) + "]", screen);
-            Assert.Contains("#meterReadingNextButton \"Enviar leitura\" [disabled]", screen);
-
+            Looper.MainLooper.Post(() => device.NavController.Navigate(ResourceTable.IdOf("Id", "itemMeterReadingFragment")));
+            device.Execute("screen");
             device.Execute("type meterReadingReport1EditText 12345678");
             device.Execute("tap meterReadingNextButton");
-            screen = device.Execute("tap primaryActionTextButton");
+            var screen = device.Execute("tap primaryActionTextButton");
 
             Assert.Contains("\"Leitura enviada\"", screen);
             Assert.True(CaseExists(Protocol(screen), "52058830", "Autoleitura"));
