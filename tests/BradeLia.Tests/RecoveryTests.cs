@@ -34,6 +34,7 @@ namespace BradeLia.Tests
             device.Dispose();
             ValidationUtility.DeleteUserSession();
             ValidationUtility.DeleteAccountInfo();
+            ValidationUtility.DeleteListSupply();
         }
 
         /// <summary>The code of the app's last request, as the backend "sent" it.</summary>
