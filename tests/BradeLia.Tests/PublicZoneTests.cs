@@ -140,6 +140,12 @@ namespace BradeLia.Tests
             var screen = device.Execute("tap publicAccessFormNextButton");
             Assert.Equal("itemPayment_fragment", device.Destination);
             Assert.Contains("#fragment_payment_list_total_pendind_amount_label \"R$409,48\"", screen);
+
+            // Back on the notice leaves for the public home, not the private one.
+            device.Execute("back");
+            device.Execute("back");
+            device.Execute("back");
+            Assert.Equal("publicHomeFragment", device.Destination);
             Assert.Empty(Looper.MainLooper.Errors);
         }
 

@@ -183,7 +183,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.MyEvvanix.Fragment
 
             Navigate(Resource.Id.publicFragment)
                 .SetAnimation(AnimType.TO_LOAD_PAGE)
-                .SetPopUpTo(Resource.Id.publicHome, true)
+                .SetPopUpTo(Resource.Id.publicHomeFragment, true)
                 .SetExtra(bundle)
                 .Execute();
         }
@@ -195,7 +195,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.MyEvvanix.Fragment
         {
             Navigate(Resource.Id.publicFragment)
                 .SetAnimation(AnimType.TO_LOAD_PAGE)
-                .SetPopUpTo(Resource.Id.publicHome, true)
+                .SetPopUpTo(Resource.Id.publicHomeFragment, true)
                 .Execute();
         }
 
