@@ -152,10 +152,7 @@ namespace BradeLia.Tests
         [Fact]
         public void PublicOutageReportCreatesACaseWithProtocolNumber()
         {
-            device.Execute("tap ReportNoLightBottomMenuLayout");
-            device.Execute("type documentSelector_documentNumber 52998224725");
-            device.Execute("type supplyNumberEditText 41087345");
-            device.Execute("tap publicAccessFormNextButton");
+            OutageNotice("52998224725", "41087345");
             device.Execute("tap ok_button");
             device.Execute("type reportNoLightNameEditText Ana");
             device.Execute("type reportNoLightLastNameEditText Souza");

@@ -46,7 +46,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.UserManagement.ChangePassword
         {
             var newPassword = txtNewPassword.Text;
             var itEquals = txtConfirmNewPassword.Text.Equals(newPassword);
-            tilConfirmNewPassword.Error = itEquals || txtConfirmNewPassword.Text.Length == 0 ? null : "Você deve inserir a mesma senha.";
+            tilConfirmNewPassword.Error = itEquals || txtConfirmNewPassword.Text.Length == 0 ? null : CommonsConstantsBR_RIO.MESSAGE_RECOVERPASS_INVALIDREENTERPASS;
             btnChangePassword.Enabled = txtCurrentPassword.Text.Length > 0 && itEquals && newPassword.Trim().Length >= 8
                 && TransverseUtilitiesAndroid.ValidUpperCase(newPassword) && TransverseUtilitiesAndroid.ValidLowerCase(newPassword)
                 && TransverseUtilitiesAndroid.ValidNumberPass(newPassword) && TransverseUtilitiesAndroid.ValidSpecialChar(newPassword);
