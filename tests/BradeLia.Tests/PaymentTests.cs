@@ -109,7 +109,7 @@ namespace BradeLia.Tests
         [Fact]
         public void PaymentMenuListsTheOpenBillsOfAChosenSupplyAndStartsTheInstallments()
         {
-            device.Execute("tap paymentMenuFragment");
+            Assert.DoesNotContain("#exitButton", device.Execute("tap paymentMenuFragment"));
             device.Execute("tap fragmentpayment_relativelayout_payment_menu");
             var screen = device.Execute("item supplies_rv 1");
             Assert.Equal("itemPayment_fragment", device.Destination);

@@ -34,7 +34,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.Payment.Fragment
 
         public override int ProvideLayoutId()
         {
-            return Resource.Layout.fragment_payment;
+            return Resource.Layout.fragment_payment_menu;
         }
 
         public override void FindViews(View view)
