@@ -231,8 +231,6 @@ namespace BradeLia.Tests
             }
 
             device.Execute("back");
-            device.Execute("back");
-            device.Execute("tap goto_user_management_linear_layout");
             var reopened = device.Execute("tap my_evvanix_my_data_contact");
             Assert.Contains("#contactMyDataPhoneTwoEditText \"(21) 998765432\"", reopened);
             Assert.Contains("#contactMyDataEmailEditText \"ana.paula@example.com\"", reopened);

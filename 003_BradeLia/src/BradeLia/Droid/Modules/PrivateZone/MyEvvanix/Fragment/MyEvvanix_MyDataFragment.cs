@@ -327,6 +327,8 @@ namespace BradeLia.Droid.Modules.PrivateZone.MyEvvanix.Fragment
             }
 
             loadingDialog.ShowDialog();
+            // The sections may have changed the contract and contact data since the last load.
+            presenter.ForgetEditable();
             // If LoadServices throws, HideDialog is never reached and the loading dialog stays on
             // screen.
             await presenter.LoadServices();

@@ -19,7 +19,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.MyEvvanix.Presenter
 {
     /// <summary>
     /// Presenter for the customer data screen; keeps each group of loaded data so repeat calls to
-    /// LoadServices skip the services already answered.
+    /// LoadServices skip the services already answered, except the groups ForgetEditable drops.
     /// </summary>
     public class MyEvvanix_MyDataPresenter : Core.BasePresenter
     {
@@ -79,6 +79,16 @@ namespace BradeLia.Droid.Modules.PrivateZone.MyEvvanix.Presenter
 
             return serviceResponse;
 
+        }
+
+        /// <summary>
+        /// Drops the contract and contact groups, which my data's sections change, so that the next
+        /// LoadServices reads them again.
+        /// </summary>
+        internal void ForgetEditable()
+        {
+            ContractDTO = null;
+            ContactDTO = null;
         }
 
         /// <summary>
