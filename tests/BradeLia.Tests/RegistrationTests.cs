@@ -37,7 +37,8 @@ namespace BradeLia.Tests
 
         /// <summary>
         /// From the login's "Cadastre-se": the CPF on the access form, the code sent to the
-        /// customer's e-mail, then the form with the mobile and the password, the consents accepted.
+        /// customer's e-mail, then the form with the customer's mobile filled in, the password, the
+        /// consents accepted.
         /// </summary>
         private string Register(string document, string phone, string password)
         {
@@ -48,9 +49,9 @@ namespace BradeLia.Tests
             device.Execute("item searchInstallationUserDataRecyclerView 0");
             device.Execute("tap searchInstallationUserSendButton");
             device.Execute("type searchInstallationSecurityCodeEditText " + Backend.Db.Codes["cliente:" + document]["code"]);
-            device.Execute("tap searchInstallationSecurityCodeSendButton");
+            var form = device.Execute("tap searchInstallationSecurityCodeSendButton");
             Assert.Equal("userRegistryFragment", device.Destination);
-            device.Execute("type txtCheckInPhone " + phone);
+            Assert.Contains("#txtCheckInPhone \"" + phone + "\"", form);
             device.Execute("type txtCheckInPassword " + password);
             device.Execute("type txtCheckInReenterPassword " + password);
             device.Execute("check termsAndConditionCheck");

@@ -387,9 +387,7 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.Register.CheckIn.Frag
                             if (!client.TelefonoPreferente.IsNullOrEmpty() && client.TelefonoPreferente.Length > 10)
                             {
                                 ddd = client.TelefonoPreferente.Substring(0, 2).ToString();
-                                // Replace removes every occurrence of the area code digits, not
-                                // only the leading pair.
-                                numero = client.TelefonoPreferente.Replace(ddd, "");
+                                numero = client.TelefonoPreferente.Substring(2);
                             }
                             if (!numero.IsNullOrEmpty())
                             {
@@ -407,7 +405,7 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.Register.CheckIn.Frag
                             if (!client.TelefonoSecundario.IsNullOrEmpty() && client.TelefonoSecundario.Length > 10)
                             {
                                 ddd_ = client.TelefonoSecundario.Substring(0, 2).ToString();
-                                numero_ = client.TelefonoSecundario.Replace(ddd_, "");
+                                numero_ = client.TelefonoSecundario.Substring(2);
                             }
                             if (numero_.IsNullOrEmpty())
                                 break;
@@ -428,7 +426,7 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.Register.CheckIn.Frag
                             if (!client.TelefonoPreferente.IsNullOrEmpty() && client.TelefonoPreferente.Length > 10)
                             {
                                 ddd = client.TelefonoPreferente.Substring(0, 2).ToString();
-                                numero = client.TelefonoPreferente.Replace(ddd, "");
+                                numero = client.TelefonoPreferente.Substring(2);
                             }
                             if (!numero.IsNullOrEmpty())
                             {
@@ -444,7 +442,7 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.Register.CheckIn.Frag
                             if (!client.TelefonoSecundario.IsNullOrEmpty() && client.TelefonoSecundario.Length > 10)
                             {
                                 ddd_ = client.TelefonoSecundario.Substring(0, 2).ToString();
-                                numero_ = client.TelefonoSecundario.Replace(ddd_, "");
+                                numero_ = client.TelefonoSecundario.Substring(2);
                             }
                             if (numero_.IsNullOrEmpty())
                                 break;
@@ -466,7 +464,7 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.Register.CheckIn.Frag
                             if (!client.TelefonoPreferente.IsNullOrEmpty() && client.TelefonoPreferente.Length > 10)
                             {
                                 ddd = client.TelefonoPreferente.Substring(0, 2).ToString();
-                                numero = client.TelefonoPreferente.Replace(ddd, "");
+                                numero = client.TelefonoPreferente.Substring(2);
                             }
                             if (numero.IsNullOrEmpty())
                                 break;
@@ -485,7 +483,7 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.Register.CheckIn.Frag
                             if (!client.TelefonoSecundario.IsNullOrEmpty() && client.TelefonoSecundario.Length > 10)
                             {
                                 ddd_ = client.TelefonoSecundario.Substring(0, 2).ToString();
-                                numero_ = client.TelefonoSecundario.Replace(ddd_, "");
+                                numero_ = client.TelefonoSecundario.Substring(2);
                             }
                             if (numero_.IsNullOrEmpty()) break;
 
@@ -788,7 +786,7 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.Register.CheckIn.Frag
             if (!client.TelefonoPreferente.IsNullOrEmpty() && client.TelefonoPreferente.Length > 10)
             {
                 ddd = client.TelefonoPreferente.Substring(0, 2).ToString();
-                numero = client.TelefonoPreferente.Replace(ddd, "");
+                numero = client.TelefonoPreferente.Substring(2);
             }
 
             // Same rule as the prefill: only a preferred phone with more than 10 characters whose
