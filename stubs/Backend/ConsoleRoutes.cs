@@ -651,7 +651,8 @@ namespace Backend
         }
 
         /// <summary>
-        /// Contacts of a customer, masked for display; the "_cript" values are what sendOtp gets back.
+        /// Contacts of a customer (the app masks them for display); the "_cript" values are what
+        /// sendOtp gets back.
         /// </summary>
         private static JsonObject GetClientProfile(Call c)
         {
@@ -661,7 +662,7 @@ namespace Backend
             var body = Result("00", "OK", ("IdCliente", customer.S("IdCliente")), ("Nombre", customer.S("Nombre")));
             foreach (var key in new[] { "Email", "EmailSecundario", "TelefonoPrincipal", "TelefonoSecundario" })
             {
-                body[key] = Text.Mask(customer.S(key));
+                body[key] = customer.S(key);
                 body[key + "_cript"] = customer.S(key) == "" ? "" : Convert.ToBase64String(Encoding.UTF8.GetBytes(customer.S(key)));
             }
             if (body.All(f => !f.Key.EndsWith("_cript") || f.Value.ToString() == ""))

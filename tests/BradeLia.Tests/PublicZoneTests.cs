@@ -58,7 +58,7 @@ namespace BradeLia.Tests
             device.Execute("type searchInstallationUserNameEditText Ana");
             var screen = device.Execute("tap searchInstallationUserNextButton");
             Assert.Equal("reg_step2", device.Destination);
-            Assert.Contains("#contactTextView \"anxxx@example.com\"", screen);
+            Assert.Contains("#contactTextView \"anxxxxxxx@example.com\"", screen);
 
             screen = device.Execute("item searchInstallationUserDataRecyclerView 0");
             Assert.Contains("#searchInstallationUserDataRadioButton [checked]", screen);
