@@ -465,8 +465,8 @@ namespace Bussines.Facade.SupplyPrincipalFacade
                         }
                         else
                         {
-                            // On a cache hit the response stays a new ServiceResponse and no
-                            // status is set. The groups are copied newest year first, and the flat
+                            // On a cache hit the response is marked successful. The groups are
+                            // copied newest year first, and the flat
                             // list keeps its cached order.
                             DataManager.RealmInstance.Write(() =>
                             {
@@ -480,6 +480,8 @@ namespace Bussines.Facade.SupplyPrincipalFacade
                                     supplyPrincipal.ListInvoices.Add(item);
                                 }
                             });
+                            getHistoricalInvoicesResponse.StatusCode = CONFIG.StatusCodeResponse.SUCCESSFUL_TRANSACTION;
+                            getHistoricalInvoicesResponse.Success = true;
                         }
                     }
                     else
@@ -647,14 +649,16 @@ namespace Bussines.Facade.SupplyPrincipalFacade
                             }
                             else
                             {
-                                // On a cache hit the response stays a new ServiceResponse and no
-                                // status is set. Only the principal's reference is updated.
+                                // On a cache hit the response is marked successful once the
+                                // principal is updated. Only the principal's reference is updated.
                                 if (supplyPrincipal.IsValid)
                                 {
                                     DataManager.RealmInstance.Write(() =>
                                     {
                                         supplyPrincipal.SupplyGeneralDataBR_RIO = supplyInSuppliesList.SupplyGeneralDataBR_RIO;
                                     });
+                                    getDataSupplyGeneralDataResponse.StatusCode = CONFIG.StatusCodeResponse.SUCCESSFUL_TRANSACTION;
+                                    getDataSupplyGeneralDataResponse.Success = true;
                                 }
                             }
                     }
