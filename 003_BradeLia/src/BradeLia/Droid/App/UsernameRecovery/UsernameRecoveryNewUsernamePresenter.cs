@@ -56,8 +56,8 @@ namespace BradeLia.Droid.App.UsernameRecovery
                 lblNewUsername.Text = context.Resources.GetString(Resource.String.email_info);
                 tilModifyNewUsername.Hint = context.Resources.GetString(Resource.String.label_new_email);
                 tilModifyConfirmNewUsername.Hint = context.Resources.GetString(Resource.String.label_confirm_new_email);
-                txtNewUsername.InputType = InputTypes.TextVariationEmailAddress;
-                txtConfirmNewUsername.InputType = InputTypes.TextVariationEmailAddress;
+                txtNewUsername.InputType = InputTypes.ClassText | InputTypes.TextVariationEmailAddress;
+                txtConfirmNewUsername.InputType = InputTypes.ClassText | InputTypes.TextVariationEmailAddress;
             }
             else if (DataManager.resetUsername.Key.Equals("EMAIL"))
             {
@@ -68,8 +68,8 @@ namespace BradeLia.Droid.App.UsernameRecovery
                 lblNewUsername.Text = context.Resources.GetString(Resource.String.email_info);
                 tilModifyNewUsername.Hint = context.Resources.GetString(Resource.String.label_new_email);
                 tilModifyConfirmNewUsername.Hint = context.Resources.GetString(Resource.String.label_confirm_new_email);
-                txtNewUsername.InputType = InputTypes.TextVariationEmailAddress;
-                txtConfirmNewUsername.InputType = InputTypes.TextVariationEmailAddress;
+                txtNewUsername.InputType = InputTypes.ClassText | InputTypes.TextVariationEmailAddress;
+                txtConfirmNewUsername.InputType = InputTypes.ClassText | InputTypes.TextVariationEmailAddress;
             }
             else
             {
@@ -118,12 +118,12 @@ namespace BradeLia.Droid.App.UsernameRecovery
 
         public void ClickEnterUsernameNext(Activity activity, EditText txtModifyUsernameNewUsername, Button btnResetPasswordFinish, string OTPcode, MaterialSpinner phoneidentificationspinner, EditText txtCheckInPhoneDDD, TimerOtpUtil tm)
         {
-            if (tm.onTime && showDialog)
+            if (tm.onTime)
             {
                 string txtNewPass = txtModifyUsernameNewUsername.Text;
-                // A null Key counts as not "EMAIL" here, so the phone path runs even though
-                // SetTextActivity shows the e-mail layout for null.
-                if (DataManager.resetUsername.Key != "EMAIL")
+                // A null Key is treated as e-mail here, matching the e-mail layout that
+                // SetTextActivity shows for null.
+                if (DataManager.resetUsername.Key != null && DataManager.resetUsername.Key != "EMAIL")
                 {
                     txtNewPass = Composemobileprefix(phoneidentificationspinner, txtCheckInPhoneDDD.Text + txtModifyUsernameNewUsername.Text);
                 }
@@ -135,10 +135,10 @@ namespace BradeLia.Droid.App.UsernameRecovery
                 ValidationAndroid.NavegationRecoverUsernameNewUsername(activity, OTPcode, view);
                 btnResetPasswordFinish.Enabled = true;
             }
-            else
+            else if (showDialog)
             {
-                // Once the code has expired, or after the first timeout dialog, every later tap
-                // lands here and shows the dialog again; showDialog is never set back to true.
+                // An expired code shows the timeout dialog once; a resent code can be submitted
+                // again.
                 DialogTimeOut.ViewDialog(activity, null, null, this, null, null);
                 showDialog = false;
             }
@@ -161,7 +161,7 @@ namespace BradeLia.Droid.App.UsernameRecovery
             // E-mail mode checks only the first field; phone mode validates the DDD joined to the
             // number against the spinner's selected entry, so changing the country alone changes
             // validity.
-            bool enableButton = DataManager.resetUsername.Key == "EMAIL" ? TransverseUtilitiesAndroid.ValidateEmail(txtModifyUsernameNewUsername.Text) : CrossFunctionsUniqueId.ValidatePhoneBRWithoutPrefix(txtCheckInPhoneDDD.Text + txtModifyUsernameNewUsername.Text, phoneidentificationspinner.GetItemAtPosition(phoneidentificationspinner.SelectedItemPosition).ToString(), null);
+            bool enableButton = DataManager.resetUsername.Key == null || DataManager.resetUsername.Key == "EMAIL" ? TransverseUtilitiesAndroid.ValidateEmail(txtModifyUsernameNewUsername.Text) : CrossFunctionsUniqueId.ValidatePhoneBRWithoutPrefix(txtCheckInPhoneDDD.Text + txtModifyUsernameNewUsername.Text, phoneidentificationspinner.GetItemAtPosition(phoneidentificationspinner.SelectedItemPosition).ToString(), null);
             // The timer text reaching "00:00" raises the timeout dialog once per presenter,
             // because repit is never reset.
             if (timerOtp.Text == "00:00" && repit)
@@ -173,9 +173,9 @@ namespace BradeLia.Droid.App.UsernameRecovery
             // the button still stays disabled.
             if (!enableButton && !string.IsNullOrEmpty(txtModifyUsernameNewUsername.Text))
             {
-                string textValidation = DataManager.resetUsername.Key == "EMAIL" ? "O endereço de e-mail não está correto" : "Digite um celular válido";
+                string textValidation = DataManager.resetUsername.Key == null || DataManager.resetUsername.Key == "EMAIL" ? "O endereço de e-mail não está correto" : "Digite um celular válido";
                 // A Brazilian selection replaces the generic phone message with a format hint.
-                if (DataManager.resetUsername.Key != "EMAIL" && phoneidentificationspinner.GetItemAtPosition(phoneidentificationspinner.SelectedItemPosition).ToString().Contains("Brasil"))
+                if (DataManager.resetUsername.Key != null && DataManager.resetUsername.Key != "EMAIL" && phoneidentificationspinner.GetItemAtPosition(phoneidentificationspinner.SelectedItemPosition).ToString().Contains("Brasil"))
                 {
                     textValidation = "Verifique o formato do número";
                 }
@@ -195,7 +195,7 @@ namespace BradeLia.Droid.App.UsernameRecovery
                 enableButton = enableButton && txtModifyUsernameNewUsername.Text.Equals(txtModifyUsernameConfirmNewUsername.Text) ? true : false;
                 if (!enableButton && !string.IsNullOrEmpty(txtModifyUsernameConfirmNewUsername.Text))
                 {
-                    string textValidation = DataManager.resetUsername.Key == "EMAIL" ? "E-mails não são iguais" : "Celulares não são iguais";
+                    string textValidation = DataManager.resetUsername.Key == null || DataManager.resetUsername.Key == "EMAIL" ? "E-mails não são iguais" : "Celulares não são iguais";
 
                     tilModifyUsernameConfirmNewUsername.Error = textValidation;
                     tilModifyUsernameConfirmNewUsername.ErrorEnabled = true;
