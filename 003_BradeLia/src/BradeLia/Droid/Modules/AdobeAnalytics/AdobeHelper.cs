@@ -51,9 +51,8 @@ namespace BradeLia.Droid.Modules.AdobeAnalytics
         }
 
         /// <summary>
-        /// Callback for both GetTrackingIdentifier and ACPCore.Start; because Call also hands this
-        /// instance to GetIdentifiers, Call can run more than once and configure the app ID each
-        /// time.
+        /// Callback for both GetTrackingIdentifier and ACPCore.Start; Call runs once for each and
+        /// configures the app ID each time.
         /// </summary>
         private class CoreStartCompletionCallback : Java.Lang.Object, IAdobeCallback
         {
@@ -62,9 +61,17 @@ namespace BradeLia.Droid.Modules.AdobeAnalytics
                 ACPCore.ConfigureWithAppID(AdobeProperties.getEnviromentID(BusinessBase<UserBusinessFacade>.IsProductionEnvironment()));
 
 
-                ACPIdentity.GetIdentifiers(this);
+                ACPIdentity.GetIdentifiers(new IdentifiersCallback());
 
                 System.Console.WriteLine(@"ACPCore Configured OK, Environment: " + (BusinessBase<UserBusinessFacade>.IsProductionEnvironment()? "PROD" : "DEV"));
+            }
+        }
+
+        private class IdentifiersCallback : Java.Lang.Object, IAdobeCallback
+        {
+            public void Call(Java.Lang.Object callback)
+            {
+                System.Console.WriteLine(@"ACPIdentity identifiers: " + callback);
             }
         }
 
