@@ -163,6 +163,7 @@ namespace BradeLia.Droid.Modules.Commons.FileUpload
                 // appearing anywhere in it passes.
                 if (!fileTypes.Contains(file.ContentType))
                 {
+                    filesSelectedCount--;
                     size = size - stream.Length;
                     fileUploadResult.MessageInfo = "Nem todos os arquivos foram carregados. Arquivo(s) não permitido(s).";
                     fileUpload.MessageErro = "Arquivo não permitido";
@@ -174,6 +175,7 @@ namespace BradeLia.Droid.Modules.Commons.FileUpload
                 // 4 MB file gives 9,000,000 and rejects the new one.
                 if (size > EIGHT_MB)
                 {
+                    filesSelectedCount--;
                     size = size - stream.Length;
                     fileUploadResult.MessageInfo = "Nem todos os arquivos foram carregados. Limite de 8MB excedido.";
                     fileUpload.MessageErro = file.ContentType.Contains("image/")? "Imagem maior que 8MB": "Arquivo maior que 8MB";
@@ -182,8 +184,8 @@ namespace BradeLia.Droid.Modules.Commons.FileUpload
                 }
 
                 fileUploadResult.FileSucessCount += 1;
-                // Adds the running total across all picks, not this file's length.
-                fileUploadResult.FilesSize += size;
+                // Adds this file's length.
+                fileUploadResult.FilesSize += stream.Length;
                 fileUpload.IsSucess = true;
                 fileUpload.Size = stream.Length;
                 fileUpload.ContentType = file.ContentType;
