@@ -32,6 +32,7 @@ namespace BradeLia.Droid.Modules.Commons.FinishProcess
         CustomToolbar.CustomToolbar customtoolbar;
         bool isPublic;
         bool hasExitButton;
+        bool exitButtonHandlerSet;
         NavController navController;
 
         LinearLayout finishProcessContainerLayout;
@@ -185,6 +186,7 @@ namespace BradeLia.Droid.Modules.Commons.FinishProcess
             hasExitButton = true;
             LinearLayout exitButtonLayout = (LinearLayout)Inflate(Context, 2131624048, null);
             exitButton = (AppCompatButton)exitButtonLayout.GetChildAt(0);
+            exitButtonHandlerSet = false;
 
             buttonContainerLayout.AddView(exitButtonLayout);
             return this;
@@ -192,9 +194,15 @@ namespace BradeLia.Droid.Modules.Commons.FinishProcess
 
         void SetExitButton()
         {
-            // Each Show call goes through here and adds another click handler to the exit button.
+            // Each Show call goes through here. The click handler is added only once per exit button.
             var text = Context.GetString(isPublic ? 2131951969 : 2131951968);
 
+            if (exitButtonHandlerSet)
+            {
+                exitButton.Text = text;
+                return;
+            }
+            exitButtonHandlerSet = true;
             SetButton(exitButton, text, OnKeyBackPressed);
         }
 
