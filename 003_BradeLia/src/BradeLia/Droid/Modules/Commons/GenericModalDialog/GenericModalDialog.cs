@@ -28,6 +28,19 @@ namespace BradeLia.Droid.Modules.Commons.GenericModalDialog
 
         public override int ProvideLayoutId() => Resource.Layout.generic_modal_dialog;
 
+        //Construtor usado pelo sistema ao recriar o fragmento
+        public GenericModalDialog() {
+        }
+
+        public override void OnSaveInstanceState(Bundle outState) {
+            base.OnSaveInstanceState(outState);
+            outState.PutString("messageText", messageText);
+            outState.PutString("primaryButtonText", primaryButtonText);
+            outState.PutString("secondaryButtonText", secondaryButtonText);
+            outState.PutString("cancelButtonText", cancelButtonText);
+            outState.PutBoolean("showDismissButton", showDismissButton);
+        }
+
         //Construtor para Modal Alert de apenas um botão
         public GenericModalDialog(string messageText, string primaryButtonText = "", Action primaryAction = null) {
             this.messageText = messageText;
@@ -71,6 +84,13 @@ namespace BradeLia.Droid.Modules.Commons.GenericModalDialog
         }
 
         public override Android.App.Dialog OnCreateDialog(Bundle savedInstanceState) {
+            if (savedInstanceState != null) {
+                messageText = savedInstanceState.GetString("messageText", "");
+                primaryButtonText = savedInstanceState.GetString("primaryButtonText", "");
+                secondaryButtonText = savedInstanceState.GetString("secondaryButtonText", "");
+                cancelButtonText = savedInstanceState.GetString("cancelButtonText", "");
+                showDismissButton = savedInstanceState.GetBoolean("showDismissButton", false);
+            }
             Android.App.Dialog dialog = new Android.App.Dialog(RequireContext(), Resource.Style.round_dialog_style);
             dialog.SetContentView(ProvideLayoutId());
             // Back press and touches outside don't close the dialog, so it closes through its
