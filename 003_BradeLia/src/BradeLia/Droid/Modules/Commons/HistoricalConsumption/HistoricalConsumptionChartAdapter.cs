@@ -12,14 +12,16 @@ namespace BradeLia.Droid.Modules.Commons.HistoricalConsumption
     public class HistoricalConsumptionChartAdapter : RecyclerView.Adapter
     {
         /// <summary>
-        /// Static and overwritten by each constructor, so it is shared by all adapters and their
-        /// view holders.
+        /// Static and shared by all adapters and their view holders, so each adapter sets it to its
+        /// own setting before binding a row.
         /// </summary>
         public static bool WITH_AMOUNT_CONSUMED;
+        private readonly bool withAmountConsumed;
         private List<ChartItem> chartList = new List<ChartItem>();
         private ChartItem lastItem;
         public HistoricalConsumptionChartAdapter(bool withAmountConsumed = true)
         {
+            this.withAmountConsumed = withAmountConsumed;
             WITH_AMOUNT_CONSUMED = withAmountConsumed;
          }
         /// <summary>
@@ -42,6 +44,7 @@ namespace BradeLia.Droid.Modules.Commons.HistoricalConsumption
             // Reference comparison, so only that exact instance counts as last.
             bool last = chartItem == lastItem;
 
+            WITH_AMOUNT_CONSUMED = withAmountConsumed;
             historicalConsumptionChartViewHolder?.bind(chartItem, last, lastItem);
 
             // With a single item, position 0 wins and only the left line is hidden.
