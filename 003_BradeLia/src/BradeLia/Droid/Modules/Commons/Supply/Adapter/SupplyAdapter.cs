@@ -70,6 +70,7 @@ namespace BradeLia.Droid.Modules.Commons.Supply.Adapter
             Action<ListaSuministro> actionOnClick;
             View _view;
             TextView supplyAddressTextViewTitulo;
+            string defaultTitulo;
             ListaSuministro boundItem;
 
             public SupplyViewHolder(View view, Action<ListaSuministro> actionOnClick) : base(view)
@@ -81,6 +82,7 @@ namespace BradeLia.Droid.Modules.Commons.Supply.Adapter
                 view.Clickable = true;
                 this.actionOnClick = actionOnClick;
                 supplyAddressTextViewTitulo = view.FindViewById<TextView>(Resource.Id.supplyAddressTextViewTitulo);
+                defaultTitulo = supplyAddressTextViewTitulo.Text;
                 // The handler reads boundItem when the tap happens, not when the holder is built,
                 // because holders are reused across positions.
                 container.Click += (sender, e) =>
@@ -91,14 +93,17 @@ namespace BradeLia.Droid.Modules.Commons.Supply.Adapter
 
             public void Bind(ListaSuministro item) {
 
-                // A nickname is stored in Preferences under the raw supply code. The title is only
-                // set when that key exists, so a reused holder can keep the previous row's
-                // nickname.
+                // A nickname is stored in Preferences under the raw supply code. When that key is
+                // missing, the title goes back to the layout's original text.
                 string keyApelido = item.CodigoSuministro;
 
                 if (Preferences.ContainsKey(keyApelido))
                 {
                     supplyAddressTextViewTitulo.Text = Preferences.Get(keyApelido, "");
+                }
+                else
+                {
+                    supplyAddressTextViewTitulo.Text = defaultTitulo;
                 }
                 
                 supplyAddressTextView.Text = StringFormat.SetFormatText(item.Direccion);
