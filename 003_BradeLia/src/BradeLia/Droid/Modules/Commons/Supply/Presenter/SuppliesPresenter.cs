@@ -84,7 +84,7 @@ namespace BradeLia.Droid.Modules.Commons.Supply.Presenter
                 var suppliesResponse = (SuppliesResponse)response.ResponseBody;
                 var suppliesList = HandleSuppliesDuplicate(suppliesResponse?.Body?.ListaSuministro);
                 //Verifica se está vazio
-                if (suppliesList == null) {
+                if (suppliesList == null || suppliesList.Count == 0) {
                     view?.ShowError();
                     return;
                 }
