@@ -133,7 +133,7 @@ namespace BradeLia.Droid.Modules.Commons.ViewStateComponent
                 // The loading panel goes up before the action, so the action can switch to success
                 // or failure itself.
                 this.ShowLoading();
-                lastAction();
+                lastAction?.Invoke();
             }
             else
             {
@@ -145,7 +145,10 @@ namespace BradeLia.Droid.Modules.Commons.ViewStateComponent
 
         private void ShowLoading()
         {
-            this.containerView.Visibility = ViewStates.Gone;
+            if (this.containerView != null)
+            {
+                this.containerView.Visibility = ViewStates.Gone;
+            }
             this.stateErrorLayout.Visibility = ViewStates.Gone;
             this.stateLoadingLayout.Visibility = ViewStates.Visible;            
             this.Visibility = ViewStates.Visible;
@@ -186,7 +189,10 @@ namespace BradeLia.Droid.Modules.Commons.ViewStateComponent
         {
             this.GetElements();
             this.SetConnectionError();
-            this.containerView.Visibility = ViewStates.Gone;
+            if (this.containerView != null)
+            {
+                this.containerView.Visibility = ViewStates.Gone;
+            }
             // The back button is hidden while an error panel covers the content.
             this.IsVisibleToolbarBackButton(false);
             this.stateLoadingLayout.Visibility = ViewStates.Gone;
@@ -198,7 +204,10 @@ namespace BradeLia.Droid.Modules.Commons.ViewStateComponent
         {
             this.GetElements();
             this.SetDefaultError();
-            this.containerView.Visibility = ViewStates.Gone;
+            if (this.containerView != null)
+            {
+                this.containerView.Visibility = ViewStates.Gone;
+            }
             this.stateLoadingLayout.Visibility = ViewStates.Gone;
             this.stateErrorLayout.Visibility = ViewStates.Visible;
             this.IsVisibleToolbarBackButton(false);
