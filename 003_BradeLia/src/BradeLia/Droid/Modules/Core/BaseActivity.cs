@@ -17,6 +17,8 @@ namespace BradeLia.Droid.Modules.Core
     {
         public abstract int ProvideLayoutId();
 
+        private bool lifeCycleEnded;
+
         protected override void OnCreate(Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);
@@ -70,12 +72,30 @@ namespace BradeLia.Droid.Modules.Core
             return base.OnTouchEvent(e);
         }
 
+        protected override void OnResume()
+        {
+            base.OnResume();
+            if (this.lifeCycleEnded)
+            {
+                try
+                {
+                    AdobeHelper.LifeCycleOnInit(true, this.Application);
+                    this.lifeCycleEnded = false;
+                }
+                catch (Com.Adobe.Marketing.Mobile.InvalidInitException e)
+                {
+                    Android.Util.Log.Error("MainActivity::onResume()->", e.Message);
+                }
+            }
+        }
+
         protected override void OnPause()
         {
             base.OnPause();
-            // Pausing ends the Adobe lifecycle session started in OnCreate, passing false with no
+            // Pausing ends the Adobe lifecycle session started in OnCreate or OnResume, passing false with no
             // application.
             AdobeHelper.LifeCycleOnInit(false, null);
+            this.lifeCycleEnded = true;
         }
     }
 }
