@@ -352,13 +352,13 @@ namespace BradeLia.Droid.Modules.Core
             string appVersion = GetApplicationVersion();
             bool needAppUpdate = ValidateIfExistUpdate(appVersion, rmVersionApp);
 
-            // Blocks on the certificate check with .Result, so it runs before the update and
+            // Awaits the certificate check, so it runs before the update and
             // session branches. A failed check routes to the exception screen even when an update
             // is pending.
-            var result = CheckSslCertificate().Result;
+            var result = await CheckSslCertificate();
             if (!result)
             {
-                NavigateToSslException(2131428436);
+                NavigateToSslException();
             }
             else if(needAppUpdate)
             {
