@@ -224,7 +224,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.Emergency.ReportNoLight.Presenter
 
             if (responseReport == null)
             {
-                view.ShowErrorService();
+                view?.ShowErrorService();
             }
             else if (responseReport.Body.CodigoResultado == "00-01" || responseReport.Body.CodigoResultado == "00-02")
             {
@@ -279,7 +279,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.Emergency.ReportNoLight.Presenter
                                 title = context.GetString(Resource.String.report_no_light_response_duplicity_title);
                                 
                             }
-                            view.ShowFinishProcess(
+                            view?.ShowFinishProcess(
                                 title ,
                                 responseBody.Body.ListaSolicitud[0].FechaEsperadaResolucion,
                                 context.GetString(Resource.String.report_no_light_response_process_final_ok_has_ticket, numeroCaso));
@@ -291,7 +291,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.Emergency.ReportNoLight.Presenter
                     {
                         duplicityTitle = context.GetString(Resource.String.report_no_light_response_duplicity_title);
                     }
-                    view.ShowFinishProcess(
+                    view?.ShowFinishProcess(
                         duplicityTitle,
                         context.GetString(Resource.String.report_no_light_response_process_final_extend_message),
                         String.IsNullOrEmpty(numeroCaso) ? string.Empty : context.GetString(Resource.String.report_no_light_response_protocol, numeroCaso));
@@ -304,7 +304,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.Emergency.ReportNoLight.Presenter
                     {
                         duplicityTitle = context.GetString(Resource.String.report_no_light_response_duplicity_title);
                     }
-                    view.ShowFinishProcess(
+                    view?.ShowFinishProcess(
                         duplicityTitle,
                         context.GetString(Resource.String.report_no_light_response_process_final_extend_message),
                         String.IsNullOrEmpty(numeroCaso) ? string.Empty : context.GetString(Resource.String.report_no_light_response_protocol, numeroCaso));
@@ -312,7 +312,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.Emergency.ReportNoLight.Presenter
             }
             else if (responseReport.Body.CodigoResultado == "00-03")
             {
-                view.ShowFinishProcess(
+                view?.ShowFinishProcess(
                     context.GetString(Resource.String.report_no_light_response_process_final_done),
                     context.GetString(Resource.String.report_no_light_response_process_final_done_message),
                     string.Empty);
@@ -340,14 +340,14 @@ namespace BradeLia.Droid.Modules.PrivateZone.Emergency.ReportNoLight.Presenter
                 {
                     date = context.GetString(Resource.String.report_no_light_response_process_final_without_date);
                 }
-                view.ShowFinishProcess(
+                view?.ShowFinishProcess(
                     context.GetString(Resource.String.report_no_light_response_duplicity),
                     date,
                     string.Empty);
             }
             else
             {
-                view.ShowErrorService();
+                view?.ShowErrorService();
             }
         }
 
