@@ -57,6 +57,12 @@ namespace BradeLia.Droid.Modules.PrivateZone.HistoricalConsumption.Fragment
 
             await ValidationSystemUtils.WaitValidationLoadHome();
             await Task.Delay(2000);
+
+            if (!IsAdded || View == null)
+            {
+                this.loadingDialog.HideDialog();
+                return;
+            }
             
             SetNavController(view);
             // FindViews runs here, after the awaits, so every field is null until the delay ends
@@ -147,7 +153,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.HistoricalConsumption.Fragment
 
         public override void OnDestroy()
         {
-            presenter.OnDestroy();
+            presenter?.OnDestroy();
             base.OnDestroy();
         }
 
@@ -200,7 +206,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.HistoricalConsumption.Fragment
         {
             // Empty readings count as zero. Example: readings "120", "", "95" give a maximum of
             // 120, which scales every bar against the chart height.
-            var maxValue = historicalConsumptionList.Max(x => int.Parse(x.ConsumoEnergia != "" ? x.ConsumoEnergia : "0"));
+            var maxValue = historicalConsumptionList.Max(x => int.Parse(!string.IsNullOrEmpty(x.ConsumoEnergia) ? x.ConsumoEnergia : "0"));
 
             var params1 = historicalConsumptionChartRecyclerView.LayoutParameters;
             // The bar height limit comes from the RecyclerView's layout height, so it must be a
