@@ -97,7 +97,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.HistoricalConsumption.Presenter
             var currentYearStones = supplyPrincipal.ListHistoricalConsumptionsBR_RIO?.HistoricalByYear?.FirstOrDefault()?.ListConsumption?.ToList();
             var oneYearAgoStones = supplyPrincipal.ListHistoricalConsumptionsBR_RIO?.HistoricalByYear?.Skip(1).FirstOrDefault()?.ListConsumption?.ToList();
 
-            if (currentYearStones == null && oneYearAgoStones == null)
+            if ((currentYearStones == null || currentYearStones.Count == 0) && oneYearAgoStones == null)
             {
                 this.view.ShowRetryError();
                 return;
