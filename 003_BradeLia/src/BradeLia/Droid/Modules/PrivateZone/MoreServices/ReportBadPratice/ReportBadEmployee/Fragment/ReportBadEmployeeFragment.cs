@@ -166,6 +166,8 @@ namespace BradeLia.Droid.Modules.PrivateZone.MoreServices.ReportBadPratice.Repor
 
             // The same adapter instance feeds both town fields.
             var reportTownItems = await presenter.GetTowns();
+            if (Context == null)
+                return;
             
             var townAdapter =
                 new ArrayAdapter<string>(Context, Resource.Layout.report_bad_fraud_list_item, reportTownItems);
@@ -368,8 +370,8 @@ namespace BradeLia.Droid.Modules.PrivateZone.MoreServices.ReportBadPratice.Repor
             dialog.SetPositiveButton(selectCancel, (c, e) => { });
 
 
-            // The item index follows photoList: 0 is gallery text and 1 is camera text, though
-            // case 0 calls TakePhotoAsync and case 1 calls PickImageAsync.
+            // The item index follows photoList: 0 is gallery text and 1 is camera text, so
+            // case 0 calls PickImageAsync and case 1 calls TakePhotoAsync.
             dialog.SetItems(photoList, async (o, e) =>
             {
                 var option = e.Which;
@@ -377,11 +379,11 @@ namespace BradeLia.Droid.Modules.PrivateZone.MoreServices.ReportBadPratice.Repor
                 {
                     case 0:
                         // The last argument limits the selection to one file.
-                        FileUploadResult filesListA = await fileUploadService.TakePhotoAsync("image/gif;image/png;image/jpeg", 1);
+                        FileUploadResult filesListA = await fileUploadService.PickImageAsync("image/gif;image/png;image/jpeg", 1);
                         SetFiles(filesListA);
                         break;
                     case 1:
-                        FileUploadResult filesListB = await fileUploadService.PickImageAsync("image/gif;image/png;image/jpeg", 1);
+                        FileUploadResult filesListB = await fileUploadService.TakePhotoAsync("image/gif;image/png;image/jpeg", 1);
                         SetFiles(filesListB);
                         break;
                 }
