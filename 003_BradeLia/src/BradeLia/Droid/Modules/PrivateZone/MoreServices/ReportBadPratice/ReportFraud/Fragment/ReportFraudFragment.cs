@@ -125,6 +125,8 @@ namespace BradeLia.Droid.Modules.PrivateZone.MoreServices.ReportBadPratice.Repor
         public async Task SetListDropDown()
         {
             var result = await presenter.GetTowns();
+            if (Context == null)
+                return;
 
             var adapter = new ArrayAdapter<string>(Context, Resource.Layout.custom_dropdown_item, result);
             reportFraudTownAutoCompleteTextView.Adapter = adapter;
