@@ -103,7 +103,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.MoreServices.ReportBadPratice.Repor
             // leaves the view's state to whatever the failure path set.
             if (items.Count() > 0)
             {
-                _view.GetTownSucess();
+                _view?.GetTownSucess();
             }
 
             return items;
@@ -121,7 +121,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.MoreServices.ReportBadPratice.Repor
 
             if (!serviceResponse.Success)
             {
-                _view.ShowError();
+                _view?.ShowError();
                 return new List<MunicipalitiesList>();
             }
 
