@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.CompilerServices;
 using BradeLia.Droid.Modules.Core;
 using Common.functions;
 using BradeLia.Droid.Modules.PrivateZone.MoreServices.TitularityChange.TitularityChangeFormFirstStep.IView;
@@ -19,6 +20,13 @@ namespace BradeLia.Droid.Modules.PrivateZone.MoreServices.TitularityChange.Titul
         private eIsLegalRepresentative IsLegalRepresentative { get; set; }
         private eTypeUser TypeUser { get; set; }
         private TitularityChangeVM ViewModel { get; set; }
+
+        /// <summary>
+        /// The documents this step has put in the request, each with its description before the
+        /// prefix. Static, because the screen makes a new presenter each time its view is created
+        /// again (going back from a later step), while the request list lives on in the view model.
+        /// </summary>
+        private static readonly ConditionalWeakTable<Data.models.Request.Supply.Update.ChangeSupplyOwnerListaDocumento, string> _originalDescriptions = new ConditionalWeakTable<Data.models.Request.Supply.Update.ChangeSupplyOwnerListaDocumento, string>();
 
         public TitularityChangeFormFirstStepPresenter(ITitularityChangeFormFirstStepView view)
         {
@@ -308,21 +316,26 @@ namespace BradeLia.Droid.Modules.PrivateZone.MoreServices.TitularityChange.Titul
             ViewModel.ChangeSupplyOwnerBody.DatosPropietarioNuevo.Nombre = _view.GetTypeUser() == 0 ? _view.GetNameNewHolder() : _view.GetNameNewCompany();
             ViewModel.ChangeSupplyOwnerBody.DatosPropietarioNuevo.NombreMadre = _view.GetTypeUser() == 0 ? _view.GetMotherName() : string.Empty;
             ViewModel.ChangeSupplyOwnerBody.DatosPropietarioNuevo.NombreRepresentanteLegal = _view.GetTypeUser() == 1 ? _view.GetLegalName() : string.Empty;
-            ViewModel.ChangeSupplyOwnerBody.DatosPropietarioNuevo.DocumentoRepresentanteLegal = _view.GetTypeUser() == 1 ? _view.GetLegalName() : string.Empty;
+            ViewModel.ChangeSupplyOwnerBody.DatosPropietarioNuevo.DocumentoRepresentanteLegal = _view.GetTypeUser() == 1 ? _view.GetCPF() : string.Empty;
             ViewModel.ChangeSupplyOwnerBody.DatosPropietarioNuevo.ListaDocumento = LoadListDocument(ViewModel.ChangeSupplyOwnerBody.DatosPropietarioNuevo.ListaDocumento);
             SetDocsInNotas();
         }
 
         private System.Collections.Generic.List<Data.models.Request.Supply.Update.ChangeSupplyOwnerListaDocumento> LoadListDocument(System.Collections.Generic.List<Data.models.Request.Supply.Update.ChangeSupplyOwnerListaDocumento> listaDocumento)
         {
+            // The documents an earlier call of this step added are taken out first, and each
+            // prefix is put on the document's original description, so a repeated call neither
+            // adds the documents again nor stacks the prefix.
+            listaDocumento.RemoveAll(document => _originalDescriptions.TryGetValue(document, out _));
+
             if (_view.GetDocumentImageBase64()?.Count > 0)
             {
                 foreach (var document in _view.GetDocumentImageBase64())
                 {
                     // This changes the view's own document objects and appends them to the list it
-                    // is given. Each call adds the prefix again and adds the items again. For
-                    // example, type "RG Novo" and description "frente" become "RG_Novo_frente".
-                    document.Descripcion = _view.GetTypeDocument().Replace(' ', '_') + "_" + document.Descripcion;
+                    // is given. For example, type "RG Novo" and description "frente" become
+                    // "RG_Novo_frente".
+                    document.Descripcion = _view.GetTypeDocument().Replace(' ', '_') + "_" + _originalDescriptions.GetValue(document, d => d.Descripcion);
                     listaDocumento.Add(document);
                 }
             }
@@ -331,7 +344,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.MoreServices.TitularityChange.Titul
             {
                 foreach (var document in _view.GetLetterOfAttorneyImageBase64())
                 {
-                    document.Descripcion = "Procuracao_" + document.Descripcion;
+                    document.Descripcion = "Procuracao_" + _originalDescriptions.GetValue(document, d => d.Descripcion);
                     listaDocumento.Add(document);
                 }
             }
@@ -340,7 +353,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.MoreServices.TitularityChange.Titul
             {
                 foreach (var document in _view.GetSocialContractImageBase64())
                 {
-                    document.Descripcion = "Contrato_Social_" + document.Descripcion;
+                    document.Descripcion = "Contrato_Social_" + _originalDescriptions.GetValue(document, d => d.Descripcion);
                     listaDocumento.Add(document);
                 }
             }
@@ -350,12 +363,13 @@ namespace BradeLia.Droid.Modules.PrivateZone.MoreServices.TitularityChange.Titul
 
         private void SetDocsInNotas()
         {
-            // Notas is appended to, never reset, so each call of SetViewModel adds another
-            // CPF/CNPJ segment.
-            ViewModel.ChangeSupplyOwnerBody.Notas +=  _view.GetTypeUser() == 1 ?
+            // The supply step starts Notas empty and this step writes it first, so it is set
+            // anew here: a repeated call leaves only the current CPF/CNPJ and issue-date segment,
+            // and the second step adds its own segment after it.
+            ViewModel.ChangeSupplyOwnerBody.Notas = (_view.GetTypeUser() == 1 ?
                 "CPF Novo Proprietário: " + _view.GetCPF() + " | CNPJ Novo Proprietário: " + _view.GetCNPJ() + " | " :
-                "CPF Novo Proprietário: " + _view.GetCPF() + " | ";
-            ViewModel.ChangeSupplyOwnerBody.Notas += "Data da Emissão " + _view.GetTypeDocument() + ": " + _view.GetExpeditionDateDocument() + " | ";
+                "CPF Novo Proprietário: " + _view.GetCPF() + " | ") +
+                "Data da Emissão " + _view.GetTypeDocument() + ": " + _view.GetExpeditionDateDocument() + " | ";
         }
 
         private void LoadDatosSolicitante()
