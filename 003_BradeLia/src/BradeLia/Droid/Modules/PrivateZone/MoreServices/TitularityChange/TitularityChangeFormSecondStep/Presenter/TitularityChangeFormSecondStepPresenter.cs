@@ -3,8 +3,10 @@ using BradeLia.Droid.Modules.Core;
 using BradeLia.Droid.Modules.PrivateZone.MoreServices.TitularityChange.TitularityChangeFormSecondStep.IView;
 using BradeLia.Droid.Modules.PrivateZone.MoreServices.TitularityChange.TitularityChangeViewModel;
 using BradeLia.Droid.Modules.Utils;
+using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Runtime.CompilerServices;
 
 namespace BradeLia.Droid.Modules.PrivateZone.MoreServices.TitularityChange.TitularityChangeFormSecondStep.Presenter
 {
@@ -18,6 +20,13 @@ namespace BradeLia.Droid.Modules.PrivateZone.MoreServices.TitularityChange.Titul
         }
 
         private ITitularityChangeFormSecondStepView _view;
+
+        /// <summary>
+        /// Each document's description before the prefix. Static, because the screen makes a new
+        /// presenter each time its view is created again (going back from the third step), while
+        /// the screen keeps the same document objects.
+        /// </summary>
+        private static readonly ConditionalWeakTable<ChangeSupplyOwnerListaDocumento, string> _originalDescriptions = new ConditionalWeakTable<ChangeSupplyOwnerListaDocumento, string>();
 
         eIsLegalRepresentative IsLegalRepresentative { get; set; }
         TitularityChangeVM ViewModel { get; set; }
@@ -89,8 +98,8 @@ namespace BradeLia.Droid.Modules.PrivateZone.MoreServices.TitularityChange.Titul
             // DistinctListaDocumento clears that property, but the assignment here runs after it
             // and sets the result.
             ViewModel.ChangeSupplyOwnerBody.DatosPropietarioNuevo.ListaDocumento = LoadListDocument(ViewModel.ChangeSupplyOwnerBody.DatosPropietarioNuevo.ListaDocumento);
-            // Notas is appended to, not overwritten, so running this step again adds the CPF line
-            // a second time.
+            // Notas is appended to; the CPF line this step added before is taken out first, so
+            // running this step again does not add it a second time.
             SetCPFInNotas();
             _view.NavigateToTitularityChangeFormThirdStep();
         }
@@ -103,9 +112,9 @@ namespace BradeLia.Droid.Modules.PrivateZone.MoreServices.TitularityChange.Titul
                 {
                     // Prefixes the description with the document type, spaces turned into
                     // underscores. For example, type "RG Novo" and description "foto1" give
-                    // "RG_Novo_foto1". The items are changed in place, so calling this again
-                    // stacks the prefix.
-                    item.Descripcion = _view.GetTypeDocument().Replace(' ', '_') + "_" + item.Descripcion;
+                    // "RG_Novo_foto1". The prefix is applied to the original description, so
+                    // calling this again does not stack it.
+                    item.Descripcion = _view.GetTypeDocument().Replace(' ', '_') + "_" + _originalDescriptions.GetValue(item, i => i.Descripcion);
                     listaDocumento.Add(item);
                 }
             }
@@ -114,7 +123,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.MoreServices.TitularityChange.Titul
             {
                 foreach (var item in _view.GetLetterOfAttorneyImagesBase64())
                 {
-                    item.Descripcion = "Procuração_" + item.Descripcion;
+                    item.Descripcion = "Procuração_" + _originalDescriptions.GetValue(item, i => i.Descripcion);
                     listaDocumento.Add(item);
                 }
             }
@@ -134,6 +143,11 @@ namespace BradeLia.Droid.Modules.PrivateZone.MoreServices.TitularityChange.Titul
 
         private void SetCPFInNotas()
         {
+            // The first step writes Notas anew and this step appends after it, so its earlier
+            // line, if any, runs from its label to the end.
+            var notas = ViewModel.ChangeSupplyOwnerBody.Notas ?? string.Empty;
+            var index = notas.IndexOf("CPF Representante Legal: ", StringComparison.Ordinal);
+            ViewModel.ChangeSupplyOwnerBody.Notas = index < 0 ? notas : notas.Substring(0, index);
             ViewModel.ChangeSupplyOwnerBody.Notas += _view.GetIsLegal() == 0? "CPF Representante Legal: " + _view.GetLegalCPF() + " | " : string.Empty;
         }
 
