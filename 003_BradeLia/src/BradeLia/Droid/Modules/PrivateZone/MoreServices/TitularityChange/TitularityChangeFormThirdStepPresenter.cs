@@ -54,11 +54,11 @@ namespace BradeLia.Droid.Modules.PrivateZone.MoreServices.TitularityChange
             ValidateDate();
             ValidateRegistrationNumber();
 
-            // With the checkbox unchecked a non-empty number is enough; with it checked the date
+            // With the checkbox unchecked a non-empty number is also required; in both cases the date
             // and number checks decide. GetIsRegistrationExists returns the checked state of the
             // "not exists" checkbox.
-            return !_view.GetIsRegistrationExists() && !string.IsNullOrEmpty(_view.GetRegistrationNumber()) ||
-                   _view.GetIsRegistrationExists() && ValidateDate() && ValidateRegistrationNumber();
+            return (_view.GetIsRegistrationExists() || !string.IsNullOrEmpty(_view.GetRegistrationNumber())) &&
+                   ValidateDate() && ValidateRegistrationNumber();
         }
 
         public void RegistrationNotExists(bool registrationNotExists)
@@ -110,6 +110,8 @@ namespace BradeLia.Droid.Modules.PrivateZone.MoreServices.TitularityChange
             // Returns early when the SSL exception handler has taken over the response, so no
             // success or error screen is shown on top of the SSL alert.
             if (await SSLExceptionManagerCore.RetrieveResponse(response, this)) return;
+
+            if (_view == null) return;
 
             _view.HideSupplyComponent();
 
