@@ -125,7 +125,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.MoreServices.TitularityChange.Titul
 			if (SSLExceptionManagerCore.RetrieveResponse(responseSupplyDetail, this).Result)
 				return false;
 
-			_view.StopLoading();
+			_view?.StopLoading();
 			return responseSupplyDetail.Success;
 		}
 
@@ -161,11 +161,10 @@ namespace BradeLia.Droid.Modules.PrivateZone.MoreServices.TitularityChange.Titul
 					break;
 				case (int)InvoiceStatus.OneInvoice:
 					// With exactly one overdue bill its own barcode and due date are used
-					// directly. The filter uses the current culture's date parse, while
-					// IsExpiryDate uses pt-BR, so both must agree on the date format for
-					// FirstOrDefault to find the bill counted.
-					var Barcode = bodySupplyDetail.ListaFacturasAPagar.Where(x => DateTime.Compare(Convert.ToDateTime(x.FechaCaducidad), DateTime.Now) < 0).FirstOrDefault().CodigoBarras;
-					var ExpiryDateStr = bodySupplyDetail.ListaFacturasAPagar.Where(x => DateTime.Compare(Convert.ToDateTime(x.FechaCaducidad), DateTime.Now) < 0).FirstOrDefault().FechaCaducidad;
+					// directly. The filter uses IsExpiryDate, the same test that counted
+					// the bill, so FirstOrDefault finds the bill counted.
+					var Barcode = bodySupplyDetail.ListaFacturasAPagar.Where(x => IsExpiryDate(x.FechaCaducidad)).FirstOrDefault().CodigoBarras;
+					var ExpiryDateStr = bodySupplyDetail.ListaFacturasAPagar.Where(x => IsExpiryDate(x.FechaCaducidad)).FirstOrDefault().FechaCaducidad;
 					SetExpiriesDebits(FormatValue(GetSumExpiriesDebits()), ExpiryDateStr, Barcode);
 					_view.ShowTitularityChangePopup();
 					break;
@@ -450,7 +449,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.MoreServices.TitularityChange.Titul
                     // Each voucher's description is changed in place and the document is appended
                     // to the list, so calling this again on the same list would add the documents
                     // twice.
-                    item.Descripcion = item.Descripcion + "Comprovante_Pagamento_" + item.Descripcion;
+                    item.Descripcion = "Comprovante_Pagamento_" + item.Descripcion;
                     listaDocumento.Add(item);
                 }
             }
