@@ -39,6 +39,8 @@ namespace BradeLia.Droid.Modules.PrivateZone.MyData.EmailInvoiceDetails.Presente
             if (emailInvoiceDTO is null)
             {
                 var response = await GetPaymentProfileService();
+                if (_view == null)
+                    return;
                 if (!response.Success)
                 {
                     _view.ShowError();
