@@ -88,8 +88,8 @@ namespace BradeLia.Droid.Modules.PrivateZone.MyEvvanix.Notification.Presenter
                 DataManager.RealmInstance.Write(() =>
                 {
                     notification.Estado = "Completed";
-                    // update: false makes Realm add the object rather than upsert it.
-                    DataManager.RealmInstance.Add(notification, update: false);
+                    // update: true makes Realm upsert the object rather than only add it.
+                    DataManager.RealmInstance.Add(notification, update: true);
                 });
                 // Reloads from the service so the list reflects the new read state.
                 GetNotificationsList();
@@ -108,10 +108,13 @@ namespace BradeLia.Droid.Modules.PrivateZone.MyEvvanix.Notification.Presenter
             {
                 // Removed from the cached list before Realm so filtering no longer sees it.
                 notificationsList.Remove(notification);
-                using (var transaction = DataManager.RealmInstance.BeginWrite())
+                if (notification.IsManaged)
                 {
-                    DataManager.RealmInstance.Remove(notification);
-                    transaction.Commit();
+                    using (var transaction = DataManager.RealmInstance.BeginWrite())
+                    {
+                        DataManager.RealmInstance.Remove(notification);
+                        transaction.Commit();
+                    }
                 }
             }
             // Runs whatever the result, so the list is refreshed after a failed delete too.
@@ -135,7 +138,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.MyEvvanix.Notification.Presenter
 
             // Matches subject, send date or message as a case-insensitive substring; a null field
             // throws.
-            notificationsList.ForEach(item =>
+            notificationsList?.ForEach(item =>
             {
                 if (item.Asunto.ToLower().Contains(textInput.Trim()) ||
                     item.FechaEnvio.ToLower().Contains(textInput.Trim()) ||
