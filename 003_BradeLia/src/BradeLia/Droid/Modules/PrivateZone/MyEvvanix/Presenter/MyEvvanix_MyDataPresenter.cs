@@ -119,7 +119,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.MyEvvanix.Presenter
                     // opt-in would throw here before the check.
                     if (body.optInDataSharing.Equals("5") || body.optInDataSharing.Equals(string.Empty) || body.optInMarketing.Equals("5") || body.optInMarketing.Equals(string.Empty))
                     {
-                        _view.ShowModalThree();
+                        _view?.ShowModalThree();
                     }
                 }
             }
