@@ -1,3 +1,4 @@
+using System;
 using Android.Content;
 using Android.Graphics;
 using AndroidX.ConstraintLayout.Widget;
@@ -21,6 +22,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.MyEvvanix.ProtocolQuery.Adapter
         private TextView statusText;
         private TextView dataTitle;
         private TextView dataText;
+        private EventHandler clickHandler;
 
         public ProtocolQueryViewHolder(View view) : base(view)
         {
@@ -65,12 +67,17 @@ namespace BradeLia.Droid.Modules.PrivateZone.MyEvvanix.ProtocolQuery.Adapter
             statusTitle.SetTextAppearance(bodyStyle);
             dataTitle.SetTextAppearance(bodyStyle);
 
-            // Every bind adds another handler to the same container, so a recycled row can report
-            // taps for each item it was bound to.
-            container.Click += (c, e) =>
+            // Each bind replaces the previous handler, so a recycled row reports taps only for
+            // the item it is currently bound to.
+            if (clickHandler != null)
+            {
+                container.Click -= clickHandler;
+            }
+            clickHandler = (c, e) =>
             {
                 view?.OnProtocolSelected(item);
             };
+            container.Click += clickHandler;
         }
     }
 }
