@@ -60,6 +60,12 @@ namespace BradeLia.Droid.Modules.PrivateZone.MyEvvanix.ProtocolQuery.Fragment
 
             await Task.Delay(2000);
 
+            if (!IsAdded || View == null)
+            {
+                loadingDialog.HideDialog();
+                return;
+            }
+
             SetTitleToolbar();
             SetPresenter();
             SetNavController(view);
