@@ -77,8 +77,8 @@ namespace BradeLia.Droid.Modules.PrivateZone.MyEvvanix.ProtocolQuery.Presenter
 
         /// <summary>
         /// Filters the cached list. Slashes become dashes so a date typed as 01/02 also matches
-        /// 01-02. Only the status is upper-cased on both sides; the date, case number and reason
-        /// are matched as they are.
+        /// 01-02. Only the status and reason are upper-cased on both sides; the date and case
+        /// number are matched as they are.
         /// </summary>
         public List<CaseRetrieveListaBR_RIO> FilterProtocols(string input)
         {
@@ -90,7 +90,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.MyEvvanix.ProtocolQuery.Presenter
             (protocol.Estado != null && protocol.Estado.ToUpper().Contains(input.Trim()))
             || (protocol.FechaCreacion != null && protocol.FechaCreacion.Contains(input.Trim()))
             || (protocol.NumeroCaso != null && protocol.NumeroCaso.Contains(input.Trim()))
-            || (protocol.SubCausaBR != null && protocol.SubCausaBR.Contains(input.Trim()))).ToList();
+            || (protocol.SubCausaBR != null && protocol.SubCausaBR.ToUpper().Contains(input.Trim()))).ToList();
             // Updates the no results panel itself, so callers only need to bind the returned list.
             view?.OnOffNoResultsFoundView(result.Count.Equals(0));
             return result;
