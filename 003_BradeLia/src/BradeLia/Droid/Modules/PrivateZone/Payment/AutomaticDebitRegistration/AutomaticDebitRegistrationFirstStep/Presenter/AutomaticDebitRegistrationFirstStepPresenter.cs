@@ -136,7 +136,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.Payment.AutomaticDebitRegistration.
             {
                 return errorMessage;
             }
-            else if (cellphone.Substring(0, 2).Contains('0'))
+            else if (cellphone.Take(2).Contains('0'))
             {
                 errorMessage = messagesCellPhone[0];
             }
@@ -144,7 +144,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.Payment.AutomaticDebitRegistration.
             {
                 errorMessage = messagesCellPhone[1];
             }
-            else if (cellphone.ToCharArray()[2] != '9')
+            else if (cellphone.Length > 2 && cellphone[2] != '9')
             {
                 errorMessage = messagesCellPhone[2];
             }
@@ -190,11 +190,11 @@ namespace BradeLia.Droid.Modules.PrivateZone.Payment.AutomaticDebitRegistration.
             // When the SSL manager handled the response, the view is neither updated nor shown an
             // error.
             if (sslExceptionManagerCore.Result) { return; }
-            else if (!response.Success) { _view.ShowError(); }
+            else if (!response.Success) { _view?.ShowError(); }
             else
             {
                 ClientProfileBody = (response.ResponseBody as GetClientProfileResponse).Body;
-                _view.ShowSucess();
+                _view?.ShowSucess();
             }
         }
         /// <summary>
