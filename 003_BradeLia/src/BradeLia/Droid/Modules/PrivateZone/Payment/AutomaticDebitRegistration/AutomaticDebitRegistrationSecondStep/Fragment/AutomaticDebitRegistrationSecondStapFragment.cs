@@ -209,8 +209,8 @@ namespace BradeLia.Droid.Modules.PrivateZone.Payment.AutomaticDebitRegistration.
 
         public override bool OnKey(View view, Keycode keyCode, KeyEvent keyEvent)
         {
-            // Runs for every key event, not only back, before normal key handling.
-            BackButton();
+            // Runs for the back key only, before normal key handling.
+            if (keyCode == Keycode.Back) { BackButton(); }
             return base.OnKey(view, keyCode, keyEvent);
         }
 
