@@ -63,7 +63,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.Payment.DebtDivision.Step1_DebtSele
                 stepOneSelectDebtDate.Text = invoices.ReferenciaFactura.IsNullOrEmpty() ? "-" : ValidationUtility.ConvertDateStringToEspecificFormat(invoices.ReferenciaFactura, "yyyyMM", "MM/yy");
                 // Drops the first three characters of the due date, so "15/03/2024" shows
                 // "03/2024".
-                stepOneSelectDebtDateExpire.Text = invoices.FechaVencimientoFactura.Substring(3);
+                stepOneSelectDebtDateExpire.Text = invoices.FechaVencimientoFactura == null || invoices.FechaVencimientoFactura.Length < 3 ? "-" : invoices.FechaVencimientoFactura.Substring(3);
                 // A missing total is shown as zero.
                 stepOneSelectDebtValue.Text = CurrencyUtils.FormattedCurrency(invoices.TotalFactura ?? "0");
             }
