@@ -53,10 +53,15 @@ namespace BradeLia.Droid.Modules.PrivateZone.Payment.DebtDivision.Step1_DebtSele
                     return;
 
                 Data.models.Response.Supply.Retrive.SupplyGeneralDataResponseBR_RIO supplyGeneralDataResponse = (Data.models.Response.Supply.Retrive.SupplyGeneralDataResponseBR_RIO)serviceResponse.ResponseBody;
+                string totalBalance = supplyGeneralDataResponse?.Body?.ListaInformacionSuministro?.FirstOrDefault()?.TotalBalance;
+                if (totalBalance == null)
+                {
+                    view?.ShowRetryError();
+                    return;
+                }
                 // Strips both separators before converting, so "1.234,56" becomes 123456 in cents;
-                // only zero versus non-zero matters here. A null body yields 0 from Convert and is
-                // treated as no debt.
-                int balance = Convert.ToInt32(supplyGeneralDataResponse?.Body.ListaInformacionSuministro.FirstOrDefault()?.TotalBalance.Replace(",", "").Replace(".", ""));
+                // only zero versus non-zero matters here. A missing body or balance offers a retry.
+                int balance = Convert.ToInt32(totalBalance.Replace(",", "").Replace(".", ""));
 
                 if (balance == 0)
                 {
