@@ -137,8 +137,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.Payment.DebtDivision.Step2_DebtSele
                 // The chosen method is put into an HTML-formatted string, so markup in that
                 // resource is rendered.
                 paymentWayResultTextView.TextFormatted = TextUtils.HtmlText(Resources.GetString(Resource.String.debt_division_select_payment_email_conf, paymentMethod));
-                // The button is never disabled again in the else branch, so once enabled it stays
-                // enabled even if the box is unticked.
+                // The else branch disables the button again when the box is unticked.
                 nextAppCompatButton.Enabled = isValidPaymentMethod;
                 // PAYMENT_WAY is written into the arguments bundle itself, so it reaches the next
                 // step through SetExtra.
@@ -149,6 +148,8 @@ namespace BradeLia.Droid.Modules.PrivateZone.Payment.DebtDivision.Step2_DebtSele
             {
                 bottomSheetBehavior.State = BottomSheetBehavior.StateCollapsed;
                 firstPaymentWayTextView.Typeface = StringFormat.GetTypeFace(context, Typefaces.ROBERT_LIGHT);
+                nextAppCompatButton.Enabled = false;
+                bundle.Remove("PAYMENT_WAY");
             }
         }
 
