@@ -73,6 +73,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.Payment.DebtDivision.Step3_DebtSele
         public int Index { get; internal set; }
         public Android.Widget.TextView quoteNumberTextView { get; internal set; }
         public Android.Widget.LinearLayout itemContainerLayout { get; internal set; }
+        private EventHandler clickHandler;
 
         public SubdivisionComponentViewHolder(View view) : base(view)
         {            
@@ -86,6 +87,11 @@ namespace BradeLia.Droid.Modules.PrivateZone.Payment.DebtDivision.Step3_DebtSele
         public void bind(int item, Action<int> OnClickListener, int selectedIndex, Context context, bool enabledItems)
         {
             quoteNumberTextView.Text = item.ToString();
+            if (clickHandler != null)
+            {
+                itemContainerLayout.Click -= clickHandler;
+                clickHandler = null;
+            }
             itemContainerLayout.Clickable = enabledItems;
             int selectedDrawable;
             int selectedAppearance;
@@ -93,12 +99,13 @@ namespace BradeLia.Droid.Modules.PrivateZone.Payment.DebtDivision.Step3_DebtSele
             {
                 selectedDrawable = selectedIndex.Equals(item) ? Resource.Drawable.radio_circle_button_selected : Resource.Drawable.radio_circle_button_unselected;
                 selectedAppearance = selectedIndex.Equals(item) ? Resource.Style.TextAppearance_Evvanix_Subtitle1_Bold_CenteredStyle_Rio : Resource.Style.TextAppearance_Evvanix_Subtitle1_CenteredStyle_Rio;
-                // Click handlers are added on each bind and never removed, so a recycled cell may
-                // invoke more than one handler, including those for earlier items.
-                itemContainerLayout.Click += delegate (object c, EventArgs e)
+                // The previous click handler is removed above, so a recycled cell invokes only
+                // the handler for its current item.
+                clickHandler = delegate (object c, EventArgs e)
                 {
                     OnClickListener.Invoke(item);
                 };
+                itemContainerLayout.Click += clickHandler;
             }
             else
             {
