@@ -21,7 +21,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.Payment.DebtDivision.Step3_DebtSele
             this.OnClickListener = OnClickListener;
             // For example, itemsCount 18 gives Ceiling(1.5), which is 2 pages. An itemsCount of 0
             // gives 0 pages.
-            this.pagesCount = (int) Math.Ceiling(this.itemsCount / 12.0M);
+            this.pagesCount = Math.Min(2, (int) Math.Ceiling(this.itemsCount / 12.0M));
         }
 
         public override int Count {
