@@ -158,6 +158,8 @@ namespace BradeLia.Droid.Modules.PrivateZone.Payment.DebtDivision.Step3_DebtSele
         private void SetCorrelativos()
         {
             var DebtParcelList = JsonConvert.DeserializeObject<List<GetDebtsParcelOptionsListaFactura>>(bundle.GetString("PARCEL_INVOICE"));
+            ListCorrelativoFactura.Clear();
+            ListCorrelativoReFactura.Clear();
 
             foreach (var parcel in DebtParcelList)
             {
