@@ -22,9 +22,17 @@ namespace BradeLia.Droid.Modules.PrivateZone.Payment.DebtDivision.Step3_DebtSele
         private int minValue, maxValue, selectedValue;
         private Action<int> OnClickListener;
 
+        private const string MinValueKey = "minValue";
+        private const string MaxValueKey = "maxValue";
+        private const string SelectedValueKey = "selectedValue";
+
+        public StepThreeSelectQuotesPageFragment()
+        {
+        }
+
         /// <summary>
-        /// The range and callback are passed through the constructor, not Arguments, so they are
-        /// not kept if the system recreates this fragment.
+        /// The range is kept in Arguments so it survives recreation; the callback is passed through
+        /// the constructor and is not kept if the system recreates this fragment.
         /// </summary>
         public StepThreeSelectQuotesPageFragment(int minValue, int maxValue, int selectedValue, Action<int> OnClickListener)
         {
@@ -32,6 +40,10 @@ namespace BradeLia.Droid.Modules.PrivateZone.Payment.DebtDivision.Step3_DebtSele
             this.maxValue = maxValue;
             this.selectedValue = selectedValue;
             this.OnClickListener = OnClickListener;
+            Arguments = new Bundle();
+            Arguments.PutInt(MinValueKey, minValue);
+            Arguments.PutInt(MaxValueKey, maxValue);
+            Arguments.PutInt(SelectedValueKey, selectedValue);
         }
         public override void FindViews(View view)
         {
@@ -49,6 +61,12 @@ namespace BradeLia.Droid.Modules.PrivateZone.Payment.DebtDivision.Step3_DebtSele
             base.OnViewCreated(view, savedInstanceState);
             SetNavController(view);
             FindViews(view);
+            if (Arguments != null)
+            {
+                minValue = Arguments.GetInt(MinValueKey, minValue);
+                maxValue = Arguments.GetInt(MaxValueKey, maxValue);
+                selectedValue = Arguments.GetInt(SelectedValueKey, selectedValue);
+            }
             SetUpRecyclerView();
         }
 
@@ -61,6 +79,9 @@ namespace BradeLia.Droid.Modules.PrivateZone.Payment.DebtDivision.Step3_DebtSele
             this.minValue = minValue;
             this.maxValue = maxValue;
             this.selectedValue = selectedValue;
+            Arguments?.PutInt(MinValueKey, minValue);
+            Arguments?.PutInt(MaxValueKey, maxValue);
+            Arguments?.PutInt(SelectedValueKey, selectedValue);
         }
 
         /// <summary>
@@ -104,7 +125,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.Payment.DebtDivision.Step3_DebtSele
 
         public void OnClick(int value)
         {
-            OnClickListener.Invoke(value);
+            OnClickListener?.Invoke(value);
         }
     }
 }
