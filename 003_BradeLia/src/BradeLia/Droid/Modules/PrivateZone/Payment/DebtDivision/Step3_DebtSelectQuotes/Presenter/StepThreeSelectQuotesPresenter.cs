@@ -150,7 +150,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.Payment.DebtDivision.Step3_DebtSele
                 {
                     case "0":
                         // The value confirmed by the server is passed on to the next step.
-                        view.GoToNextStep(responseBody.Body.ValorCuota);
+                        view?.GoToNextStep(responseBody.Body.ValorCuota);
                         break;
                     case ErrorResponsesUpdate.ERROR_CODE_003:
                         view?.ShowFinishView(ErrorResponsesUpdate.ERROR_CODE_003);
