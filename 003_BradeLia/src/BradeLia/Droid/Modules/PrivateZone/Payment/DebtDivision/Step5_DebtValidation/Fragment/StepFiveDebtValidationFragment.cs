@@ -162,6 +162,8 @@ namespace BradeLia.Droid.Modules.PrivateZone.Payment.DebtDivision.Step5_DebtVali
         /// </summary>
         private void SetCorrelativos()
         {
+            ListCorrelativoFactura.Clear();
+            ListCorrelativoReFactura.Clear();
             List<GetDebtsParcelOptionsListaFactura> facturas = JsonConvert.DeserializeObject<List<GetDebtsParcelOptionsListaFactura>>(bundle.GetString("PARCEL_INVOICE"));
             foreach (GetDebtsParcelOptionsListaFactura factura in facturas)
             {
