@@ -32,11 +32,10 @@ namespace BradeLia.Droid.Modules.PrivateZone.Payment.DebtDivision.Step5_DebtVali
             // The first stored supply and the first session are taken as the current ones.
             SupplyPrincipal supply = DataManager.RealmInstance.All<SupplyPrincipal>().FirstOrDefault();
             Data.models.Session.UserSession userSessions = DataManager.RealmInstance.All<Data.models.Session.UserSession>().FirstOrDefault();
-            // Read before any null check, so an empty session store throws here rather than
-            // showing the retry error.
-            Data.models.Response.User.Retrieve.GetProfileBody user = userSessions.userData;
+            // A missing session or missing user data leads to the retry error below.
+            Data.models.Response.User.Retrieve.GetProfileBody user = userSessions?.userData;
 
-            if(supply == null)
+            if(supply == null || user == null)
             {
                 view?.ShowRetryError();
                 return;
