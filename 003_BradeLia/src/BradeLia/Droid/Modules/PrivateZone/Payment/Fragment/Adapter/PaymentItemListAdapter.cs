@@ -11,7 +11,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.Payment.Fragment.Adapter
 {
     /// <summary>
     /// Lists unpaid bills with a checkbox each; which rows are ticked comes from the selection list
-    /// handed in by SelectedList, not from the checkbox itself.
+    /// handed in by SelectedList and updated on each tap, not from the checkbox itself.
     /// </summary>
     public class PaymentItemListAdapter : RecyclerView.Adapter
     {
@@ -57,7 +57,13 @@ namespace BradeLia.Droid.Modules.PrivateZone.Payment.Fragment.Adapter
         /// </summary>
         private void OnClickAction(int position)
         {
-            OnItemClick(this, paymentItemList[position]);
+            var item = paymentItemList[position];
+            var updated = new List<GetHistoricalInvoicesListaFactura>(selectedList);
+            if (!updated.Remove(item))
+                updated.Add(item);
+            selectedList = updated;
+            NotifyItemChanged(position);
+            OnItemClick(this, item);
         }
 
         /// <summary>
