@@ -176,7 +176,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.Payment.Fragment
             // Amounts are parsed with the invariant culture, so "12.50" always reads as twelve and
             // a half whatever the device locale; the sum of 12.50 and 7.25 is turned back into
             // "19.75" before formatting.
-            totalPaymentAmountTextView.Text = CurrencyUtils.FormattedCurrency(paymentInvoices.Select(item => double.Parse(item.Cantidad, CultureInfo.InvariantCulture.NumberFormat)).Sum().ToString());
+            totalPaymentAmountTextView.Text = CurrencyUtils.FormattedCurrency(paymentInvoices.Select(item => double.Parse(item.Cantidad, CultureInfo.InvariantCulture.NumberFormat)).Sum().ToString(CultureInfo.InvariantCulture));
             paymentListRecyclerView.SetLayoutManager(layoutManager);
             // Each call adds one more divider decoration, so calling this twice on the same view
             // stacks dividers.
@@ -225,7 +225,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.Payment.Fragment
                     // Button state and the selected total are recomputed after every tap,
                     // including refused ones.
                     nextAppCompatButton.Enabled = invoiceSelected.Any();
-                    var totalAmount = invoiceSelected.Select(item => double.Parse(item.Cantidad, CultureInfo.InvariantCulture.NumberFormat)).Sum().ToString();
+                    var totalAmount = invoiceSelected.Select(item => double.Parse(item.Cantidad, CultureInfo.InvariantCulture.NumberFormat)).Sum().ToString(CultureInfo.InvariantCulture);
                     totalAmountInvoiceSelectedTextView.Text = GetString(Resource.String.payment_list_total_amount_invoice_text, CurrencyUtils.FormattedCurrency(totalAmount));
                 }
             };
