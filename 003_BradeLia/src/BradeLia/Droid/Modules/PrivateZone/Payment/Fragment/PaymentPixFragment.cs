@@ -257,11 +257,11 @@ namespace BradeLia.Droid.Modules.PrivateZone.Payment.Fragment
         }
 
         /// <summary>
-        /// Elapsed fires on a thread-pool thread, so navigation starts off the UI thread.
+        /// Elapsed fires on a thread-pool thread, so navigation is posted to the UI thread.
         /// </summary>
         private void OnInactivityLimitReached(object sender, EventArgs e)
         {
-            NavigateToPaymentFragment();
+            Activity?.RunOnUiThread(NavigateToPaymentFragment);
         }
 
         /// <summary>
