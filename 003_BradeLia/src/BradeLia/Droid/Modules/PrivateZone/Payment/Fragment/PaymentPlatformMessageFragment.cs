@@ -95,12 +95,12 @@ namespace BradeLia.Droid.Modules.PrivateZone.Payment.Fragment
 
         /// <summary>
         /// Any origin other than public, including null, goes to the private resume screen. A null
-        /// origin throws on Equals, though. Popping inclusively up to paymentFlow removes every
+        /// origin is compared safely. Popping inclusively up to paymentFlow removes every
         /// payment screen from the back stack.
         /// </summary>
         private void NavigateToResume()
         {
-            int navigationDestinationId = origin.Equals("PUBLIC_PAYMENT") ? Resource.Id.paymentPortalResumeFragment : Resource.Id.paymentResumeFragment;
+            int navigationDestinationId = "PUBLIC_PAYMENT".Equals(origin) ? Resource.Id.paymentPortalResumeFragment : Resource.Id.paymentResumeFragment;
 
             Navigate(navigationDestinationId)
                 .SetAnimation(AnimType.TO_LOAD_PAGE)
