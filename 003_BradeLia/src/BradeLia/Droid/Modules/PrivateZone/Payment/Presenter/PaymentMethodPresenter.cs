@@ -28,7 +28,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.Payment.Presenter
         public PaymentMethodPresenter(IPaymentMethodView view)
         {
             this.view = view;
-            // Supply and session are read once here; the SAP request uses these values even if
+            // Supply and session are read once here; the SAP request uses the session even if
             // Realm changes later.
             supply = DataManager.RealmInstance.All<SupplyPrincipal>().FirstOrDefault();
             userSession = DataManager.RealmInstance.All<UserSession>().FirstOrDefault();
@@ -101,7 +101,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.Payment.Presenter
                 
                 // Missing client or supply values are sent as empty strings rather than stopping
                 // the request.
-                var groupItemsFactureResponseSAP = await BusinessBase<InvoiceBusinessFacade>.Instance.GetBoleta(groupItemsInvoiceSAP, userSession?.userData?.IdCliente ?? "", supply?.CodigoSuministro ?? "", "2005");
+                var groupItemsFactureResponseSAP = await BusinessBase<InvoiceBusinessFacade>.Instance.GetBoleta(groupItemsInvoiceSAP, userSession?.userData?.IdCliente ?? "", supplyNumber ?? "", "2005");
                 var responseGetBoletaSAP = SSLExceptionManagerCore.RetrieveResponse(groupItemsFactureResponseSAP, this).Result;
                 
                 // True means the SSL manager already handled the response, for example by showing
@@ -121,7 +121,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.Payment.Presenter
                                 pdf = responseBody.Body.URL;
                                 code = responseBody.Body.CodBarras;
                                 Qrcode = responseBody.Body.Qrcode;
-                                view.LoadCodes(pdf, code, Qrcode);
+                                view?.LoadCodes(pdf, code, Qrcode);
                             }
                             else {
                                 view.ShowError();
