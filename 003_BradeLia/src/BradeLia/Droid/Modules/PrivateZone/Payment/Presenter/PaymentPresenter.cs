@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using Android.OS;
 using Bussines.Base;
@@ -43,6 +44,8 @@ namespace BradeLia.Droid.Modules.PrivateZone.Payment.Presenter
             }
 
             var serviceResponse = await BusinessBase<SupplyPrincipalBusinessFacade>.Instance.GetHistoricalInvoicesForPublicPay(supplyNumber);
+            if (view == null)
+                return;
 
             var response = SSLExceptionManagerCore.RetrieveResponse(serviceResponse, this).Result;
             if(response)
@@ -57,7 +60,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.Payment.Presenter
                     listElements = responseBody.Body.ListaFacturas
                             .ToList()
                             .Where(x => x.EstadoFactura != null && PaymentUtils.IsPending(x.EstadoFactura))
-                            .OrderByDescending(x => DateTime.ParseExact(x.FechaVencimiento, "dd/MM/yyyy", null))
+                            .OrderByDescending(x => DateTime.ParseExact(x.FechaVencimiento, "dd/MM/yyyy", CultureInfo.InvariantCulture))
                             .ToList();
             
                     // Zero invoices shows the no-debt screen, one goes straight to the payment
@@ -85,7 +88,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.Payment.Presenter
                 }
                 catch (Exception exception)
                 {
-                    view.ShowError();
+                    view?.ShowError();
                     return;
                 }
                 return;
@@ -105,7 +108,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.Payment.Presenter
                 ?.ListInvoices
                 .ToList()
                 .Where(x =>  PaymentUtils.IsPaid(x.EstadoFactura))
-                .OrderByDescending(x => x.FechaVencimiento)
+                .OrderByDescending(x => DateTime.TryParseExact(x.FechaVencimiento, "dd/MM/yyyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out var d) ? d : DateTime.MinValue)
                 .FirstOrDefault();
 
             return lastInvoice?.FechaPago.Substring(0, 5) ?? "";   
