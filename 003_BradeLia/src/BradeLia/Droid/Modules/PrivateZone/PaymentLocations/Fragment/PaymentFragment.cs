@@ -306,9 +306,9 @@ namespace BradeLia.Droid.Modules.PrivateZone.PaymentLocations.Fragment
                 string strBairro = autoCompleteBairro.Text;
 
                 listaPontosPagamento = new List<LojasPagamento>();
-                // Matches on the neighbourhood name alone across the whole payment feed, without
-                // checking the city.
-                foreach (var item in lojasPagamento.Where(x => x.bairro == strBairro))
+                // Matches on the neighbourhood name within the chosen city of the payment feed.
+                string strMunicipio = autoComplete.Text;
+                foreach (var item in lojasPagamento.Where(x => x.bairro == strBairro && x.municipio == strMunicipio))
                 {
                     // Points without an address cannot be chosen by address, so they are skipped.
                     if (!string.IsNullOrEmpty(item.endereco))
