@@ -82,20 +82,19 @@ namespace BradeLia.Droid.Modules.PrivateZone.PaymentLocations.Presenter
         {//Seleciona os tipos das categorias vinda da Api
             List<string> allTypesList;
 
-            // With a city set, grouping by Ciudad == city gives at most two groups, true and
-            // false, so only up to two types come out. Without a city there is one type per city,
-            // taken from that city's first point.
+            // With a city set, every type found among that city's points comes out. Without a
+            // city, every type found among all points comes out.
             if (!string.IsNullOrEmpty(city))
             {
                 allTypesList = paymentLocationList
-                    .GroupBy(x => x.Ciudad == city)
-                    .Select(group => group.First().Tipo)
+                    .Where(x => x.Ciudad == city)
+                    .Select(x => x.Tipo)
                     .ToList();
             }
             else
             {
                 allTypesList = paymentLocationList
-                .GroupBy(x => x.Ciudad)
+                .GroupBy(x => x.Tipo)
                     .Select(group => group.First().Tipo)
                     .ToList();
             } 
@@ -128,6 +127,8 @@ namespace BradeLia.Droid.Modules.PrivateZone.PaymentLocations.Presenter
                     Log.Debug($"{nameof(PaymentLocationsPresenter)}::{nameof(SetPaymentPointsAndBranches)}", ex.Message);
                 }
             });
+
+            view?.SetPaymentLocationsList(selectedPointList);
         }
 
         public override void ShowSslExceptionAlert()
