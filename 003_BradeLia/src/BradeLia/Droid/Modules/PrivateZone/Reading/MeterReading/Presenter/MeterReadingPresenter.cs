@@ -97,8 +97,8 @@ namespace BradeLia.Droid.Modules.PrivateZone.Reading.MeterReading.Presenter
             IList<GetHistoricalConsumptionsListaBR_RIO> listConumptions = listHistoricalConsumptionsByYear?.FirstOrDefault()?.ListConsumption;
             if(listConumptions == null || listConumptions.Count == 0) {
                 // Falls back to the second year when the first year has no consumptions.
-                // ToList()[1] throws when fewer than two years exist.
-                listConumptions = listHistoricalConsumptionsByYear?.ToList()[1].ListConsumption;
+                // The list stays null when fewer than two years exist.
+                listConumptions = listHistoricalConsumptionsByYear?.ElementAtOrDefault(1)?.ListConsumption;
             }
 
             // **SOLICITADO PELO CLIENTE QUE SERA UMA VALOR FIXO DE 11111111
