@@ -89,6 +89,12 @@ namespace BradeLia.Droid.Modules.PrivateZone.Resume.HistoricalInvoice.Fragment
              
             await Task.Delay(2000);
 
+            if (!IsAdded || View == null)
+            {
+                loadingDialog.HideDialog();
+                return;
+            }
+
             SetNavController(view);
 
             presenter = new HistoricalInvoicePresenter(this);
@@ -150,6 +156,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.Resume.HistoricalInvoice.Fragment
         {
             var layoutManager = new LinearLayoutManager(Activity);
             adapter = new HistoricalInvoiceAdapter(list);
+            if (invoiceSelected != null) adapter.SelectedList(invoiceSelected);
 
             adapter.OnClickedSelected += (sender, point) =>
             {
@@ -272,7 +279,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.Resume.HistoricalInvoice.Fragment
 
         public override void OnDestroy()
         {
-            presenter.OnDestroy();
+            presenter?.OnDestroy();
             base.OnDestroy();
         }
 
