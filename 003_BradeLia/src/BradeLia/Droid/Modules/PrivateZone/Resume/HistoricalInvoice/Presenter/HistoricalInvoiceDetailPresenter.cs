@@ -82,18 +82,18 @@ namespace BradeLia.Droid.Modules.PrivateZone.Resume.HistoricalInvoice.Presenter
                     if (!string.IsNullOrWhiteSpace(boleta.Body.URL))
                     {
                         var linkPdf = boleta.Body.URL;
-                        view.StartBrowserPayment(linkPdf);
+                        view?.StartBrowserPayment(linkPdf);
                     }
                     else
                     {
-                        view.ShowRetryError();
+                        view?.ShowRetryError();
                     }
                 }
                
             }
             else
             {
-                view.ShowRetryError();
+                view?.ShowRetryError();
             }
         }
 
