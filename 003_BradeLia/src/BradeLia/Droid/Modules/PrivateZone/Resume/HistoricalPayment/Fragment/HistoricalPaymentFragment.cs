@@ -76,6 +76,11 @@ namespace BradeLia.Droid.Modules.PrivateZone.Resume.HistoricalPayment.Fragment
             loadingDialog.ShowDialog();
             await ValidationSystemUtils.WaitValidationLoadHome();
             await Task.Delay(2000);
+            if (!IsAdded || View == null)
+            {
+                loadingDialog.HideDialog();
+                return;
+            }
             principalSupplyComponent.ShowSupplyInfo();
             presenter = new HistoricalPaymentPresenter(this);
             ShowBottomNav(false);
