@@ -155,9 +155,10 @@ namespace BradeLia.Droid.Modules.PrivateZone.Resume.InfoDebts.Component
             // Both debt cards below use the opposite setting.
             resumeDebtsPayButton.Visibility = Android.Views.ViewStates.Gone;
             resumeDebtsPaymentsButton.Visibility = Android.Views.ViewStates.Visible;
-            // The multi debt layout is not hidden here, so an earlier multi debt state would stay
+            // The multi debt layout is hidden here too, so an earlier multi debt state does not stay
             // visible next to this one.
             resumeDebtsOneDebtLinearLayout.Visibility = Android.Views.ViewStates.Gone;
+            resumeDebtsMultiDebtsLinearLayout.Visibility = Android.Views.ViewStates.Gone;
             resumeDebtsNotDebtsLinearLayout.Visibility = Android.Views.ViewStates.Visible;
             resumeDebtsRetryLinearLayout.Visibility = Android.Views.ViewStates.Gone;
             resumeDebtsLottieLinearLayout.Visibility = Android.Views.ViewStates.Gone;
