@@ -21,7 +21,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.Resume.InfoDebts.Presenter
         }
 
         /// <summary>
-        /// Async void, so any exception is swallowed by the empty catch below and never reaches the
+        /// Async void, so any exception is caught below, shows the retry card and never reaches the
         /// caller. When flag is false the loading state is shown and nothing replaces it.
         /// </summary>
         public async void GetDebts(bool flag = false)
@@ -70,7 +70,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.Resume.InfoDebts.Presenter
             }
             catch (Exception e)
             {
-
+                view?.ShowErrorDebt();
             }
         }
 
