@@ -32,7 +32,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.Resume.MainView.Presenter
             this.userSession = DataManager.RealmInstance.All<UserSession>().FirstOrDefault();
         }
         private async Task<ServiceResponse> SetDataConfirmationService(String modalDataConfirmation) {
-            return await UserBusinessFacade.Instance.SetDataConfirmation(supplyPrincipal.CodigoSuministro ?? String.Empty, userSession?.userData?.IdCliente, modalDataConfirmation);
+            return await UserBusinessFacade.Instance.SetDataConfirmation(supplyPrincipal?.CodigoSuministro ?? String.Empty, userSession?.userData?.IdCliente, modalDataConfirmation);
         }
 
         private async Task<ServiceResponse> GetContractService() {
