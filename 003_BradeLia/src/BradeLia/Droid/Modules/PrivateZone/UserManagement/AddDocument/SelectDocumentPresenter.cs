@@ -318,12 +318,12 @@ namespace BradeLia.Droid.Modules.PrivateZone.UserManagement.AddDocument
 
             if (Country == "CO")
             {
-                // The first matching pattern wins. \w also matches digits, so a 6-8 or 10 digit
-                // number gets "CE-" and the CC branch is never reached; 11 digits get "NUIP-".
-                if (Regex.IsMatch(newDocument, @"^(\w{6,8}|\w{10})$"))
-                    newDocument = "CE-" + newDocument;
-                else if (Regex.IsMatch(newDocument, "^(\\d{6,8}|\\d{10})$"))
+                // The first matching pattern wins. A 6-8 or 10 digit number gets "CC-", other
+                // 6-8 or 10 character values get "CE-"; 11 digits get "NUIP-".
+                if (Regex.IsMatch(newDocument, "^(\\d{6,8}|\\d{10})$"))
                     newDocument = "CC-" + newDocument;
+                else if (Regex.IsMatch(newDocument, @"^(\w{6,8}|\w{10})$"))
+                    newDocument = "CE-" + newDocument;
                 else if (Regex.IsMatch(newDocument, "^(\\w{10}|\\d{11})$"))
                     newDocument = "NUIP-" + newDocument;
                 else if (Regex.IsMatch(newDocument, "^\\d{3}\\.\\d{3}\\.\\d{3}\\-\\d{1}"))
