@@ -90,20 +90,21 @@ namespace BradeLia.Droid.Modules.PrivateZone.UserManagement.ChangeUsername
         {
             var phonenumber = "";
 
-            // The value built in this branch is overwritten a few lines down, so the stored number
-            // always comes from AddPrefixToPhoneBrazil.
-            if (DataManager.resetUsername.Key == "EMAIL")
+            // In phone mode the stored number is built from the selected country prefix.
+            if (DataManager.resetUsername.Key != "EMAIL")
             {
                 phonenumber = Composemobileprefix(phoneidentificationspinner, txtCheckInPhoneDDD.Text+txtModifyUsernameNewUsername.Text);
+            }
+            // In e-mail mode the address is stored as typed.
+            else
+            {
+                phonenumber = txtModifyUsernameNewUsername.Text;
             }
 
 
             // The button stays disabled only on the blocked path; the success path enables it
             // again after navigating.
             btnResetPasswordFinish.Enabled = false;
-            // Runs in both e-mail and phone mode, so in e-mail mode the text is still passed
-            // through the phone-prefix function before it is stored.
-            phonenumber = CrossFunctionsUniqueId.AddPrefixToPhoneBrazil(txtCheckInPhoneDDD.Text + txtModifyUsernameNewUsername.Text);
 
 
             
