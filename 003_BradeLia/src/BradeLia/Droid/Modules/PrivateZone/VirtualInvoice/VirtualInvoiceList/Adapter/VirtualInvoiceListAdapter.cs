@@ -50,8 +50,8 @@ namespace BradeLia.Droid.Modules.PrivateZone.VirtualInvoice.VirtualInvoiceList.A
 
             DigitalTicketStatus digitalTicket = digitalTicketStatus.ToList().Find(item => item.NumeroSuministro == supplyItem.CodigoSuministro);
 
-            // Without a status row, visibility is not set, so a recycled holder keeps the buttons
-            // of its previous row.
+            // Without a status row, the supply is shown as not subscribed, so a recycled holder
+            // never keeps the buttons of its previous row.
             if (digitalTicket != null)
             {
                 viewHolder.registerTextView.Visibility = digitalTicket.EstadoSuscripcion ? ViewStates.Gone : ViewStates.Visible;
@@ -60,6 +60,15 @@ namespace BradeLia.Droid.Modules.PrivateZone.VirtualInvoice.VirtualInvoiceList.A
                 viewHolder.arrowRightEdit.Visibility = digitalTicket.EstadoSuscripcion ? ViewStates.Visible : ViewStates.Gone;
                 viewHolder.excludeTextView.Visibility = digitalTicket.EstadoSuscripcion ? ViewStates.Visible : ViewStates.Gone;
                 viewHolder.arrowRightExclude.Visibility = digitalTicket.EstadoSuscripcion ? ViewStates.Visible : ViewStates.Gone;
+            }
+            else
+            {
+                viewHolder.registerTextView.Visibility = ViewStates.Visible;
+                viewHolder.arrowRightRegister.Visibility = ViewStates.Visible;
+                viewHolder.editTextView.Visibility = ViewStates.Gone;
+                viewHolder.arrowRightEdit.Visibility = ViewStates.Gone;
+                viewHolder.excludeTextView.Visibility = ViewStates.Gone;
+                viewHolder.arrowRightExclude.Visibility = ViewStates.Gone;
             }
         }
 
