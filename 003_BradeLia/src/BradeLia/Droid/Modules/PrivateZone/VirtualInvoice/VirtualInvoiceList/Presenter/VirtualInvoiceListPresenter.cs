@@ -57,12 +57,12 @@ namespace BradeLia.Droid.Modules.PrivateZone.VirtualInvoice.VirtualInvoiceList.P
                 // stored, not the raw response.
                 var digitalTicketStatusList = DataManager.RealmInstance.All<ListaSuministro>().ToList();
 
-                this.view.ShowSuccess();
-                this.view.StartRecyclerView(digitalTicketStatusList);
+                this.view?.ShowSuccess();
+                this.view?.StartRecyclerView(digitalTicketStatusList);
             }
             else
             {
-                this.view.ShowServiceError();
+                this.view?.ShowServiceError();
             }
 
         }
@@ -146,7 +146,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.VirtualInvoice.VirtualInvoiceList.P
                     });
                 }
 
-                this.view.NavigateToExcludeSuccess(caseNumber);
+                this.view?.NavigateToExcludeSuccess(caseNumber);
                 AdobeHelper.TrackScreen(true,
                                         origin: this.origin,
                                         type: "OK",
@@ -154,7 +154,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.VirtualInvoice.VirtualInvoiceList.P
             }
             else
             {
-                this.view.ShowServiceError();
+                this.view?.ShowServiceError();
                 // The failure body and status code go into the analytics payload, tagged with the
                 // process name.
                 var exceptionDictionary = DictionaryProcess.newCollectionToDictionary(
