@@ -30,9 +30,13 @@ namespace BradeLia.Droid.Modules.PublicZone.Onboarding.Carousel
 
 
         /// <summary>
-        /// Values go through the constructor rather than Arguments, so they are not restored if
+        /// Values go through the constructor and are also kept in Arguments, so they are restored if
         /// Android recreates the fragment with its default constructor.
         /// </summary>
+        public CarouselItemFragment()
+        {
+        }
+
         public CarouselItemFragment(int title, int message, int image, int background, IOnClickCarouselItem onClickCarouselItem) 
         {
             this.imageResource = image;
@@ -40,6 +44,13 @@ namespace BradeLia.Droid.Modules.PublicZone.Onboarding.Carousel
             this.title = title;
             this.backgroundResource = background;
             this.onClickCarouselItem = onClickCarouselItem;
+
+            var args = new Bundle();
+            args.PutInt("title", title);
+            args.PutInt("message", message);
+            args.PutInt("image", image);
+            args.PutInt("background", background);
+            Arguments = args;
         }
 
         public override void FindViews(View view)
@@ -56,6 +67,14 @@ namespace BradeLia.Droid.Modules.PublicZone.Onboarding.Carousel
         public override void OnViewCreated(View view, Bundle savedInstanceState)
         {
             base.OnViewCreated(view, savedInstanceState);
+
+            if (Arguments != null)
+            {
+                title = Arguments.GetInt("title");
+                message = Arguments.GetInt("message");
+                imageResource = Arguments.GetInt("image");
+                backgroundResource = Arguments.GetInt("background");
+            }
 
             titleTextView.Text = Activity.GetString(title);
             messageTextView.Text = Activity.GetString(message);
@@ -79,7 +98,7 @@ namespace BradeLia.Droid.Modules.PublicZone.Onboarding.Carousel
 
                 if (id == container.Id)
                 {
-                    onClickCarouselItem.ClickCarouselItem();
+                    onClickCarouselItem?.ClickCarouselItem();
                 }
 
                 // Returning true consumes the touch, so the container's children do not receive
