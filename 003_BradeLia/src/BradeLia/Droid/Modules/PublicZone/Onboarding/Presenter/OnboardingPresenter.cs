@@ -44,10 +44,11 @@ namespace BradeLia.Droid.Modules.PublicZone.Onboarding.Presenter
         }
         
         /// <summary>
-        /// Each call creates a new timer without stopping the previous one.
+        /// Each call stops the previous timer before creating a new one.
         /// </summary>
         public void SetCarouselStart()
         {
+            timer?.Dispose();
             timer = new Timer();
             timer.Interval = 3000;       
             timer.Elapsed += OnTimedEvent;
@@ -74,16 +75,17 @@ namespace BradeLia.Droid.Modules.PublicZone.Onboarding.Presenter
 
             context.RunOnUiThread(delegate ()
             {
-                view.SetPage(currentPage);
+                view?.SetPage(currentPage);
             });
             
         }
 
         /// <summary>
-        /// Only the view is cleared; the timer keeps firing unless StopCarousel was called.
+        /// Stops the timer and clears the view.
         /// </summary>
         public override void OnDestroy()
         {
+            timer?.Dispose();
             view = null;
         }
 
