@@ -112,7 +112,7 @@ namespace BradeLia.Droid.Modules.PublicZone.PaymentLocations.Fragment
             }
         }
 
-        public override void OnViewCreated(View view, Bundle savedInstanceState)
+        public override async void OnViewCreated(View view, Bundle savedInstanceState)
         {
             base.OnViewCreated(view, savedInstanceState);
             GetExtras();
@@ -126,11 +126,11 @@ namespace BradeLia.Droid.Modules.PublicZone.PaymentLocations.Fragment
             // goes straight from city to address.
             if (origin != "PAGAMENTO")
             {
-                // The download runs synchronously on the calling thread, so the view waits until
-                // the whole file has arrived and been parsed. A null result means the request or
+                // The download runs on a background thread, and the list is filled once the whole
+                // file has arrived and been parsed. A null result means the request or
                 // the parse failed, and the city list then stays empty.
-                var lojas = GetJsonAtendimento();
-                if (lojas != null)
+                var lojas = await System.Threading.Tasks.Task.Run(() => GetJsonAtendimento());
+                if (lojas != null && Context != null)
                 {
                     this.lojasAtendimento = lojas;
                     List<Lojas> pontos = new List<Lojas>();
@@ -154,8 +154,8 @@ namespace BradeLia.Droid.Modules.PublicZone.PaymentLocations.Fragment
                 }
             } else
             {
-                var lojas = GetJsonPagamento();
-                if (lojas != null)
+                var lojas = await System.Threading.Tasks.Task.Run(() => GetJsonPagamento());
+                if (lojas != null && Context != null)
                 {
                     this.lojasPagamento = lojas;
                     List<LojasPagamento> lojasPagamentos = new List<LojasPagamento>();
@@ -294,9 +294,10 @@ namespace BradeLia.Droid.Modules.PublicZone.PaymentLocations.Fragment
                 this.listaPontosPagamento = new List<LojasPagamento>();
                 List<string> enderecos = new List<string>();
 
-                // This filters on the neighbourhood alone, not the city. A neighbourhood name
-                // shared by two cities lists addresses from both.
-                foreach (var item in this.lojasPagamento.Where(x => x.bairro == strBairro))
+                // This filters on the neighbourhood and the selected city, so a neighbourhood name
+                // shared by two cities lists addresses from the chosen city only.
+                var strMunicipio = this.autoComplete.Text;
+                foreach (var item in this.lojasPagamento.Where(x => x.bairro == strBairro && x.municipio == strMunicipio))
                 {
                     if (!string.IsNullOrEmpty(item.endereco))
                     {
