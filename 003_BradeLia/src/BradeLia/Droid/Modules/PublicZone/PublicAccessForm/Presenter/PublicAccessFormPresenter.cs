@@ -88,7 +88,7 @@ namespace BradeLia.Droid.Modules.PublicZone.PublicAccessForm.Presenter
 
                     if (responseHomeAccount.Matches.Length != 0)
                     {
-                        view.ShowSupplyAccountAlreadyRegister(retrieveCheckUsername);
+                        view?.ShowSupplyAccountAlreadyRegister(retrieveCheckUsername);
                         return;
                     }
                 }
@@ -175,7 +175,7 @@ namespace BradeLia.Droid.Modules.PublicZone.PublicAccessForm.Presenter
             }
 
             // This runs when the supply lookup fails, the list is empty, or no supply matches.
-            view.ShowSupplyError(getSupplies);
+            view?.ShowSupplyError(getSupplies);
         }
 
         /// <summary>
