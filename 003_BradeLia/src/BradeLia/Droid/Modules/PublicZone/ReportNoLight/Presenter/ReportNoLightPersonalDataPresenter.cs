@@ -77,11 +77,14 @@ namespace BradeLia.Droid.Modules.PublicZone.ReportNoLight.Presenter
 
                     ServiceResponse response = await GetConsultaCaso(CaseNumber);
 
+                    if (view == null)
+                        return;
+
                     // GetConsultaCaso can return after five failed polls. This type test is what
                     // separates a usable case body from any other response.
                     if (response.ResponseBody is CaseRetrieveResponseBR_RIO caseBR_RIO)
                     {
-                        if (caseBR_RIO.Body.ListaSolicitud[0].FechaEsperadaResolucion != null)
+                        if (caseBR_RIO.Body.ListaSolicitud.FirstOrDefault()?.FechaEsperadaResolucion != null)
                         {
                             view.ShowFinishProcess(Platform.AppContext.GetString(Droid.Resource.String.caption_report_no_light_close), caseBR_RIO.Body.ListaSolicitud[0].FechaEsperadaResolucion,
                                         Platform.AppContext.GetString(Droid.Resource.String.caption_report_no_light_thanks_for_report, new Java.Lang.Object[] { CaseNumber }));
@@ -146,7 +149,7 @@ namespace BradeLia.Droid.Modules.PublicZone.ReportNoLight.Presenter
 
                     Time = (body?.ScheduleShutdown ?? "").Contains("X") ? body.EndTime : body.TimeETR;
 
-                    if (body.Interruption.Contains("X"))
+                    if ((body.Interruption ?? "").Contains("X"))
                     {
                         view.ShowInterruptionMessage(Date, Time);
                     }
@@ -352,7 +355,7 @@ namespace BradeLia.Droid.Modules.PublicZone.ReportNoLight.Presenter
                 {
                     responseGetConsultaCaso = false;
                 }
-                else if (body.Body.CodigoResultado == "0" && body.Body.ListaSolicitud[0].FechaEsperadaResolucion != null)
+                else if (body.Body.CodigoResultado == "0" && body.Body.ListaSolicitud.FirstOrDefault()?.FechaEsperadaResolucion != null)
                 {
                     responseGetConsultaCaso = true;
                     break;
