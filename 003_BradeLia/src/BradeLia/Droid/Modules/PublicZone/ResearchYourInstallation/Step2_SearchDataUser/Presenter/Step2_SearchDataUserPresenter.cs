@@ -82,7 +82,7 @@ namespace BradeLia.Droid.Modules.PublicZone.ResearchYourInstallation.Step2_Searc
                     }
                     else
                     {
-                        view.ShowUserData(userData);
+                        view?.ShowUserData(userData);
                     }
                 }
                 else if (respose.StatusCode == 1)
@@ -106,7 +106,7 @@ namespace BradeLia.Droid.Modules.PublicZone.ResearchYourInstallation.Step2_Searc
 
         private void CallErrorService()
         {
-            this.view.ErrorService();
+            this.view?.ErrorService();
         }
 
         private void NoDataContact()
