@@ -91,8 +91,8 @@ namespace BradeLia.Droid.Modules.PublicZone.ResearchYourInstallation.Step3_Searc
 
             finishProcess.SetTitle(title)
                 .AddText(message, false)
-                .AddPrimaryButton(Resources.GetString(Resource.String.common_go_public_home), NavigateCallCenter)
-                .AddTextButton(Resources.GetString(Resource.String.common_go_finish_process_home), GoToPublicHome)
+                .AddPrimaryButton(Resources.GetString(Resource.String.common_go_public_home), GoToPublicHome)
+                .AddTextButton(Resources.GetString(Resource.String.call_center_phone), NavigateCallCenter)
                 .Show(true);
         }
 
