@@ -125,6 +125,7 @@ namespace BradeLia.Droid.Modules.PublicZone.ResearchYourInstallation.Step4_Searc
             TextView tv = (TextView)view.FindViewById(Resource.Id.snackbar_text);
             view.TextAlignment = TextAlignment.Center;
             tv.TextAlignment = TextAlignment.Center;
+            snackBar.Show();
 
             // The toast is built but Show is never called on it, so no toast appears.
             Toast.MakeText(Activity.ApplicationContext, message, ToastLength.Long);
