@@ -75,20 +75,20 @@ namespace BradeLia.Droid.Modules.PublicZone.ResearchYourInstallation.Step4_Searc
                     // service error.
                     if (response.StatusCode == 0)
                     {
-                        // view is not null-checked here, unlike in the send path; it becomes null
+                        // view is null-checked here, as in the send path; it becomes null
                         // after OnDestroy.
-                        view.NavigateToNextStep();
+                        view?.NavigateToNextStep();
                     }
                     else
                     {
                         AdobeTrackRegisterStepKO(response);
-                        view.ShowValidationCodeError();
+                        view?.ShowValidationCodeError();
                     }
                 }
                 else
                 {
                     AdobeTrackRegisterStepKO(response);
-                    view.ShowServiceError();
+                    view?.ShowServiceError();
                 }
 
             }
