@@ -133,7 +133,7 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.Completion
                         // number) as the username, and DataManager.UserAccounts is overwritten
                         // with this second result.
                         getUserAccountsRequest = GetUserAccountsRequest(DataManager.Phone, DataManager.DocumentNumber, countryCode);
-                        response = await BusinessBase<UserBusinessFacade>.Instance.GetUserAccounts("BR", false, null);
+                        response = await BusinessBase<UserBusinessFacade>.Instance.GetUserAccountsParameters(getUserAccountsRequest.username, DataManager.DocumentNumber, "BR");
 
                         sslAlert = SSLExceptionManager.SSLExceptionManagerCore.RetrieveResponse(response, null, null, null, false).Result;
                         if (sslAlert)
