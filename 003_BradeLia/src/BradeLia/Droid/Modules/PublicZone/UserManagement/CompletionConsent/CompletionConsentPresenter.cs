@@ -226,8 +226,11 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.CompletionConsent
                 {
                     var tag = JsonConvert.SerializeObject(accountInfoResponse.ResponseBody);
                     var accountInfoRetrieve = JsonConvert.DeserializeObject<SearchAccountResponse>(tag);
-                    // Takes accounts[0] with no count check, so an empty list throws here.
-                    ValidationUtility.SaveAccountInfo(accountInfoRetrieve.accounts[0], "BR");
+                    // Takes accounts[0] only when the list has entries; an empty list saves nothing.
+                    if (accountInfoRetrieve?.accounts != null && accountInfoRetrieve.accounts.Any())
+                    {
+                        ValidationUtility.SaveAccountInfo(accountInfoRetrieve.accounts[0], "BR");
+                    }
                 } 
                 else
                 {
