@@ -39,6 +39,7 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.LoginCompany.Presente
             // with only the loading dialog hidden, and no error message is shown.
             var response = await UserBusinessFacade.Instance.CheckCredential(email, password);
             var exceptionManagerResult = SSLExceptionManagerCore.RetrieveResponse(response, this).Result;
+            if (view == null) return;
 
             if (exceptionManagerResult)
             {
@@ -67,8 +68,8 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.LoginCompany.Presente
                 view.ShowErrorMessage(response);
             }
 
-            // This runs on both the success and the failure branch; only the SSL branch returns
-            // earlier and hides the dialog itself.
+            // This runs on both the success and the failure branch; the SSL branch returns
+            // earlier and hides the dialog itself, and a released view returns before any branch.
             view.HideLoadingDialog();
         }
 
