@@ -98,6 +98,8 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.LoginUser.Fragment
         ImageView backDialog;
         ImageView closeDialogSecondary;
         Bundle BundleLogin;
+        EventHandler changeUserClick;
+        EventHandler loginChangeClick;
 
         public override int ProvideLayoutId()
         {
@@ -190,8 +192,8 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.LoginUser.Fragment
                  btnPhoneSelect.SetTextColor(Color.Black);
                  btnPhoneSelect.SetBackgroundColor(Color.White);
                  btnMailSelect.SetBackgroundColor(Color.White);
-                 btnMailSelect.Enabled = false;
-                 btnPhoneSelect.Enabled = false;
+                 btnMailSelect.Enabled = true;
+                 btnPhoneSelect.Enabled = true;
                  isphone = true;
                  phoneidentificationspinner.Visibility = ViewStates.Visible;
                  textInputLayout.EditText.Text = "";
@@ -207,8 +209,8 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.LoginUser.Fragment
                 isphone = false;
                 phoneidentificationspinner.Visibility = ViewStates.Gone;
                 textInputLayout.EditText.Text = "";
-                btnMailSelect.Enabled = false;
-                btnPhoneSelect.Enabled = false;
+                btnMailSelect.Enabled = true;
+                btnPhoneSelect.Enabled = true;
                 btnMailSelect.SetBackgroundColor(Color.White);
                 btnPhoneSelect.SetBackgroundColor(Color.White);
             };
@@ -846,15 +848,11 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.LoginUser.Fragment
                         btnLoginChange.Visibility = ViewStates.Visible;
                         loginButton.Visibility = ViewStates.Gone;
                         loginButtonFingerPrint.Visibility = ViewStates.Visible;
-                        loginButtonFingerPrint.Click += delegate
-                        {
-                            CallFingerPrint();
-                        };
+                        loginButtonFingerPrint.Click -= OnFingerPrintClick;
+                        loginButtonFingerPrint.Click += OnFingerPrintClick;
 
-                        fingerPrintImage.Click += delegate
-                        {
-                            CallFingerPrint();
-                        };
+                        fingerPrintImage.Click -= OnFingerPrintClick;
+                        fingerPrintImage.Click += OnFingerPrintClick;
 
                         linearMailLoginBiometric.Visibility = ViewStates.Visible;
 
@@ -914,7 +912,8 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.LoginUser.Fragment
                     }
                     // Choosing another user restores the full form and closes the stored session,
                     // so the remembered identifier and fingerprint login no longer apply.
-                    changeUserImage.Click += delegate
+                    changeUserImage.Click -= changeUserClick;
+                    changeUserClick = delegate
                     {
                         textInputLayout.Visibility = ViewStates.Visible;
                         linearPassword.Visibility = ViewStates.Visible;
@@ -936,8 +935,10 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.LoginUser.Fragment
                         // match the form again.
                         loginFragmentPresenter.OnEmailChanged(isphone, textInputLayout);
                     };
+                    changeUserImage.Click += changeUserClick;
 
-                    btnLoginChange.Click += delegate
+                    btnLoginChange.Click -= loginChangeClick;
+                    loginChangeClick = delegate
                     {
                         textInputLayout.Visibility = ViewStates.Visible;
                         linearPassword.Visibility = ViewStates.Visible;
@@ -958,6 +959,7 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.LoginUser.Fragment
 
                         loginFragmentPresenter.OnEmailChanged(isphone, textInputLayout);
                     };
+                    btnLoginChange.Click += loginChangeClick;
                 }
             }
             catch (Exception)
@@ -1022,6 +1024,11 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.LoginUser.Fragment
             callback._activity = Activity;
             callback._loginUserFragment = this;
             callback.Start(BundleLogin);
+        }
+
+        private void OnFingerPrintClick(object sender, EventArgs e)
+        {
+            CallFingerPrint();
         }
 
         /// <summary>
