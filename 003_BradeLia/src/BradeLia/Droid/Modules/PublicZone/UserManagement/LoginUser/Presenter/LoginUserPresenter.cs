@@ -53,7 +53,7 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.LoginUser.Presenter
     {
         private ILoginUserView view;
 
-        readonly Regex EmailRegex = new Regex(@"^([a-zA-Z0-9.\-_-[!#$%&’*+/=?^`{|}~àèìòùäëïöüáéíóúãõâêîôûç]]){2,64}@((\[[0-9]{1,3}\.[0-9]{1,3}\.[0-9]{1,3}\.)|(([\w-]+\.)+))([a-zA-Z]{2,4}|[0-9]{1,3})(\]?)$");
+        readonly Regex EmailRegex = new Regex(@"^([a-zA-Z0-9.\-_!#$%&’*+/=?^`{|}~àèìòùäëïöüáéíóúãõâêîôûç]){2,64}@((\[[0-9]{1,3}\.[0-9]{1,3}\.[0-9]{1,3}\.)|(([\w-]+\.)+))([a-zA-Z]{2,4}|[0-9]{1,3})(\]?)$");
 
         public LoginUserPresenter(ILoginUserView loginview)
         {
@@ -115,7 +115,7 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.LoginUser.Presenter
             // this method only hides the loading dialog and stops.
             if(RetrieveResponse(response, this).Result)
             {
-                view.HideLoadingDialog();
+                view?.HideLoadingDialog();
                 return;
             }
             if (response.Success)
@@ -148,7 +148,7 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.LoginUser.Presenter
                 string newstr = txtLoginUser.Replace("@", "-");
                 FirebaseMessaging.Instance.SubscribeToTopic(newstr);
 
-                ValidationUtility.UpdateIsPhone(view.GetIsPhone());
+                if (view != null) ValidationUtility.UpdateIsPhone(view.GetIsPhone());
 
 
             }
@@ -252,7 +252,7 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.LoginUser.Presenter
                     
                     ServiceResponse responseWebChannel = await UserBusinessFacade.Instance.RetrieveUserConsentsForWebChannel(account.evvanixId);
                     
-                    if (RetrieveResponse(response, this).Result)
+                    if (RetrieveResponse(responseWebChannel, this).Result)
                     {
                         return;
                     }
@@ -299,7 +299,7 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.LoginUser.Presenter
                     {
                         ServiceResponse updateUserConsentsResponse = await UserBusinessFacade.Instance.UpdateUserConsents(account.evvanixId);
 
-                        if (RetrieveResponse(response, this).Result)
+                        if (RetrieveResponse(updateUserConsentsResponse, this).Result)
                         {
                             return;
                         }
@@ -716,14 +716,14 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.LoginUser.Presenter
             switch (response.StatusCode)
             {
                 case -1:
-                    title = view.ErrorInternetConection();
-                    messageButton = view.AgreeTextButton();
+                    title = view?.ErrorInternetConection();
+                    messageButton = view?.AgreeTextButton();
                     view?.ShowLoginErrorDialog(title, messageButton);
                     break;
 
                 case -999:
-                    title = view.ErrorSystemError();
-                    messageButton = view.AgreeTextButton();
+                    title = view?.ErrorSystemError();
+                    messageButton = view?.AgreeTextButton();
                     view?.ShowLoginErrorDialog(title, messageButton);
                     break;
 
