@@ -96,6 +96,8 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.Merge
                 {
                     accountsToMerge.Add(account2, false);
                 }
+                accountCheck.Checked = accountsToMerge[account2];
+                txtAccountPassword.Text = account2.password;
 
 
                 // The current row's views are copied into locals because the fields are
