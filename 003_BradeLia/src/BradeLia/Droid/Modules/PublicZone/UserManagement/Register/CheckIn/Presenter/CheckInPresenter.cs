@@ -732,8 +732,14 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.Register.CheckIn.Pres
                 }
                 else
                 {
-                    // Otherwise the value is expected as "TYPE-NUMBER"; with no dash, index 1
-                    // throws.
+                    // Otherwise the value is expected as "TYPE-NUMBER"; with no dash, the error
+                    // dialog is shown and no profile is sent.
+                    if (!personalId.Contains("-"))
+                    {
+                        isSuccess = false;
+                        MessageActionDismissDialog.ViewDialogSalesforceError(activity, "Ocorreu um problema ao criar seu Registro Único Evvanix. Entre em contato com algum de nossos canais de atendimento e fale com um atendente.");
+                        return;
+                    }
                     documentType = personalId.Split("-")[0];
                     documentNumber = personalId.Split("-")[1];
                 }               
