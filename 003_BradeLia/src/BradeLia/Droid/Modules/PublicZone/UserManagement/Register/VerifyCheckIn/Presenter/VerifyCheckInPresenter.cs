@@ -44,7 +44,7 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.Register.VerifyCheckI
         private bool repit = true;
         /// <summary>
         /// Cleared once the timeout dialog has been raised from a click; after that, further clicks
-        /// neither verify nor show the dialog again.
+        /// show the dialog again and don't verify until the code is resent.
         /// </summary>
         private bool showDialog = true;
 
@@ -94,6 +94,7 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.Register.VerifyCheckI
         {
             // Records the click time before delegating the resend to the view.
             mLastClickTime = SystemClock.ElapsedRealtime();
+            showDialog = true;
             // The OTP purpose sent with the resend follows the fragment's static flag: migration
             // when set, registration otherwise.
             if (VerifyCheckInFragment.from)
@@ -107,9 +108,9 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.Register.VerifyCheckI
         }
 
         /// <summary>
-        /// Verifies only while the timer is running and no timeout dialog has been raised yet. The
-        /// button stays disabled for the duration of the call so the same code cannot be submitted
-        /// twice.
+        /// Verifies only while the timer is running and no timeout dialog has been raised since the
+        /// last resend. The button stays disabled for the duration of the call so the same code
+        /// cannot be submitted twice.
         /// </summary>
         public async void ClickEnterCheckInNext(Activity activity, string OTPcode, Button btnVerifyCheckInFinish, TimerOtpUtil tm)
         {
@@ -148,7 +149,7 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.Register.VerifyCheckI
                             await RegisterAccountService(activity);
                             // The timer is stopped only on the registration path, and only after
                             // account creation returns.
-                            view.closeTimer();
+                            view?.closeTimer();
                         }
                         else
                         {
@@ -255,7 +256,7 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.Register.VerifyCheckI
                 // NIT documents are kept whole, with dashes and dots stripped, e.g.
                 // "123.456.789-01" becomes "12345678901". Any other document must have the form
                 // "TYPE-number" with a hyphen, e.g. "CPF-12345678900" gives type "CPF" and number
-                // "12345678900".
+                // "12345678900"; without one the error dialog is shown and no profile is sent.
                 if (TransverseUtilitiesAndroid.isNit(document))
                 {
                     documentType = "NIT";
@@ -264,6 +265,11 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.Register.VerifyCheckI
                 }
                 else
                 {
+                    if (!document.Contains("-"))
+                    {
+                        MessageActionDismissDialog.ViewDialogSalesforceError(activity, "Ocorreu um problema ao criar seu Registro Único Evvanix. Entre em contato com algum de nossos canais de atendimento e fale com um atendente.");
+                        return;
+                    }
                     documentType = document.Split("-")[0];
                     pdi = document.Split("-")[1];
                     cpf = pdi;
