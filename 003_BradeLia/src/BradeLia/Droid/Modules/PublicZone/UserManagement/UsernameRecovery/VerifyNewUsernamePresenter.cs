@@ -40,9 +40,8 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.UsernameRecovery
         public void ClickEnterUsernameNext(Activity activity, string OTPcode, Button btnVerifyUsernameFinish, string param, bool isCbill, TimerOtpUtil tm)
         {
 
-            // Submits only while the timer says the code is valid and no timeout dialog has been
-            // shown here yet.
-            if (tm.onTime && showDialog)
+            // Submits only while the timer says the code is valid.
+            if (tm.onTime)
             {
                 // Blocks repeat taps while the verify call starts. It is re-enabled as soon as
                 // that call returns, not when a result comes back.
@@ -66,7 +65,7 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.UsernameRecovery
                 }
                 btnVerifyUsernameFinish.Enabled = true;
             }
-            else
+            else if (showDialog)
             {
                 DialogTimeOut.ViewDialog(activity, null, null, null, this);
                 showDialog = false;
