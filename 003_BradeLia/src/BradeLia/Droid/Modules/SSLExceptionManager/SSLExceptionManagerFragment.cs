@@ -46,7 +46,7 @@ namespace BradeLia.Droid.Modules.SSLExceptionManager
         {
             // With no arguments, chatbotEnable keeps its default false.
             if (Arguments == null) return;
-            chatbotEnable = Arguments.GetBoolean("CHATBOT_ENABLE") ? false  : Arguments.GetBoolean("CHATBOT_ENABLE");
+            chatbotEnable = Arguments.GetBoolean("CHATBOT_ENABLE");
         }
 
         public override void FindViews(View view)
