@@ -19,6 +19,7 @@ namespace BradeLia.Droid.Modules.Utils.Dialogs
             customDialog.SetContentView(Resource.Layout.dialog_loading);
             customDialog.Window.SetStatusBarColor(Color.Transparent);
 
+            CloseDialogo();
             customDialog.Show();
             LoadingCustomDialog = customDialog;
         }
