@@ -23,9 +23,9 @@ namespace BradeLia.Droid.Modules.Utils
         {
             try
             {
-                // Works out the length after the edit without removing any replaced range; only
-                // the inserted text is added.
-                int input = dest.ToString().Insert(dstart, source.ToString()).Length;
+                // Works out the length after the edit by removing the replaced range and adding
+                // the inserted text.
+                int input = dest.ToString().Remove(dstart, dend - dstart).Insert(dstart, source.ToString()).Length;
                 if (IsInRange(_min, _max, input))
                 {
                     // Returning null accepts the edit unchanged; returning an empty string drops
