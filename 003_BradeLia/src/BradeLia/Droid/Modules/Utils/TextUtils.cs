@@ -40,10 +40,15 @@ namespace BradeLia.Droid.Modules.Utils
             {
                 var index = i;
                 i += maxLength;
-                while (i >= 0 && source[i] != ' ') i--;
-                // With no space in the window an empty part is yielded before the substring.
+                while (i > index && source[i] != ' ') i--;
+                // With no space in the window an empty part is yielded before a hard cut at maxLength.
                 if (i <= index)
+                {
                     yield return string.Empty;
+                    yield return source.Substring(index, maxLength);
+                    i = index + maxLength - 1;
+                    continue;
+                }
                 yield return source.Substring(index, i - index);
             }
 
