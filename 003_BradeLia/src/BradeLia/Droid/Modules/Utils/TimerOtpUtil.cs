@@ -63,11 +63,13 @@ namespace BradeLia.Droid.Modules.Utils
                 {
                     // A single-digit second is padded, so 4 min 7 s shows "04:07". Minutes always
                     // get one leading zero because they never go above 5.
-                    this.tvTimer.Text = "0" + this.mins + ":0" + this.secs;
+                    string text = "0" + this.mins + ":0" + this.secs;
+                    this.tvTimer.Post(() => this.tvTimer.Text = text);
                 }
                 else
                 {
-                    this.tvTimer.Text = "0" + this.mins + ":" + this.secs;
+                    string text = "0" + this.mins + ":" + this.secs;
+                    this.tvTimer.Post(() => this.tvTimer.Text = text);
                 }
 
             }
@@ -78,10 +80,14 @@ namespace BradeLia.Droid.Modules.Utils
                 this.aTimer.Close();
                 onTime = false;
 
-                if (fragmentStep4 != null)
-                    fragmentStep4.EnableResendButton();
-                if (fragmentVerify != null)
-                    fragmentVerify.EnableResendButton();
+                // The resend buttons are views too, so they are enabled on the UI thread.
+                this.tvTimer.Post(() =>
+                {
+                    if (fragmentStep4 != null)
+                        fragmentStep4.EnableResendButton();
+                    if (fragmentVerify != null)
+                        fragmentVerify.EnableResendButton();
+                });
             }
             else if (this.secs <= 0 & this.mins != 0)
             {
