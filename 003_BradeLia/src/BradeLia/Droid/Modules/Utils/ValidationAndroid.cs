@@ -318,11 +318,10 @@ namespace BradeLia.Droid.Modules.Utils
                         break;
                     case "RESET_USERNAME_1":
                         // Picks the username of the other channel from the one being reset. KEYID
-                        // also differs from the reset key, and dictionary order decides which
-                        // value is kept last, so the chosen value is not fixed by this code alone.
+                        // is skipped, since it is not a contact.
                         foreach (KeyValuePair<string, string> keyValuePair in DataManager.usernames)
                         {
-                            if (keyValuePair.Key != DataManager.resetUsername.Key)
+                            if (keyValuePair.Key != DataManager.resetUsername.Key && keyValuePair.Key != "KEYID")
                             {
                                 phoneNumber = keyValuePair.Value;
                             }
@@ -630,8 +629,7 @@ namespace BradeLia.Droid.Modules.Utils
                     var jsonResponse = JsonConvert.SerializeObject(response.ResponseBody);
                     GetUserKeyIdAccountsResponse getUserAccountsResponse = JsonConvert.DeserializeObject<GetUserKeyIdAccountsResponse>(jsonResponse);
                     DataManager.UserKeyIdAccounts = getUserAccountsResponse;
-                    // This dictionary is shared across accounts. A second isEvvanixId account
-                    // would call Add on an existing key and throw ArgumentException.
+                    // Only the first isEvvanixId account fills this dictionary.
                     Dictionary<string, string> listUsername = new Dictionary<string, string>();
                     bool isThereHaveUsernames = false;
                     if (getUserAccountsResponse.Users.Length > 0)
@@ -645,8 +643,9 @@ namespace BradeLia.Droid.Modules.Utils
                                 listUsername.Add("PHONE", user.usernames.phoneNumber);
                                 listUsername.Add("KEYID", user.usernames.keyId);
                                 DataManager.usernames = listUsername;
-                                // Navigation runs once for each matching account.
+                                // Navigation runs for the first matching account only.
                                 view?.NavigateToUsernameRecoveryFragment();
+                                break;
                             }                         
                         }
                     }
@@ -1026,7 +1025,7 @@ namespace BradeLia.Droid.Modules.Utils
                     case "RESET_USERNAME_1":
                         foreach (KeyValuePair<string, string> keyValuePair in DataManager.usernames)
                         {
-                            if (keyValuePair.Key != DataManager.resetUsername.Key)
+                            if (keyValuePair.Key != DataManager.resetUsername.Key && keyValuePair.Key != "KEYID")
                             {
                                 phoneNumber = keyValuePair.Value;
                             }
