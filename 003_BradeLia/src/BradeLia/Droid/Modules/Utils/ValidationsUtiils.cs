@@ -295,11 +295,12 @@ namespace BradeLia.Droid.Modules.Utils
 
         public static bool BirthDateIsValid(this string date)
         {
-            // A failed parse leaves DateTime.MinValue, which counts as over 18 here.
-            DateTime.TryParse(date, out var birthDate);
+            // The field holds dd/MM/yyyy, read as pt-BR; a failed parse is rejected.
+            if (!DateTime.TryParse(date, new System.Globalization.CultureInfo("pt-BR"), System.Globalization.DateTimeStyles.None, out var birthDate))
+                return false;
 
-            // True when at least 18 years have passed, comparing year, then month and day.
-            return (DateTime.Now.Year - birthDate.Year > 18) || ((DateTime.Now.Year - birthDate.Year == 18) && (DateTime.Now.Month >= birthDate.Month) && (DateTime.Now.Day >= birthDate.Day));
+            // True when at least 18 years have passed since the birth date.
+            return birthDate.Date <= DateTime.Now.Date.AddYears(-18);
         }
 
         public static bool DateIsValid(this string date)
