@@ -74,12 +74,14 @@ namespace JallaRix.Droid.App.PasswordRecovery
 
         public void ReSendOtp()
         {
+            showDialog = true;
             view.resendOtp();
         }
 
         /// <summary>
         /// Sends the reset only while the OTP timer is running and the timeout dialog has not yet
-        /// been shown from here. Otherwise it shows the timeout dialog and blocks later sends.
+        /// been shown from here. Otherwise it shows the timeout dialog and blocks later sends until
+        /// the OTP is resent.
         /// </summary>
         public async void ClickBtnRecoverPasswordFinish(Activity activity, Button btnRecoverPasswordFinish, EditText txtRecoverPasswordCode, EditText txtRecoverPasswordNewPassword, EditText txtRecoverPasswordConfirmNewPassword, TextInputLayout tilRecoverCode, TimerOtpUtil tm)
         {
