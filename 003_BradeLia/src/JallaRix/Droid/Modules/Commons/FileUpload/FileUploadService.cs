@@ -146,7 +146,7 @@ namespace JallaRix.Droid.Modules.Commons.FileUpload
             var newFile = System.IO.Path.Combine(FileSystem.CacheDirectory, file.FileName);
             using (var stream = await file.OpenReadAsync())
             {
-                using (var newStream = File.OpenWrite(newFile))
+                using (var newStream = File.Create(newFile))
                     await stream.CopyToAsync(newStream);
 
                 // The original stream is passed on so its Length can be added to the totals.
@@ -163,7 +163,7 @@ namespace JallaRix.Droid.Modules.Commons.FileUpload
             var fileToUpload = new FileUpload();
 
             // Counted before the checks so the limit tests include this file. Each rejection below
-            // takes this file's size back out, and only the count rejection takes the count back.
+            // takes this file's size and count back out.
             size += stream.Length;
             filesSelectedCount += 1;
 
@@ -184,6 +184,7 @@ namespace JallaRix.Droid.Modules.Commons.FileUpload
             // Substring match, so a content type that appears anywhere in fileTypes passes.
             if (!fileTypes.Contains(file.ContentType))
             {
+                filesSelectedCount = filesSelectedCount - 1;
                 size -= stream.Length;
                 fileUploadResult.MessageInfo = "Nem todos os arquivos foram carregados. Arquivo(s) não permitido(s).";
                 fileToUpload.MessageErro = "Arquivo não permitido";
@@ -195,6 +196,7 @@ namespace JallaRix.Droid.Modules.Commons.FileUpload
             // second is rejected and the total goes back to 5,000,000.
             if (size > EIGHT_MB)
             {
+                filesSelectedCount = filesSelectedCount - 1;
                 size -= stream.Length;
                 fileUploadResult.MessageInfo = "Nem todos os arquivos foram carregados. Limite de 8MB excedido.";
                 fileToUpload.MessageErro = file.ContentType.Contains("image/") ? "Imagem maior que 8MB" : "Arquivo maior que 8MB";
@@ -203,7 +205,7 @@ namespace JallaRix.Droid.Modules.Commons.FileUpload
             }
 
             fileUploadResult.FileSucessCount += 1;
-            fileUploadResult.FilesSize += size;
+            fileUploadResult.FilesSize += stream.Length;
 
             fileToUpload.IsSucess = true;
             fileToUpload.Size = stream.Length;
