@@ -81,6 +81,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.Emergency.DeadlineLackLight.Present
         public async Task OnCallService()
         {
             var apiResponse = await CallDeadlineLackLightServiceAsync();
+            if (_view == null) return;
             // If an SSL alert flow has started, stop here and let ShowSslExceptionAlert handle the
             // view.
             if (SSLExceptionManagerCore.IsRunningProcess()) return;
@@ -107,7 +108,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.Emergency.DeadlineLackLight.Present
                 Time = hour.Contains("X") ? response.Body.EndTime : response.Body.TimeETR;
 
                 // When both flags carry "X", the interruption message wins.
-                if (response.Body.Interruption.Contains("X"))
+                if (date.Contains("X"))
                 {
                     _view.ShowInterruptionMessage(Date, Time);
                     return;
@@ -118,6 +119,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.Emergency.DeadlineLackLight.Present
             else
             {
                 var responseSupply = await CallSupplyDetailServiceAsync();
+                if (_view == null) return;
                 if (SSLExceptionManagerCore.IsRunningProcess()) return;
 
                 if (!responseSupply.Success)
