@@ -190,7 +190,7 @@ namespace JallaRix.Droid.Modules.PrivateZone.Emergency.ReportNoLight.Presenter
             // A body of the wrong type or none at all is shown as a service failure.
             if (newRequestEmergenciesResponse == null)
             {
-                view.ShowErrorService();
+                view?.ShowErrorService();
             }
             else if (newRequestEmergenciesResponse.Body.CodigoResultado == "00-01" 
                 || newRequestEmergenciesResponse.Body.CodigoResultado == "00-02")
@@ -202,7 +202,7 @@ namespace JallaRix.Droid.Modules.PrivateZone.Emergency.ReportNoLight.Presenter
                 else
                 {
                     // Without a case number, the protocol is looked up among the stored supply's
-                    // emergencies; with no stored supply the method ends with no screen update.
+                    // emergencies; with no stored supply it stays empty.
                     SupplyPrincipal supply = DataManager.RealmInstance.All<SupplyPrincipal>().FirstOrDefault();
 
                     if (supply != null)
@@ -223,10 +223,6 @@ namespace JallaRix.Droid.Modules.PrivateZone.Emergency.ReportNoLight.Presenter
                                 protocolNumber = cod.Protocolo;
                             }
                         }
-                    }
-                    else
-                    {
-                        return;
                     }
                 }
 
@@ -251,7 +247,7 @@ namespace JallaRix.Droid.Modules.PrivateZone.Emergency.ReportNoLight.Presenter
                                 text = Platform.AppContext.GetString(Resource.String.finish_ReopenTitle);
                             }
 
-                            view.ShowFinishProcess(text,
+                            view?.ShowFinishProcess(text,
                                 casoResponse.Body.ListaSolicitud[0].FechaEsperadaResolucion,
                                 Platform.AppContext.GetString(Resource.String.finish_process_protocol, protocolNumber)
                                 );
@@ -265,7 +261,7 @@ namespace JallaRix.Droid.Modules.PrivateZone.Emergency.ReportNoLight.Presenter
                                 threeMsg = Platform.AppContext.GetString(Resource.String.finish_ReopenTitle);
                             }
 
-                            view.ShowFinishProcess(threeMsg,
+                            view?.ShowFinishProcess(threeMsg,
                             Platform.AppContext.GetString(Resource.String.finish_process_message_no_data),
                             string.IsNullOrEmpty(protocolNumber)
                                 ? string.Empty
@@ -282,7 +278,7 @@ namespace JallaRix.Droid.Modules.PrivateZone.Emergency.ReportNoLight.Presenter
                             text2 = Platform.AppContext.GetString(Resource.String.finish_ReopenTitle);
                         }
 
-                        view.ShowFinishProcess(
+                        view?.ShowFinishProcess(
                         text2,
                         Platform.AppContext.GetString(Resource.String.finish_process_message_no_data),
                         string.IsNullOrEmpty(protocolNumber)
@@ -299,7 +295,7 @@ namespace JallaRix.Droid.Modules.PrivateZone.Emergency.ReportNoLight.Presenter
                         text3 = Platform.AppContext.GetString(Resource.String.finish_ReopenTitle);
                     }
 
-                    view.ShowFinishProcess(
+                    view?.ShowFinishProcess(
                     text3,
                     Platform.AppContext.GetString(Resource.String.finish_process_message_no_data),
                     string.IsNullOrEmpty(protocolNumber)
@@ -312,7 +308,7 @@ namespace JallaRix.Droid.Modules.PrivateZone.Emergency.ReportNoLight.Presenter
             }
             else if (newRequestEmergenciesResponse.Body.CodigoResultado == "00-03")
             {
-                view.ShowFinishProcess(
+                view?.ShowFinishProcess(
                     Platform.AppContext.GetString(Resource.String.finish_process_title_existing_request_firstPart),
                     Platform.AppContext.GetString(Resource.String.finish_process_title_existing_request_secondPart),
                     string.Empty);
@@ -331,14 +327,14 @@ namespace JallaRix.Droid.Modules.PrivateZone.Emergency.ReportNoLight.Presenter
 
                     if (!string.IsNullOrEmpty(finishDate) && !string.IsNullOrEmpty(finishTime))
                     {
-                        view.ShowFinishProcess(
+                        view?.ShowFinishProcess(
                         Platform.AppContext.GetString(Resource.String.finish_process_title_normalization),
                         context.GetString(Resource.String.finish_process_message_dynamic, finishTime, finishDate),
                         string.Empty);
                     }
                     else
                     {
-                        view.ShowFinishProcess(
+                        view?.ShowFinishProcess(
                         Platform.AppContext.GetString(Resource.String.finish_process_title_normalization),
                         context.GetString(Resource.String.finish_process_title_normalization_not_available),
                         string.Empty);
@@ -346,7 +342,7 @@ namespace JallaRix.Droid.Modules.PrivateZone.Emergency.ReportNoLight.Presenter
                 }
                 else
                 {
-                    view.ShowFinishProcess(
+                    view?.ShowFinishProcess(
                     Platform.AppContext.GetString(Resource.String.finish_process_title_normalization),
                     context.GetString(Resource.String.finish_process_title_normalization_not_available),
                     string.Empty);
@@ -354,7 +350,7 @@ namespace JallaRix.Droid.Modules.PrivateZone.Emergency.ReportNoLight.Presenter
             }
             else
             {
-                view.ShowErrorService();
+                view?.ShowErrorService();
             }
         }
 
