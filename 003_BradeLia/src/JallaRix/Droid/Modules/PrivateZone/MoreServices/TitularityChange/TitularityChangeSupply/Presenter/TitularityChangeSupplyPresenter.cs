@@ -103,11 +103,11 @@ namespace JallaRix.Droid.Modules.PrivateZone.MoreServices.TitularityChange.Titul
             // counts as invalid and the SSL alert takes over.
             if (SSLExceptionManagerCore.RetrieveResponse(responseSupplyDetail, this, null, null, false).Result == true)
             {
-                _view.StopLoading();
+                _view?.StopLoading();
                 return false;
             }
 
-            _view.StopLoading();
+            _view?.StopLoading();
             // The supply number is valid only when the service reports success;
             // responseSupplyDetail is kept for SetSupplyDetail, which must run after this.
             return responseSupplyDetail.Success;
@@ -151,16 +151,14 @@ namespace JallaRix.Droid.Modules.PrivateZone.MoreServices.TitularityChange.Titul
                     _view.ShowTitularityChangePopup();
                     break;
                 case (int)InvoiceStatus.OneInvoice:
-                    // This overdue test uses Convert.ToDateTime with the current culture, while
-                    // GetExpiryDebitsCodeList uses pt-BR, so the two can disagree on a date; if no
-                    // invoice passes here, FirstOrDefault returns null and the property read
-                    // throws.
+                    // This overdue test uses IsExpiryDate, the same pt-BR check as
+                    // GetExpiryDebitsCodeList, so it finds the one overdue invoice counted there.
                     var ExpiryDebitsBarcode = bodySupplyDetail.ListaFacturasAPagar
-                        .Where(x => DateTime.Compare(Convert.ToDateTime(x.FechaCaducidad), DateTime.Now) < 0)
+                        .Where(x => IsExpiryDate(x.FechaCaducidad))
                         .FirstOrDefault().CodigoBarras;
 
                     var ExpiryDate = bodySupplyDetail.ListaFacturasAPagar
-                        .Where(x => DateTime.Compare(Convert.ToDateTime(x.FechaCaducidad), DateTime.Now) < 0)
+                        .Where(x => IsExpiryDate(x.FechaCaducidad))
                         .FirstOrDefault().FechaCaducidad;
 
                     //Get Response Sum Value and Barcode
@@ -457,9 +455,8 @@ namespace JallaRix.Droid.Modules.PrivateZone.MoreServices.TitularityChange.Titul
             {
                 foreach (var item in _view.GetPaymentVoucherBase64())
                 {
-                    // Example: a description "a.pdf" becomes "a.pdfComprovante_Pagamento_a.pdf".
-                    item.Descripcion =  item.Descripcion + 
-                                        "Comprovante_Pagamento_" +
+                    // Example: a description "a.pdf" becomes "Comprovante_Pagamento_a.pdf".
+                    item.Descripcion =  "Comprovante_Pagamento_" +
                                         item.Descripcion;
                     listaDocumento.Add(item);
                 }
