@@ -94,11 +94,11 @@ namespace JallaRix.Droid.Modules.PrivateZone.Payment.AutomaticDebitRegistration.
             ShowBottomNav(false);
             SetFieldsEvents();
             SetTitle();
+            // The view model is obtained before InitAdapter, so SetImageBank can restore the
+            // stored bank choice.
+            SetViewModel();
             InitAdapter();
             SetList();
-            // The view model is only obtained after InitAdapter, so SetImageBank always sees a
-            // null viewModel here and marks every bank as selected.
-            SetViewModel();
         }
 
         private void SetFieldsEvents()
@@ -137,9 +137,8 @@ namespace JallaRix.Droid.Modules.PrivateZone.Payment.AutomaticDebitRegistration.
 
         private void LoadRegisterAccountByEmail()
         {
-            // Always starts from index 1, so every resume re-checks the second radio button and
-            // overwrites the user's previous choice.
-            int radioButtonID = IsFirstLoad;
+            // Restores the stored choice, or starts from index 1 when nothing has been chosen yet.
+            int radioButtonID = viewModel.RegisterAccountByEmail > UNSELECTED ? viewModel.RegisterAccountByEmail : IsFirstLoad;
             if (radioButtonID > UNSELECTED)
             {
                 // Checking the button here raises CheckedChange, which also updates the button
