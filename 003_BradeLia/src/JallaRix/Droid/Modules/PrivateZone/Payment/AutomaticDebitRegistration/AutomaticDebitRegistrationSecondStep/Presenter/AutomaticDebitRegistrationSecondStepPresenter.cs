@@ -118,7 +118,7 @@ namespace JallaRix.Droid.Modules.PrivateZone.Payment.AutomaticDebitRegistration.
             }
         }
 
-        internal string CodigoSuministro => _supplyPrincipalDB.CodigoSuministro;
+        internal string CodigoSuministro => _supplyPrincipalDB?.CodigoSuministro;
 
         internal bool? GetDigitalInvoiceStatus()
         {
