@@ -102,11 +102,10 @@ namespace JallaRix.Droid.Modules.PrivateZone.Payment.DebtDivision.Step2_DebtSele
             {
                 firstPaymentWayTextView.Typeface = StringFormat.GetTypeFace(context, Typefaces.ROBERT_BLACK);
                 paymentWayResultTextView.TextFormatted = TextUtils.HtmlText(Resources.GetString(Resource.String.debt_division_step_two_payment_way_result_text, paymentMethod));
-                // Only this branch sets Enabled, and unchecking leaves it as it was, so Next stays
-                // enabled after the box is cleared.
+                // Next is enabled while a method is checked and disabled once the box is cleared.
                 nextAppCompatButton.Enabled = isValidPaymentMethod;
-                // PAYMENT_WAY is stored only while a method is checked; unchecking leaves the last
-                // value in the bundle.
+                // PAYMENT_WAY is stored only while a method is checked; unchecking removes it from
+                // the bundle.
                 bundle.PutString(ParametersKeys.PAYMENT_WAY, paymentMethod);
                 bottomSheetBehavior.State = BottomSheetBehavior.StateExpanded;
             }
@@ -114,6 +113,8 @@ namespace JallaRix.Droid.Modules.PrivateZone.Payment.DebtDivision.Step2_DebtSele
             {
                 bottomSheetBehavior.State = BottomSheetBehavior.StateCollapsed;
                 firstPaymentWayTextView.Typeface = StringFormat.GetTypeFace(context, Typefaces.ROBERT_LIGHT);
+                nextAppCompatButton.Enabled = isValidPaymentMethod;
+                bundle.Remove(ParametersKeys.PAYMENT_WAY);
             }
         }
 
