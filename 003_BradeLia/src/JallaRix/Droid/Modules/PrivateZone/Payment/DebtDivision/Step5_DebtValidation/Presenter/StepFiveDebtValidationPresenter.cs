@@ -37,11 +37,10 @@ namespace JallaRix.Droid.Modules.PrivateZone.Payment.DebtDivision.Step5_DebtVali
         {
 
             var supply = RealmInstance.All<SupplyPrincipal>().FirstOrDefault();
-            // Read before the supply check and without a null guard, so an empty UserSession table
-            // throws here.
-            var userData = RealmInstance.All<UserSession>().FirstOrDefault().userData;
+            // Read before the supply check; a missing session or user data asks for a retry.
+            var userData = RealmInstance.All<UserSession>().FirstOrDefault()?.userData;
 
-            if (supply == null)
+            if (supply == null || userData == null)
             {
                 view?.ShowRetryError();
                 return;
