@@ -181,8 +181,8 @@ namespace JallaRix.Droid.Modules.PrivateZone.Payment.Fragment
 
             // Amounts come as invariant-culture strings with a dot decimal, for example "120.50"
             // and "30.25", which sum to 150.75. Any amount that is not numeric throws here. The
-            // sum is turned back into a string in the current culture before formatting.
-            totalPaymentAmountTextView.Text = CurrencyUtils.FormattedCurrency(paymentInvoices.Select(item => double.Parse(item.Cantidad, CultureInfo.InvariantCulture.NumberFormat)).Sum().ToString());
+            // sum is turned back into a string in the invariant culture before formatting.
+            totalPaymentAmountTextView.Text = CurrencyUtils.FormattedCurrency(paymentInvoices.Select(item => double.Parse(item.Cantidad, CultureInfo.InvariantCulture.NumberFormat)).Sum().ToString(CultureInfo.InvariantCulture));
 
             paymentListRecyclerView.SetLayoutManager(layoutManager);
             // A decoration is added on every call, so calling this twice stacks dividers.
@@ -230,7 +230,7 @@ namespace JallaRix.Droid.Modules.PrivateZone.Payment.Fragment
 
                     // Total of the selection only, not of all open invoices. An empty selection
                     // sums to 0.
-                    string amountSelected = invoiceSelected.Select(item => Double.Parse(item.Cantidad, CultureInfo.InvariantCulture.NumberFormat)).Sum().ToString();
+                    string amountSelected = invoiceSelected.Select(item => Double.Parse(item.Cantidad, CultureInfo.InvariantCulture.NumberFormat)).Sum().ToString(CultureInfo.InvariantCulture);
 
                     totalAmountInvoiceSelectedTextView.Text = GetString(Resource.String.payment_total, CurrencyUtils.FormattedCurrency(amountSelected));
                 }
