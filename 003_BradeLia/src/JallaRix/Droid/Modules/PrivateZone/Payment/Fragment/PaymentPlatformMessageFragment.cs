@@ -89,9 +89,9 @@ namespace JallaRix.Droid.Modules.PrivateZone.Payment.Fragment
 
         private void NavigateToResume()
         {
-            // origin.Equals throws if no ORIGIN argument was passed, so the back button needs that
-            // argument.
-            int destinationId = origin.Equals(OriginConstant.PUBLIC_PAYMENT) ? Resource.Id.PaymentResumeFragment : Resource.Id.SingInPaymentResumeFragment;
+            // A missing ORIGIN argument is treated like any non-public origin, so the back button
+            // works without that argument.
+            int destinationId = string.Equals(origin, OriginConstant.PUBLIC_PAYMENT) ? Resource.Id.PaymentResumeFragment : Resource.Id.SingInPaymentResumeFragment;
             // Popping up to fragmentPaymentMenu inclusively removes the payment flow from the back
             // stack, so Back from the resume screen cannot return here.
             Navigate(destinationId)
