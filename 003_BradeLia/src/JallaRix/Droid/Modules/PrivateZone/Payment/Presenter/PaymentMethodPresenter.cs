@@ -28,8 +28,7 @@ namespace JallaRix.Droid.Modules.PrivateZone.Payment.Presenter
         public PaymentMethodPresenter(IPaymentMethodView view) : base()
         {
             this.view = view;
-            // Read once when the presenter is built; the SAP request below uses this supply, not
-            // the supplyNumber argument.
+            // Read once when the presenter is built.
             this.supply = DataManager.RealmInstance.All<SupplyPrincipal>().FirstOrDefault();
             this.userSession = DataManager.RealmInstance.All<UserSession>().FirstOrDefault();
         }
@@ -104,7 +103,7 @@ namespace JallaRix.Droid.Modules.PrivateZone.Payment.Presenter
                 });
 
                 var responseBoleta = await BusinessBase<InvoiceBusinessFacade>.Instance
-                   .GetBoleta(groupItemsInvoiceSAP, (userSession?.userData?.IdCliente ?? ""), (this.supply?.CodigoSuministro ?? ""), "2003");
+                   .GetBoleta(groupItemsInvoiceSAP, (userSession?.userData?.IdCliente ?? ""), (supplyNumber ?? ""), "2003");
 
                 // Stops when RetrieveResponse reports true, which also covers the case where the
                 // SSL alert takes over; .Result blocks until that check finishes.
@@ -122,17 +121,17 @@ namespace JallaRix.Droid.Modules.PrivateZone.Payment.Presenter
                         {
                             invoicePdf = responseBoletaResponse.Body.URL;
                             barCode = responseBoletaResponse.Body.CodBarras;
-                            view.LoadCodes(invoicePdf, barCode);
+                            view?.LoadCodes(invoicePdf, barCode);
                         }
                         else
                         {
-                            view.ShowError();
+                            view?.ShowError();
                         }
                     }
                 }
                 else
                 {
-                    view.ShowError();
+                    view?.ShowError();
                 }
             }
             else if (system.Equals("SYN"))
