@@ -9,6 +9,7 @@ using JallaRix.Droid.Modules.SSLExceptionManager;
 using JallaRix.Droid.Modules.Utils;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using static JallaRix.Droid.Modules.SSLExceptionManager.SSLExceptionManagerCore;
 
@@ -58,7 +59,7 @@ namespace JallaRix.Droid.Modules.PrivateZone.Payment.Presenter
                     listElements = responseBody.Body.ListaFacturas
                     .ToList()
                     .Where(x => x.EstadoFactura != null && PaymentUtils.IsPending(x.EstadoFactura)  )
-                    .OrderByDescending(x => DateTime.ParseExact(x.FechaVencimiento, "dd/MM/yyyy", null))
+                    .OrderByDescending(x => DateTime.ParseExact(x.FechaVencimiento, "dd/MM/yyyy", CultureInfo.InvariantCulture))
                     .ToList();
 
                     switch (listElements.Count)
@@ -86,25 +87,25 @@ namespace JallaRix.Droid.Modules.PrivateZone.Payment.Presenter
                 }
                 catch (Exception)
                 {
-                    view.ShowError();
+                    view?.ShowError();
                 }
                 
             }
             else
             {
-                view.ShowError();
+                view?.ShowError();
             }
         }
 
         private string GetLastPayDate(SupplyPrincipal supplyPrincipal)
         {
-            // Goes by the stored first invoice history; dates are ordered as strings, not as
-            // parsed dates.
+            // Goes by the stored first invoice history; dates are ordered as parsed dates, and an
+            // unparsable one sorts last.
             var fechaUltimoPago = supplyPrincipal?
                                 .ListHistoricalInvoices?
                                 .FirstOrDefault()?
                                 .ListInvoices.ToList()
-                                .OrderByDescending(x => x.FechaVencimiento)
+                                .OrderByDescending(x => DateTime.TryParseExact(x.FechaVencimiento, "dd/MM/yyyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out var d) ? d : DateTime.MinValue)
                                 .FirstOrDefault(x => PaymentUtils.IsPaid(x.EstadoFactura));
 
             // Keeps the first five characters, e.g. "07/03/2023" becomes "07/03"; an empty string
