@@ -80,17 +80,17 @@ namespace JallaRix.Droid.Modules.PrivateZone.Resume.HistoricalInvoice.Presenter
                     if (!String.IsNullOrWhiteSpace(responseDetail.Body.URL))
                     {
                         string url = responseDetail.Body.URL;
-                        view.StartBrowserPayment(url);
+                        view?.StartBrowserPayment(url);
                     }
                     else
                     {
-                        view.ShowRetryError();
+                        view?.ShowRetryError();
                     }
                 }
             }
             else
             {
-                view.ShowRetryError();
+                view?.ShowRetryError();
             }
         }
     }
