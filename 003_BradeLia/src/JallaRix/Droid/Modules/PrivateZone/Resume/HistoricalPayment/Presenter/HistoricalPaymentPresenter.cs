@@ -93,6 +93,11 @@ namespace JallaRix.Droid.Modules.PrivateZone.Resume.HistoricalPayment.Presenter
         /// </summary>
         public void GetDataHistoricalPayment()
         {
+            if (supplyPrincipal?.ListHistoricalInvoices == null)
+            {
+                return;
+            }
+
             if (supplyPrincipal.ListHistoricalInvoices.Count > 0)
             {
                 SetContentTab(view.GetCurrentTab(), supplyPrincipal);
