@@ -150,17 +150,17 @@ namespace JallaRix.Droid.Modules.PrivateZone.Resume.Rename.Fragment
         }
 
         /// <summary>
-        /// viewStateComponent is never looked up in FindViews, so these calls depend on it having
-        /// been set elsewhere.
+        /// viewStateComponent is never looked up in FindViews, so these calls do nothing unless it
+        /// has been set.
         /// </summary>
         public void ShowServiceError()
         {
-            viewStateComponent.ShowFailState();
+            viewStateComponent?.ShowFailState();
         }
 
         public void ShowSuccess()
         {
-            viewStateComponent.ShowSuccessState();
+            viewStateComponent?.ShowSuccessState();
         }
 
         public void OnOffSuscribeInvoice(bool on)
