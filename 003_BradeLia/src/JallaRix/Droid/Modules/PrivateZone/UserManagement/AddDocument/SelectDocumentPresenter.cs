@@ -270,7 +270,7 @@ namespace JallaRix.Droid.Modules.PrivateZone.UserManagement.AddDocument
                 // The patterns are tried in this order and only the first match adds a prefix, so
                 // reordering them changes which prefix a number gets. A number that matches none
                 // is sent without a prefix.
-                if (Regex.IsMatch(newDocument, @"^(\w{6,8}|\w{10})$"))
+                if (Regex.IsMatch(newDocument, @"^(?!\d+$)(\w{6,8}|\w{10})$"))
                 {
                     newDocument = "CE-" + newDocument;
                 }
