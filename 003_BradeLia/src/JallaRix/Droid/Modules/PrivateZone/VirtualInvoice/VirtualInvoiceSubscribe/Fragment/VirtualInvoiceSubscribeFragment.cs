@@ -264,8 +264,8 @@ namespace JallaRix.Droid.Modules.PrivateZone.VirtualInvoice.VirtualInvoiceSubscr
             return viewModel;
         }
         /// <summary>
-        /// The debit-enrolment texts are set only when registering. In an edit flow with the debit
-        /// origin, they reach the finish screen empty.
+        /// The debit-enrolment texts are set when registering or when the origin is debit
+        /// enrolment.
         /// </summary>
         public void ActionSuccess(string caseNumber)
         {
@@ -278,7 +278,7 @@ namespace JallaRix.Droid.Modules.PrivateZone.VirtualInvoice.VirtualInvoiceSubscr
             var automaticDebitTitleDescInvoice = string.Empty;
 
 
-            if (_isRegister)
+            if (_isRegister || origin)
             {
                 automaticDebitTitleText = Resources.GetString(Resource.String.virtual_invoice_subscribe_success_title_text);
                 automaticDebitTitleDesc = Resources.GetString(Resource.String.virtual_invoice_subscribe_success_txt);
