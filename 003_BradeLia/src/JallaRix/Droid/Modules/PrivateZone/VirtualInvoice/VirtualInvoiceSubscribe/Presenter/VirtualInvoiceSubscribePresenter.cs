@@ -77,9 +77,9 @@ namespace JallaRix.Droid.Modules.PrivateZone.VirtualInvoice.VirtualInvoiceSubscr
         /// </summary>
         private async Task RegisterActionButton(string email)
         {
-            // This dereference throws if LoadGeneralData found no SupplyPrincipal, even though the
-            // service call below tolerates null.
-            var supply = supplyPrincipal.CodigoSuministro;
+            // Null when LoadGeneralData found no SupplyPrincipal. The service call below tolerates
+            // null.
+            var supply = supplyPrincipal?.CodigoSuministro;
 
             ServiceResponse serviceResponse = await CallServiceVirtualInvoiceSubscribeAsync(email);
 
@@ -89,7 +89,7 @@ namespace JallaRix.Droid.Modules.PrivateZone.VirtualInvoice.VirtualInvoiceSubscr
 
             if (!serviceResponse.Success)
             {
-                view.ShowServiceError();
+                view?.ShowServiceError();
 
                 Dictionary<string, string> analytics = DictionaryProcess.newCollectionToDictionary(serviceResponse, serviceResponse.ResponseBody.ToString(), serviceResponse.StatusCode.ToString());
 
@@ -99,13 +99,13 @@ namespace JallaRix.Droid.Modules.PrivateZone.VirtualInvoice.VirtualInvoiceSubscr
             // Local storage is updated before the success UI, so screens opened next see the new
             // subscription state.
             ReloadDigitalTicketStatusDB(email, serviceResponse.StatusCode);
-            view.ShowSuccess();
+            view?.ShowSuccess();
 
             AdobeHelper.TrackScreen(true, origin, "OK", LevelAction.action, "home-banner", "level2");
 
             var inAppReview = new InAppReviewFragment();
             inAppReview.LaunchReview();
-            view.ActionSuccess(string.Empty);
+            view?.ActionSuccess(string.Empty);
         }
 
         /// <summary>
@@ -268,13 +268,13 @@ namespace JallaRix.Droid.Modules.PrivateZone.VirtualInvoice.VirtualInvoiceSubscr
             }
 
             // Both bodies are cast with "as". A response of another type gives null here.
-            NewRequestBody automaticDebitRegistrationBody = (automaticDebitRegistrationResponse.ResponseBody as NewRequestResponse).Body;
+            NewRequestBody automaticDebitRegistrationBody = (automaticDebitRegistrationResponse.ResponseBody as NewRequestResponse)?.Body;
 
-            var virtualInvoiceBody = (virtualInvoiceResponse.ResponseBody as VirtualInvoiceSendConfirmationEmailResponse).Body;
+            var virtualInvoiceBody = (virtualInvoiceResponse.ResponseBody as VirtualInvoiceSendConfirmationEmailResponse)?.Body;
 
             // Only a debit result code of "0" counts as success. The subscription result only
             // affects local storage.
-            if (automaticDebitRegistrationBody.CodigoResultado == "0")
+            if (automaticDebitRegistrationBody?.CodigoResultado == "0")
             {
                 view.ShowSuccess();
                 view.ActionSuccess(automaticDebitRegistrationBody?.DescripcionResultado ?? string.Empty);
@@ -327,10 +327,13 @@ namespace JallaRix.Droid.Modules.PrivateZone.VirtualInvoice.VirtualInvoiceSubscr
                 });
 
                 //Add email to realm.
-                ModuleComunes.RealmInstance.Write(() =>
+                if (userSession != null && userSession.userData != null)
                 {
-                    userSession.userData.Email = email;
-                });
+                    ModuleComunes.RealmInstance.Write(() =>
+                    {
+                        userSession.userData.Email = email;
+                    });
+                }
             }
 
             // Runs on every call, so the supply is marked subscribed whatever the status code.
