@@ -102,7 +102,7 @@ namespace JallaRix.Droid.Modules.PublicZone.PublicAccessForm.Presenter
                     var getCheckUsernameResponse = JsonConvert.DeserializeObject<GetCheckUsernameResponse>(JsonConvert.SerializeObject(responseStatusUser.ResponseBody));
                     if(getCheckUsernameResponse.Matches.Length != 0)
                     {
-                        view.ShowSupplyAccountAlreadyRegister(responseStatusUser);
+                        view?.ShowSupplyAccountAlreadyRegister(responseStatusUser);
                         return;
                     }
                 }
@@ -193,18 +193,18 @@ namespace JallaRix.Droid.Modules.PublicZone.PublicAccessForm.Presenter
                         }
                         else
                         {
-                            view.ShowSupplyError(httpResponse);
+                            view?.ShowSupplyError(httpResponse);
                         }
                     }
                 }
                 else
                 {
-                    view.ShowSupplyError(httpResponse);
+                    view?.ShowSupplyError(httpResponse);
                 }
             }
             else
             {
-                view.ShowSupplyError(httpResponse);
+                view?.ShowSupplyError(httpResponse);
             }
         }
 
