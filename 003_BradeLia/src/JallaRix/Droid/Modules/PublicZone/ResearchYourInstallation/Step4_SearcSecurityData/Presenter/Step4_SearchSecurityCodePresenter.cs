@@ -98,18 +98,18 @@ namespace JallaRix.Droid.Modules.PublicZone.ResearchYourInstallation.Step4_Searc
                 // not that the service failed.
                 if (result.StatusCode == (int)ServiceResponse.API_RESPONSE_SYSTEM.ALL_SUCCESS)
                 {
-                    view.NavigateToNextStep();
+                    view?.NavigateToNextStep();
                 }
                 else
                 {
                     AdobeTrackRegisterStepKO(result);
-                    view.ShowValidationCodeError();
+                    view?.ShowValidationCodeError();
                 }
             }
             else
             {
                 AdobeTrackRegisterStepKO(result);
-                view.ShowServiceError();
+                view?.ShowServiceError();
             }
         }
 
