@@ -146,6 +146,7 @@ namespace JallaRix.Droid.Modules.PublicZone.UserManagement.CompletionConsent
                 }
 
                 txtDniLocked.Text = documentNumber;
+                LoadUserIdentificationSpinner(spinnerLocked);
                 spinnerLocked.SetSelection(value);
                 txtDniLocked.Focusable = false;
                 spinnerLocked.Enabled = false;
@@ -176,6 +177,7 @@ namespace JallaRix.Droid.Modules.PublicZone.UserManagement.CompletionConsent
                 }
 
                 txtDniLocked.Text = account.personalId;
+                LoadUserIdentificationSpinner(spinnerLocked);
                 spinnerLocked.SetSelection(value);
                 txtDniLocked.Focusable = false;
                 spinnerLocked.Enabled = false;
@@ -199,7 +201,10 @@ namespace JallaRix.Droid.Modules.PublicZone.UserManagement.CompletionConsent
             txtDniFinal.FocusChange += delegate { FocusChange(); };
             // The adapter is loaded before ItemSelected is attached, because the presenter reads
             // the selected item.
-            LoadUserIdentificationSpinner(spinnerFinal);
+            if (spinnerFinal != spinnerLocked)
+            {
+                LoadUserIdentificationSpinner(spinnerFinal);
+            }
             spinnerFinal.ItemSelected += delegate
             {
                 completionConsentPresenter.userIdentificationChanged(Activity, spinnerFinal, txtDniFinal, tilDniFinal);
