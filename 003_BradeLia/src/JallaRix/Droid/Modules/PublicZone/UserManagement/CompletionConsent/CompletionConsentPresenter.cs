@@ -147,23 +147,32 @@ namespace JallaRix.Droid.Modules.PublicZone.UserManagement.CompletionConsent
         {
             btnCompletionNext.Enabled = false;
             LoadingDialog.ViewDialogoLoading(activity);
-            typeDocument = spinner.GetItemAtPosition(spinner.SelectedItemPosition).ToString();
-            // The untrimmed text is stored here, while validation used the trimmed text.
-            txtDocument = txtCompletionRut.Text;
-            
-            // An account with no stored personalId must register the document first. One that
-            // already has it only sends the consents.
-            if (string.IsNullOrEmpty(DataManager.RealmInstance.All<AccountInfo>().FirstOrDefault()?.personalId))
+            try
             {
-                await CallServiceAddPersonalId(activity, view, typeDocument, txtDocument);
-            }
-            else
-            {
-                await UpdateUserConsents(activity, view);
-            }
+                typeDocument = spinner.GetItemAtPosition(spinner.SelectedItemPosition).ToString();
+                // The untrimmed text is stored here, while validation used the trimmed text.
+                txtDocument = txtCompletionRut.Text;
 
-            LoadingDialog.CloseDialogoLoading();
-            btnCompletionNext.Enabled = true;
+                // An account with no stored personalId must register the document first. One that
+                // already has it only sends the consents.
+                if (string.IsNullOrEmpty(DataManager.RealmInstance.All<AccountInfo>().FirstOrDefault()?.personalId))
+                {
+                    await CallServiceAddPersonalId(activity, view, typeDocument, txtDocument);
+                }
+                else
+                {
+                    await UpdateUserConsents(activity, view);
+                }
+            }
+            catch (Exception ex)
+            {
+                Log.Error(nameof(CompletionConsentPresenter), ex.ToString());
+            }
+            finally
+            {
+                LoadingDialog.CloseDialogoLoading();
+                btnCompletionNext.Enabled = true;
+            }
         }
 
         /// <summary>
@@ -221,9 +230,13 @@ namespace JallaRix.Droid.Modules.PublicZone.UserManagement.CompletionConsent
 
                 if (serviceResponse.Success)
                 {
-                    // Only the first account returned is saved, so an empty accounts array throws
-                    // here. This branch does not go on to the consents call.
-                    ValidationUtility.SaveAccountInfo(JsonConvert.DeserializeObject<SearchAccountResponse>(JsonConvert.SerializeObject(serviceResponse.ResponseBody)).accounts[0], "BR");
+                    // Only the first account returned is saved; an empty accounts array saves
+                    // nothing. This branch does not go on to the consents call.
+                    var searchResponse = JsonConvert.DeserializeObject<SearchAccountResponse>(JsonConvert.SerializeObject(serviceResponse.ResponseBody));
+                    if (searchResponse?.accounts != null && searchResponse.accounts.Any())
+                    {
+                        ValidationUtility.SaveAccountInfo(searchResponse.accounts[0], "BR");
+                    }
                 }
                 else
                 {
@@ -322,10 +335,8 @@ namespace JallaRix.Droid.Modules.PublicZone.UserManagement.CompletionConsent
                 {
                     GetUserAccountsResponse userResponse = JsonConvert.DeserializeObject<GetUserAccountsResponse>(JsonConvert.SerializeObject(serviceResponse.ResponseBody));
                     DataManager.UserAccounts = userResponse;
-                    // A single Account object is created before the loop, so every Add stores the
-                    // same object. The list ends up holding the last non-evvanixId user's data
-                    // several times.
-                    Account mergeAccount = new Account();
+                    // A new Account object is created for each non-evvanixId user, so every Add
+                    // stores that user's own data.
                     // More than one user means there are other accounts to merge. Exactly one goes
                     // straight to home.
                     if (userResponse.Users.Length > 1)
@@ -336,9 +347,9 @@ namespace JallaRix.Droid.Modules.PublicZone.UserManagement.CompletionConsent
                         {
                             if (!user.isEvvanixId)
                             {
+                                Account mergeAccount = new Account();
                                 // The username is chosen in order: alphanumeric, then email, then
-                                // phone. If all three are empty, the value left from the previous
-                                // user is kept.
+                                // phone. If all three are empty, the username is left unset.
                                 if (!string.IsNullOrEmpty(user.usernames.alphaNumeric))
                                 {
                                     mergeAccount.username = user.usernames.alphaNumeric;
