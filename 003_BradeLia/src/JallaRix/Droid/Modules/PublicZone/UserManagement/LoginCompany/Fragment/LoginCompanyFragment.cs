@@ -241,7 +241,9 @@ namespace JallaRix.Droid.Modules.PublicZone.UserManagement.LoginCompany.Fragment
                     break;
 
                 default:
-                    errorToShow = this.Resources.GetString(Resource.String.block_today_login_error);
+                    errorToShow = !string.IsNullOrEmpty(response.Message)
+                        ? response.Message
+                        : this.Resources.GetString(Resource.String.unexpected_error);
                     primaryButtonTextToShow = this.Resources.GetString(Resource.String.btncloselogin_error);
                     secundaryButtonTextToShow = this.Resources.GetString(Resource.String.buttontext_do_register);
                     ShowLoginErrorDialogService(errorToShow, primaryButtonTextToShow, secundaryButtonTextToShow);
