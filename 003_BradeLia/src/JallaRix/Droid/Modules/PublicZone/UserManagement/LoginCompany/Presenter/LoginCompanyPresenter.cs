@@ -35,7 +35,7 @@ namespace JallaRix.Droid.Modules.PublicZone.UserManagement.LoginCompany.Presente
                 SSLExceptionManagerCore.RetrieveResponse(result, this).Result;
             if (sslException)
             {
-                view.HideLoadingDialog();
+                view?.HideLoadingDialog();
                 return;
             }
 
@@ -53,14 +53,14 @@ namespace JallaRix.Droid.Modules.PublicZone.UserManagement.LoginCompany.Presente
                     .Username.Replace("@", "-");
                 FirebaseMessaging.Instance.SubscribeToTopic(usernameTopic);
                 DataManager.ReloadViewResumen = true;
-                view.NavigateToValidate();
+                view?.NavigateToValidate();
             }
             else
             {
-                view.ShowErrorMessage(result);
+                view?.ShowErrorMessage(result);
             }
 
-            view.HideLoadingDialog();
+            view?.HideLoadingDialog();
         }
 
         /// <summary>
