@@ -24,7 +24,7 @@ namespace JallaRix.Droid.Modules.PublicZone.UserManagement.LoginUser.Presenter
 {
     class LoginUserPresenter : BasePresenter
     {
-        private Regex EmailRegex = new Regex(@"^([a-zA-Z0-9.\-_-[!#$%&’*+/=?^`{|}~àèìòùäëïöüáéíóúãõâêîôûç]]){2,64}@((\[[0-9]{1,3}\.[0-9]{1,3}\.[0-9]{1,3}\.)|(([\w-]+\.)+))([a-zA-Z]{2,4}|[0-9]{1,3})(\]?)$");
+        private Regex EmailRegex = new Regex(@"^([a-zA-Z0-9.\-_!#$%&’*+/=?^`{|}~àèìòùäëïöüáéíóúãõâêîôûç]){2,64}@((\[[0-9]{1,3}\.[0-9]{1,3}\.[0-9]{1,3}\.)|(([\w-]+\.)+))([a-zA-Z]{2,4}|[0-9]{1,3})(\]?)$");
 
         private IView.ILoginUserView view;
 
@@ -664,15 +664,15 @@ namespace JallaRix.Droid.Modules.PublicZone.UserManagement.LoginUser.Presenter
             {
                 case -999:
 
-                    title = view.ErrorSystemError();
-                    buttonText = view.AgreeTextButton();
+                    title = view?.ErrorSystemError();
+                    buttonText = view?.AgreeTextButton();
                     view?.ShowLoginErrorDialog(title, buttonText);
 
                     break;
 
                 case -1:
-                    title = view.ErrorInternetConection();
-                    buttonText = view.AgreeTextButton();
+                    title = view?.ErrorInternetConection();
+                    buttonText = view?.AgreeTextButton();
                     view?.ShowLoginErrorDialog(title, buttonText);
                     break;
 
