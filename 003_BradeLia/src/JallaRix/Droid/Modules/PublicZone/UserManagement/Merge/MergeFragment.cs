@@ -97,6 +97,8 @@ namespace JallaRix.Droid.Modules.PublicZone.UserManagement.Merge
                 {
                     accountsToMerge.Add(account, false);
                 }
+                accountCheck.Checked = accountsToMerge[account];
+                txtAccountPassword.Text = account.password;
 
                 // The fields are overwritten on each pass, so the handlers capture these locals to
                 // stay tied to their own row.
