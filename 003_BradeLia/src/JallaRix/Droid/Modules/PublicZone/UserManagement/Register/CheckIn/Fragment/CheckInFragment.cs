@@ -738,7 +738,18 @@ namespace JallaRix.Droid.Modules.PublicZone.UserManagement.Register.CheckIn.Frag
 
         private void ValidateInfosOTP()
         {
-            SearchSupplyModel searchSupply = JsonConvert.DeserializeObject<SearchSupplyModel>(this.Arguments?.GetString("ITEM"));
+            this.skipOTP = false;
+            string item = this.Arguments?.GetString("ITEM");
+            if (item is null || this.client is null)
+            {
+                return;
+            }
+
+            SearchSupplyModel searchSupply = JsonConvert.DeserializeObject<SearchSupplyModel>(item);
+            if (searchSupply is null)
+            {
+                return;
+            }
 
             switch (searchSupply.keyValue)
             {
