@@ -709,11 +709,29 @@ namespace JallaRix.Droid.Modules.PublicZone.UserManagement.Register.CheckIn.Pres
                             LoadingDialog.CloseDialogoLoading();
                             return;
                         }
+
+                        if (!responsenew.Success)
+                        {
+                            AdobeTrackRegisterStepKO(responsenew);
+                            ValidationAndroid.ShowErrorMessage(responsenew, activity);
+                            btnCheckInFinish.Enabled = true;
+                            LoadingDialog.CloseDialogoLoading();
+                            return;
+                        }
                         
                         var response = await BusinessBase<UserBusinessFacade>.Instance.SetProfile(newAccount,
                             documentNumber.Text);
                         if (SSLExceptionManagerCore.RetrieveResponse(response, this).Result)
                         {
+                            LoadingDialog.CloseDialogoLoading();
+                            return;
+                        }
+
+                        if (!response.Success)
+                        {
+                            AdobeTrackRegisterStepKO(response);
+                            ValidationAndroid.ShowErrorMessage(response, activity);
+                            btnCheckInFinish.Enabled = true;
                             LoadingDialog.CloseDialogoLoading();
                             return;
                         }
@@ -933,6 +951,7 @@ namespace JallaRix.Droid.Modules.PublicZone.UserManagement.Register.CheckIn.Pres
                         {
                             if (!item.isEvvanixId)
                             {
+                                account1 = new Account();
                                 // The username is taken from the first non-empty field in the
                                 // order e-mail, phone, alphanumeric.
                                 if (!string.IsNullOrEmpty(item.usernames.email))
