@@ -207,8 +207,8 @@ namespace JallaRix.Droid.Modules.PublicZone.UserManagement.Register.VerifyCheckI
         public override void OnDestroy()
         {
             // Stops the countdown so it doesn't keep updating after the fragment is gone.
-            // FindViews must have run first, or timerManager is null here.
-            timerManager.endCountDown();
+            // timerManager is null if FindViews never ran, so there is nothing to stop then.
+            timerManager?.endCountDown();
             base.OnDestroy();
         }
 
