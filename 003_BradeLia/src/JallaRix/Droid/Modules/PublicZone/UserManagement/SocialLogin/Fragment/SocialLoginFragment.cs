@@ -103,7 +103,7 @@ namespace JallaRix.Droid.Modules.PublicZone.UserManagement.SocialLogin.Fragment
             webView.Settings.SaveFormData = false;
             webView.Settings.SavePassword = false;
 
-            webView.SetWebViewClient(new ExtendWebViewClient(Activity, socialLoginPresenter));
+            webView.SetWebViewClient(new ExtendWebViewClient(Activity, socialLoginPresenter) { authHost = url != null ? Android.Net.Uri.Parse(url).Host : null });
             webView.LoadUrl(url);
             webView.Settings.JavaScriptEnabled = true;
             webView.Settings.BuiltInZoomControls = true;
@@ -156,6 +156,7 @@ namespace JallaRix.Droid.Modules.PublicZone.UserManagement.SocialLogin.Fragment
 
         Android.App.Activity activity;
         SocialLoginPresenter socialLoginPresenter;
+        internal string authHost;
         public ExtendWebViewClient(Android.App.Activity activity,SocialLoginPresenter socialLoginPresenter)
         {
             this.activity = activity;
@@ -231,7 +232,14 @@ namespace JallaRix.Droid.Modules.PublicZone.UserManagement.SocialLogin.Fragment
 
         public override void OnReceivedHttpAuthRequest(WebView view, HttpAuthHandler handler, string host, string realm)
         {
-            handler.Proceed("HTTP_AUTH_USER", "HTTP_AUTH_PASSWORD");
+            if (authHost != null && string.Equals(host, authHost, StringComparison.OrdinalIgnoreCase))
+            {
+                handler.Proceed("HTTP_AUTH_USER", "HTTP_AUTH_PASSWORD");
+            }
+            else
+            {
+                handler.Cancel();
+            }
         }
     }
 }
