@@ -242,6 +242,7 @@ namespace JallaRix.Droid.Modules.PublicZone.UserManagement.SocialLogin.Presenter
                         {
                             if (!item.isEvvanixId)
                             {
+                                legacyUser = new Account();
                                 if (!string.IsNullOrEmpty(item.usernames.email))
                                 {
                                     legacyUser.username = item.usernames.email;
@@ -364,7 +365,7 @@ namespace JallaRix.Droid.Modules.PublicZone.UserManagement.SocialLogin.Presenter
             }
         }
 
-        private Regex EmailRegex = new Regex(@"^([a-zA-Z0-9.\-_-[!#$%&’*+/=?^`{|}~àèìòùäëïöüáéíóúãõâêîôûç]]){2,64}@((\[[0-9]{1,3}\.[0-9]{1,3}\.[0-9]{1,3}\.)|(([\w-]+\.)+))([a-zA-Z]{2,4}|[0-9]{1,3})(\]?)$");
+        private Regex EmailRegex = new Regex(@"^([a-zA-Z0-9.\-_!#$%&’*+/=?^`{|}~àèìòùäëïöüáéíóúãõâêîôûç]){2,64}@((\[[0-9]{1,3}\.[0-9]{1,3}\.[0-9]{1,3}\.)|(([\w-]+\.)+))([a-zA-Z]{2,4}|[0-9]{1,3})(\]?)$");
         public bool IsEmailValid(string email)
         {
             if (string.IsNullOrWhiteSpace(email))
