@@ -42,7 +42,10 @@ namespace JallaRix.Droid.Modules.SplashScreen.Fragment
             {
                 presenter = new SplashScreenPresenter(this);
                 RemoteConfigurationService.GetInstance();
-                presenter.ValidateIfNeedCallRmFirebase(this);
+                if (!FirebaseRemoteConfigValues.isOnMaintenance)
+                {
+                    presenter.ValidateIfNeedCallRmFirebase(this);
+                }
             }
 
             // The maintenance flag is read whatever the root result, so it uses the value set when
