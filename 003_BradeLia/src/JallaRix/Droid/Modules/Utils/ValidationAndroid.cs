@@ -144,6 +144,7 @@ namespace JallaRix.Droid.Modules.Utils
                     {
                         LoadingDialog.CloseDialogoLoading();
                         isUID = false;
+                        showNextScreen = false;
                         await Browser.OpenAsync(new Uri(UserBusinessFacade.GetUrlResetPasswordSFForBrazilRegions("CEA")), BrowserLaunchMode.SystemPreferred);
                     }
                 }
@@ -252,12 +253,12 @@ namespace JallaRix.Droid.Modules.Utils
                         email = DataManager.resetID.Value;
                         break;
                     case "RESET_USERNAME_1":
-                        // Picks the stored username whose key differs from the one being reset. If
-                        // several keys differ, the last one enumerated wins. Example: resetting
-                        // PHONE with {EMAIL, PHONE} sends the code to the EMAIL value.
+                        // Picks the stored username whose key differs from the one being reset;
+                        // KEYID is skipped, since it is not a contact. Example: resetting PHONE
+                        // with {EMAIL, PHONE, KEYID} sends the code to the EMAIL value.
                         foreach (var username in DataManager.usernames)
                         {
-                            if (username.Key != DataManager.resetUsername.Key)
+                            if (username.Key != DataManager.resetUsername.Key && username.Key != "KEYID")
                             {
                                 contact = username.Value;
                             }
@@ -515,15 +516,14 @@ namespace JallaRix.Droid.Modules.Utils
 
                 var response = await BusinessBase<UserBusinessFacade>.Instance.GetUserKeyIdAccounts(getUserKeyIdAccountsRequest, "BR");
 
-                // When the SSL manager handles the response, the method returns before the final
-                // CloseDialogoLoading.
-                if (SSLExceptionManagerCore.RetrieveResponse(response).Result) { return; }
+                // When the SSL manager handles the response, the loading dialog is closed and the
+                // method returns.
+                if (SSLExceptionManagerCore.RetrieveResponse(response).Result) { LoadingDialog.CloseDialogoLoading(); return; }
                 if (response.Success)
                 {
                     var responseAccountService = JsonConvert.DeserializeObject<GetUserKeyIdAccountsResponse>(JsonConvert.SerializeObject(response.ResponseBody));
                     DataManager.UserKeyIdAccounts = responseAccountService;
-                    // One dictionary is shared by every user in the loop. A second Evvanix ID
-                    // user would make Add throw on the duplicate "EMAIL" key.
+                    // Only the first Evvanix ID user fills this dictionary.
                     var usernames = new Dictionary<string, string>();
                     bool isEvvanixId = false;
 
@@ -539,6 +539,7 @@ namespace JallaRix.Droid.Modules.Utils
                                 usernames.Add("KEYID", item.usernames.keyId);
                                 DataManager.usernames = usernames;
                                 view?.NavigateToUsernameRecoveryFragment();
+                                break;
                             }
                         }                        
                     }
@@ -846,7 +847,7 @@ namespace JallaRix.Droid.Modules.Utils
                     case "RESET_USERNAME_1":
                         foreach (var username in DataManager.usernames)
                         {
-                            if (username.Key != DataManager.resetUsername.Key)
+                            if (username.Key != DataManager.resetUsername.Key && username.Key != "KEYID")
                             {
                                 contact = username.Value;
                             }
