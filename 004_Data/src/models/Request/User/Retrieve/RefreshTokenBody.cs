@@ -5,5 +5,6 @@ namespace Data.models.Request.User.Retrieve{
     public class RefreshTokenBody{
         public string refresh_token { get; set; }
         public string grand_type { get; set; }
+        public string grant_type { get { return grand_type; } set { grand_type = value; } }
     }
 }
