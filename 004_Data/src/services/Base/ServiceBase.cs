@@ -164,6 +164,27 @@ namespace Data.services.Base
 
         #region Errors
 
+        private static readonly System.Threading.AsyncLocal<bool> unauthorizedRetry = new System.Threading.AsyncLocal<bool>();
+
+        /// <summary>
+        /// Vuelve a hacer la llamada una sola vez tras un 401; otro 401 dentro de ella vuelve como
+        /// error HTTP.
+        /// </summary>
+        protected async Task<ServiceResponse> RetryUnauthorized(Func<Task<ServiceResponse>> call, ServiceResponse serviceResponse, HttpResponseMessage response)
+        {
+            if (unauthorizedRetry.Value)
+                return PrepareHttpError(serviceResponse, response);
+            unauthorizedRetry.Value = true;
+            try
+            {
+                return await call();
+            }
+            finally
+            {
+                unauthorizedRetry.Value = false;
+            }
+        }
+
         public ServiceResponse PrepareHttpError(ServiceResponse serviceResponse, HttpResponseMessage response)
         {
             PrepareHttpError(ref serviceResponse, response);

@@ -216,7 +216,7 @@ namespace Data.services.Delegate
                             // whole method again with the same request. The repeated call goes
                             // through the network check and the token step again before posting.
                             ServiceDataManager.tokensServices[Instance.GetType()] = String.Empty;
-                            await newMeterReading(request);
+                            serviceResponse = await RetryUnauthorized(() => newMeterReading(request), serviceResponse, requestPaymentRetrieve);
                         }
                         else
                             serviceResponse = PrepareHttpError(serviceResponse, requestPaymentRetrieve);
@@ -327,7 +327,7 @@ namespace Data.services.Delegate
                         else if (HttpStatusCode.Unauthorized == requestNewCasePix.StatusCode)
                         {
                             ServiceDataManager.tokensServices[Instance.GetType()] = String.Empty;
-                            await NewCasePix(request);
+                            serviceResponse = await RetryUnauthorized(() => NewCasePix(request), serviceResponse, requestNewCasePix);
                         }
                         else
                             serviceResponse = PrepareHttpError(serviceResponse, requestNewCasePix);
@@ -430,7 +430,7 @@ namespace Data.services.Delegate
                         else if (HttpStatusCode.Unauthorized == requestNewRequest.StatusCode)
                         {
                             ServiceDataManager.tokensServices[Instance.GetType()] = String.Empty;
-                            await NewRequest(request);
+                            serviceResponse = await RetryUnauthorized(() => NewRequest(request), serviceResponse, requestNewRequest);
                         }
                         else
                             serviceResponse = PrepareHttpError(serviceResponse, requestNewRequest);
@@ -811,7 +811,7 @@ namespace Data.services.Delegate
                         else if (HttpStatusCode.Unauthorized == requestNewRequest.StatusCode)
                         {
                             ServiceDataManager.tokensServices[Instance.GetType()] = String.Empty;
-                            await NewRequestEmergencies(request);
+                            serviceResponse = await RetryUnauthorized(() => NewRequestEmergencies(request), serviceResponse, requestNewRequest);
                         }
                         else
                             serviceResponse = PrepareHttpError(serviceResponse, requestNewRequest);
@@ -879,7 +879,7 @@ namespace Data.services.Delegate
                         else if (HttpStatusCode.Unauthorized == requestNewRequest.StatusCode)
                         {
                             ServiceDataManager.tokensServices[Instance.GetType()] = String.Empty;
-                            await NewRequestStreetLighting(request);
+                            serviceResponse = await RetryUnauthorized(() => NewRequestStreetLighting(request), serviceResponse, requestNewRequest);
                         }
                         else
                             serviceResponse = PrepareHttpError(serviceResponse, requestNewRequest);
@@ -948,7 +948,7 @@ namespace Data.services.Delegate
                         else if (HttpStatusCode.Unauthorized == requestNewRequest.StatusCode)
                         {
                             ServiceDataManager.tokensServices[Instance.GetType()] = String.Empty;
-                            await GetRequest(request);
+                            serviceResponse = await RetryUnauthorized(() => GetRequest(request), serviceResponse, requestNewRequest);
                         }
                         else
                             serviceResponse = PrepareHttpError(serviceResponse, requestNewRequest);
@@ -1012,7 +1012,7 @@ namespace Data.services.Delegate
                         else if (HttpStatusCode.Unauthorized == requestNewRequest.StatusCode)
                         {
                             ServiceDataManager.tokensServices[Instance.GetType()] = String.Empty;
-                            await GetRequestBR_RIO(request);
+                            serviceResponse = await RetryUnauthorized(() => GetRequestBR_RIO(request), serviceResponse, requestNewRequest);
                         }
                         else
                             serviceResponse = PrepareHttpError(serviceResponse, requestNewRequest);
@@ -1072,7 +1072,7 @@ namespace Data.services.Delegate
                         else if (HttpStatusCode.Unauthorized == requestNewRequest.StatusCode)
                         {
                             ServiceDataManager.tokensServices[Instance.GetType()] = String.Empty;
-                            await GetRequestBR_TORNERO(request);
+                            serviceResponse = await RetryUnauthorized(() => GetRequestBR_TORNERO(request), serviceResponse, requestNewRequest);
                         }
                         else
                             serviceResponse = PrepareHttpError(serviceResponse, requestNewRequest);
@@ -1172,7 +1172,7 @@ namespace Data.services.Delegate
                         else if (HttpStatusCode.Unauthorized == requestNewRequest.StatusCode)
                         {
                             ServiceDataManager.tokensServices[Instance.GetType()] = String.Empty;
-                            await GetRequest(request);
+                            serviceResponse = await RetryUnauthorized(() => GetRequest(request), serviceResponse, requestNewRequest);
                         }
                         else
                             serviceResponse = PrepareHttpError(serviceResponse, requestNewRequest);
@@ -1228,7 +1228,7 @@ namespace Data.services.Delegate
                         else if (HttpStatusCode.Unauthorized == requestSendDistributedGenerationInfo.StatusCode)
                         {
                             ServiceDataManager.tokensServices[Instance.GetType()] = String.Empty;
-                            await GetConsultaCaso(request);
+                            serviceResponse = await RetryUnauthorized(() => GetConsultaCaso(request), serviceResponse, requestSendDistributedGenerationInfo);
                         }
                         else
                             serviceResponse = PrepareHttpError(serviceResponse, requestSendDistributedGenerationInfo);
@@ -1282,7 +1282,7 @@ namespace Data.services.Delegate
                         else if (HttpStatusCode.Unauthorized == requestSendDistributedGenerationInfo.StatusCode)
                         {
                             ServiceDataManager.tokensServices[Instance.GetType()] = String.Empty;
-                            await SendDistributedGenerationInfo(request);
+                            serviceResponse = await RetryUnauthorized(() => SendDistributedGenerationInfo(request), serviceResponse, requestSendDistributedGenerationInfo);
                         }
                         else
                             serviceResponse = PrepareHttpError(serviceResponse, requestSendDistributedGenerationInfo);
@@ -1338,7 +1338,7 @@ namespace Data.services.Delegate
                         else if (HttpStatusCode.Unauthorized == requestSendDistributedGenerationInfo.StatusCode)
                         {
                             ServiceDataManager.tokensServices[Instance.GetType()] = String.Empty;
-                            await setProtocolo(request);
+                            serviceResponse = await RetryUnauthorized(() => setProtocolo(request), serviceResponse, requestSendDistributedGenerationInfo);
                         }
                         else
                             serviceResponse = PrepareHttpError(serviceResponse, requestSendDistributedGenerationInfo);
@@ -1396,7 +1396,7 @@ namespace Data.services.Delegate
                         else if (HttpStatusCode.Unauthorized == requestSendDistributedGenerationInfo.StatusCode)
                         {
                             ServiceDataManager.tokensServices[Instance.GetType()] = String.Empty;
-                            await setProtocoloBR_RIO(request);
+                            serviceResponse = await RetryUnauthorized(() => setProtocoloBR_RIO(request), serviceResponse, requestSendDistributedGenerationInfo);
                         }
                         else
                             serviceResponse = PrepareHttpError(serviceResponse, requestSendDistributedGenerationInfo);
@@ -1451,7 +1451,7 @@ namespace Data.services.Delegate
                         else if (HttpStatusCode.Unauthorized == requestSendDistributedGenerationInfo.StatusCode)
                         {
                             ServiceDataManager.tokensServices[Instance.GetType()] = String.Empty;
-                            await setProtocoloBR_TORNERO(request);
+                            serviceResponse = await RetryUnauthorized(() => setProtocoloBR_TORNERO(request), serviceResponse, requestSendDistributedGenerationInfo);
                         }
                         else
                             serviceResponse = PrepareHttpError(serviceResponse, requestSendDistributedGenerationInfo);
@@ -1515,7 +1515,7 @@ namespace Data.services.Delegate
                         else if (HttpStatusCode.Unauthorized == requestNewRequest.StatusCode)
                         {
                             ServiceDataManager.tokensServices[Instance.GetType()] = String.Empty;
-                            await NewRequestSelfReading(request);
+                            serviceResponse = await RetryUnauthorized(() => NewRequestSelfReading(request), serviceResponse, requestNewRequest);
                         }
                         else
                             serviceResponse = PrepareHttpError(serviceResponse, requestNewRequest);
@@ -1579,7 +1579,7 @@ namespace Data.services.Delegate
                         else if (HttpStatusCode.Unauthorized == requestNewRequest.StatusCode)
                         {
                             ServiceDataManager.tokensServices[Instance.GetType()] = String.Empty;
-                            await NewAgreementRequest(request);
+                            serviceResponse = await RetryUnauthorized(() => NewAgreementRequest(request), serviceResponse, requestNewRequest);
                         }
                         else
                             serviceResponse = PrepareHttpError(serviceResponse, requestNewRequest);
@@ -1673,7 +1673,7 @@ namespace Data.services.Delegate
                         else if (HttpStatusCode.Unauthorized == requestPaymentRetrieve.StatusCode)
                         {
                             ServiceDataManager.tokensServices[Instance.GetType()] = String.Empty;
-                            await NewMeterReadingBRZendetor(request);
+                            serviceResponse = await RetryUnauthorized(() => NewMeterReadingBRZendetor(request), serviceResponse, requestPaymentRetrieve);
                         }
                         else
                             serviceResponse = PrepareHttpError(serviceResponse, requestPaymentRetrieve);
@@ -1756,7 +1756,7 @@ namespace Data.services.Delegate
                         else if (HttpStatusCode.Unauthorized == requestPaymentRetrieve.StatusCode)
                         {
                             ServiceDataManager.tokensServices[Instance.GetType()] = String.Empty;
-                            await NewMeterReadingBRRio(request);
+                            serviceResponse = await RetryUnauthorized(() => NewMeterReadingBRRio(request), serviceResponse, requestPaymentRetrieve);
                         }
                         else
                             serviceResponse = PrepareHttpError(serviceResponse, requestPaymentRetrieve);
@@ -1786,6 +1786,7 @@ namespace Data.services.Delegate
                     string jsonToken = await CallToken(modelEnvironment);
                     if (!String.IsNullOrEmpty(jsonToken))
                     {
+                        PrepareClient(jsonToken);
                         HttpContent httpContent = new StringContent(JsonConvert.SerializeObject(request), Encoding.UTF8, "application/json");
                         HttpResponseMessage requestPaymentRetrieve = await ServiceBase<CaseServiceDelegate>.HttpClient.PostAsync(getURLServices(modelEnvironment, ObjetctModelEnvironment.CREATE_PATH), httpContent);
                         var paymentRetrieveContents = await requestPaymentRetrieve.Content.ReadAsStringAsync();
@@ -1836,7 +1837,7 @@ namespace Data.services.Delegate
                         else if (HttpStatusCode.Unauthorized == requestPaymentRetrieve.StatusCode)
                         {
                             ServiceDataManager.tokensServices[Instance.GetType()] = String.Empty;
-                            await NewMeterReadingBRTornero(request);
+                            serviceResponse = await RetryUnauthorized(() => NewMeterReadingBRTornero(request), serviceResponse, requestPaymentRetrieve);
                         }
                         else
                             serviceResponse = PrepareHttpError(serviceResponse, requestPaymentRetrieve);
@@ -1943,7 +1944,7 @@ namespace Data.services.Delegate
                         else if (HttpStatusCode.Unauthorized == requestNewRequest.StatusCode)
                         {
                             ServiceDataManager.tokensServices[Instance.GetType()] = String.Empty;
-                            await NewRequestReconnection(request);
+                            serviceResponse = await RetryUnauthorized(() => NewRequestReconnection(request), serviceResponse, requestNewRequest);
                         }
                         else
                             serviceResponse = PrepareHttpError(serviceResponse, requestNewRequest);
@@ -2037,7 +2038,7 @@ namespace Data.services.Delegate
                         else if (HttpStatusCode.Unauthorized == requestNewRequest.StatusCode)
                         {
                             ServiceDataManager.tokensServices[Instance.GetType()] = String.Empty;
-                            await NewRequestReconnectionBR_RIO(request);
+                            serviceResponse = await RetryUnauthorized(() => NewRequestReconnectionBR_RIO(request), serviceResponse, requestNewRequest);
                         }
                         else
                             serviceResponse = PrepareHttpError(serviceResponse, requestNewRequest);
@@ -2123,7 +2124,7 @@ namespace Data.services.Delegate
                         else if (HttpStatusCode.Unauthorized == requestNewRequest.StatusCode)
                         {
                             ServiceDataManager.tokensServices[Instance.GetType()] = String.Empty;
-                            await NewRequestReconnectionBR_TORNERO(request);
+                            serviceResponse = await RetryUnauthorized(() => NewRequestReconnectionBR_TORNERO(request), serviceResponse, requestNewRequest);
                         }
                         else
                             serviceResponse = PrepareHttpError(serviceResponse, requestNewRequest);
@@ -2178,7 +2179,7 @@ namespace Data.services.Delegate
                         else if (HttpStatusCode.Unauthorized == requestNewRequest.StatusCode)
                         {
                             ServiceDataManager.tokensServices[Instance.GetType()] = String.Empty;
-                            await NewRequestAutomaticDebitRegistration(request);
+                            serviceResponse = await RetryUnauthorized(() => NewRequestAutomaticDebitRegistration(request), serviceResponse, requestNewRequest);
                         }
                         else
                             serviceResponse = PrepareHttpError(serviceResponse, requestNewRequest);
