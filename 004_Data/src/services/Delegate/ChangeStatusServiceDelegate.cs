@@ -28,6 +28,11 @@ namespace Data.services.Delegate
         /// </summary>
         public async Task<ServiceResponse> ChangeStatus(ChangeStatusRequest request)
         {
+            return await ChangeStatus(request, false);
+        }
+
+        private async Task<ServiceResponse> ChangeStatus(ChangeStatusRequest request, bool retried)
+        {
             ServiceResponse serviceResponse = new ServiceResponse();
             try
             {
@@ -88,13 +93,13 @@ namespace Data.services.Delegate
                         serviceResponse.StatusCode = 20002;
                         serviceResponse.Success = false;
                     }
-                    else if (requestClientRetrieve.StatusCode == System.Net.HttpStatusCode.Unauthorized)
+                    else if (requestClientRetrieve.StatusCode == System.Net.HttpStatusCode.Unauthorized && !retried)
                     {
                         // The UID token cache is keyed by the literal "changeStatus", not by type;
                         // this key must match the one CallTokenUID fills or the retry reuses the
                         // stale token.
                         ServiceDataManager.tokensServicesUniqueId["changeStatus"] = string.Empty;
-                        serviceResponse = await ChangeStatus(request);
+                        serviceResponse = await ChangeStatus(request, true);
                     }
                     else
                     {
