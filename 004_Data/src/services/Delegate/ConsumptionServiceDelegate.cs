@@ -19,6 +19,7 @@ using System;
 using System.Net;
 using System.Net.Http;
 using System.Text;
+using System.Threading;
 using System.Threading.Tasks;
 
 namespace Data.services.Delegate
@@ -37,6 +38,8 @@ namespace Data.services.Delegate
         private ConsumptionServiceDelegate()
         {
         }
+
+        private static readonly AsyncLocal<bool> historicalRetryInProgress = new AsyncLocal<bool>();
 
         /// <summary>
         /// Serializes the request and hands it to CallServiceHistoricalConsumptions. Which
@@ -214,10 +217,18 @@ namespace Data.services.Delegate
                         {
                             // Clearing the cached token for this service type makes the next
                             // CallToken obtain a new one. The same JSON is then posted again
-                            // through a recursive call, and its result replaces this response.
+                            // once through a recursive call, and its result replaces this response.
                             ServiceDataManager.tokensServices[this.GetType()] = string.Empty;
 
-                            serviceResponse = await this.CallServiceHistoricalConsumptions(jsonObjRequest, "UNDEFINED");
+                            if (historicalRetryInProgress.Value)
+                            {
+                                serviceResponse = PrepareHttpError(serviceResponse, requestConsumptionRetrieve);
+                            }
+                            else
+                            {
+                                historicalRetryInProgress.Value = true;
+                                serviceResponse = await this.CallServiceHistoricalConsumptions(jsonObjRequest, "UNDEFINED");
+                            }
                         }
                         else
                         {
@@ -304,6 +315,8 @@ namespace Data.services.Delegate
                         }
                         else if (requestConsumptionRetrieve.StatusCode == HttpStatusCode.Unauthorized)
                         {
+                            ServiceDataManager.tokensServices[this.GetType()] = string.Empty;
+                            serviceResponse = PrepareHttpError(serviceResponse, requestConsumptionRetrieve);
                         }
                         else
                         {
@@ -381,6 +394,8 @@ namespace Data.services.Delegate
                         }
                         else if (requestConsumptionRetrieve.StatusCode == HttpStatusCode.Unauthorized)
                         {
+                            ServiceDataManager.tokensServices[this.GetType()] = string.Empty;
+                            serviceResponse = PrepareHttpError(serviceResponse, requestConsumptionRetrieve);
                         }
                         else
                         {
@@ -458,6 +473,8 @@ namespace Data.services.Delegate
                         }
                         else if (requestConsumptionRetrieve.StatusCode == HttpStatusCode.Unauthorized)
                         {
+                            ServiceDataManager.tokensServices[this.GetType()] = string.Empty;
+                            serviceResponse = PrepareHttpError(serviceResponse, requestConsumptionRetrieve);
                         }
                         else
                         {
@@ -533,6 +550,8 @@ namespace Data.services.Delegate
                         }
                         else if (requestConsumptionRetrieve.StatusCode == HttpStatusCode.Unauthorized)
                         {
+                            ServiceDataManager.tokensServices[this.GetType()] = string.Empty;
+                            serviceResponse = PrepareHttpError(serviceResponse, requestConsumptionRetrieve);
                         }
                         else
                         {
