@@ -2,6 +2,7 @@ using System;
 using System.Net;
 using System.Net.Http;
 using System.Text;
+using System.Threading;
 using System.Threading.Tasks;
 using Data.models.Environment;
 using Data.models.Request.Debt.Retrieve;
@@ -29,6 +30,8 @@ namespace Data.services.Delegate
         private DebtServiceDelegate()
         {
         }
+
+        private static readonly AsyncLocal<bool> retryingUnauthorized = new AsyncLocal<bool>();
 
         /// <summary>
         /// Posts an arbitrary request to the debt retrieve path and picks the response model from
@@ -140,12 +143,13 @@ namespace Data.services.Delegate
                                 serviceResponse = PrepareErrorResponse(serviceResponse, responseParse);
                             }
                         }
-                        else if (requestDebtRetrieve.StatusCode == HttpStatusCode.Unauthorized)
+                        else if (requestDebtRetrieve.StatusCode == HttpStatusCode.Unauthorized && !retryingUnauthorized.Value)
                         {
                             // A 401 clears the cached token so CallToken fetches a new one, then
-                            // the whole call is repeated. There is no retry limit, so a service
-                            // that keeps answering 401 makes this recurse without end.
+                            // the whole call is repeated once; a second 401 is reported as an
+                            // HTTP error.
                             ServiceDataManager.tokensServices[Instance.GetType()] = string.Empty;
+                            retryingUnauthorized.Value = true;
                             serviceResponse = await GetDebtsParcelOptions(request);
                         }
                         else
@@ -275,10 +279,9 @@ namespace Data.services.Delegate
                                     serviceResponse.ResponseBody = response;
                                 }
                             }
-                            // This check runs for every APP request, even after the Rio or FICACOE
-                            // branch, so for a shared code such as "ERR041" the Zendetor model
-                            // replaces the body set just above.
-                            if (systemOrigin == "APP")
+                            // This check runs only for APP requests that matched neither the Rio
+                            // nor the FICACOE branch, so their bodies are kept.
+                            else if (systemOrigin == "APP")
                             {
                                 if ((resultCode == "SUC001" || resultCode == "ERR041" || resultCode == "ERR040" || resultCode == "ERR047"))
                                 {
@@ -298,11 +301,12 @@ namespace Data.services.Delegate
                                 serviceResponse = PrepareErrorResponse(serviceResponse, responseParse);
                             }
                         }
-                        else if (requestDebtRetrieve.StatusCode == HttpStatusCode.Unauthorized)
+                        else if (requestDebtRetrieve.StatusCode == HttpStatusCode.Unauthorized && !retryingUnauthorized.Value)
                         {
-                            // Clears the token and sends the update again; a repeated 401 recurses
-                            // with no limit.
+                            // Clears the token and sends the update again once; a repeated 401 is
+                            // reported as an HTTP error.
                             ServiceDataManager.tokensServices[Instance.GetType()] = string.Empty;
+                            retryingUnauthorized.Value = true;
                             serviceResponse = await SetDebtsParcelOptions(request);
                         }
                         else
@@ -383,9 +387,10 @@ namespace Data.services.Delegate
                                 serviceResponse = PrepareErrorResponse(serviceResponse, responseParse);
                             }
                         }
-                        else if (requestNewRequest.StatusCode == HttpStatusCode.Unauthorized)
+                        else if (requestNewRequest.StatusCode == HttpStatusCode.Unauthorized && !retryingUnauthorized.Value)
                         {
                             ServiceDataManager.tokensServices[Instance.GetType()] = string.Empty;
+                            retryingUnauthorized.Value = true;
                             serviceResponse = await GetDebtsByServicesRequest(request);
                         }
                         else
