@@ -2,6 +2,7 @@ using System;
 using System.Net;
 using System.Net.Http;
 using System.Text;
+using System.Threading;
 using System.Threading.Tasks;
 using Data.models.Request.Emergency.Retrieve;
 using Data.models.Response.Emergency.Retrieve;
@@ -23,6 +24,11 @@ namespace Data.services.Delegate
         /// Constructor
         /// </summary>
         private EmergencyServiceDelegate() { }
+
+        /// <summary>
+        /// Set while a call is being repeated after a 401, so that it is repeated only once
+        /// </summary>
+        private static readonly AsyncLocal<bool> retryingUnauthorized = new AsyncLocal<bool>();
 
         /// <summary>
         /// Retrieves Deadline Lack of Light
@@ -85,11 +91,15 @@ namespace Data.services.Delegate
                         else if (requestNewRequest.StatusCode == HttpStatusCode.Unauthorized)
                         {
                             // Clears the cached token for this service type so the recursive
-                            // call's CallToken requests a fresh one. Each further 401 repeats this
-                            // with no retry limit.
+                            // call's CallToken requests a fresh one. A 401 on the repeated call is
+                            // returned as an HTTP error.
                             ServiceDataManager.tokensServices[Instance.GetType()] = string.Empty;
-                            await GetDeadlineLackLight(request);
-                            return serviceResponse;
+                            if (!retryingUnauthorized.Value)
+                            {
+                                retryingUnauthorized.Value = true;
+                                return await GetDeadlineLackLight(request);
+                            }
+                            return PrepareHttpError(serviceResponse, requestNewRequest);
                         }
 
                         return PrepareHttpError(serviceResponse, requestNewRequest);
@@ -175,8 +185,12 @@ namespace Data.services.Delegate
                         // Clears the cached token entry even though this request authenticates
                         // through PrepareEmergencies rather than CallToken.
                         ServiceDataManager.tokensServices[Instance.GetType()] = string.Empty;
-                        await GetEmergencies(request);
-                        return serviceResponse;
+                        if (!retryingUnauthorized.Value)
+                        {
+                            retryingUnauthorized.Value = true;
+                            return await GetEmergencies(request);
+                        }
+                        return PrepareHttpError(serviceResponse, requestNewRequest);
                     }
 
                     return PrepareHttpError(serviceResponse, requestNewRequest);
