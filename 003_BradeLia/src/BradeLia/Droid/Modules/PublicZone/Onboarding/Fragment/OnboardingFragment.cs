@@ -70,6 +70,15 @@ namespace BradeLia.Droid.Modules.PublicZone.Onboarding.Fragment
             };
         }
 
+        /// <summary>
+        /// The presenter and its timer are made again in OnViewCreated, so the timer stops here.
+        /// </summary>
+        public override void OnDestroyView()
+        {
+            base.OnDestroyView();
+            presenter?.OnDestroy();
+        }
+
         public void NavigateToPublicHome()
         {
             Navigate(Resource.Id.publicHomeFragment)
