@@ -227,7 +227,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.Payment.Fragment
         private void SetUpAmount()
         {
             totalAmountTextView.Text = CurrencyUtils.FormattedCurrency(items.Select(item =>
-                double.Parse(item.Cantidad, NumberFormatInfo.InvariantInfo)).Sum().ToString());
+                double.Parse(item.Cantidad, NumberFormatInfo.InvariantInfo)).Sum().ToString(NumberFormatInfo.InvariantInfo));
         }
 
         private void SetUpDialog()
