@@ -173,7 +173,7 @@ namespace JallaRix.Droid.Modules.PrivateZone.Payment.Fragment
 
         private void SetUpAmount()
         {
-            totalAmountTextView.Text = CurrencyUtils.FormattedCurrency(items.Select(item => double.Parse(item.Cantidad, System.Globalization.CultureInfo.InvariantCulture.NumberFormat)).Sum().ToString()); ;
+            totalAmountTextView.Text = CurrencyUtils.FormattedCurrency(items.Select(item => double.Parse(item.Cantidad, System.Globalization.CultureInfo.InvariantCulture.NumberFormat)).Sum().ToString(System.Globalization.CultureInfo.InvariantCulture)); ;
         }
 
         private void SetUpDialog()
