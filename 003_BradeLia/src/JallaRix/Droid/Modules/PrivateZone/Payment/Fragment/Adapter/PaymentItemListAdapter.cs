@@ -14,7 +14,7 @@ namespace JallaRix.Droid.Modules.PrivateZone.Payment.Fragment.Adapter
 {
     /// <summary>
     /// Invoice list with checkboxes; the selected set is owned by the caller and passed in through
-    /// SelectedList.
+    /// SelectedList, and updated on each tap.
     /// </summary>
     public class PaymentItemListAdapter : RecyclerView.Adapter
     {
@@ -88,7 +88,13 @@ namespace JallaRix.Droid.Modules.PrivateZone.Payment.Fragment.Adapter
         {
             // Raises without a null check, so a subscriber must be attached before the first
             // click.
-            OnItemClick(this, paymentItemList[position]);
+            var item = paymentItemList[position];
+            var updated = new List<GetHistoricalInvoicesListaFactura>(selectedList);
+            if (!updated.Remove(item))
+                updated.Add(item);
+            selectedList = updated;
+            NotifyItemChanged(position);
+            OnItemClick(this, item);
         }
 
         public void SelectedList(List<GetHistoricalInvoicesListaFactura> items)
