@@ -71,12 +71,12 @@ namespace BradeLia.Droid.Modules.PrivateZone.VirtualInvoice.VirtualInvoiceSubscr
         }
 
         /// <summary>
-        /// Expects LoadGeneralData to have run; a missing SupplyPrincipal throws here, before any
-        /// service call.
+        /// Expects LoadGeneralData to have run; a missing SupplyPrincipal gives a null supply code
+        /// here, which the service call tolerates.
         /// </summary>
         private async Task RegisterActionButton(string email)
         {
-            var CodigoSuministro = supplyPrincipal.CodigoSuministro;
+            var CodigoSuministro = supplyPrincipal?.CodigoSuministro;
 
             ServiceResponse virtualInvoiceResponse = await CallServiceVirtualInvoiceSubscribeAsync(email);
 
@@ -334,7 +334,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.VirtualInvoice.VirtualInvoiceSubscr
         private void ReloadDigitalTicketStatusDB(string email, int statusCode)
         {
             // Status code 0 clears every cached DigitalTicketStatus row, so they are fetched
-            // again, and stores the new e-mail; userSession must be non-null here.
+            // again, and stores the new e-mail when a session was loaded.
             if (statusCode == 0)
             {
                 DataManager.RealmInstance.Write(() =>
@@ -343,10 +343,13 @@ namespace BradeLia.Droid.Modules.PrivateZone.VirtualInvoice.VirtualInvoiceSubscr
                 });
 
 
-                DataManager.RealmInstance.Write(() =>
+                if (userSession != null && userSession.userData != null)
                 {
-                    userSession.userData.Email = email;
-                });
+                    DataManager.RealmInstance.Write(() =>
+                    {
+                        userSession.userData.Email = email;
+                    });
+                }
             }
 
             // Runs for every status code, so the principal supply is always marked subscribed
