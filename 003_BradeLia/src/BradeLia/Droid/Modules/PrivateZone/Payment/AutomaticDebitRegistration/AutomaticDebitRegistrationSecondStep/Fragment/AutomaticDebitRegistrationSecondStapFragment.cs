@@ -90,11 +90,11 @@ namespace BradeLia.Droid.Modules.PrivateZone.Payment.AutomaticDebitRegistration.
             // call into it.
             SetFieldsEvents();
             SetTitle();
-            InitAdapter();
-            // SetImageBank runs in InitAdapter before SetViewModel, so viewModel is still null
-            // there on this path and all banks end up selected.
-            SetList();
+            // The view model is obtained before InitAdapter, so SetImageBank can restore the
+            // stored bank choice.
             SetViewModel();
+            InitAdapter();
+            SetList();
             // The e-mail question is hidden unless digital invoice status is explicitly false,
             // matching the presenter check.
             DigitalInvoiceStatus();
