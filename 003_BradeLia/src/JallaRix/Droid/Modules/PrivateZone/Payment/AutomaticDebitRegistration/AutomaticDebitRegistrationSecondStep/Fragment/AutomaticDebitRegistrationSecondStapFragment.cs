@@ -218,7 +218,7 @@ namespace JallaRix.Droid.Modules.PrivateZone.Payment.AutomaticDebitRegistration.
 
         public override bool OnKey(View view, Keycode keyCode, KeyEvent keyEvent)
         {
-            BackButton();
+            if (keyCode == Keycode.Back) { BackButton(); }
             return base.OnKey(view, keyCode, keyEvent);
         }
 
