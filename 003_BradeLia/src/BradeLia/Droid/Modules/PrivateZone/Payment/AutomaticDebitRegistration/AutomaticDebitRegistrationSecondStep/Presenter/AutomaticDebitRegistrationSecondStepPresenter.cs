@@ -38,7 +38,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.Payment.AutomaticDebitRegistration.
         {
             _view = view;
             // Only the first stored supply and session records are read; either may be null, and
-            // later reads use null-conditional access except CodigoSuministro.
+            // later reads use null-conditional access.
             _supplyPrincipalDB = DataManager.RealmInstance.All<SupplyPrincipal>().FirstOrDefault();
             _userSessionlDB = DataManager.RealmInstance.All<UserSession>().FirstOrDefault();
 
@@ -132,7 +132,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.Payment.AutomaticDebitRegistration.
 
         }
 
-        internal string CodigoSuministro => _supplyPrincipalDB.CodigoSuministro;
+        internal string CodigoSuministro => _supplyPrincipalDB?.CodigoSuministro;
 
         internal bool? GetDigitalInvoiceStatus()
         {
