@@ -61,8 +61,8 @@ namespace JallaRix.Droid.Modules.PrivateZone.Payment.DebtDivision.Step1_DebtSele
                 stepOneSelectDebtDate.Text = (invoices.ReferenciaFactura.IsNullOrEmpty()) ? "-" : 
                     ValidationUtility.ConvertDateStringToEspecificFormat(invoices.ReferenciaFactura, "yyyyMM", "MM/yy");
                 // Drops the first three characters, for example a dd/MM/yyyy date 15/03/2024 shows
-                // as 03/2024; a value shorter than three characters throws.
-                stepOneSelectDebtDateExpire.Text = invoices.FechaVencimientoFactura.Substring(3);
+                // as 03/2024; a missing value or one shorter than three characters shows a dash.
+                stepOneSelectDebtDateExpire.Text = invoices.FechaVencimientoFactura == null || invoices.FechaVencimientoFactura.Length < 3 ? "-" : invoices.FechaVencimientoFactura.Substring(3);
                 // A missing total is shown as zero.
                 stepOneSelectDebtValue.Text = CurrencyUtils.FormattedCurrency(invoices.TotalFactura ?? "0");
             }
