@@ -110,9 +110,9 @@ namespace BradeLia.Droid.Modules.PrivateZone.Payment.DebtDivision.Step3_DebtSele
         public async void SendDataDebtParcel()
         {
             SupplyPrincipal supplyPrincipal = DataManager.RealmInstance.All<SupplyPrincipal>().FirstOrDefault();
-            // Throws if no UserSession exists; only the supply is checked for null.
-            GetProfileBody userProfileInformation = DataManager.RealmInstance.All<UserSession>().FirstOrDefault().userData;
-            if (supplyPrincipal == null)
+            // A missing session or missing user data leads to the retry error below.
+            GetProfileBody userProfileInformation = DataManager.RealmInstance.All<UserSession>().FirstOrDefault()?.userData;
+            if (supplyPrincipal == null || userProfileInformation == null)
             {
                 view?.ShowRetryError();
                 return;
