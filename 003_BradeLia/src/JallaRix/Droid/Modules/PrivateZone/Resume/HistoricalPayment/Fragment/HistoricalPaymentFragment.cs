@@ -74,6 +74,11 @@ namespace JallaRix.Droid.Modules.PrivateZone.Resume.HistoricalPayment.Fragment
             // two more seconds with the dialog showing.
             await ValidationSystemUtils.WaitValidationLoadHome();
             await Task.Delay(2000);
+            if (!IsAdded || View == null)
+            {
+                loadingDialog.HideDialog();
+                return;
+            }
 
             principalSupplyComponent.ShowSupplyInfo();
 
