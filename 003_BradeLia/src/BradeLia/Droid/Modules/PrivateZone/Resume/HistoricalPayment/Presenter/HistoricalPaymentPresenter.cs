@@ -82,6 +82,11 @@ namespace BradeLia.Droid.Modules.PrivateZone.Resume.HistoricalPayment.Presenter
 
         public async void GetDataHistoricalPayment()
         {
+            if (supplyPrincipal?.ListHistoricalInvoices == null)
+            {
+                return;
+            }
+
             // An empty year list shows no data. With no view the call also ends in ShowNoData,
             // which does nothing because view is null.
             if (supplyPrincipal.ListHistoricalInvoices.Count > 0 && view != null)
