@@ -147,14 +147,14 @@ namespace BradeLia.Droid.Modules.PrivateZone.Resume.Rename.Fragment
 
         public void ShowServiceError()
         {
-            // viewStateComponent is never assigned in this class, so both state calls depend on it
-            // being set somewhere else.
-            viewStateComponent.ShowFailState();
+            // viewStateComponent is never assigned in this class, so both state calls do nothing
+            // unless it has been set.
+            viewStateComponent?.ShowFailState();
         }
 
         public void ShowSuccess()
         {
-            viewStateComponent.ShowSuccessState();
+            viewStateComponent?.ShowSuccessState();
         }
 
         public void OnOffSuscribeInvoice(bool on)
