@@ -21,6 +21,8 @@ namespace JallaRix.Droid.Modules.Core
         /// </summary>
         public abstract int ProvideLayoutId();
 
+        private bool lifeCycleEnded;
+
         /// <summary>
         /// Metodo que hace override al OnCreate de la item
         /// </summary>
@@ -83,11 +85,30 @@ namespace JallaRix.Droid.Modules.Core
 			return base.OnTouchEvent(e);
         }
 
+        protected override void OnResume()
+        {
+            base.OnResume();
+            // Lifecycle tracking paused in OnPause starts again with the activity.
+            if (lifeCycleEnded)
+            {
+                try
+                {
+                    AdobeHelper.LifeCycleOnInit(true, this.Application);
+                    lifeCycleEnded = false;
+                }
+                catch (InvalidInitException ex)
+                {
+                    Android.Util.Log.Error("MainActivity::onResume()->", ex.Message);
+                }
+            }
+        }
+
         protected override void OnPause()
         {
             base.OnPause();
             // Lifecycle tracking is paused with the activity.
             JallaRix.Droid.Modules.AdobeAnalytics.AdobeHelper.LifeCycleOnInit(false);
+            lifeCycleEnded = true;
         }
     }
 }
