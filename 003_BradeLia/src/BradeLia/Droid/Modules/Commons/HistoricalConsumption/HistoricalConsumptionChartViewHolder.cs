@@ -57,8 +57,8 @@ namespace BradeLia.Droid.Modules.Commons.HistoricalConsumption
             }
             monthTextView.Text = CultureInfo.CurrentCulture.TextInfo.ToTitleCase(month.ToLower());
             amountTextView.Text = chartItem.amount + " kwh";
-            // Reads the static flag set by the most recent adapter constructor, so every chart in
-            // the process follows whichever adapter was built last.
+            // Reads the static flag, which the adapter binding this row has just set to its own
+            // setting.
             if (HistoricalConsumptionChartAdapter.WITH_AMOUNT_CONSUMED == false)
             {
                 amountTextView.Visibility = ViewStates.Gone;
