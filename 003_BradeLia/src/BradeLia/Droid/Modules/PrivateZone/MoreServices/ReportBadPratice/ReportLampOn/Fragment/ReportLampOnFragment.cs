@@ -99,6 +99,8 @@ namespace BradeLia.Droid.Modules.PrivateZone.MoreServices.ReportBadPratice.Repor
         public async Task SetListDropDown()
         {
             string[] itens = await presenter.GetTowns();
+            if (Context == null)
+                return;
 
             var adapter = new ArrayAdapter<string>(Context, Resource.Layout.simple_spinner_item_layout, itens);
 
