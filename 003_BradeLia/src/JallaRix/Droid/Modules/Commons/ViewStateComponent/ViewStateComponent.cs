@@ -126,7 +126,7 @@ namespace JallaRix.Droid.Modules.Commons.ViewStateComponent
                 ShowLoading();
                 // Nothing here leaves the loading panel. ShowSuccessState or ShowFailState has to
                 // be called once the action finishes.
-                lastAction();
+                lastAction?.Invoke();
             }
             else
             {
@@ -145,7 +145,10 @@ namespace JallaRix.Droid.Modules.Commons.ViewStateComponent
 
         private void ShowLoading()
         {
-            containerView.Visibility = Android.Views.ViewStates.Gone;
+            if (containerView != null)
+            {
+                containerView.Visibility = Android.Views.ViewStates.Gone;
+            }
             stateErrorLayout.Visibility = Android.Views.ViewStates.Gone;
             stateLoadingLayout.Visibility = Android.Views.ViewStates.Visible;
 
@@ -190,7 +193,10 @@ namespace JallaRix.Droid.Modules.Commons.ViewStateComponent
             GetElements();
 
             SetConnectionError();
-            this.containerView.Visibility = Android.Views.ViewStates.Gone;
+            if (this.containerView != null)
+            {
+                this.containerView.Visibility = Android.Views.ViewStates.Gone;
+            }
             this.IsVisibleToolbarBackButton(false);
             this.stateLoadingLayout.Visibility = ViewStates.Gone;
             this.stateErrorLayout.Visibility = Android.Views.ViewStates.Visible;
@@ -203,7 +209,10 @@ namespace JallaRix.Droid.Modules.Commons.ViewStateComponent
             GetElements();
             SetDefaultError();
 
-            this.containerView.Visibility = Android.Views.ViewStates.Gone;
+            if (this.containerView != null)
+            {
+                this.containerView.Visibility = Android.Views.ViewStates.Gone;
+            }
             this.stateErrorLayout.Visibility = Android.Views.ViewStates.Visible;
             this.stateLoadingLayout.Visibility = Android.Views.ViewStates.Gone;
             IsVisibleToolbarBackButton(false);
