@@ -53,7 +53,7 @@ namespace Data.services.Delegate
                         else if (response.StatusCode == HttpStatusCode.Unauthorized)
                         {
                             ServiceDataManager.tokensServices[Instance.GetType()] = string.Empty;
-                            return await Find<TResponse>(request);
+                            return await RetryUnauthorized(() => Find<TResponse>(request), serviceResponse, response);
                         }
                         else
                         {
