@@ -104,7 +104,7 @@ namespace Data.services.Delegate
                             // request is sent again through a new call to this method. That call
                             // goes through the network check and CallToken again.
                             ServiceDataManager.tokensServices[Instance.GetType()] = String.Empty;
-                            serviceResponse = await GetAddressByComuna(request);
+                            serviceResponse = await RetryUnauthorized(() => GetAddressByComuna(request), serviceResponse, requestClientRetrieve);
                         }
 
                         else
@@ -189,7 +189,7 @@ namespace Data.services.Delegate
                             // Empties this type's cached token before calling GetClientNumber
                             // again with the same request.
                             ServiceDataManager.tokensServices[Instance.GetType()] = String.Empty;
-                            serviceResponse = await GetClientNumber(request);
+                            serviceResponse = await RetryUnauthorized(() => GetClientNumber(request), serviceResponse, requestClientRetrieve);
                         }
                         else
                         {
@@ -263,7 +263,7 @@ namespace Data.services.Delegate
                             // Empties this type's cached token before calling GetMunicipalities
                             // again with the same request.
                             ServiceDataManager.tokensServices[Instance.GetType()] = String.Empty;
-                            serviceResponse = await GetMunicipalities(request);
+                            serviceResponse = await RetryUnauthorized(() => GetMunicipalities(request), serviceResponse, requestClientRetrieve);
                         }
                         else
                         {
@@ -340,7 +340,7 @@ namespace Data.services.Delegate
                             // Empties this type's cached token before calling
                             // GetLocalityByMunicipality again with the same request.
                             ServiceDataManager.tokensServices[Instance.GetType()] = String.Empty;
-                            serviceResponse = await GetLocalityByMunicipality(request);
+                            serviceResponse = await RetryUnauthorized(() => GetLocalityByMunicipality(request), serviceResponse, requestClientRetrieve);
                         }
                         else
                         {
