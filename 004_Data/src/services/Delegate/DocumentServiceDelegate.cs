@@ -70,10 +70,10 @@ namespace Data.services.Delegate
                         }
                         else if (requestBillingRetrieve.StatusCode == HttpStatusCode.Unauthorized)
                         {
-                            // Clears the cached token and calls again with a new one; a repeated
-                            // 401 recurses with no limit.
+                            // Clears the cached token and calls again with a new one, once; a
+                            // repeated 401 comes back as an HTTP error.
                             ServiceDataManager.tokensServices[Instance.GetType()] = string.Empty;
-                            serviceResponse = await BillingOnline(request);
+                            serviceResponse = await RetryUnauthorized(() => BillingOnline(request), serviceResponse, requestBillingRetrieve);
                         }
                         else
                         {
