@@ -99,12 +99,12 @@ namespace Data.services.Delegate
                         {
                             // Clearing the cached token for this service type makes the next
                             // CallToken fetch a fresh one. The call then repeats in full with the
-                            // same request. Each further 401 repeats this clear-and-retry again,
-                            // and no counter is kept.
+                            // same request, once: a 401 inside the retry comes back as an HTTP
+                            // error.
                             ServiceDataManager.tokensServices[Instance.GetType()] = String.Empty;
                             // The awaited recursive result replaces the local response entirely,
                             // so nothing set before the 401 survives.
-                            standardResponse = await this.SubcribeDigitalInvoice(request);
+                            standardResponse = await RetryUnauthorized(() => this.SubcribeDigitalInvoice(request), standardResponse, requestSubcribDigitalInvoiceRetrieve);
                         }
                         else
                         {
@@ -205,7 +205,7 @@ namespace Data.services.Delegate
                             ServiceDataManager.tokensServices[Instance.GetType()] = String.Empty;
                             // The retry calls the CL variant so the same request type and code
                             // mapping apply again.
-                            standardResponse = await this.SubcribeDigitalInvoiceCL(request);
+                            standardResponse = await RetryUnauthorized(() => this.SubcribeDigitalInvoiceCL(request), standardResponse, requestSubcribDigitalInvoiceRetrieve);
                         }
                         else
                         {
@@ -295,7 +295,7 @@ namespace Data.services.Delegate
                             ServiceDataManager.tokensServices[Instance.GetType()] = String.Empty;
                             // The retry calls the BR variant so the same success codes apply
                             // again.
-                            standardResponse = await this.SubcribeDigitalInvoiceBR(request);
+                            standardResponse = await RetryUnauthorized(() => this.SubcribeDigitalInvoiceBR(request), standardResponse, requestSubcribDigitalInvoiceRetrieve);
                         }
                         else
                         {
@@ -444,7 +444,7 @@ namespace Data.services.Delegate
                             ServiceDataManager.tokensServices[Instance.GetType()] = String.Empty;
                             // districtCode is passed to the retry so the same acceptance rules
                             // apply after the token refresh.
-                            standardResponse = await this.GetHistoricalInvoices(request, districtCode);
+                            standardResponse = await RetryUnauthorized(() => this.GetHistoricalInvoices(request, districtCode), standardResponse, requestDigitalInvoiceRetrieve);
                         }
                         else
                         {
@@ -520,7 +520,7 @@ namespace Data.services.Delegate
                         else if (requestDigitalInvoiceRetrieve.StatusCode == HttpStatusCode.Unauthorized)
                         {
                             ServiceDataManager.tokensServices[Instance.GetType()] = String.Empty;
-                            standardResponse = await this.GetHistoricalInvoicesPDFBase64(request);
+                            standardResponse = await RetryUnauthorized(() => this.GetHistoricalInvoicesPDFBase64(request), standardResponse, requestDigitalInvoiceRetrieve);
                         }
                         else
                         {
@@ -626,7 +626,7 @@ namespace Data.services.Delegate
                         {
                             ServiceDataManager.tokensServices[Instance.GetType()] = String.Empty;
                             // The retry resends the same request after clearing the cached token.
-                            standardResponse = await this.GetDigitalInvoicesStatus(request);
+                            standardResponse = await RetryUnauthorized(() => this.GetDigitalInvoicesStatus(request), standardResponse, requestDigitalInvoiceStatusRetrieve);
                         }
                         else
                         {
@@ -700,7 +700,7 @@ namespace Data.services.Delegate
                         else if (requestDigitalInvoiceDetailRetrieve.StatusCode == HttpStatusCode.Unauthorized)
                         {
                             ServiceDataManager.tokensServices[Instance.GetType()] = String.Empty;
-                            standardResponse = await this.GetInvoicesDetail(request);
+                            standardResponse = await RetryUnauthorized(() => this.GetInvoicesDetail(request), standardResponse, requestDigitalInvoiceDetailRetrieve);
                         }
                         else
                         {
@@ -778,7 +778,7 @@ namespace Data.services.Delegate
                         else if (requestGetInvoiceExpiryDateRetrieve.StatusCode == HttpStatusCode.Unauthorized)
                         {
                             ServiceDataManager.tokensServices[Instance.GetType()] = String.Empty;
-                            standardResponse = await this.GetInvoiceExpiryDate(request);
+                            standardResponse = await RetryUnauthorized(() => this.GetInvoiceExpiryDate(request), standardResponse, requestGetInvoiceExpiryDateRetrieve);
                         }
                         else
                         {
@@ -849,7 +849,7 @@ namespace Data.services.Delegate
                         else if (requestUpdateDigitalInvoice.StatusCode == HttpStatusCode.Unauthorized)
                         {
                             ServiceDataManager.tokensServices[Instance.GetType()] = String.Empty;
-                            standardResponse = await this.GetBill(request);
+                            standardResponse = await RetryUnauthorized(() => this.GetBill(request), standardResponse, requestUpdateDigitalInvoice);
                         }
                         else
                         {
@@ -927,7 +927,7 @@ namespace Data.services.Delegate
                         else if (requestBarcodeGroupRetrieve.StatusCode == HttpStatusCode.Unauthorized)
                         {
                             ServiceDataManager.tokensServices[Instance.GetType()] = String.Empty;
-                            standardResponse = await this.getBarcodeGroup(request);
+                            standardResponse = await RetryUnauthorized(() => this.getBarcodeGroup(request), standardResponse, requestBarcodeGroupRetrieve);
                         }
                         else
                         {
@@ -1004,7 +1004,7 @@ namespace Data.services.Delegate
                         else if (requestBoletaRetrieve.StatusCode == HttpStatusCode.Unauthorized)
                         {
                             ServiceDataManager.tokensServices[Instance.GetType()] = String.Empty;
-                            standardResponse = await this.GetBoleta(request);
+                            standardResponse = await RetryUnauthorized(() => this.GetBoleta(request), standardResponse, requestBoletaRetrieve);
                         }
                         else
                         {
@@ -1097,7 +1097,7 @@ namespace Data.services.Delegate
                         else if (requestInvoiceRetrive.StatusCode == HttpStatusCode.Unauthorized)
                         {
                             ServiceDataManager.tokensServices[Instance.GetType()] = String.Empty;
-                            standardResponse = await this.GetExpressInvoice(request);
+                            standardResponse = await RetryUnauthorized(() => this.GetExpressInvoice(request), standardResponse, requestInvoiceRetrive);
                         }
                         else
                         {
@@ -1183,7 +1183,7 @@ namespace Data.services.Delegate
                         else if (requestUpdateDigitalInvoice.StatusCode == HttpStatusCode.Unauthorized)
                         {
                             ServiceDataManager.tokensServices[Instance.GetType()] = String.Empty;
-                            standardResponse = await this.UpdateDigitalInvoice(request);
+                            standardResponse = await RetryUnauthorized(() => this.UpdateDigitalInvoice(request), standardResponse, requestUpdateDigitalInvoice);
                         }
                         else
                         {
@@ -1262,7 +1262,7 @@ namespace Data.services.Delegate
                             ServiceDataManager.tokensServices[Instance.GetType()] = String.Empty;
                             // The retry calls the CL variant, so "200" stays rejected after a
                             // token refresh as well.
-                            standardResponse = await this.UpdateDigitalInvoiceCL(request);
+                            standardResponse = await RetryUnauthorized(() => this.UpdateDigitalInvoiceCL(request), standardResponse, requestUpdateDigitalInvoice);
                         }
                         else
                         {
@@ -1333,7 +1333,7 @@ namespace Data.services.Delegate
                         else if (requestSetInvoiceExpiryDateInvoice.StatusCode == HttpStatusCode.Unauthorized)
                         {
                             ServiceDataManager.tokensServices[Instance.GetType()] = String.Empty;
-                            standardResponse = await this.SetInvoiceExpiryDate(request);
+                            standardResponse = await RetryUnauthorized(() => this.SetInvoiceExpiryDate(request), standardResponse, requestSetInvoiceExpiryDateInvoice);
                         }
                         else
                         {
@@ -1418,7 +1418,7 @@ namespace Data.services.Delegate
                         else if (requestUnsubscribeDigitalInvoice.StatusCode == HttpStatusCode.Unauthorized)
                         {
                             ServiceDataManager.tokensServices[Instance.GetType()] = String.Empty;
-                            standardResponse = await this.UnsubscribeDigitalInvoice(request);
+                            standardResponse = await RetryUnauthorized(() => this.UnsubscribeDigitalInvoice(request), standardResponse, requestUnsubscribeDigitalInvoice);
                         }
                         else
                         {
@@ -1510,7 +1510,7 @@ namespace Data.services.Delegate
                         else if (requestCalendarRetrieve.StatusCode == HttpStatusCode.Unauthorized)
                         {
                             ServiceDataManager.tokensServices[Instance.GetType()] = String.Empty;
-                            standardResponse = await this.GetCalendar(request);
+                            standardResponse = await RetryUnauthorized(() => this.GetCalendar(request), standardResponse, requestCalendarRetrieve);
                         }
                         else
                         {
