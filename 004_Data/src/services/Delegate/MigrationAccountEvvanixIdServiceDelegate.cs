@@ -105,7 +105,7 @@ namespace Data.services.Delegate
                             // The whole method then runs again, so it goes through the token step
                             // once more.
                             ServiceDataManager.tokensServicesUniqueId["migration"] = string.Empty;
-                            serviceResponse = await NotifyMigrationUser(request, EvvanixId);
+                            serviceResponse = await RetryUnauthorized(() => NotifyMigrationUser(request, EvvanixId), serviceResponse, requestClientRetrieve);
                             return serviceResponse;
                         }
                         else
@@ -269,7 +269,7 @@ namespace Data.services.Delegate
                             // Clears the token under the "migration" key, the same key the other
                             // migration calls use, then repeats this request.
                             ServiceDataManager.tokensServicesUniqueId["migration"] = string.Empty;
-                            serviceResponse = await MergeAccountMigrationProcess(request, EvvanixId);
+                            serviceResponse = await RetryUnauthorized(() => MergeAccountMigrationProcess(request, EvvanixId), serviceResponse, requestClientRetrieve);
                             return serviceResponse;
                         }
                         else
