@@ -87,10 +87,10 @@ namespace Data.services.Delegate
                         else if (requestClientRetrieve.StatusCode == HttpStatusCode.Unauthorized)
                         {
                             // A 401 clears the cached "migration" token so that CallTokenUID
-                            // fetches a new one, then the same request is sent again. Each further
-                            // 401 repeats this with no retry limit.
+                            // fetches a new one, then the same request is sent again, once; a
+                            // second 401 comes back as an HTTP error.
                             ServiceDataManager.tokensServicesUniqueId["migration"] = string.Empty;
-                            await MigrationAccount(request);
+                            serviceResponse = await RetryUnauthorized(() => MigrationAccount(request), serviceResponse, requestClientRetrieve);
                         }
                         else
                         {
@@ -229,7 +229,7 @@ namespace Data.services.Delegate
                             // same arguments, so the next CallTokenUID call requests a fresh
                             // token.
                             ServiceDataManager.tokensServicesUniqueId["migration"] = string.Empty;
-                            await GetUserAccounts(request, country, key);
+                            serviceResponse = await RetryUnauthorized(() => GetUserAccounts(request, country, key), serviceResponse, requestNewRequest);
                         }
                         else
                         {
@@ -346,7 +346,7 @@ namespace Data.services.Delegate
                             // Clears the cached "migration" token and repeats the lookup. The
                             // fixed environment entry above is used again on the retry.
                             ServiceDataManager.tokensServicesUniqueId["migration"] = string.Empty;
-                            await GetUserKeyIdAccounts(request, country, key);
+                            serviceResponse = await RetryUnauthorized(() => GetUserKeyIdAccounts(request, country, key), serviceResponse, requestNewRequest);
                         }
                         else
                         {
@@ -464,7 +464,7 @@ namespace Data.services.Delegate
                             // Clears the cached "migration" token and repeats the region lookup
                             // with the same request and region.
                             ServiceDataManager.tokensServicesUniqueId["migration"] = string.Empty;
-                            await GetUserAccountsForBrazilRegions(request, region);
+                            serviceResponse = await RetryUnauthorized(() => GetUserAccountsForBrazilRegions(request, region), serviceResponse, requestNewRequest);
                         }
                         else
                         {
@@ -540,7 +540,7 @@ namespace Data.services.Delegate
                             // Clears the cached "migration" token and sends the autologin request
                             // again with the same body.
                             ServiceDataManager.tokensServicesUniqueId["migration"] = string.Empty;
-                            await MigrationAutologin(request);
+                            serviceResponse = await RetryUnauthorized(() => MigrationAutologin(request), serviceResponse, requestClientRetrieve);
                         }
                         else
                         {
