@@ -93,7 +93,7 @@ namespace Data.services.Delegate
                             // On 401 the token under the "migration" key is cleared and the lookup
                             // is issued again with the same request.
                             ServiceDataManager.tokensServicesUniqueId["migration"] = string.Empty;
-                            serviceResponse = await GetLegacyUser(request);
+                            serviceResponse = await RetryUnauthorized(() => GetLegacyUser(request), serviceResponse, requestClientRetrieve);
                             return serviceResponse;
                         }
                         else
