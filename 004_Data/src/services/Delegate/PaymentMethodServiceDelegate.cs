@@ -179,10 +179,10 @@ namespace Data.services.Delegate
                         {
                             if (requestPaymentMethodRetrieve.StatusCode == HttpStatusCode.Unauthorized)
                             {
-                                // After clearing the token it calls itself again; if the server
-                                // keeps returning 401, this recursion has no bound.
+                                // After clearing the token it calls itself again, once; if the
+                                // server answers 401 again, that comes back as an HTTP error.
                                 ServiceDataManager.tokensServices[Instance.GetType()] = string.Empty;
-                                result = await GetDebts(request);
+                                result = await RetryUnauthorized(() => GetDebts(request), result, requestPaymentMethodRetrieve);
                             }
                             else
                             {
@@ -352,10 +352,10 @@ namespace Data.services.Delegate
                         {
                             if (requestGetPaymentMethodRetrieve.StatusCode == HttpStatusCode.Unauthorized)
                             {
-                                // Retries itself after a 401 with the same arguments, with no
-                                // limit on the number of attempts.
+                                // Retries itself once after a 401 with the same arguments; a
+                                // second 401 comes back as an HTTP error.
                                 ServiceDataManager.tokensServices[Instance.GetType()] = string.Empty;
-                                result = await GetPaymentMethods(request, ORIGIN_SYSTEM);
+                                result = await RetryUnauthorized(() => GetPaymentMethods(request, ORIGIN_SYSTEM), result, requestGetPaymentMethodRetrieve);
                             }
                             else
                             {
