@@ -108,7 +108,7 @@ namespace Data.services.Delegate
                         // On 401, the cached token for this service type is cleared so that the
                         // repeat call gets a new token.
                         ServiceDataManager.tokensServices[typeService] = string.Empty;
-                        await GetPaymentProfile(request);
+                        serviceResponse = await RetryUnauthorized(() => GetPaymentProfile(request), serviceResponse, requestPaymentRetrieve);
                         break;
                     default:
                         PrepareHttpError(serviceResponse, requestPaymentRetrieve);
@@ -226,7 +226,7 @@ namespace Data.services.Delegate
 
                     case System.Net.HttpStatusCode.Unauthorized:
                         ServiceDataManager.tokensServices[typeService] = string.Empty;
-                        await CallServiceSetDebtPaymentDocument(jsonObjRequest);
+                        serviceResponse = await RetryUnauthorized(() => CallServiceSetDebtPaymentDocument(jsonObjRequest), serviceResponse, requestSetDebtPaymentDocument);
                         break;
 
                     default:
@@ -354,7 +354,7 @@ namespace Data.services.Delegate
 
                     case System.Net.HttpStatusCode.Unauthorized:
                         ServiceDataManager.tokensServices[typeService] = string.Empty;
-                        await CallServiceGetHistoricalPayment(jsonObjRequest);
+                        serviceResponse = await RetryUnauthorized(() => CallServiceGetHistoricalPayment(jsonObjRequest), serviceResponse, requestPaymentRetrieve);
                         break;
 
                     default:
@@ -420,7 +420,7 @@ namespace Data.services.Delegate
                         break;
                     case System.Net.HttpStatusCode.Unauthorized:
                         ServiceDataManager.tokensServices[typeService] = string.Empty;
-                        await GetPaymentPoints(request);
+                        serviceResponse = await RetryUnauthorized(() => GetPaymentPoints(request), serviceResponse, requestPaymentRetrieve);
                         break;
                     default:
                         PrepareHttpError(serviceResponse, requestPaymentRetrieve);
@@ -486,7 +486,7 @@ namespace Data.services.Delegate
                         break;
                     case System.Net.HttpStatusCode.Unauthorized:
                         ServiceDataManager.tokensServices[typeService] = string.Empty;
-                        await GetPaymentReceipt(request);
+                        serviceResponse = await RetryUnauthorized(() => GetPaymentReceipt(request), serviceResponse, requestPaymentRetrieve);
                         break;
                     default:
                         PrepareHttpError(serviceResponse, requestPaymentRetrieve);
@@ -571,7 +571,7 @@ namespace Data.services.Delegate
                         break;
                     case System.Net.HttpStatusCode.Unauthorized:
                         ServiceDataManager.tokensServices[typeService] = string.Empty;
-                        await CreatePaymentReceipt(request);
+                        serviceResponse = await RetryUnauthorized(() => CreatePaymentReceipt(request), serviceResponse, requestNewRequest);
                         break;
                     default:
                         PrepareHttpError(serviceResponse, requestNewRequest);
@@ -639,7 +639,7 @@ namespace Data.services.Delegate
                         // After the cached token is cleared, the method calls itself and returns
                         // that result directly, so the caller sees the outcome of the second
                         // attempt.
-                        return await CreateNewPaymentDate(request);
+                        return await RetryUnauthorized(() => CreateNewPaymentDate(request), serviceResponse, requestNewRequest);
                     default:
                         PrepareHttpError(serviceResponse, requestNewRequest);
                         break;
@@ -706,7 +706,7 @@ namespace Data.services.Delegate
                         ServiceDataManager.tokensServices[typeService] = string.Empty;
                         // The cached token for this service type is cleared before the repeat
                         // call, so CallToken has to fetch a new one.
-                        return await CreateAts(request);
+                        return await RetryUnauthorized(() => CreateAts(request), serviceResponse, requestNewRequest);
 
                     default:
                         PrepareHttpError(serviceResponse, requestNewRequest);
@@ -783,7 +783,7 @@ namespace Data.services.Delegate
                         break;
                     case System.Net.HttpStatusCode.Unauthorized:
                         ServiceDataManager.tokensServices[typeService] = string.Empty;
-                        await GetValidateATS(request);
+                        serviceResponse = await RetryUnauthorized(() => GetValidateATS(request), serviceResponse, requestPaymentRetrieve);
                         break;
                     default:
                         PrepareHttpError(serviceResponse, requestPaymentRetrieve);
