@@ -121,7 +121,7 @@ namespace Data.services.Delegate
                             // On 401 the token cached under the "profile" key is cleared, and the
                             // search is repeated with the same country and key.
                             ServiceDataManager.tokensServicesUniqueId["profile"] = string.Empty;
-                            serviceResponse = await SearchAccountInfo(request, country, key);
+                            serviceResponse = await RetryUnauthorized(() => SearchAccountInfo(request, country, key), serviceResponse, requestNewRequest);
                             return serviceResponse;
                         }
                         else
@@ -233,7 +233,7 @@ namespace Data.services.Delegate
                             // Clears the "profile" token and retries with the same country and
                             // region.
                             ServiceDataManager.tokensServicesUniqueId["profile"] = string.Empty;
-                            serviceResponse = await SearchAccountInfoForBrazilRegions(request, country, region);
+                            serviceResponse = await RetryUnauthorized(() => SearchAccountInfoForBrazilRegions(request, country, region), serviceResponse, requestNewRequest);
                             return serviceResponse;
                         }
                         else
