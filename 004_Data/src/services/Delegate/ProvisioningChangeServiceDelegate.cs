@@ -93,12 +93,12 @@ namespace Data.services.Delegate
                     else if(requestClientRetrieve.StatusCode == HttpStatusCode.Unauthorized)
                     {
                         // Clearing the cached "provisioning" token makes CallTokenUID fetch a
-                        // fresh one on the retry. The retry has no limit, so a service that keeps
-                        // answering 401 recurses without end.
+                        // fresh one on the retry. The retry is made once, so a service that keeps
+                        // answering 401 gets an HTTP error back.
                         ServiceDataManager.tokensServicesUniqueId["provisioning"] = string.Empty;
                         // The request is serialized again on the retry, so the same body is
                         // resent.
-                        serviceResponse = await ChangePass(request, evvanixId);
+                        serviceResponse = await RetryUnauthorized(() => ChangePass(request, evvanixId), serviceResponse, requestClientRetrieve);
                     }
                     else
                     {
@@ -189,9 +189,9 @@ namespace Data.services.Delegate
                     else if (requestClientRetrieve.StatusCode == HttpStatusCode.Unauthorized)
                     {
                         // Token invalidation and retry work as they do in ChangePass, and the
-                        // retry is unbounded.
+                        // retry is made once.
                         ServiceDataManager.tokensServicesUniqueId["provisioning"] = string.Empty;
-                        serviceResponse = await ChangeUsername(request, evvanixId);
+                        serviceResponse = await RetryUnauthorized(() => ChangeUsername(request, evvanixId), serviceResponse, requestClientRetrieve);
                     }
                     else
                     {
@@ -279,9 +279,9 @@ namespace Data.services.Delegate
                         {
                             // This clears the "registration" token, not "provisioning". If this
                             // type's environment uses another key, the retry reuses the same token
-                            // and keeps recursing.
+                            // and its 401 comes back as an HTTP error.
                             ServiceDataManager.tokensServicesUniqueId["registration"] = string.Empty;
-                            serviceResponse = await VerifyOTP_PE_PROVISIONING(request);
+                            serviceResponse = await RetryUnauthorized(() => VerifyOTP_PE_PROVISIONING(request), serviceResponse, requestClientRetrieve);
                         }
                         else
                         {
