@@ -93,9 +93,9 @@ namespace Data.services.Delegate
                     else if (requestClientRetrieve.StatusCode == HttpStatusCode.Unauthorized)
                     {
                         // Clearing the "provisioning" token forces a new token on the recursive
-                        // retry. There is no retry cap.
+                        // retry, which is made once.
                         ServiceDataManager.tokensServicesUniqueId["provisioning"] = string.Empty;
-                        serviceResponse = await ResetPassword(request);
+                        serviceResponse = await RetryUnauthorized(() => ResetPassword(request), serviceResponse, requestClientRetrieve);
                     }
                     else
                     {
@@ -177,9 +177,9 @@ namespace Data.services.Delegate
                     }
                     else if (requestClientRetrieve.StatusCode == HttpStatusCode.Unauthorized)
                     {
-                        // As above, a persistent 401 recurses with no limit.
+                        // As above, a 401 is retried once; a second one comes back as an HTTP error.
                         ServiceDataManager.tokensServicesUniqueId["provisioning"] = string.Empty;
-                        serviceResponse = await ResetUsername(request);
+                        serviceResponse = await RetryUnauthorized(() => ResetUsername(request), serviceResponse, requestClientRetrieve);
                     }
                     else
                     {
