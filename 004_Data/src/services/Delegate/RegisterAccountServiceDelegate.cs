@@ -89,7 +89,7 @@ namespace Data.services.Delegate
                             // This key is also cleared by the consent delegate, so both classes
                             // share one cached token.
                             ServiceDataManager.tokensServicesUniqueId["registration"] = string.Empty;
-                            serviceResponse = await CreateNewAccountUniqueId(request);
+                            serviceResponse = await RetryUnauthorized(() => CreateNewAccountUniqueId(request), serviceResponse, requestClientRetrieve);
                         }
                         else
                         {
@@ -166,10 +166,10 @@ namespace Data.services.Delegate
                         }
                         else if (requestClientRetrieve.StatusCode == HttpStatusCode.Unauthorized)
                         {
-                            // The same unbounded clear-and-retry as in account creation. The
+                            // The same single clear-and-retry as in account creation. The
                             // request and id are sent again unchanged.
                             ServiceDataManager.tokensServicesUniqueId["registration"] = string.Empty;
-                            serviceResponse = await AddPersonalId(request, evvanixId);
+                            serviceResponse = await RetryUnauthorized(() => AddPersonalId(request, evvanixId), serviceResponse, requestClientRetrieve);
                         }
                         else
                         {
@@ -242,7 +242,7 @@ namespace Data.services.Delegate
                         else if (requestClientRetrieve.StatusCode == HttpStatusCode.Unauthorized)
                         {
                             ServiceDataManager.tokensServicesUniqueId["registration"] = string.Empty;
-                            serviceResponse = await DeleteAccount(request, evvanixId);
+                            serviceResponse = await RetryUnauthorized(() => DeleteAccount(request, evvanixId), serviceResponse, requestClientRetrieve);
                         }
                         else
                         {
