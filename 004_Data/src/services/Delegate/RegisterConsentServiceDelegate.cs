@@ -66,9 +66,9 @@ namespace Data.services.Delegate
                         else if (requestNewRequest.StatusCode == HttpStatusCode.Unauthorized)
                         {
                             // Clearing the shared key forces a new token here and for the account
-                            // delegate. The retry is unbounded.
+                            // delegate. The retry is made once.
                             ServiceDataManager.tokensServicesUniqueId["registration"] = string.Empty;
-                            serviceResponse = await RetrieveConsents(request);
+                            serviceResponse = await RetryUnauthorized(() => RetrieveConsents(request), serviceResponse, requestNewRequest);
                         }
                         else
                         {
@@ -124,9 +124,9 @@ namespace Data.services.Delegate
                         }
                         else if (requestNewRequest.StatusCode == HttpStatusCode.Unauthorized)
                         {
-                            // The same unbounded clear-and-retry on 401.
+                            // The same single clear-and-retry on 401.
                             ServiceDataManager.tokensServicesUniqueId["registration"] = string.Empty;
-                            serviceResponse = await RetrieveUserConsents(request, evvanixId);
+                            serviceResponse = await RetryUnauthorized(() => RetrieveUserConsents(request, evvanixId), serviceResponse, requestNewRequest);
                         }
                         else
                         {
@@ -185,10 +185,10 @@ namespace Data.services.Delegate
                         }
                         else if (requestNewRequest.StatusCode == HttpStatusCode.Unauthorized)
                         {
-                            // The same unbounded clear-and-retry on 401. The request object is
+                            // The same single clear-and-retry on 401. The request object is
                             // reserialised on each attempt.
                             ServiceDataManager.tokensServicesUniqueId["registration"] = string.Empty;
-                            serviceResponse = await UpdateUserConsents(request,evvanixId);
+                            serviceResponse = await RetryUnauthorized(() => UpdateUserConsents(request,evvanixId), serviceResponse, requestNewRequest);
                         }
                         else
                         {
