@@ -98,10 +98,10 @@ namespace Data.services.Delegate
                     else if (requestClientRetrieve.StatusCode == HttpStatusCode.Unauthorized)
                     {
                         // Clearing the cached "registration" token forces CallTokenUID to fetch a
-                        // new one on the retry. The retry has no count limit, so a token the
-                        // server keeps rejecting recurses on every 401.
+                        // new one on the retry. The retry is made once, so a token the server
+                        // keeps rejecting comes back as an HTTP error.
                         ServiceDataManager.tokensServicesUniqueId["registration"] = string.Empty;
-                        serviceResponse = await SendOTP(request); //Hay que volver a llamar el servicio
+                        serviceResponse = await RetryUnauthorized(() => SendOTP(request), serviceResponse, requestClientRetrieve); //Hay que volver a llamar el servicio
                     }
                     else
                     {
@@ -209,10 +209,10 @@ namespace Data.services.Delegate
                     }
                     else if (requestClientRetrieve.StatusCode == HttpStatusCode.Unauthorized)
                     {
-                        // Same unbounded retry as SendOTP: the cached token is cleared and this
+                        // Same single retry as SendOTP: the cached token is cleared and this
                         // method calls itself again.
                         ServiceDataManager.tokensServicesUniqueId["registration"] = string.Empty;
-                        serviceResponse = await SendOTPKeyId(request); //Hay que volver a llamar el servicio
+                        serviceResponse = await RetryUnauthorized(() => SendOTPKeyId(request), serviceResponse, requestClientRetrieve); //Hay que volver a llamar el servicio
                     }
                     else
                     {
@@ -326,9 +326,9 @@ namespace Data.services.Delegate
                     }
                     else if (requestClientRetrieve.StatusCode == HttpStatusCode.Unauthorized)
                     {
-                        // Same unbounded retry as in SendOTP.
+                        // Same single retry as in SendOTP.
                         ServiceDataManager.tokensServicesUniqueId["registration"] = string.Empty;
-                        serviceResponse = await VerifyOTP(request); //Hay que volver a llamar el servicio
+                        serviceResponse = await RetryUnauthorized(() => VerifyOTP(request), serviceResponse, requestClientRetrieve); //Hay que volver a llamar el servicio
                     }
                     else
                     {
@@ -423,7 +423,7 @@ namespace Data.services.Delegate
                     else if (requestClientRetrieve.StatusCode == HttpStatusCode.Unauthorized)
                     {
                         ServiceDataManager.tokensServicesUniqueId["registration"] = string.Empty;
-                        serviceResponse = await VerifyOTP_PE(request); //Hay que volver a llamar el servicio
+                        serviceResponse = await RetryUnauthorized(() => VerifyOTP_PE(request), serviceResponse, requestClientRetrieve); //Hay que volver a llamar el servicio
                     }
                     else
                     {
