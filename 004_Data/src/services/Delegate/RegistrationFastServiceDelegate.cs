@@ -80,9 +80,9 @@ namespace Data.services.Delegate
                     {
                         // The key must be this type's own entry, which is why
                         // RegistrationFastServiceDelegate is listed in tokensServices. Like the
-                        // OTP retries, this one has no limit.
+                        // OTP retries, this one is made once.
                         ServiceDataManager.tokensServices[GetType()] = string.Empty;
-                        serviceResponse = await RegistrationFast(request); //Hay que volver a llamar el servicio
+                        serviceResponse = await RetryUnauthorized(() => RegistrationFast(request), serviceResponse, requestClientRetrieve); //Hay que volver a llamar el servicio
                     }
                     else
                     {
