@@ -105,7 +105,7 @@ namespace Data.services.Delegate
                             // repeated, so the repeated call does not reuse the token the server
                             // rejected.
                             ServiceDataManager.tokensServices[Instance.GetType()] = string.Empty;
-                            await this.AddSupply(request);
+                            serviceResponse = await RetryUnauthorized(() => this.AddSupply(request), serviceResponse, requestSupplyCreate);
                         }
                         else
                         {
@@ -179,7 +179,7 @@ namespace Data.services.Delegate
                             // The cached token is emptied first so the repeated call does not send
                             // the rejected token again.
                             ServiceDataManager.tokensServices[Instance.GetType()] = string.Empty;
-                            await this.AddSupply(request);
+                            serviceResponse = await RetryUnauthorized(() => this.AddSupply(request), serviceResponse, requestSupplyCreate);
                         }
                         else
                         {
@@ -252,7 +252,7 @@ namespace Data.services.Delegate
                             ServiceDataManager.tokensServices[Instance.GetType()] = string.Empty;
                             // The call is repeated with "UNDEFINED" rather than the caller's
                             // districtCode, so the TORNERO-only handling does not apply to it.
-                            await this.GetSupply(request, "UNDEFINED");
+                            serviceResponse = await RetryUnauthorized(() => this.GetSupply(request, "UNDEFINED"), serviceResponse, requestSupplyRetrieve);
                         }
                         else
                         {
@@ -387,7 +387,7 @@ namespace Data.services.Delegate
                             ServiceDataManager.tokensServices[Instance.GetType()] = string.Empty;
                             // The repeated call passes "UNDEFINED", so the TORNERO override does not
                             // apply to it.
-                            await this.GetDetailSuppy(request, "UNDEFINED");
+                            serviceResponse = await RetryUnauthorized(() => this.GetDetailSuppy(request, "UNDEFINED"), serviceResponse, requestSupplyRetrieve);
                         }
                         else
                         {
@@ -443,7 +443,7 @@ namespace Data.services.Delegate
                         else if (requestSupplyRetrieve.StatusCode == System.Net.HttpStatusCode.Unauthorized)
                         {
                             ServiceDataManager.tokensServices[Instance.GetType()] = string.Empty;
-                            await this.GetSupplyInfo(request);
+                            serviceResponse = await RetryUnauthorized(() => this.GetSupplyInfo(request), serviceResponse, requestSupplyRetrieve);
                         }
                         else
                         {
@@ -603,7 +603,7 @@ namespace Data.services.Delegate
                             ServiceDataManager.tokensServices[Instance.GetType()] = string.Empty;
                             // The cached token is emptied first so the repeated call sends a new
                             // one. The same JSON and districtCode are passed along.
-                            await this.CallServiceGetGeneralData(jsonObjRequest, districtCode);
+                            serviceResponse = await RetryUnauthorized(() => this.CallServiceGetGeneralData(jsonObjRequest, districtCode), serviceResponse, requestSupplyRetrieve);
                         }
                         else
                         {
@@ -725,7 +725,7 @@ namespace Data.services.Delegate
                             ServiceDataManager.tokensServices[Instance.GetType()] = string.Empty;
                             // The cached token is emptied before the call is repeated, so the
                             // repeated call does not reuse the rejected token.
-                            await this.DeleteSupply(request);
+                            serviceResponse = await RetryUnauthorized(() => this.DeleteSupply(request), serviceResponse, requestSupplyRetrieve);
                         }
                         else
                         {
@@ -798,7 +798,7 @@ namespace Data.services.Delegate
                         else if (requestSupplyRetrieve.StatusCode == System.Net.HttpStatusCode.Unauthorized)
                         {
                             ServiceDataManager.tokensServices[Instance.GetType()] = string.Empty;
-                            await this.GetSupply(request);
+                            serviceResponse = await RetryUnauthorized(() => this.GetSupply(request), serviceResponse, requestSupplyRetrieve);
                         }
                         else
                         {
