@@ -67,7 +67,7 @@ namespace Data.services.Delegate
                             // Clearing the cached token forces the recursive call below to fetch a
                             // new one before posting again.
                             ServiceDataManager.tokensServices[Instance.GetType()] = string.Empty;
-                            serviceResponse = await GetUniqueService(request);
+                            serviceResponse = await RetryUnauthorized(() => GetUniqueService(request), serviceResponse, response);
                         }
                         else
                         {
