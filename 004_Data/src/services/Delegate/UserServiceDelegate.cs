@@ -82,9 +82,7 @@ namespace Data.services.Delegate
         /// <summary>
         /// Shared only by CreateNewAccount, CreateNewSocialAccount and GetProfile; every other
         /// method declares a local of the same name that hides it. In those three methods the 401
-        /// retry does not assign its awaited result. The retried call's outcome reaches the caller
-        /// only because the inner call resets and fills this same field before the outer call
-        /// returns it.
+        /// retry's answer is assigned back to this field, which the outer call then returns.
         /// </summary>
         private ServiceResponse serviceResponse;
 
@@ -479,7 +477,7 @@ namespace Data.services.Delegate
                             // The retry gets the same request object, which is serialized again.
                             // Its whole result replaces this one, including an offline or
                             // exception outcome of its own.
-                            serviceResponse = await this.ReportGeneration(request);
+                            serviceResponse = await RetryUnauthorized(() => this.ReportGeneration(request), serviceResponse, requestClientRetrieve);
                         }
                         else
                         {
@@ -551,7 +549,7 @@ namespace Data.services.Delegate
                         else if (requestClientRetrieve.StatusCode == System.Net.HttpStatusCode.Unauthorized)
                         {
                             ServiceDataManager.tokensServices[Instance.GetType()] = string.Empty;
-                            serviceResponse = await this.AddAddress(request);
+                            serviceResponse = await RetryUnauthorized(() => this.AddAddress(request), serviceResponse, requestClientRetrieve);
                         }
                         else
                         {
@@ -577,7 +575,7 @@ namespace Data.services.Delegate
         /// <summary>
         /// Accepts "0" as created. Four other codes get the not-registered response, and everything
         /// else gets the generic error response. The result is kept in the shared field rather than
-        /// a local, and the 401 retry depends on that.
+        /// a local.
         /// </summary>
         public async Task<ServiceResponse> CreateNewAccount(NewAccountRequest request)
         {
@@ -640,10 +638,9 @@ namespace Data.services.Delegate
                         else if (requestClientRetrieve.StatusCode == System.Net.HttpStatusCode.Unauthorized)
                         {
                             ServiceDataManager.tokensServices[Instance.GetType()] = string.Empty;
-                            // The awaited result is dropped. The retried call overwrites
-                            // this.serviceResponse, and that field is what this call returns, so
-                            // the field must not become a local in only one of the two calls.
-                            await this.CreateNewAccount(request);
+                            // The retried call's answer is kept in this.serviceResponse, the
+                            // field this call returns.
+                            this.serviceResponse = await RetryUnauthorized(() => this.CreateNewAccount(request), this.serviceResponse, requestClientRetrieve);
                         }
                         else
                         {
@@ -719,9 +716,9 @@ namespace Data.services.Delegate
                         else if (requestClientRetrieve.StatusCode == System.Net.HttpStatusCode.Unauthorized)
                         {
                             ServiceDataManager.tokensServices[Instance.GetType()] = string.Empty;
-                            // The awaited result is not assigned; the outcome travels back through
-                            // this.serviceResponse, as in CreateNewAccount.
-                            await this.CreateNewSocialAccount(request);
+                            // The retried call's answer is kept in this.serviceResponse, as in
+                            // CreateNewAccount.
+                            this.serviceResponse = await RetryUnauthorized(() => this.CreateNewSocialAccount(request), this.serviceResponse, requestClientRetrieve);
                         }
                         else
                         {
@@ -797,7 +794,7 @@ namespace Data.services.Delegate
                         {
                             ServiceDataManager.tokensServices[Instance.GetType()] = string.Empty;
                             // The retried call's full result replaces this one.
-                            serviceResponse = await this.GetContact(request);
+                            serviceResponse = await RetryUnauthorized(() => this.GetContact(request), serviceResponse, requestClientRetrieve);
                         }
                         else
                         {
@@ -865,7 +862,7 @@ namespace Data.services.Delegate
                         else if (requestClientRetrieve.StatusCode == System.Net.HttpStatusCode.Unauthorized)
                         {
                             ServiceDataManager.tokensServices[Instance.GetType()] = string.Empty;
-                            serviceResponse = await this.AsssociatedUsers(request);
+                            serviceResponse = await RetryUnauthorized(() => this.AsssociatedUsers(request), serviceResponse, requestClientRetrieve);
                         }
                         else
                         {
@@ -929,7 +926,7 @@ namespace Data.services.Delegate
                             }
                         } else if (requestClientRetrieve.StatusCode == System.Net.HttpStatusCode.Unauthorized) {
                             ServiceDataManager.tokensServices[Instance.GetType()] = string.Empty;
-                            serviceResponse = await this.CheckCredential(request);
+                            serviceResponse = await RetryUnauthorized(() => this.CheckCredential(request), serviceResponse, requestClientRetrieve);
                         } else {
                             serviceResponse = PrepareHttpError(serviceResponse, requestClientRetrieve);
                         }
@@ -991,7 +988,7 @@ namespace Data.services.Delegate
                             }
                         } else if (requestClientRetrieve.StatusCode == System.Net.HttpStatusCode.Unauthorized) {
                             ServiceDataManager.tokensServices[Instance.GetType()] = string.Empty;
-                            serviceResponse = await this.SocialAccount(request);
+                            serviceResponse = await RetryUnauthorized(() => this.SocialAccount(request), serviceResponse, requestClientRetrieve);
                         } else {
                             serviceResponse = PrepareHttpError(serviceResponse, requestClientRetrieve);
                         }
@@ -1051,9 +1048,9 @@ namespace Data.services.Delegate
                             }
                         } else if (requestClientRetrieve.StatusCode == System.Net.HttpStatusCode.Unauthorized) {
                             ServiceDataManager.tokensServices[Instance.GetType()] = string.Empty;
-                            // The result is not assigned. The retried call fills
-                            // this.serviceResponse, which is then returned.
-                            await this.GetProfile(request);
+                            // The retried call's answer is kept in this.serviceResponse, which
+                            // is then returned.
+                            this.serviceResponse = await RetryUnauthorized(() => this.GetProfile(request), this.serviceResponse, requestClientRetrieve);
                         } else {
                             this.serviceResponse = PrepareHttpError(this.serviceResponse, requestClientRetrieve);
                         }
@@ -1115,7 +1112,7 @@ namespace Data.services.Delegate
                             }
                         } else if (requestClientRetrieve.StatusCode == System.Net.HttpStatusCode.Unauthorized) {
                             ServiceDataManager.tokensServices[Instance.GetType()] = string.Empty;
-                            serviceResponse = await this.ContractInfo(request);
+                            serviceResponse = await RetryUnauthorized(() => this.ContractInfo(request), serviceResponse, requestClientRetrieve);
                         } else {
                             serviceResponse = PrepareHttpError(serviceResponse, requestClientRetrieve);
                         }
@@ -1180,7 +1177,7 @@ namespace Data.services.Delegate
                             ServiceDataManager.tokensServices[Instance.GetType()] = string.Empty;
                             // The recursive call has the same static argument type, so it reaches
                             // this overload again, not the object one.
-                            serviceResponse = await this.GetClientProfile(request);
+                            serviceResponse = await RetryUnauthorized(() => this.GetClientProfile(request), serviceResponse, requestClientRetrieve);
                         } else {
                             serviceResponse = PrepareHttpError(serviceResponse, requestClientRetrieve);
                         }
@@ -1313,7 +1310,7 @@ namespace Data.services.Delegate
                             }
                         } else if (requestClientRetrieve.StatusCode == System.Net.HttpStatusCode.Unauthorized) {
                             ServiceDataManager.tokensServices[Instance.GetType()] = string.Empty;
-                            serviceResponse = await this.SetConsentTerm(request);
+                            serviceResponse = await RetryUnauthorized(() => this.SetConsentTerm(request), serviceResponse, requestClientRetrieve);
                         } else {
                             serviceResponse = PrepareHttpError(serviceResponse, requestClientRetrieve);
                         }
@@ -1374,7 +1371,7 @@ namespace Data.services.Delegate
                             }
                         } else if (requestClientRetrieve.StatusCode == System.Net.HttpStatusCode.Unauthorized) {
                             ServiceDataManager.tokensServices[Instance.GetType()] = string.Empty;
-                            serviceResponse = await this.SetDataConfirmation(request);
+                            serviceResponse = await RetryUnauthorized(() => this.SetDataConfirmation(request), serviceResponse, requestClientRetrieve);
                         } else {
                             serviceResponse = PrepareHttpError(serviceResponse, requestClientRetrieve);
                         }
@@ -1435,7 +1432,7 @@ namespace Data.services.Delegate
                             }
                         } else if (requestClientRetrieve.StatusCode == System.Net.HttpStatusCode.Unauthorized) {
                             ServiceDataManager.tokensServices[Instance.GetType()] = string.Empty;
-                            serviceResponse = await this.SetImmobile(request);
+                            serviceResponse = await RetryUnauthorized(() => this.SetImmobile(request), serviceResponse, requestClientRetrieve);
                         } else {
                             serviceResponse = PrepareHttpError(serviceResponse, requestClientRetrieve);
                         }
@@ -1496,7 +1493,7 @@ namespace Data.services.Delegate
                             }
                         } else if (requestClientRetrieve.StatusCode == System.Net.HttpStatusCode.Unauthorized) {
                             ServiceDataManager.tokensServices[Instance.GetType()] = string.Empty;
-                            serviceResponse = await this.SetContact(request);
+                            serviceResponse = await RetryUnauthorized(() => this.SetContact(request), serviceResponse, requestClientRetrieve);
                         } else {
                             serviceResponse = PrepareHttpError(serviceResponse, requestClientRetrieve);
                         }
@@ -1559,7 +1556,7 @@ namespace Data.services.Delegate
                             }
                         } else if (requestClientRetrieve.StatusCode == System.Net.HttpStatusCode.Unauthorized) {
                             ServiceDataManager.tokensServices[Instance.GetType()] = string.Empty;
-                            serviceResponse = await this.ActivateAccount(request);
+                            serviceResponse = await RetryUnauthorized(() => this.ActivateAccount(request), serviceResponse, requestClientRetrieve);
                         } else {
                             serviceResponse = PrepareHttpError(serviceResponse, requestClientRetrieve);
                         }
@@ -1621,7 +1618,7 @@ namespace Data.services.Delegate
                             }
                         } else if (requestClientRetrieve.StatusCode == System.Net.HttpStatusCode.Unauthorized) {
                             ServiceDataManager.tokensServices[Instance.GetType()] = string.Empty;
-                            serviceResponse = await this.RecoverPassword(request);
+                            serviceResponse = await RetryUnauthorized(() => this.RecoverPassword(request), serviceResponse, requestClientRetrieve);
                         } else {
                             serviceResponse = PrepareHttpError(serviceResponse, requestClientRetrieve);
                         }
@@ -1683,7 +1680,7 @@ namespace Data.services.Delegate
                             }
                         } else if (requestClientRetrieve.StatusCode == System.Net.HttpStatusCode.Unauthorized) {
                             ServiceDataManager.tokensServices[Instance.GetType()] = string.Empty;
-                            serviceResponse = await this.SetConsents(request);
+                            serviceResponse = await RetryUnauthorized(() => this.SetConsents(request), serviceResponse, requestClientRetrieve);
                         } else {
                             serviceResponse = PrepareHttpError(serviceResponse, requestClientRetrieve);
                         }
@@ -1745,7 +1742,7 @@ namespace Data.services.Delegate
                             }
                         } else if (requestClientRetrieve.StatusCode == System.Net.HttpStatusCode.Unauthorized) {
                             ServiceDataManager.tokensServices[Instance.GetType()] = string.Empty;
-                            serviceResponse = await this.SetAddress(request);
+                            serviceResponse = await RetryUnauthorized(() => this.SetAddress(request), serviceResponse, requestClientRetrieve);
                         } else {
                             serviceResponse = PrepareHttpError(serviceResponse, requestClientRetrieve);
                         }
@@ -1807,7 +1804,7 @@ namespace Data.services.Delegate
                             }
                         } else if (requestClientRetrieve.StatusCode == System.Net.HttpStatusCode.Unauthorized) {
                             ServiceDataManager.tokensServices[Instance.GetType()] = string.Empty;
-                            serviceResponse = await this.SendMail(request);
+                            serviceResponse = await RetryUnauthorized(() => this.SendMail(request), serviceResponse, requestClientRetrieve);
                         } else {
                             serviceResponse = PrepareHttpError(serviceResponse, requestClientRetrieve);
                         }
@@ -1880,7 +1877,7 @@ namespace Data.services.Delegate
                             }
                         } else if (requestClientRetrieve.StatusCode == System.Net.HttpStatusCode.Unauthorized) {
                             ServiceDataManager.tokensServices[Instance.GetType()] = string.Empty;
-                            serviceResponse = await this.SetPassword(request);
+                            serviceResponse = await RetryUnauthorized(() => this.SetPassword(request), serviceResponse, requestClientRetrieve);
                         } else {
                             serviceResponse = PrepareHttpError(serviceResponse, requestClientRetrieve);
                         }
@@ -1942,7 +1939,7 @@ namespace Data.services.Delegate
                         else if (requestClientRetrieve.StatusCode == System.Net.HttpStatusCode.Unauthorized)
                         {
                             ServiceDataManager.tokensServices[Instance.GetType()] = string.Empty;
-                            serviceResponse = await this.SetProfile(request);
+                            serviceResponse = await RetryUnauthorized(() => this.SetProfile(request), serviceResponse, requestClientRetrieve);
                         }
                         else
                         {
@@ -2010,7 +2007,7 @@ namespace Data.services.Delegate
                         else if (requestClientRetrieve.StatusCode == System.Net.HttpStatusCode.Unauthorized)
                         {
                             ServiceDataManager.tokensServices[Instance.GetType()] = string.Empty;
-                            serviceResponse = await this.SetProfileMigration(request);
+                            serviceResponse = await RetryUnauthorized(() => this.SetProfileMigration(request), serviceResponse, requestClientRetrieve);
                         }
                         else
                         {
@@ -2077,7 +2074,7 @@ namespace Data.services.Delegate
                         }
                         else if (requestClientRetrieve.StatusCode == System.Net.HttpStatusCode.Unauthorized) {
                             ServiceDataManager.tokensServices[Instance.GetType()] = string.Empty;
-                            serviceResponse = await this.ChangePassword(request);
+                            serviceResponse = await RetryUnauthorized(() => this.ChangePassword(request), serviceResponse, requestClientRetrieve);
                         } else {
                             serviceResponse = PrepareHttpError(serviceResponse, requestClientRetrieve);
                         }
@@ -2136,7 +2133,7 @@ namespace Data.services.Delegate
                             }
                         } else if (requestClientRetrieve.StatusCode == System.Net.HttpStatusCode.Unauthorized) {
                             ServiceDataManager.tokensServices[Instance.GetType()] = string.Empty;
-                            serviceResponse = await this.ChangeEmail(request);
+                            serviceResponse = await RetryUnauthorized(() => this.ChangeEmail(request), serviceResponse, requestClientRetrieve);
                         } else {
                             serviceResponse = PrepareHttpError(serviceResponse, requestClientRetrieve);
                         }
@@ -2198,7 +2195,7 @@ namespace Data.services.Delegate
                             }
                         } else if (requestClientRetrieve.StatusCode == System.Net.HttpStatusCode.Unauthorized) {
                             ServiceDataManager.tokensServices[Instance.GetType()] = string.Empty;
-                            serviceResponse = await this.CheckClientNumber(request);
+                            serviceResponse = await RetryUnauthorized(() => this.CheckClientNumber(request), serviceResponse, requestClientRetrieve);
                         } else {
                             serviceResponse = PrepareHttpError(serviceResponse, requestClientRetrieve);
                         }
@@ -2259,7 +2256,7 @@ namespace Data.services.Delegate
                             }
                         } else if (requestClientRetrieve.StatusCode == System.Net.HttpStatusCode.Unauthorized) {
                             ServiceDataManager.tokensServices[Instance.GetType()] = string.Empty;
-                            serviceResponse = await this.SetCBillInfo(request);
+                            serviceResponse = await RetryUnauthorized(() => this.SetCBillInfo(request), serviceResponse, requestClientRetrieve);
                         } else {
                             serviceResponse = PrepareHttpError(serviceResponse, requestClientRetrieve);
                         }
@@ -2321,7 +2318,7 @@ namespace Data.services.Delegate
                             }
                         } else if (requestsendConfirmationMailRetrieve.StatusCode == System.Net.HttpStatusCode.Unauthorized) {
                             ServiceDataManager.tokensServices[Instance.GetType()] = string.Empty;
-                            serviceResponse = await this.VirtualInvoiceSendConfirmationMail(request);
+                            serviceResponse = await RetryUnauthorized(() => this.VirtualInvoiceSendConfirmationMail(request), serviceResponse, requestsendConfirmationMailRetrieve);
                         } else {
                             serviceResponse = PrepareHttpError(serviceResponse, requestsendConfirmationMailRetrieve);
                         }
@@ -2381,7 +2378,7 @@ namespace Data.services.Delegate
                             }
                         } else if (requestModifyMailRetrieve.StatusCode == System.Net.HttpStatusCode.Unauthorized) {
                             ServiceDataManager.tokensServices[Instance.GetType()] = string.Empty;
-                            serviceResponse = await this.VirtualInvoiceModifyMail(request);
+                            serviceResponse = await RetryUnauthorized(() => this.VirtualInvoiceModifyMail(request), serviceResponse, requestModifyMailRetrieve);
                         } else {
                             serviceResponse = PrepareHttpError(serviceResponse, requestModifyMailRetrieve);
                         }
