@@ -96,6 +96,8 @@ namespace BradeLia.Tests
             device.Execute("item quotesSelectorRecyclerView 5");
             screen = device.Execute("tap nextAppCompatButton");
             Assert.Contains("#debtDivisionSummaryOtherQuotesTextView \"Mais 6 parcelas de R$54,33\"", screen);
+            device.Execute("back");
+            Assert.Contains("\"Mais 6 parcelas de R$54,33\"", device.Execute("tap nextAppCompatButton"));
 
             device.Execute("tap debtDivisionAcceptAppCompatButton");
             device.Execute("check acceptTemsCheckbox");
@@ -104,6 +106,19 @@ namespace BradeLia.Tests
             Assert.Equal(6, (int)agreement["CantidadCuotas"]);
             Assert.Equal("100.00", agreement["ValorEntrada"].ToString());
             Assert.Contains("\"Protocolo " + agreement["NumeroProtocolo"] + "\"", screen);
+            Assert.Empty(Looper.MainLooper.Errors);
+        }
+
+        [Fact]
+        public void AnEntryOfTheWholeDebtIsRefusedWithTheBackendsMessage()
+        {
+            device.Execute("tap debtsFeesCardView");
+            device.Execute("tap stepOneDebtDivisionNextButton");
+            device.Execute("check firstPaymentWayCheckbox");
+            device.Execute("tap nextAppCompatButton");
+            device.Execute("type quoteValueTextInputEditText 42596");
+            device.Execute("item quotesSelectorRecyclerView 5");
+            Assert.Contains("Valor de entrada não permitido", device.Execute("tap nextAppCompatButton"));
             Assert.Empty(Looper.MainLooper.Errors);
         }
 
@@ -120,7 +135,9 @@ namespace BradeLia.Tests
         public void AutomaticDebitWithABankAgencyAndAccountCreatesACase()
         {
             AutomaticDebitFirstStep(1);
-            device.Execute("type automaticDebitRegistrationEmailEditText ana.souza@example");
+            device.Execute("type automaticDebitRegistrationCellPhoneEditText 1");
+            Assert.Contains("[hint: Celular, error: DDD inválido]", device.Execute("type automaticDebitRegistrationEmailEditText ana.souza@example"));
+            device.Execute("type automaticDebitRegistrationCellPhoneEditText 21987654321");
             var screen = device.Execute("check automaticDebitRegistrationIsAccountHolderYesRadioButton");
             Assert.Contains("[hint: E-mail, error: E-mail inválido]", screen);
             device.Execute("type automaticDebitRegistrationEmailEditText ana.souza@example.com");

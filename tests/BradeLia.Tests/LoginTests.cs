@@ -51,6 +51,8 @@ namespace BradeLia.Tests
         [Fact]
         public void LoginStoresTheSessionAndGoesOnToThePrivateArea()
         {
+            device.Execute("tap btnPhoneSelect");
+            device.Execute("tap btnMailSelect");
             Login("ana.souza@example.com", "Bradelia@2024");
 
             Assert.Equal("resumeFragment", device.Destination);

@@ -108,6 +108,10 @@ namespace BradeLia.Tests
 
             Assert.Equal("recoverNewUsernameFragment", device.Destination);
             Assert.Equal(codes, Backend.Db.Codes.Count);
+            device.Execute("type txtNewUsername novo@example.com");
+            device.Execute("type txtConfirmNewUsername novo@example.com");
+            device.Execute("type txtCode 123456");
+            Assert.Contains("\"O código inserido não está correto, tente novamente.\"", device.Execute("tap btnNext"));
         }
 
         [Fact]
