@@ -36,7 +36,8 @@ namespace BradeLia.Droid.App.PasswordRecovery
         private IPasswordRecoveryView view;
         /// <summary>
         /// Turns false once the time-out dialog has been shown from the submit path. From then on
-        /// every later submit shows that dialog again and never calls the service.
+        /// every later submit shows that dialog again and doesn't call the service until the code
+        /// is resent.
         /// </summary>
         private bool showDialog = true;
 
@@ -73,6 +74,7 @@ namespace BradeLia.Droid.App.PasswordRecovery
 
         public void ReSendOtp()
         {
+            showDialog = true;
             view.resendOtp();
         }
 
@@ -143,7 +145,7 @@ namespace BradeLia.Droid.App.PasswordRecovery
             else
             {
                 // Reached when the code has expired or the time-out dialog has already been shown
-                // once.
+                // since the last resend.
                 DialogTimeOut.ViewDialog(activity, null, this);
                 showDialog = false;
             }
