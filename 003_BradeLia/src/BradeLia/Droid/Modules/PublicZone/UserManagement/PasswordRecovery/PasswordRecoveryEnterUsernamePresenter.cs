@@ -24,7 +24,7 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.PasswordRecovery
     public class PasswordRecoveryEnterUsernamePresenter : BasePresenter
     {
         private IPasswordRecoveryEnterUsernameView? view;
-        readonly Regex EmailRegex = new Regex(@"^([a-zA-Z0-9.\-_-[!#$%&’*+/=?^`{|}~àèìòùäëïöüáéíóúãõâêîôûç]]){2,64}@((\[[0-9]{1,3}\.[0-9]{1,3}\.[0-9]{1,3}\.)|(([\w-]+\.)+))([a-zA-Z]{2,4}|[0-9]{1,3})(\]?)$");
+        readonly Regex EmailRegex = new Regex(@"^([a-zA-Z0-9.\-_!#$%&’*+/=?^`{|}~àèìòùäëïöüáéíóúãõâêîôûç]){2,64}@((\[[0-9]{1,3}\.[0-9]{1,3}\.[0-9]{1,3}\.)|(([\w-]+\.)+))([a-zA-Z]{2,4}|[0-9]{1,3})(\]?)$");
         public PasswordRecoveryEnterUsernamePresenter()
         {
 
