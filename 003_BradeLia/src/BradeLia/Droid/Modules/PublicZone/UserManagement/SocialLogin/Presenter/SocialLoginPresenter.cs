@@ -31,7 +31,7 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.SocialLogin.Presenter
         /// Local part 2 to 64 characters including accented letters; domain is dotted names or a
         /// bracketed IPv4 prefix; ends in a 2-4 letter TLD or 1-3 digits.
         /// </summary>
-        private System.Text.RegularExpressions.Regex EmailRegex = new System.Text.RegularExpressions.Regex(@"^([a-zA-Z0-9.\-_-[!#$%&’*+/=?^`{|}~àèìòùäëïöüáéíóúãõâêîôûç]]){2,64}@((\[[0-9]{1,3}\.[0-9]{1,3}\.[0-9]{1,3}\.)|(([\w-]+\.)+))([a-zA-Z]{2,4}|[0-9]{1,3})(\]?)$");
+        private System.Text.RegularExpressions.Regex EmailRegex = new System.Text.RegularExpressions.Regex(@"^([a-zA-Z0-9.\-_!#$%&’*+/=?^`{|}~àèìòùäëïöüáéíóúãõâêîôûç]){2,64}@((\[[0-9]{1,3}\.[0-9]{1,3}\.[0-9]{1,3}\.)|(([\w-]+\.)+))([a-zA-Z]{2,4}|[0-9]{1,3})(\]?)$");
 
         public SocialLoginPresenter(IView.ISocialLoginView socialLoginView, Activity activity)
         {
