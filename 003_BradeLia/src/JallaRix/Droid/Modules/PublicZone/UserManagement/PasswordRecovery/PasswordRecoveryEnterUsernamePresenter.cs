@@ -21,7 +21,7 @@ namespace JallaRix.Droid.Modules.PublicZone.UserManagement.PasswordRecovery
     {
         IPasswordRecoveryEnterUsernameView view;
 
-        Regex EmailRegex = new Regex(@"^([a-zA-Z0-9.\-_-[!#$%&’*+/=?^`{|}~àèìòùäëïöüáéíóúãõâêîôûç]]){2,64}@((\[[0-9]{1,3}\.[0-9]{1,3}\.[0-9]{1,3}\.)|(([\w-]+\.)+))([a-zA-Z]{2,4}|[0-9]{1,3})(\]?)$");
+        Regex EmailRegex = new Regex(@"^([a-zA-Z0-9.\-_!#$%&’*+/=?^`{|}~àèìòùäëïöüáéíóúãõâêîôûç]){2,64}@((\[[0-9]{1,3}\.[0-9]{1,3}\.[0-9]{1,3}\.)|(([\w-]+\.)+))([a-zA-Z]{2,4}|[0-9]{1,3})(\]?)$");
         public PasswordRecoveryEnterUsernamePresenter(IPasswordRecoveryEnterUsernameView view)
         {
             this.view = view;
