@@ -166,7 +166,7 @@ namespace Common.functions
 
         public static void UpdateUsernameAccountInfo(string username)
         {
-            var matches = Regex.IsMatch(username, @"^([a-zA-Z0-9.\-_-[!#$%&’*+/=?^`{|}~àèìòùäëïöüáéíóúãõâêîôûç]]){2,64}@((\[[0-9]{1,3}\.[0-9]{1,3}\.[0-9]{1,3}\.)|(([\w-]+\.)+))([a-zA-Z]{2,4}|[0-9]{1,3})(\]?)$");
+            var matches = Regex.IsMatch(username, @"^([a-zA-Z0-9.\-_!#$%&’*+/=?^`{|}~àèìòùäëïöüáéíóúãõâêîôûç]){2,64}@((\[[0-9]{1,3}\.[0-9]{1,3}\.[0-9]{1,3}\.)|(([\w-]+\.)+))([a-zA-Z]{2,4}|[0-9]{1,3})(\]?)$");
             AccountInfo accountInfoRealm = DataManager.RealmInstance.All<AccountInfo>().FirstOrDefault();
             if (matches)
             {
@@ -953,7 +953,7 @@ namespace Common.functions
 
         public static bool EmailIsValid(string email)
         {
-            var matches = Regex.IsMatch(email, @"^([a-zA-Z0-9.\-_-[!#$%&’*+/=?^`{|}~àèìòùäëïöüáéíóúãõâêîôûç]]){2,64}@((\[[0-9]{1,3}\.[0-9]{1,3}\.[0-9]{1,3}\.)|(([\w-]+\.)+))([a-zA-Z]{2,4}|[0-9]{1,3})(\]?)$");
+            var matches = Regex.IsMatch(email, @"^([a-zA-Z0-9.\-_!#$%&’*+/=?^`{|}~àèìòùäëïöüáéíóúãõâêîôûç]){2,64}@((\[[0-9]{1,3}\.[0-9]{1,3}\.[0-9]{1,3}\.)|(([\w-]+\.)+))([a-zA-Z]{2,4}|[0-9]{1,3})(\]?)$");
             return matches;
         }
 
