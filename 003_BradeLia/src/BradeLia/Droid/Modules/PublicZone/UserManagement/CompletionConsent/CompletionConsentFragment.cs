@@ -171,6 +171,7 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.CompletionConsent
                 }
 
                 txtDniLocked.Text = documentNumber;
+                LoadUserIdentificationSpinner(spinnerLocked);
                 spinnerLocked.SetSelection(selectedTypeDocument);
                 txtDniLocked.Focusable = false;
                 spinnerLocked.Enabled = false;
@@ -200,6 +201,7 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.CompletionConsent
                 }
 
                 txtDniLocked.Text = account.personalId;
+                LoadUserIdentificationSpinner(spinnerLocked);
                 spinnerLocked.SetSelection(selectedTypeDocument);
                 txtDniLocked.Focusable = false;
                 spinnerLocked.Enabled = false;
@@ -229,7 +231,12 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.CompletionConsent
                 FocusChange();
             };
 
-            LoadUserIdentificationSpinner(spinnerFinal);
+            // The locked spinner got its adapter before its selection; loading it again here would
+            // reset it to CPF.
+            if (spinnerFinal != spinnerLocked)
+            {
+                LoadUserIdentificationSpinner(spinnerFinal);
+            }
             // Changing the type revalidates both the error display and the button, since a valid
             // CPF number isn't a valid CNPJ.
             spinnerFinal.ItemSelected += (__, ___) => {
