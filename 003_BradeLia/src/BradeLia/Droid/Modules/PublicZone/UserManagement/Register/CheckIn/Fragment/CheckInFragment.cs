@@ -280,8 +280,7 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.Register.CheckIn.Frag
             btnCheckInNext.Click += (c, e) =>
             {
                 // Must run before ClickToRegisterNext, because it sets skipOTP, which that call
-                // receives. skipOTP is never set back to false, so once set it stays set for the
-                // life of this fragment.
+                // receives. skipOTP is worked out again on every tap.
                 ValidateInfosOTP();
                 checkInPresenter.ClickToRegisterNext(Activity, txtCheckInEmail, txtCheckInFirstName, txtCheckInFirstSurname, txtCheckInEmail, txtCheckInPassword, txtCheckInPhone,
                   userIdentificationSpinner, phoneidentificationspinner, userIdentificationText, btnCheckInNext, txtCheckInPhoneDDD, skipOTP);
@@ -804,10 +803,11 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.Register.CheckIn.Frag
         /// <summary>
         /// Sets skipOTP when the phone on screen, area code plus number, equals exactly the stored
         /// phone the customer was found by. When ITEM or client is missing, the exception is
-        /// swallowed and skipOTP keeps its value.
+        /// swallowed and skipOTP stays false.
         /// </summary>
         private void ValidateInfosOTP()
         {
+            skipOTP = false;
             try
             {
                 SearchSupplyModel search = JsonConvert.DeserializeObject<SearchSupplyModel>(Arguments?.GetString("ITEM"));
