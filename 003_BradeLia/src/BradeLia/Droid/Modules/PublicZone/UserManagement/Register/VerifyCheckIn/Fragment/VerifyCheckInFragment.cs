@@ -248,8 +248,8 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.Register.VerifyCheckI
         public  override void OnDestroy()
         {
             // Stopping the countdown ensures it no longer updates the view after the fragment is
-            // gone.
-            timerManager.endCountDown();
+            // gone; timerManager is null if FindViews never ran, and then there is nothing to stop.
+            timerManager?.endCountDown();
             base.OnDestroy();
         }
 
