@@ -104,7 +104,7 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.SocialLogin.Fragment
               webView.ClearFormData();
            webView.Settings.SaveFormData=false;
             webView.Settings.SavePassword=false;
-            webView.SetWebViewClient(new ExtendWebViewClient(this.Activity, this.socialLoginPresenter));
+            webView.SetWebViewClient(new ExtendWebViewClient(this.Activity, this.socialLoginPresenter) { authHost = url != null ? new Uri(url).Host : null });
             webView.LoadUrl(url);
             webView.Settings.JavaScriptEnabled = true;
 
@@ -146,6 +146,7 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.SocialLogin.Fragment
         private const string HOST = "https://app-callback.example:3333";
         private Android.App.Activity activity;
         private SocialLoginPresenter socialLoginPresenter;
+        internal string authHost;
             public ExtendWebViewClient(Android.App.Activity activity, SocialLoginPresenter socialLoginPresenter)
         {
             this.activity = activity;
@@ -199,8 +200,16 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.SocialLogin.Fragment
         public override void OnReceivedHttpAuthRequest(Android.Webkit.WebView view, Android.Webkit.HttpAuthHandler handler, string host,
         string realm)
         {
-            // Authenticate the WebView with username and password.
-            handler.Proceed("<HTTP_AUTH_USERNAME>", "<HTTP_AUTH_PASSWORD>");
+            // Authenticate the WebView with username and password, only for the host of the login
+            // page it was opened on.
+            if (authHost != null && string.Equals(host, authHost, StringComparison.OrdinalIgnoreCase))
+            {
+                handler.Proceed("<HTTP_AUTH_USERNAME>", "<HTTP_AUTH_PASSWORD>");
+            }
+            else
+            {
+                handler.Cancel();
+            }
         }
 
     }
