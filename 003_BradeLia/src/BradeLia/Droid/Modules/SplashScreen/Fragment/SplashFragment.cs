@@ -45,10 +45,13 @@ namespace BradeLia.Droid.Modules.SplashScreen.Fragment
             {
                 presenter = new SplashScreenPresenter(this);
                 RemoteConfigurationService remoteConfigurationService = RemoteConfigurationService.GetInstance();
-                presenter.ValidateIfNeedCallRmFirebase(this);
+                if (!FirebaseRemoteConfigValues.isOnMaintenance)
+                {
+                    presenter.ValidateIfNeedCallRmFirebase(this);
+                }
             }
-            // The maintenance check runs after the presenter has already started its own routing,
-            // so two navigations may be queued.
+            // The presenter starts its own routing only when not on maintenance, so only one
+            // navigation leaves the splash.
             if (FirebaseRemoteConfigValues.isOnMaintenance)
             {
                 ShowAppUpdateMessageMaintenance();
