@@ -267,8 +267,9 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.PasswordRecovery
         public override void OnDestroy()
         {
             // Stops the countdown so it does not keep writing to the static timerOtp after the
-            // fragment is gone; relies on FindViews having created timerManager.
-            timerManager.endCountDown();
+            // fragment is gone; timerManager is null if FindViews never ran, and then there is
+            // nothing to stop.
+            timerManager?.endCountDown();
             base.OnDestroy();
         }
 
