@@ -237,8 +237,8 @@ namespace JallaRix.Droid.Modules.PublicZone.UserManagement.PasswordRecovery
         public override void OnDestroy()
         {
             // Stops the countdown with the fragment so it does not keep updating a view that is
-            // gone.
-            timerManager.endCountDown();
+            // gone; timerManager is null if FindViews never ran.
+            timerManager?.endCountDown();
             base.OnDestroy();
         }
 
