@@ -205,7 +205,7 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.UsernameRecovery
         public override void OnDestroy()
         {
             // Stops the countdown so it does not keep running after the fragment is gone.
-            timerManager.endCountDown();
+            timerManager?.endCountDown();
             base.OnDestroy();
         }
 
