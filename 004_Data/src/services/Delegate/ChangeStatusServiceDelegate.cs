@@ -28,11 +28,6 @@ namespace Data.services.Delegate
         /// </summary>
         public async Task<ServiceResponse> ChangeStatus(ChangeStatusRequest request)
         {
-            return await ChangeStatus(request, false);
-        }
-
-        private async Task<ServiceResponse> ChangeStatus(ChangeStatusRequest request, bool retried)
-        {
             ServiceResponse serviceResponse = new ServiceResponse();
             try
             {
@@ -93,13 +88,13 @@ namespace Data.services.Delegate
                         serviceResponse.StatusCode = 20002;
                         serviceResponse.Success = false;
                     }
-                    else if (requestClientRetrieve.StatusCode == System.Net.HttpStatusCode.Unauthorized && !retried)
+                    else if (requestClientRetrieve.StatusCode == System.Net.HttpStatusCode.Unauthorized)
                     {
                         // The UID token cache is keyed by the literal "changeStatus", not by type;
                         // this key must match the one CallTokenUID fills or the retry reuses the
                         // stale token.
                         ServiceDataManager.tokensServicesUniqueId["changeStatus"] = string.Empty;
-                        serviceResponse = await ChangeStatus(request, true);
+                        serviceResponse = await RetryUnauthorized(() => ChangeStatus(request), serviceResponse, requestClientRetrieve);
                     }
                     else
                     {

@@ -19,7 +19,6 @@ using System;
 using System.Net;
 using System.Net.Http;
 using System.Text;
-using System.Threading;
 using System.Threading.Tasks;
 
 namespace Data.services.Delegate
@@ -38,8 +37,6 @@ namespace Data.services.Delegate
         private ConsumptionServiceDelegate()
         {
         }
-
-        private static readonly AsyncLocal<bool> historicalRetryInProgress = new AsyncLocal<bool>();
 
         /// <summary>
         /// Serializes the request and hands it to CallServiceHistoricalConsumptions. Which
@@ -219,16 +216,7 @@ namespace Data.services.Delegate
                             // CallToken obtain a new one. The same JSON is then posted again
                             // once through a recursive call, and its result replaces this response.
                             ServiceDataManager.tokensServices[this.GetType()] = string.Empty;
-
-                            if (historicalRetryInProgress.Value)
-                            {
-                                serviceResponse = PrepareHttpError(serviceResponse, requestConsumptionRetrieve);
-                            }
-                            else
-                            {
-                                historicalRetryInProgress.Value = true;
-                                serviceResponse = await this.CallServiceHistoricalConsumptions(jsonObjRequest, "UNDEFINED");
-                            }
+                            serviceResponse = await RetryUnauthorized(() => this.CallServiceHistoricalConsumptions(jsonObjRequest, "UNDEFINED"), serviceResponse, requestConsumptionRetrieve);
                         }
                         else
                         {

@@ -2,7 +2,6 @@ using System;
 using System.Net;
 using System.Net.Http;
 using System.Text;
-using System.Threading;
 using System.Threading.Tasks;
 using Data.models.Environment;
 using Data.models.Request.Debt.Retrieve;
@@ -30,8 +29,6 @@ namespace Data.services.Delegate
         private DebtServiceDelegate()
         {
         }
-
-        private static readonly AsyncLocal<bool> retryingUnauthorized = new AsyncLocal<bool>();
 
         /// <summary>
         /// Posts an arbitrary request to the debt retrieve path and picks the response model from
@@ -143,14 +140,13 @@ namespace Data.services.Delegate
                                 serviceResponse = PrepareErrorResponse(serviceResponse, responseParse);
                             }
                         }
-                        else if (requestDebtRetrieve.StatusCode == HttpStatusCode.Unauthorized && !retryingUnauthorized.Value)
+                        else if (requestDebtRetrieve.StatusCode == HttpStatusCode.Unauthorized)
                         {
                             // A 401 clears the cached token so CallToken fetches a new one, then
                             // the whole call is repeated once; a second 401 is reported as an
                             // HTTP error.
                             ServiceDataManager.tokensServices[Instance.GetType()] = string.Empty;
-                            retryingUnauthorized.Value = true;
-                            serviceResponse = await GetDebtsParcelOptions(request);
+                            serviceResponse = await RetryUnauthorized(() => GetDebtsParcelOptions(request), serviceResponse, requestDebtRetrieve);
                         }
                         else
                         {
@@ -301,13 +297,12 @@ namespace Data.services.Delegate
                                 serviceResponse = PrepareErrorResponse(serviceResponse, responseParse);
                             }
                         }
-                        else if (requestDebtRetrieve.StatusCode == HttpStatusCode.Unauthorized && !retryingUnauthorized.Value)
+                        else if (requestDebtRetrieve.StatusCode == HttpStatusCode.Unauthorized)
                         {
                             // Clears the token and sends the update again once; a repeated 401 is
                             // reported as an HTTP error.
                             ServiceDataManager.tokensServices[Instance.GetType()] = string.Empty;
-                            retryingUnauthorized.Value = true;
-                            serviceResponse = await SetDebtsParcelOptions(request);
+                            serviceResponse = await RetryUnauthorized(() => SetDebtsParcelOptions(request), serviceResponse, requestDebtRetrieve);
                         }
                         else
                         {
@@ -387,11 +382,10 @@ namespace Data.services.Delegate
                                 serviceResponse = PrepareErrorResponse(serviceResponse, responseParse);
                             }
                         }
-                        else if (requestNewRequest.StatusCode == HttpStatusCode.Unauthorized && !retryingUnauthorized.Value)
+                        else if (requestNewRequest.StatusCode == HttpStatusCode.Unauthorized)
                         {
                             ServiceDataManager.tokensServices[Instance.GetType()] = string.Empty;
-                            retryingUnauthorized.Value = true;
-                            serviceResponse = await GetDebtsByServicesRequest(request);
+                            serviceResponse = await RetryUnauthorized(() => GetDebtsByServicesRequest(request), serviceResponse, requestNewRequest);
                         }
                         else
                         {

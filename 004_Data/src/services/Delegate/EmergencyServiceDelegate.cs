@@ -2,7 +2,6 @@ using System;
 using System.Net;
 using System.Net.Http;
 using System.Text;
-using System.Threading;
 using System.Threading.Tasks;
 using Data.models.Request.Emergency.Retrieve;
 using Data.models.Response.Emergency.Retrieve;
@@ -24,11 +23,6 @@ namespace Data.services.Delegate
         /// Constructor
         /// </summary>
         private EmergencyServiceDelegate() { }
-
-        /// <summary>
-        /// Set while a call is being repeated after a 401, so that it is repeated only once
-        /// </summary>
-        private static readonly AsyncLocal<bool> retryingUnauthorized = new AsyncLocal<bool>();
 
         /// <summary>
         /// Retrieves Deadline Lack of Light
@@ -94,12 +88,7 @@ namespace Data.services.Delegate
                             // call's CallToken requests a fresh one. A 401 on the repeated call is
                             // returned as an HTTP error.
                             ServiceDataManager.tokensServices[Instance.GetType()] = string.Empty;
-                            if (!retryingUnauthorized.Value)
-                            {
-                                retryingUnauthorized.Value = true;
-                                return await GetDeadlineLackLight(request);
-                            }
-                            return PrepareHttpError(serviceResponse, requestNewRequest);
+                            return await RetryUnauthorized(() => GetDeadlineLackLight(request), serviceResponse, requestNewRequest);
                         }
 
                         return PrepareHttpError(serviceResponse, requestNewRequest);
@@ -185,12 +174,7 @@ namespace Data.services.Delegate
                         // Clears the cached token entry even though this request authenticates
                         // through PrepareEmergencies rather than CallToken.
                         ServiceDataManager.tokensServices[Instance.GetType()] = string.Empty;
-                        if (!retryingUnauthorized.Value)
-                        {
-                            retryingUnauthorized.Value = true;
-                            return await GetEmergencies(request);
-                        }
-                        return PrepareHttpError(serviceResponse, requestNewRequest);
+                        return await RetryUnauthorized(() => GetEmergencies(request), serviceResponse, requestNewRequest);
                     }
 
                     return PrepareHttpError(serviceResponse, requestNewRequest);
