@@ -278,10 +278,10 @@ namespace Data.services.Delegate
                     {
                         // This call uses the unique-id header setup with no country header.
                         PrepareClientUniqueId(tkn, selectedEnv);
-                        // All three values are appended to the check-account path as given, with
-                        // no encoding or encryption in any environment.
+                        // All three values are URL-encoded and appended to the check-account path,
+                        // with no encryption in any environment.
                         var requestNewRequest = await HttpClient.GetAsync(getURLServicesUID(selectedEnv, ObjetctModelEnvironmentUID.CHECK_ACCOUNT_PATH)
-                            + "?personalId=" + personalId + "&personalIdCountry=" + personalIdCountry + "&username=" + username);
+                            + "?personalId=" + WebUtility.UrlEncode(personalId) + "&personalIdCountry=" + WebUtility.UrlEncode(personalIdCountry) + "&username=" + WebUtility.UrlEncode(username));
                         var resultServiceRetrieve = await requestNewRequest.Content.ReadAsStringAsync();
                         if (requestNewRequest.StatusCode == HttpStatusCode.OK)
                         {
