@@ -47,11 +47,9 @@ namespace Data.services.Delegate
                 }
                 catch (Exception)
                 {
-                    var result = JsonConvert.DeserializeObject<List<Sucursal>>(json);
-
-                    response.Success = true;
-                    response.ResponseBody = result;
-                    response.Message = "sucursales desde JSON assets";
+                    response.Success = false;
+                    response.ResponseBody = null;
+                    response.Message = "Error al leer sucursales desde JSON assets";
                 }
 
             }
