@@ -1,6 +1,7 @@
 using System;
 using System.Net.Http;
 using System.Text;
+using System.Threading;
 using System.Threading.Tasks;
 using Data.models.Environment;
 using Data.models.Request.CBill;
@@ -522,9 +523,7 @@ namespace Data.services.Delegate
                         PrepareClient(Token);
                         StringContent stringContent = new StringContent(JsonConvert.SerializeObject(request), Encoding.UTF8, "application/json");
 
-                        HttpResponseMessage requestClientRetrieve = await HttpClient.PostAsync(getURLServices(modelEnvironment, ObjetctModelEnvironment.CREATE_PATH), stringContent);
-                        
-                        HttpClient.Timeout = new TimeSpan(0,0,10);
+                        HttpResponseMessage requestClientRetrieve = await HttpClient.PostAsync(getURLServices(modelEnvironment, ObjetctModelEnvironment.CREATE_PATH), stringContent, new CancellationTokenSource(new TimeSpan(0,0,10)).Token);
 
                         string responseClientRetrieve = await requestClientRetrieve.Content.ReadAsStringAsync();
 
@@ -688,9 +687,7 @@ namespace Data.services.Delegate
                         PrepareClient(Token);
                         StringContent stringContent = new StringContent(JsonConvert.SerializeObject(request), Encoding.UTF8, "application/json");
 
-                        HttpResponseMessage requestClientRetrieve = await HttpClient.PostAsync(getURLServices(modelEnvironment, ObjetctModelEnvironment.CREATE_PATH), stringContent);
-                        
-                        HttpClient.Timeout = new TimeSpan(0,0,10);
+                        HttpResponseMessage requestClientRetrieve = await HttpClient.PostAsync(getURLServices(modelEnvironment, ObjetctModelEnvironment.CREATE_PATH), stringContent, new CancellationTokenSource(new TimeSpan(0,0,10)).Token);
 
                         string responseClientRetrieve = await requestClientRetrieve.Content.ReadAsStringAsync();
 
@@ -835,9 +832,7 @@ namespace Data.services.Delegate
                         PrepareClient(Token);
                         StringContent stringContent = new StringContent(JsonConvert.SerializeObject(request), Encoding.UTF8, "application/json");
 
-                        HttpResponseMessage requestClientRetrieve = await HttpClient.PostAsync(getURLServices(modelEnvironment, ObjetctModelEnvironment.RETRIEVE_PATH), stringContent);
-                        
-                        HttpClient.Timeout = new TimeSpan(0,0,10);
+                        HttpResponseMessage requestClientRetrieve = await HttpClient.PostAsync(getURLServices(modelEnvironment, ObjetctModelEnvironment.RETRIEVE_PATH), stringContent, new CancellationTokenSource(new TimeSpan(0,0,10)).Token);
 
                         string responseClientRetrieve = await requestClientRetrieve.Content.ReadAsStringAsync();
 
@@ -964,9 +959,7 @@ namespace Data.services.Delegate
                         PrepareClient(Token);
                         StringContent stringContent = new StringContent(JsonConvert.SerializeObject(request), Encoding.UTF8, "application/json");
 
-                        HttpResponseMessage requestClientRetrieve = await HttpClient.PostAsync(getURLServices(modelEnvironment, ObjetctModelEnvironment.RETRIEVE_PATH), stringContent);
-                        
-                        HttpClient.Timeout = new TimeSpan(0,0,10);
+                        HttpResponseMessage requestClientRetrieve = await HttpClient.PostAsync(getURLServices(modelEnvironment, ObjetctModelEnvironment.RETRIEVE_PATH), stringContent, new CancellationTokenSource(new TimeSpan(0,0,10)).Token);
 
                         string responseClientRetrieve = await requestClientRetrieve.Content.ReadAsStringAsync();
 
@@ -1088,9 +1081,7 @@ namespace Data.services.Delegate
                         PrepareClient(Token);
                         StringContent stringContent = new StringContent(JsonConvert.SerializeObject(request), Encoding.UTF8, "application/json");
 
-                        HttpResponseMessage requestClientRetrieve = await HttpClient.PostAsync(getURLServices(modelEnvironment, ObjetctModelEnvironment.RETRIEVE_PATH), stringContent);
-                        
-                        HttpClient.Timeout = new TimeSpan(0,0,10);
+                        HttpResponseMessage requestClientRetrieve = await HttpClient.PostAsync(getURLServices(modelEnvironment, ObjetctModelEnvironment.RETRIEVE_PATH), stringContent, new CancellationTokenSource(new TimeSpan(0,0,10)).Token);
 
                         string responseClientRetrieve = await requestClientRetrieve.Content.ReadAsStringAsync();
 
@@ -1656,9 +1647,7 @@ namespace Data.services.Delegate
                         PrepareClient(Token);
                         StringContent stringContent = new StringContent(JsonConvert.SerializeObject(request), Encoding.UTF8, "application/json");
 
-                        HttpResponseMessage requestClientRetrieve = await HttpClient.PostAsync(getURLServices(modelEnvironment, ObjetctModelEnvironment.UPDATE_PATH), stringContent);
-                        
-                        HttpClient.Timeout = new TimeSpan(0,0,10);
+                        HttpResponseMessage requestClientRetrieve = await HttpClient.PostAsync(getURLServices(modelEnvironment, ObjetctModelEnvironment.UPDATE_PATH), stringContent, new CancellationTokenSource(new TimeSpan(0,0,10)).Token);
 
                         string responseClientRetrieve = await requestClientRetrieve.Content.ReadAsStringAsync();
 
@@ -1718,9 +1707,7 @@ namespace Data.services.Delegate
                         PrepareClient(Token);
                         StringContent stringContent = new StringContent(JsonConvert.SerializeObject(request), Encoding.UTF8, "application/json");
 
-                        HttpResponseMessage requestClientRetrieve = await HttpClient.PostAsync(getURLServices(modelEnvironment, ObjetctModelEnvironment.UPDATE_PATH), stringContent);
-
-                        HttpClient.Timeout = new TimeSpan(0,0,10);
+                        HttpResponseMessage requestClientRetrieve = await HttpClient.PostAsync(getURLServices(modelEnvironment, ObjetctModelEnvironment.UPDATE_PATH), stringContent, new CancellationTokenSource(new TimeSpan(0,0,10)).Token);
                         
                         string responseClientRetrieve = await requestClientRetrieve.Content.ReadAsStringAsync();
 
@@ -2171,9 +2158,8 @@ namespace Data.services.Delegate
                         PrepareClient(Token);
                         StringContent stringContent = new StringContent(JsonConvert.SerializeObject(request), Encoding.UTF8, "application/json");
 
-                        HttpResponseMessage requestClientRetrieve = await HttpClient.PostAsync(getURLServices(modelEnvironment, ObjetctModelEnvironment.UPDATE_PATH), stringContent);
+                        HttpResponseMessage requestClientRetrieve = await HttpClient.PostAsync(getURLServices(modelEnvironment, ObjetctModelEnvironment.UPDATE_PATH), stringContent, new CancellationTokenSource(new TimeSpan(0,0,10)).Token);
                         
-                        HttpClient.Timeout = new TimeSpan(0,0,10);
                         string responseClientRetrieve = await requestClientRetrieve.Content.ReadAsStringAsync();
 
                         if (requestClientRetrieve.StatusCode == System.Net.HttpStatusCode.OK) {
