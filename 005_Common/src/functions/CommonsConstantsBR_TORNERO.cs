@@ -138,7 +138,7 @@ namespace Common.functions {
         public const int GET_BOLETA_SUCCESS = 0;
 
         public const string URL_NEW_CONTACT = "https://www.energy-distributor.example/pt-tornero/Para_Voce/ligacao-nova.html";
-        public const string URL_CHANGE_OWNER = "https://www.energy-distributor.example/pt-tornero/servico/troca-de-titularidade.html\u200B";
+        public const string URL_CHANGE_OWNER = "https://www.energy-distributor.example/pt-tornero/servico/troca-de-titularidade.html";
 
         public const string REGISTER_EMAIL_IN_USE = "Já existe o e-mail cadastrado, favor preencher com um novo.";
         public const string REGISTER_PHONE_IN_USE = "Já existe o telefone cadastrado, favor preencher com um novo.";
