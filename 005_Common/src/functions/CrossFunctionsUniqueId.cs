@@ -115,7 +115,7 @@ namespace Common.functions
             }
             // The country test is case-insensitive and by substring, so any name containing
             // "brasil" selects the 11-digit mobile pattern.
-            if(country.ToLower().Contains("brasil"))
+            if(country?.ToLower().Contains("brasil") == true)
             {
                 regexString = @"^[0-9]{2}9[0-9]{8}$";
             }
@@ -138,7 +138,7 @@ namespace Common.functions
             {
                 completePhoneNumber = DDD + phone;
             }
-            if (country.ToLower().Contains("brasil"))
+            if (country?.ToLower().Contains("brasil") == true)
             {
                 regexString = @"^[0-9]{2}9[0-9]{8}$";
             }
