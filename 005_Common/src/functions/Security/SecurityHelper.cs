@@ -69,7 +69,7 @@ namespace Common.functions.Security
 
         /// <summary>
         /// Returns true at once when the url contains a configured domain. Otherwise a request is
-        /// started but not awaited, so only errors thrown while building or starting it lead to
+        /// sent and awaited, so any error from building, sending or completing it leads to
         /// false.
         /// </summary>
         public static async Task<bool> validateRequestAND(string url, HttpMethod method = null)
@@ -92,7 +92,7 @@ namespace Common.functions.Security
                 try
                 {
                     HttpRequestMessage request = new HttpRequestMessage(method != null ? method : HttpMethod.Get, url);
-                    httpClient.SendAsync(request);
+                    await httpClient.SendAsync(request).ConfigureAwait(false);
                 }
                 catch (Exception e)
                 {
@@ -103,8 +103,8 @@ namespace Common.functions.Security
             return true;
         }
         /// <summary>
-        /// An empty or null url counts as valid. The request is not awaited, so a failed connection
-        /// does not turn the result to false.
+        /// An empty or null url counts as valid. The call blocks until the request completes, so a
+        /// failed connection turns the result to false.
         /// </summary>
         public static bool validateRequest(string url, HttpMethod Method = null)
         {
@@ -119,7 +119,7 @@ namespace Common.functions.Security
             try
             {
                 HttpRequestMessage request = new HttpRequestMessage(Method != null ? Method : HttpMethod.Get, url);
-                httpClient.SendAsync(request);
+                httpClient.SendAsync(request).GetAwaiter().GetResult();
             }
             catch (Exception e)
             {
