@@ -838,7 +838,7 @@ namespace Common.functions
         {
             try
             {
-                DateTime result = DateTime.ParseExact(dateTime.ToString(), "dd-MM-yyyy hh:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
+                DateTime result = dateTime;
 
                 string dataStrng = result.ToString("MM/dd/yyyy");
                 string d = dateTime.Day.ToString("0");
@@ -846,7 +846,7 @@ namespace Common.functions
                 string y = dateTime.Year.ToString("0000");
 
                 string dd = d + "-" + m + "-" + y;
-                result = DateTime.ParseExact(dd, "yyyy-MM-dd HH:mm tt", null);
+                result = DateTime.ParseExact(dd, "d-M-yyyy", System.Globalization.CultureInfo.InvariantCulture);
                 return result;
             }
             catch (Exception)
@@ -1023,7 +1023,7 @@ namespace Common.functions
         public static String FormatDateToStringOnlyMonth(DateTime date)
         {
             String value = DateTime.ParseExact(date.ToString("dd/MM/yyyy").Replace("-", "/"), "dd/MM/yyyy",
-                              new CultureInfo("es-PE")).ToString("dd/MM/yyyy", new CultureInfo("es-PE")).Substring(4, 5);
+                              new CultureInfo("es-PE")).ToString("dd/MM/yyyy", new CultureInfo("es-PE")).Substring(3, 2);
             return value;
         }
 
@@ -1271,7 +1271,7 @@ namespace Common.functions
                 }
                 else
                 {
-                    datet = DateTime.ParseExact(DateTime.Now.ToString("dd/MM/yyyy"), "yyyy/MM/dd", new CultureInfo(cultureInfo));
+                    datet = DateTime.ParseExact(DateTime.Now.ToString("dd/MM/yyyy", new CultureInfo(cultureInfo)), "dd/MM/yyyy", new CultureInfo(cultureInfo));
                 }
             }
             catch (Exception)
@@ -1576,7 +1576,7 @@ namespace Common.functions
                         resultFormatched += resultFormat2[f + 2].ToString();
                         resultFormatched += resultFormat2[f + 3].ToString();
                         int numConvert = Convert.ToInt32(resultFormatched);
-                        int resto = numConvert % 100;
+                        int resto = numConvert % 10;
                         if (resto >= 5)
                         {
                             numConvert += 10;
