@@ -1,4 +1,5 @@
 using System;
+using System.Threading;
 using System.Threading.Tasks;
 using System.Net.Http;
 using System.Net;
@@ -672,8 +673,7 @@ namespace Data.services.Delegate
 
                         var serializeRequest = new StringContent(JsonConvert.SerializeObject(request), System.Text.Encoding.UTF8, "application/json");
 
-                        var requestDigitalInvoiceDetailRetrieve = await HttpClient.PostAsync(getURLServices(environment, ObjetctModelEnvironment.RETRIEVE_PATH), serializeRequest);
-                        HttpClient.Timeout = TimeSpan.FromSeconds(10);
+                        var requestDigitalInvoiceDetailRetrieve = await HttpClient.PostAsync(getURLServices(environment, ObjetctModelEnvironment.RETRIEVE_PATH), serializeRequest, new CancellationTokenSource(TimeSpan.FromSeconds(10)).Token);
 
                         var responseContent = await requestDigitalInvoiceDetailRetrieve.Content.ReadAsStringAsync();
 
@@ -747,8 +747,7 @@ namespace Data.services.Delegate
 
                         var serializeRequest = new StringContent(JsonConvert.SerializeObject(request), System.Text.Encoding.UTF8, "application/json");
 
-                        var requestGetInvoiceExpiryDateRetrieve = await HttpClient.PostAsync(getURLServices(environment, ObjetctModelEnvironment.RETRIEVE_PATH), serializeRequest);
-                        HttpClient.Timeout = TimeSpan.FromSeconds(10);
+                        var requestGetInvoiceExpiryDateRetrieve = await HttpClient.PostAsync(getURLServices(environment, ObjetctModelEnvironment.RETRIEVE_PATH), serializeRequest, new CancellationTokenSource(TimeSpan.FromSeconds(10)).Token);
 
                         var responseContent = await requestGetInvoiceExpiryDateRetrieve.Content.ReadAsStringAsync();
 
