@@ -63,13 +63,13 @@ namespace Data.services.Delegate
                                     foreach (JObject item in deserializeJSON["return"]["Deuda"])
                                     {
                                         // Company 1 amounts with a dot have every dot removed and
-                                        // then their last character dropped before being parsed as
-                                        // int. Example: "12.345,0" becomes "12345,0" and then
+                                        // then everything from the decimal comma on dropped before
+                                        // being parsed as int. Example: "12.345,0" becomes "12345,0" and then
                                         // 12345.
                                         if (item["monto_deuda"].ToString().Contains("."))
                                         {
                                             item["monto_deuda"] = item["monto_deuda"].ToString().Replace(".", "");
-                                            item["monto_deuda"] = int.Parse( item["monto_deuda"].ToString().Substring(0, item["monto_deuda"].ToString().Trim().Length - 1));
+                                            item["monto_deuda"] = int.Parse( item["monto_deuda"].ToString().Split(',')[0].Trim());
                                         }
                                         // Casting to int throws if the amount is still not
                                         // numeric, which fails the whole lookup through the catch
