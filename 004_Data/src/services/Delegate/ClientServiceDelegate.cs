@@ -11,6 +11,7 @@ using Newtonsoft.Json.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Text;
+using System.Threading;
 using System.Threading.Tasks;
 
 namespace Data.services.Delegate
@@ -62,9 +63,7 @@ namespace Data.services.Delegate
 
                         StringContent requestBody = new StringContent(JsonConvert.SerializeObject(request), Encoding.UTF8, "application/json");
 
-                        HttpResponseMessage requestClientRetrieve = await HttpClient.PostAsync(getURLServices(modelEnvironment, uriPath), requestBody);
-
-                        HttpClient.Timeout = new TimeSpan(0, 0, 10);
+                        HttpResponseMessage requestClientRetrieve = await HttpClient.PostAsync(getURLServices(modelEnvironment, uriPath), requestBody, new CancellationTokenSource(new TimeSpan(0, 0, 10)).Token);
 
                         String responseContent = await requestClientRetrieve.Content.ReadAsStringAsync();
 
@@ -158,9 +157,7 @@ namespace Data.services.Delegate
 
                         StringContent requestBody = new StringContent(JsonConvert.SerializeObject(request), Encoding.UTF8, "application/json");
 
-                        HttpResponseMessage requestClientRetrieve = await HttpClient.PostAsync(getURLServices(modelEnvironment, uriPath), requestBody);
-
-                        HttpClient.Timeout = new TimeSpan(0, 0, 10);
+                        HttpResponseMessage requestClientRetrieve = await HttpClient.PostAsync(getURLServices(modelEnvironment, uriPath), requestBody, new CancellationTokenSource(new TimeSpan(0, 0, 10)).Token);
 
                         String responseContent = await requestClientRetrieve.Content.ReadAsStringAsync();
 
@@ -309,9 +306,7 @@ namespace Data.services.Delegate
 
                         StringContent requestBody = new StringContent(JsonConvert.SerializeObject(request), Encoding.UTF8, "application/json");
 
-                        HttpResponseMessage requestClientRetrieve = await HttpClient.PostAsync(getURLServices(modelEnvironment, uriPath), requestBody);
-
-                        HttpClient.Timeout = new TimeSpan(0, 0, 10);
+                        HttpResponseMessage requestClientRetrieve = await HttpClient.PostAsync(getURLServices(modelEnvironment, uriPath), requestBody, new CancellationTokenSource(new TimeSpan(0, 0, 10)).Token);
 
                         String responseContent = await requestClientRetrieve.Content.ReadAsStringAsync();
 
