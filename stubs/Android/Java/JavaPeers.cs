@@ -1,5 +1,5 @@
 // Stand-in for the JNI side of the Java.Lang peer types (Object, Throwable, Exception, Enum) and the
-// Java.Util/Java.IO types the generated binding code (001) names. There is no JVM: handles stay 0,
+// Java.Util/Java.IO types the generated binding code (Com.Adobe.Marketing.Mobile) names. There is no JVM: handles stay 0,
 // and looking up the managed peer of a handle gives null.
 using System;
 using Android.Runtime;
