@@ -1,4 +1,4 @@
-// Stand-in for Java.Interop, the JNI layer the generated binding code (001) calls through: there
+// Stand-in for Java.Interop, the JNI layer the generated binding code (Com.Adobe.Marketing.Mobile) calls through: there
 // is no JVM, so every reference it hands out is handle 0 and every invocation is recorded in
 // JNIEnv.Invocations ("<jni type>.<name.signature>").
 using System;
