@@ -1,4 +1,4 @@
-// Stand-in for the Android.Runtime JNI part the generated binding code (001) calls: JNIEnv, JValue,
+// Stand-in for the Android.Runtime JNI part the generated binding code (Com.Adobe.Marketing.Mobile) calls: JNIEnv, JValue,
 // the Register attribute, XAPeerMembers and the collection/stream marshalers. There is no JVM: no
 // reference exists but handle 0, lookups of a Java object give null, and each call into Java is
 // recorded in JNIEnv.Invocations.
