@@ -107,7 +107,7 @@ namespace Android.Views
         public TextAlignment TextAlignment { get; set; }
         public Drawable Background { get; set; }
         public int BackgroundColor { get; private set; }
-        public ViewGroup.LayoutParams LayoutParameters { get; set; } = new ViewGroup.LayoutParams(-1, -2);
+        public ViewGroup.LayoutParams LayoutParameters { get; set; } = new ViewGroup.LayoutParams(ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.WrapContent);
         public IViewParent Parent { get; internal set; }
         public Resources Resources => Context.Resources;
         public IBinder WindowToken => FocusedView == this ? new IBinder() : null;
