@@ -71,8 +71,7 @@ namespace Google.Android.Material.BottomNavigation
         {
             var menu = ResourceTable.Reference(attrs?.GetAttributeValue("menu"));
             if (menu == 0) return;
-            var file = System.IO.Path.Combine(ResourceTable.Folder, "menu", ResourceTable.NameOf("Menu", menu) + ".xml");
-            foreach (var element in System.Xml.Linq.XDocument.Load(file).Root.Elements())
+            foreach (var element in System.Xml.Linq.XDocument.Load(ResourceTable.MenuFile(menu)).Root.Elements())
             {
                 var item = new MenuItemView(context) { Id = ResourceTable.Reference((string)element.Attribute(ResourceTable.AndroidNs + "id")) };
                 item.Text = ResourceTable.Text((string)element.Attribute(ResourceTable.AndroidNs + "title"));
