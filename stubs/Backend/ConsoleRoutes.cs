@@ -538,7 +538,7 @@ namespace Backend
             if (c.Origin == "APP")
                 return Result("200", "OK", ("Resultado", Array(cases
                     .Where(k => k.S("NumeroSuministro") == c["NumeroSuministro"] && (c["NumeroProtocolo"] == "" || k.S("NumeroCaso") == c["NumeroProtocolo"]))
-                    .Reverse().Select(k => (JsonNode)UtcDates(Pick(k, "NumeroCaso", "Estado", "FechaCreacion", "FechaCierre", "Origen", "SubCausaBR"), "FechaCreacion", "FechaCierre")))));
+                    .Reverse().Select(k => UtcDates(Pick(k, "NumeroCaso", "Estado", "FechaCreacion", "FechaCierre", "Origen", "SubCausaBR"), "FechaCreacion", "FechaCierre")))));
             var item = cases.FirstOrDefault(k => k.S("NumeroCaso") == c["NumeroProtocolo"]);
             if (item == null)
                 return Result("02", "Protocolo não encontrado");
@@ -695,7 +695,7 @@ namespace Backend
             {
                 case "ok":
                     var customer = Db.CustomerByDocument(c["IdCliente"]);
-                    return Result("00", "Código válido", ("ListaSuministro", Array(customer["supplies"].AsArray().Select(s => (JsonNode)Pick((JsonObject)s, "CodigoSuministro", "Alias", "CodigoMunicipio")))));
+                    return Result("00", "Código válido", ("ListaSuministro", Array(customer["supplies"].AsArray().Select(s => Pick((JsonObject)s, "CodigoSuministro", "Alias", "CodigoMunicipio")))));
                 case "wrong":
                     return Result("01", "Código inválido");
                 case "expired":
