@@ -64,7 +64,7 @@ namespace Com.Adobe.Marketing.Mobile.Internal.Context {
         static Delegate GetGetAppContextHandler ()
         {
             if (cb_getAppContext == null)
-                cb_getAppContext = JNINativeWrapper.CreateDelegate ((Delegate) new _JniMarshal_PP_L (n_GetAppContext));
+                cb_getAppContext = JNINativeWrapper.CreateDelegate (new _JniMarshal_PP_L (n_GetAppContext));
             return cb_getAppContext;
         }
 
@@ -96,7 +96,7 @@ namespace Com.Adobe.Marketing.Mobile.Internal.Context {
         static Delegate GetGetCurrentActivityHandler ()
         {
             if (cb_getCurrentActivity == null)
-                cb_getCurrentActivity = JNINativeWrapper.CreateDelegate ((Delegate) new _JniMarshal_PP_L (n_GetCurrentActivity));
+                cb_getCurrentActivity = JNINativeWrapper.CreateDelegate (new _JniMarshal_PP_L (n_GetCurrentActivity));
             return cb_getCurrentActivity;
         }
 
@@ -120,7 +120,7 @@ namespace Com.Adobe.Marketing.Mobile.Internal.Context {
         static Delegate GetGetCurrentOrientationHandler ()
         {
             if (cb_getCurrentOrientation == null)
-                cb_getCurrentOrientation = JNINativeWrapper.CreateDelegate ((Delegate) new _JniMarshal_PP_I (n_GetCurrentOrientation));
+                cb_getCurrentOrientation = JNINativeWrapper.CreateDelegate (new _JniMarshal_PP_I (n_GetCurrentOrientation));
             return cb_getCurrentOrientation;
         }
 
@@ -161,7 +161,7 @@ namespace Com.Adobe.Marketing.Mobile.Internal.Context {
         static Delegate GetInitializeApp_Lcom_adobe_marketing_mobile_internal_context_App_AppContextProvider_Handler ()
         {
             if (cb_initializeApp_Lcom_adobe_marketing_mobile_internal_context_App_AppContextProvider_ == null)
-                cb_initializeApp_Lcom_adobe_marketing_mobile_internal_context_App_AppContextProvider_ = JNINativeWrapper.CreateDelegate ((Delegate) new _JniMarshal_PPL_V (n_InitializeApp_Lcom_adobe_marketing_mobile_internal_context_App_AppContextProvider_));
+                cb_initializeApp_Lcom_adobe_marketing_mobile_internal_context_App_AppContextProvider_ = JNINativeWrapper.CreateDelegate (new _JniMarshal_PPL_V (n_InitializeApp_Lcom_adobe_marketing_mobile_internal_context_App_AppContextProvider_));
             return cb_initializeApp_Lcom_adobe_marketing_mobile_internal_context_App_AppContextProvider_;
         }
 
@@ -288,7 +288,7 @@ namespace Com.Adobe.Marketing.Mobile.Internal.Context {
             static Delegate GetGetAppContextHandler ()
             {
                 if (cb_getAppContext == null)
-                    cb_getAppContext = JNINativeWrapper.CreateDelegate ((Delegate) new _JniMarshal_PP_L (n_GetAppContext));
+                    cb_getAppContext = JNINativeWrapper.CreateDelegate (new _JniMarshal_PP_L (n_GetAppContext));
                 return cb_getAppContext;
             }
 
@@ -311,7 +311,7 @@ namespace Com.Adobe.Marketing.Mobile.Internal.Context {
             static Delegate GetGetCurrentActivityHandler ()
             {
                 if (cb_getCurrentActivity == null)
-                    cb_getCurrentActivity = JNINativeWrapper.CreateDelegate ((Delegate) new _JniMarshal_PP_L (n_GetCurrentActivity));
+                    cb_getCurrentActivity = JNINativeWrapper.CreateDelegate (new _JniMarshal_PP_L (n_GetCurrentActivity));
                 return cb_getCurrentActivity;
             }
 

@@ -54,7 +54,7 @@ namespace Com.Adobe.Marketing.Mobile.Services.UI.Internal {
         static Delegate GetIsDisplayedHandler ()
         {
             if (cb_isDisplayed == null)
-                cb_isDisplayed = JNINativeWrapper.CreateDelegate ((Delegate) new _JniMarshal_PP_Z (n_IsDisplayed));
+                cb_isDisplayed = JNINativeWrapper.CreateDelegate (new _JniMarshal_PP_Z (n_IsDisplayed));
             return cb_isDisplayed;
         }
 
@@ -77,7 +77,7 @@ namespace Com.Adobe.Marketing.Mobile.Services.UI.Internal {
         static Delegate GetDismissedHandler ()
         {
             if (cb_dismissed == null)
-                cb_dismissed = JNINativeWrapper.CreateDelegate ((Delegate) new _JniMarshal_PP_V (n_Dismissed));
+                cb_dismissed = JNINativeWrapper.CreateDelegate (new _JniMarshal_PP_V (n_Dismissed));
             return cb_dismissed;
         }
 
@@ -99,7 +99,7 @@ namespace Com.Adobe.Marketing.Mobile.Services.UI.Internal {
         static Delegate GetDisplayedHandler ()
         {
             if (cb_displayed == null)
-                cb_displayed = JNINativeWrapper.CreateDelegate ((Delegate) new _JniMarshal_PP_V (n_Displayed));
+                cb_displayed = JNINativeWrapper.CreateDelegate (new _JniMarshal_PP_V (n_Displayed));
             return cb_displayed;
         }
 
