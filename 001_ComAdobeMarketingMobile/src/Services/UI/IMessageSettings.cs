@@ -225,7 +225,7 @@ namespace Com.Adobe.Marketing.Mobile.Services.UI
         {
             // The runtime class of this object is used, not the interface class. Method IDs looked
             // up against it resolve to the concrete implementation.
-            IntPtr local_ref = JNIEnv.GetObjectClass(((global::Java.Lang.Object) (this)).Handle);
+            IntPtr local_ref = JNIEnv.GetObjectClass(Handle);
             // The local reference is promoted to a global one so that class_ref stays valid beyond
             // the current JNI frame. The global reference also keeps the class loaded while this
             // object holds cached method IDs.
