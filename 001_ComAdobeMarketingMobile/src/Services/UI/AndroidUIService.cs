@@ -13,31 +13,31 @@ namespace Com.Adobe.Marketing.Mobile.Services.UI
     public partial class AndroidUIService : global::Java.Lang.Object, global::Com.Adobe.Marketing.Mobile.Services.UI.IUIService {
 		// Metadata.xml XPath field reference: path="/api/package[@name='com.adobe.marketing.mobile.services.ui']/class[@name='AndroidUIService']/field[@name='NOTIFICATION_CONTENT_KEY']"
 		[Register ("NOTIFICATION_CONTENT_KEY")]
-		public const string NotificationContentKey = (string) "NOTIFICATION_CONTENT";
+		public const string NotificationContentKey = "NOTIFICATION_CONTENT";
 		// Metadata.xml XPath field reference: path="/api/package[@name='com.adobe.marketing.mobile.services.ui']/class[@name='AndroidUIService']/field[@name='NOTIFICATION_DEEPLINK_KEY']"
 		[Register ("NOTIFICATION_DEEPLINK_KEY")]
-		public const string NotificationDeeplinkKey = (string) "NOTIFICATION_DEEPLINK";
+		public const string NotificationDeeplinkKey = "NOTIFICATION_DEEPLINK";
 		// Metadata.xml XPath field reference: path="/api/package[@name='com.adobe.marketing.mobile.services.ui']/class[@name='AndroidUIService']/field[@name='NOTIFICATION_IDENTIFIER_KEY']"
 		[Register ("NOTIFICATION_IDENTIFIER_KEY")]
-		public const string NotificationIdentifierKey = (string) "NOTIFICATION_IDENTIFIER";
+		public const string NotificationIdentifierKey = "NOTIFICATION_IDENTIFIER";
 		// Metadata.xml XPath field reference: path="/api/package[@name='com.adobe.marketing.mobile.services.ui']/class[@name='AndroidUIService']/field[@name='NOTIFICATION_REQUEST_CODE_KEY']"
 		[Register ("NOTIFICATION_REQUEST_CODE_KEY")]
-		public const string NotificationRequestCodeKey = (string) "NOTIFICATION_REQUEST_CODE";
+		public const string NotificationRequestCodeKey = "NOTIFICATION_REQUEST_CODE";
 		// Metadata.xml XPath field reference: path="/api/package[@name='com.adobe.marketing.mobile.services.ui']/class[@name='AndroidUIService']/field[@name='NOTIFICATION_SENDER_CODE']"
 		[Register ("NOTIFICATION_SENDER_CODE")]
-		public const int NotificationSenderCode = (int) 750183;
+		public const int NotificationSenderCode = 750183;
 		// Metadata.xml XPath field reference: path="/api/package[@name='com.adobe.marketing.mobile.services.ui']/class[@name='AndroidUIService']/field[@name='NOTIFICATION_SENDER_CODE_KEY']"
 		[Register ("NOTIFICATION_SENDER_CODE_KEY")]
-		public const string NotificationSenderCodeKey = (string) "NOTIFICATION_SENDER_CODE";
+		public const string NotificationSenderCodeKey = "NOTIFICATION_SENDER_CODE";
 		// Metadata.xml XPath field reference: path="/api/package[@name='com.adobe.marketing.mobile.services.ui']/class[@name='AndroidUIService']/field[@name='NOTIFICATION_SOUND_KEY']"
 		[Register ("NOTIFICATION_SOUND_KEY")]
-		public const string NotificationSoundKey = (string) "NOTIFICATION_SOUND";
+		public const string NotificationSoundKey = "NOTIFICATION_SOUND";
 		// Metadata.xml XPath field reference: path="/api/package[@name='com.adobe.marketing.mobile.services.ui']/class[@name='AndroidUIService']/field[@name='NOTIFICATION_TITLE']"
 		[Register ("NOTIFICATION_TITLE")]
-		public const string NotificationTitle = (string) "NOTIFICATION_TITLE";
+		public const string NotificationTitle = "NOTIFICATION_TITLE";
 		// Metadata.xml XPath field reference: path="/api/package[@name='com.adobe.marketing.mobile.services.ui']/class[@name='AndroidUIService']/field[@name='NOTIFICATION_USER_INFO_KEY']"
 		[Register ("NOTIFICATION_USER_INFO_KEY")]
-		public const string NotificationUserInfoKey = (string) "NOTIFICATION_USER_INFO";
+		public const string NotificationUserInfoKey = "NOTIFICATION_USER_INFO";
 
 		/// <summary>
 		/// Lookup table for the Java AndroidUIService class. Every id string below is resolved
