@@ -84,14 +84,14 @@ namespace Com.Adobe.Marketing.Mobile.Services.UI
 			// A non-zero handle means the Java object already exists, for example when Java
 			// created it and the runtime is attaching this managed peer. In that case no second
 			// Java object is created.
-			if (((global::Java.Lang.Object) this).Handle != IntPtr.Zero)
+			if (Handle != IntPtr.Zero)
 				return;
 
 			try {
 				JniObjectReference __o;
 				// Passing the runtime type means a managed subclass gets its own Java class
 				// instead of plain AndroidUIService. That is what lets Java reach its overrides.
-				__o = _members.InstanceMethods.StartCreateInstance ("()V", ((object) this).GetType (), null);
+				__o = _members.InstanceMethods.StartCreateInstance ("()V", GetType (), null);
 				// The handle is set before FinishCreateInstance runs the Java constructor. Any
 				// call the constructor makes into an overridden method therefore already finds
 				// this managed object.
