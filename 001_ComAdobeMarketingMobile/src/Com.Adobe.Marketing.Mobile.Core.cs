@@ -295,7 +295,7 @@ namespace Com.Adobe.Marketing.Mobile {
 			try {
 				// The runtime type is passed, so a managed subclass creates an instance of its own
 				// Java counterpart rather than of this base class.
-				var __r = _members.InstanceMethods.StartCreateInstance (__id, ((object) this).GetType (), null);
+				var __r = _members.InstanceMethods.StartCreateInstance (__id, GetType (), null);
 				// SetHandle takes ownership of the local reference from StartCreateInstance before
 				// FinishCreateInstance runs the Java constructor.
 				SetHandle (__r.Handle, JniHandleOwnership.TransferLocalRef);
