@@ -442,7 +442,7 @@ namespace Common.functions
             // The schema version must be raised whenever a persisted model changes shape. If it
             // stays the same, the mismatch is not detected and opening fails instead of recreating
             // the file.
-            RealmConfiguration getRealmInstance = new RealmConfiguration()
+            RealmConfiguration realmConfiguration = new RealmConfiguration()
             {
                 SchemaVersion = 11,
                 ShouldDeleteIfMigrationNeeded = true
@@ -450,7 +450,7 @@ namespace Common.functions
 
             try
             {
-                return Realm.GetInstance(getRealmInstance);
+                return Realm.GetInstance(realmConfiguration);
             }
             catch (Exception e)
             {
@@ -459,11 +459,11 @@ namespace Common.functions
                 // only on a schema change. If this delete throws, or the second open below throws,
                 // the exception reaches the caller, where the default-instance fallback catches
                 // it.
-                Realm.DeleteRealm(getRealmInstance);
+                Realm.DeleteRealm(realmConfiguration);
             }
             // This is reached only after the delete, so it opens a fresh, empty file with the same
             // configuration.
-            return Realm.GetInstance(getRealmInstance);
+            return Realm.GetInstance(realmConfiguration);
         }
     }
 }
