@@ -711,8 +711,8 @@ namespace Common.functions
             for (int i = serial.Length - 1; i >= 0; i--)
             {
                 sum += int.Parse(Char.IsDigit(serial[i]) ? serial[i].ToString() : "0") * (((serial.Length - (i + 1)) % 6) + 2);
-                var cast = (11 - sum % 11);
-                DigitVerify = cast == 11 ? "0" : cast == 10 ? "K" : cast.ToString();
+                var digit = (11 - sum % 11);
+                DigitVerify = digit == 11 ? "0" : digit == 10 ? "K" : digit.ToString();
             }
             return serial + "-" + DigitVerify;
         }
@@ -771,9 +771,9 @@ namespace Common.functions
             for (int i = serial.Length - 1; i >= 0; i--)
             {
                 sum += int.Parse(Char.IsDigit(serial[i]) ? serial[i].ToString() : "0") * (((serial.Length - (i + 1)) % 6) + 2);
-                var cast = (11 - sum % 11);
-                if (cast != 11 && cast != 10)
-                    DigitVerify = cast.ToString();
+                var digit = (11 - sum % 11);
+                if (digit != 11 && digit != 10)
+                    DigitVerify = digit.ToString();
             }
             return serial;
         }
