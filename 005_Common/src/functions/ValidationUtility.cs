@@ -1369,19 +1369,19 @@ namespace Common.functions
                 {
                     int peso = 2;
                     int suma = 0;
-                    for (int iiv = Numero.Length; iiv > 0; )
+                    for (int i = Numero.Length; i > 0; )
                     {
 
-                        suma += ((int)Numero[iiv - 1] - 48) * peso;
+                        suma += ((int)Numero[i - 1] - 48) * peso;
                         if (peso == 2)
                         {
                             peso = 7;
-                            iiv--;
+                            i--;
                         }
                         else
                         {
                             peso--;
-                            iiv--;
+                            i--;
                         }
                     }
 
