@@ -302,9 +302,9 @@ namespace Common.functions
         public static string DatoParaFactura(string a)
         {
             string altered = a;
-            string[] myChar = { ".", "," };
-            altered = altered.Replace(myChar[0], string.Empty);
-            altered = altered.Replace(myChar[1], ".");
+            string[] separators = { ".", "," };
+            altered = altered.Replace(separators[0], string.Empty);
+            altered = altered.Replace(separators[1], ".");
             return altered;
         }
 
