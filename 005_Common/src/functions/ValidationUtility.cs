@@ -1395,7 +1395,7 @@ namespace Common.functions
 
         public static string ValidationField(string FieldInput)
         {
-            string strNotInformation = "Sin Información";
+            string strNotInformation = CommonsConstants.WITHOUT_INFORMATION;
             if (FieldInput != null && !FieldInput.Equals(""))
             {
                 strNotInformation = FieldInput;
