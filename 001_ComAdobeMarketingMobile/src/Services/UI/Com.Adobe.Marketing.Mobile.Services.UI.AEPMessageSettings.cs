@@ -26,7 +26,7 @@ namespace Com.Adobe.Marketing.Mobile.Services.UI {
 				try {
 					JniArgumentValue* __args = stackalloc JniArgumentValue [1];
 					// A null parent is passed to the Java constructor as Java null.
-					__args [0] = new JniArgumentValue ((parent == null) ? IntPtr.Zero : ((global::Java.Lang.Object) parent).Handle);
+					__args [0] = new JniArgumentValue ((parent == null) ? IntPtr.Zero : parent.Handle);
 					// The Java object is only allocated here; its constructor runs in
 					// FinishCreateInstance. Passing GetType() rather than the bound type lets a
 					// managed subclass get its own Java class.
