@@ -863,14 +863,14 @@ namespace Common.functions
 
         public static string FormattedAmountOther(string amountString)
         {
-            var moreOrLess = string.Empty;
+            var formattedAmount = string.Empty;
             try
             {
                 if (!string.IsNullOrEmpty(amountString))
                 {
-                    moreOrLess = string.Format("{0:n0}", double.Parse(amountString));
-                    moreOrLess = moreOrLess.Replace(",", ".");
-                    moreOrLess = formatoRequerido(moreOrLess);
+                    formattedAmount = string.Format("{0:n0}", double.Parse(amountString));
+                    formattedAmount = formattedAmount.Replace(",", ".");
+                    formattedAmount = formatoRequerido(formattedAmount);
                 }
             }
             catch (Exception e)
@@ -878,7 +878,7 @@ namespace Common.functions
                 Console.WriteLine("ValidationUtility - FormattedAmount - Exception : " + e.ToString());
             }
 
-            return moreOrLess;
+            return formattedAmount;
         }
 
         public static string ReturnFormattedAmountWithSymbols(string amountString)
