@@ -36,7 +36,7 @@ namespace Common.functions
         public static List<Sucursal> BranchOffices { get; set; }
         public static Sucursal SelectedBranch { get; set; }
         public static string CurrentLatitude { get; set; }
-        public static string CurrentLength { get; set; }
+        public static string CurrentLongitude { get; set; }
         public static string Email { get; set; }
         public static string DocumentNumber { get; set; }
         public static string DocumentType { get; set; }
