@@ -94,10 +94,10 @@ namespace BradeLia.Droid.Modules.PrivateZone.HistoricalConsumption.Presenter
                 
             // The first HistoricalByYear entry is taken as the current year and the second as the
             // year before, so the server order decides which tab shows what.
-            var currentYearStones = supplyPrincipal.ListHistoricalConsumptionsBR_RIO?.HistoricalByYear?.FirstOrDefault()?.ListConsumption?.ToList();
-            var oneYearAgoStones = supplyPrincipal.ListHistoricalConsumptionsBR_RIO?.HistoricalByYear?.Skip(1).FirstOrDefault()?.ListConsumption?.ToList();
+            var currentYearConsumptions = supplyPrincipal.ListHistoricalConsumptionsBR_RIO?.HistoricalByYear?.FirstOrDefault()?.ListConsumption?.ToList();
+            var oneYearAgoConsumptions = supplyPrincipal.ListHistoricalConsumptionsBR_RIO?.HistoricalByYear?.Skip(1).FirstOrDefault()?.ListConsumption?.ToList();
 
-            if ((currentYearStones == null || currentYearStones.Count == 0) && oneYearAgoStones == null)
+            if ((currentYearConsumptions == null || currentYearConsumptions.Count == 0) && oneYearAgoConsumptions == null)
             {
                 this.view.ShowRetryError();
                 return;
@@ -105,10 +105,10 @@ namespace BradeLia.Droid.Modules.PrivateZone.HistoricalConsumption.Presenter
             
             // Starts on the current year only when it has at least one reading; an empty or null
             // current year falls back to the previous year.
-            var tabSelected = (currentYearStones?.Count > 0) ? HistoricalTab.CURRENT_YEAR : HistoricalTab.ONE_YEAR_AGO;
+            var tabSelected = (currentYearConsumptions?.Count > 0) ? HistoricalTab.CURRENT_YEAR : HistoricalTab.ONE_YEAR_AGO;
 
             view.SetTabSelected(tabSelected);
-            view.ShowHistoricalConsumption(currentYearStones?.Count > 0 ? currentYearStones : oneYearAgoStones);
+            view.ShowHistoricalConsumption(currentYearConsumptions?.Count > 0 ? currentYearConsumptions : oneYearAgoConsumptions);
         }
 
         public void OnTabClicked(HistoricalTab tab)
@@ -136,28 +136,28 @@ namespace BradeLia.Droid.Modules.PrivateZone.HistoricalConsumption.Presenter
         private void ShowOneYearAgo()
         {
             var supplyPrincipal = DataManager.RealmInstance.All<Data.models.Home.SupplyPrincipal>().FirstOrDefault();
-            var oneYearAgoStones = supplyPrincipal.ListHistoricalConsumptionsBR_RIO?.HistoricalByYear?.Skip(1).FirstOrDefault()?.ListConsumption?.ToList();
-            if (oneYearAgoStones == null || oneYearAgoStones.Count == 0)
+            var oneYearAgoConsumptions = supplyPrincipal.ListHistoricalConsumptionsBR_RIO?.HistoricalByYear?.Skip(1).FirstOrDefault()?.ListConsumption?.ToList();
+            if (oneYearAgoConsumptions == null || oneYearAgoConsumptions.Count == 0)
             {
                 this.view.ShowNoDataError();
                 return;
             }
               
-            this.view.ShowHistoricalConsumption(oneYearAgoStones);
+            this.view.ShowHistoricalConsumption(oneYearAgoConsumptions);
 
         }
 
         private void ShowCurrentYear()
         {
             var supplyPrincipal = DataManager.RealmInstance.All<Data.models.Home.SupplyPrincipal>().FirstOrDefault();
-            var currentYearStones = supplyPrincipal?.ListHistoricalConsumptionsBR_RIO?.HistoricalByYear?.FirstOrDefault()?.ListConsumption?.ToList();
-            if (currentYearStones == null || currentYearStones.Count == 0)
+            var currentYearConsumptions = supplyPrincipal?.ListHistoricalConsumptionsBR_RIO?.HistoricalByYear?.FirstOrDefault()?.ListConsumption?.ToList();
+            if (currentYearConsumptions == null || currentYearConsumptions.Count == 0)
             {
                 this.view?.ShowNoDataError();
                 return;
             }
              
-            this.view?.ShowHistoricalConsumption(currentYearStones);
+            this.view?.ShowHistoricalConsumption(currentYearConsumptions);
         }
 
         public override void OnDestroy()
