@@ -55,10 +55,10 @@ namespace BradeLia.Droid.Modules.PrivateZone.Emergency.DeadlineLackLight.Present
 
                     // Only the first emergency with state ESTA003 is considered; it needs both a
                     // protocol and an estimate to be shown.
-                    var listadoEmergencias = emergenciesResponse.Body.ListadoEmergencias.FirstOrDefault(x => x.Estado == "ESTA003");
-                    if (listadoEmergencias != null && !listadoEmergencias.Protocolo.IsNullOrEmpty() && !listadoEmergencias.EstimativaNormalizacao.IsNullOrEmpty())
+                    var emergencia = emergenciesResponse.Body.ListadoEmergencias.FirstOrDefault(x => x.Estado == "ESTA003");
+                    if (emergencia != null && !emergencia.Protocolo.IsNullOrEmpty() && !emergencia.EstimativaNormalizacao.IsNullOrEmpty())
                     {
-                        _view.ShowMessage(listadoEmergencias.EstimativaNormalizacao, listadoEmergencias.Protocolo);
+                        _view.ShowMessage(emergencia.EstimativaNormalizacao, emergencia.Protocolo);
                     }
                     else
                     {
@@ -93,22 +93,22 @@ namespace BradeLia.Droid.Modules.PrivateZone.Emergency.DeadlineLackLight.Present
             }
 
             var response = (apiResponse.ResponseBody as DeadlineLackLightResponse);
-            var date = response.Body?.Interruption ?? "";
-            var hour = response.Body?.ScheduleShutdown ?? "";
+            var interruption = response.Body?.Interruption ?? "";
+            var scheduleShutdown = response.Body?.ScheduleShutdown ?? "";
 
             // An "X" marks which kind of outage applies; a scheduled shutdown takes
             // EndDateDP/EndTime, otherwise the ETR date and time are used.
-            if (date.Contains("X") || hour.Contains("X"))
+            if (interruption.Contains("X") || scheduleShutdown.Contains("X"))
             {
-                var d = hour.Contains("X") ? response.Body.EndDateDP : response.Body.DateETR;
+                var d = scheduleShutdown.Contains("X") ? response.Body.EndDateDP : response.Body.DateETR;
                 var culture = new System.Globalization.CultureInfo("pt-BR", false);
                 // The date is parsed with pt-BR, so day comes first, e.g. "05/03/2024" is 5 March.
                 var formattedDate = System.Convert.ToDateTime(d, culture);
                 Date = formattedDate.ToString("dd/MM/yyyy");
-                Time = hour.Contains("X") ? response.Body.EndTime : response.Body.TimeETR;
+                Time = scheduleShutdown.Contains("X") ? response.Body.EndTime : response.Body.TimeETR;
 
                 // When both flags carry "X", the interruption message wins.
-                if (date.Contains("X"))
+                if (interruption.Contains("X"))
                 {
                     _view.ShowInterruptionMessage(Date, Time);
                     return;
