@@ -243,7 +243,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.MyData.GenerationReport.Fragment
             this.viewStateComponent.ShowSuccessState();
         }
 
-        public void DownloadBase64File(string url, string fileName)
+        public void DownloadBase64File(string base64, string fileName)
         {
             // Ten digits are appended to the name, down to the minute. For example, "Relatório"
             // plus "ddMMyyHHmm" gives "Relatório" + 10 digits + ".pdf". Two saves within the same
@@ -251,9 +251,8 @@ namespace BradeLia.Droid.Modules.PrivateZone.MyData.GenerationReport.Fragment
             // earlier file.
             var dateTimeNow = DateTime.Now.ToString("ddMMyyHHmm");
 
-            // The url parameter holds Base64 PDF content, not a link. Input that is not valid
-            // Base64 throws a FormatException to the caller.
-            byte[] decodedByteArray = Convert.FromBase64String(url);
+            // Input that is not valid Base64 throws a FormatException to the caller.
+            byte[] decodedByteArray = Convert.FromBase64String(base64);
 
             string extStorageDirectory = Android.OS.Environment.GetExternalStoragePublicDirectory(Android.OS.Environment.DirectoryDownloads).AbsolutePath;
             var path = System.IO.Path.Combine(extStorageDirectory, fileName + dateTimeNow + ".pdf");
