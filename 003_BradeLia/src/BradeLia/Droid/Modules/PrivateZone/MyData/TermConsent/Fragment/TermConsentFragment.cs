@@ -241,8 +241,8 @@ namespace BradeLia.Droid.Modules.PrivateZone.MyData.TermConsent.Fragment
         {
             // The "reply later" option is shown only while the stored answer is "5" or empty; once
             // yes or no is saved it is hidden, so a given answer cannot go back to undecided.
-            radioButtonNoResponseUse.Visibility = ("5".Equals(consentTermDTO.OptInMarketing) || consentTermDTO.OptInMarketing.Equals(string.Empty)) ? ViewStates.Visible : ViewStates.Gone;
-            radioButtonNoResponseShared.Visibility = ("5".Equals(consentTermDTO.OptInDataSharing) || consentTermDTO.OptInDataSharing.Equals(string.Empty)) ? ViewStates.Visible : ViewStates.Gone;
+            radioButtonNoResponseUse.Visibility = (CHECKED_REPLY_LATER.Equals(consentTermDTO.OptInMarketing) || consentTermDTO.OptInMarketing.Equals(string.Empty)) ? ViewStates.Visible : ViewStates.Gone;
+            radioButtonNoResponseShared.Visibility = (CHECKED_REPLY_LATER.Equals(consentTermDTO.OptInDataSharing) || consentTermDTO.OptInDataSharing.Equals(string.Empty)) ? ViewStates.Visible : ViewStates.Gone;
 
             // Contains on a one-character constant matches the exact code, but also an empty
             // string, so an empty answer checks yes and no as well; being in one RadioGroup, the
@@ -250,10 +250,10 @@ namespace BradeLia.Droid.Modules.PrivateZone.MyData.TermConsent.Fragment
             radioButtonYesUse.Checked = CHECKED_YES.Contains(consentTermDTO.OptInMarketing);
             radioButtonNoUse.Checked = CHECKED_NO.Contains(consentTermDTO.OptInMarketing);
             // Empty answers are treated as "reply later", matching the visibility rule above.
-            radioButtonNoResponseUse.Checked = ("5".Equals(consentTermDTO.OptInMarketing) || consentTermDTO.OptInMarketing.Equals(string.Empty)) ? true : false;
+            radioButtonNoResponseUse.Checked = (CHECKED_REPLY_LATER.Equals(consentTermDTO.OptInMarketing) || consentTermDTO.OptInMarketing.Equals(string.Empty)) ? true : false;
             radioButtonYesShared.Checked = CHECKED_YES.Contains(consentTermDTO.OptInDataSharing);
             radioButtonNoShared.Checked = CHECKED_NO.Contains(consentTermDTO.OptInDataSharing);
-            radioButtonNoResponseShared.Checked = ("5".Equals(consentTermDTO.OptInDataSharing) || consentTermDTO.OptInDataSharing.Equals(string.Empty)) ? true : false;
+            radioButtonNoResponseShared.Checked = (CHECKED_REPLY_LATER.Equals(consentTermDTO.OptInDataSharing) || consentTermDTO.OptInDataSharing.Equals(string.Empty)) ? true : false;
 
             flagInforms.Checked = consentTermDTO.FlagInForms;
             flagMaintenance.Checked = consentTermDTO.FlagMaintenance;
