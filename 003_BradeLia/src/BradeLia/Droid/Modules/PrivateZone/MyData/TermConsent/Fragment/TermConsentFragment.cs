@@ -451,15 +451,15 @@ namespace BradeLia.Droid.Modules.PrivateZone.MyData.TermConsent.Fragment
         }
 
         /// <summary>
-        /// The name says url but the value is base64 PDF content; Convert.FromBase64String throws
-        /// FormatException on bad input, which ShowSucess catches.
+        /// The value is base64 PDF content; Convert.FromBase64String throws FormatException on bad
+        /// input, which ShowSucess catches.
         /// </summary>
-        public void DownloadBase64File(string url, string fileName)
+        public void DownloadBase64File(string base64, string fileName)
         {
             // A minute-precision timestamp, e.g. 0703241530, keeps later saves from overwriting
             // earlier files, though two saves in the same minute share a name.
             var currentDate = DateTime.Now.ToString("ddMMyyHHmm");
-            var bytes = Convert.FromBase64String(url);
+            var bytes = Convert.FromBase64String(base64);
             var documentsPath = Android.OS.Environment.GetExternalStoragePublicDirectory(Android.OS.Environment.DirectoryDownloads).AbsolutePath;
             var filePath = System.IO.Path.Combine(documentsPath, fileName + "_" + currentDate + ".pdf");
             // If Write throws, Close is skipped and the stream stays open.
