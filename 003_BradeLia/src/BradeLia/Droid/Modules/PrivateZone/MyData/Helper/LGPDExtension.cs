@@ -7,6 +7,6 @@ namespace BradeLia.Droid.Modules.PrivateZone.MyData.Helper
     public static class LGPDExtension
     {
         public static bool IsEmptyOrDefaultMessageForm(this string value) =>
-            string.IsNullOrEmpty(value) || value.Equals("Informação não consta em nossa base");
+            string.IsNullOrEmpty(value) || value.Equals(LGPDHelper.DEFAULT_MESSAGE_FORM);
     }
 }
