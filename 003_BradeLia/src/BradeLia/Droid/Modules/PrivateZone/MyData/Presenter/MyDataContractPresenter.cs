@@ -49,14 +49,12 @@ namespace BradeLia.Droid.Modules.PrivateZone.MyData.Presenter
 
         private async Task<ServiceResponse> GetContractService()
         {
-            var response = await BusinessBase<UserBusinessFacade>.Instance.GetContract(userSession?.userData?.IdCliente ?? string.Empty, supply?.CodigoSuministro ?? string.Empty);
-            return response;
+            return await BusinessBase<UserBusinessFacade>.Instance.GetContract(userSession?.userData?.IdCliente ?? string.Empty, supply?.CodigoSuministro ?? string.Empty);
         }
 
         private async Task<ServiceResponse> SetContractService(string userDocumentType, string userDocumentNum, string maternalSurname, string birthday, string legalRepresentativeName, string legalRepresentativeCpf, string conjugeName, string conjugeCpf)
         {
-            var response = await BusinessBase<UserBusinessFacade>.Instance.SetContract(supply?.CodigoSuministro, userSession?.userData?.IdCliente, userDocumentType, userDocumentNum, maternalSurname, birthday, legalRepresentativeName, legalRepresentativeCpf, conjugeName, conjugeCpf);
-            return response;
+            return await BusinessBase<UserBusinessFacade>.Instance.SetContract(supply?.CodigoSuministro, userSession?.userData?.IdCliente, userDocumentType, userDocumentNum, maternalSurname, birthday, legalRepresentativeName, legalRepresentativeCpf, conjugeName, conjugeCpf);
         }
 
         /// <summary>
