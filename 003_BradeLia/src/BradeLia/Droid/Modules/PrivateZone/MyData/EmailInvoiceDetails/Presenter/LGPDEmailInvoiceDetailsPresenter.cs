@@ -27,8 +27,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.MyData.EmailInvoiceDetails.Presente
         {
             // A missing session or supply sends empty strings to the facade rather than failing
             // here.
-            var response = await Bussines.Base.BusinessBase<PaymentProfileFacade>.Instance.PaymentProfile(userSession?.userData?.IdCliente ?? string.Empty, supply?.CodigoSuministro ?? string.Empty);
-            return response;
+            return await Bussines.Base.BusinessBase<PaymentProfileFacade>.Instance.PaymentProfile(userSession?.userData?.IdCliente ?? string.Empty, supply?.CodigoSuministro ?? string.Empty);
         }
         /// <summary>
         /// A DTO passed in by the caller skips the network call entirely; only a null DTO triggers
