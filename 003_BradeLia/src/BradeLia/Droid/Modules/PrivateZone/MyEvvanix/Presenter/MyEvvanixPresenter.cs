@@ -33,10 +33,10 @@ namespace BradeLia.Droid.Modules.PrivateZone.MyEvvanix.Presenter
         public void ValidateTypePerson()
         {
             // Only the first stored session is used; with no session, nothing is sent to the view.
-            var response = DataManager.RealmInstance.All<Data.models.Session.UserSession>().FirstOrDefault();
-            if (response != null)
+            var userSession = DataManager.RealmInstance.All<Data.models.Session.UserSession>().FirstOrDefault();
+            if (userSession != null)
             {
-                view?.ClienteType(IsCNPJ(response.userData.IdCliente));
+                view?.ClienteType(IsCNPJ(userSession.userData.IdCliente));
             }
         }
 
@@ -48,7 +48,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.MyEvvanix.Presenter
 
         public void CloseSession()
         {
-            var realm = DataManager.RealmInstance.All<Data.models.Session.UserSession>();
+            var userSessions = DataManager.RealmInstance.All<Data.models.Session.UserSession>();
             var userSession = DataManager.RealmInstance.All<Data.models.Session.UserSession>().FirstOrDefault();
 
             DataManager.FirstTimeResume = true;
@@ -66,7 +66,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.MyEvvanix.Presenter
 
             // The push topic is the username with "@" replaced by "-", so this must match how the
             // topic was built at subscription.
-            var topic = realm.First().Username.Replace("@", "-");
+            var topic = userSessions.First().Username.Replace("@", "-");
             FirebaseMessaging.Instance.UnsubscribeFromTopic(topic);
             ValidationUtility.CloseSession();
             DataUtils.Clear();
