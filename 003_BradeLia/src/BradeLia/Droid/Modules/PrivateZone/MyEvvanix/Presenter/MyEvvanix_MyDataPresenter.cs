@@ -56,28 +56,22 @@ namespace BradeLia.Droid.Modules.PrivateZone.MyEvvanix.Presenter
         /// </summary>
         private async Task<ServiceResponse> GetContractService()
         {
-            var serviceResponse = await BusinessBase<UserBusinessFacade>.Instance
+            return await BusinessBase<UserBusinessFacade>.Instance
                 .GetContract(userSession?.userData?.IdCliente ?? string.Empty, supply?.CodigoSuministro ?? string.Empty);
-
-            return serviceResponse;
         }
 
         private async Task<ServiceResponse> GetPaymentProfileService()
         {
             // Unlike the contract and contact calls, a missing client id is passed through as null
             // here.
-            var serviceResponse = await BusinessBase<PaymentProfileFacade>.Instance
+            return await BusinessBase<PaymentProfileFacade>.Instance
                 .PaymentProfile(userSession?.userData?.IdCliente, supply?.CodigoSuministro ?? string.Empty);
-
-            return serviceResponse;
         }
 
         private async Task<ServiceResponse> GetContactService()
         {
-            var serviceResponse = await BusinessBase<UserBusinessFacade>.Instance
+            return await BusinessBase<UserBusinessFacade>.Instance
                 .GetContact(userSession?.userData?.IdCliente ?? string.Empty, supply?.CodigoSuministro ?? string.Empty);
-
-            return serviceResponse;
 
         }
 
