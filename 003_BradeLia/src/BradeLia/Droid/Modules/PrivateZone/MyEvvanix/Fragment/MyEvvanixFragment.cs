@@ -153,8 +153,8 @@ namespace BradeLia.Droid.Modules.PrivateZone.MyEvvanix.Fragment
         {
             // Takes the first stored supply. If none is stored this is null, and reading Username
             // throws.
-            var supplies = DataManager.RealmInstance.All<SupplyPrincipal>().FirstOrDefault();
-            var response = await BusinessBase<LoadUserBusinessFacade>.Instance.GetNotification(supplies.Username);
+            var supplyPrincipal = DataManager.RealmInstance.All<SupplyPrincipal>().FirstOrDefault();
+            var response = await BusinessBase<LoadUserBusinessFacade>.Instance.GetNotification(supplyPrincipal.Username);
             // Reading .Result blocks the calling thread until the response has been handled.
             _ = SSLExceptionManagerCore.RetrieveResponse(response, presenter, null, null, false).Result;
         }
