@@ -400,8 +400,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.PaymentLocations.Fragment
                     }
                     // A JSON "null" body deserializes to null, which callers treat the same as a
                     // failure.
-                    var prods = JsonConvert.DeserializeObject<List<LojasPagamento>>(content);
-                    return prods;
+                    return JsonConvert.DeserializeObject<List<LojasPagamento>>(content);
                 }
             }
             catch
@@ -422,8 +421,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.PaymentLocations.Fragment
                     {
                         content = sr?.ReadToEnd();
                     }
-                    var prods = JsonConvert.DeserializeObject<List<Lojas>>(content);
-                    return prods;
+                    return JsonConvert.DeserializeObject<List<Lojas>>(content);
                 }
             }
             catch
