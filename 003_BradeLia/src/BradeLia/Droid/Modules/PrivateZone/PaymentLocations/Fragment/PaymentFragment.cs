@@ -158,21 +158,21 @@ namespace BradeLia.Droid.Modules.PrivateZone.PaymentLocations.Fragment
                 {
                     lojasAtendimento = tmpLojas;
 
-                    List<Lojas> tmpBairro = new List<Lojas>();
+                    List<Lojas> tmpMunicipio = new List<Lojas>();
 
                     foreach (var item in lojasAtendimento)
                     {
                         // Keeps the first entry for each city name and skips entries with a null
                         // city. For example, cities A, B, A, null give A, B.
-                        if (tmpBairro.Where(x => x.municipio == item.municipio).Count() == 0 && item.municipio != null)
+                        if (tmpMunicipio.Where(x => x.municipio == item.municipio).Count() == 0 && item.municipio != null)
                         {
-                            tmpBairro.Add(item);
+                            tmpMunicipio.Add(item);
                         }
                     }
                     // Sorted city names. The later handlers match these names against the feed by
                     // exact, case-sensitive equality.
-                    var adapterCity = tmpBairro.OrderBy(x => x.municipio).Select(x => x.municipio).ToArray();
-                    var ArrayAdapterCity = new ArrayAdapter<string>(this.Context, Android.Resource.Layout.SimpleSpinnerItem, adapterCity);
+                    var municipios = tmpMunicipio.OrderBy(x => x.municipio).Select(x => x.municipio).ToArray();
+                    var ArrayAdapterCity = new ArrayAdapter<string>(this.Context, Android.Resource.Layout.SimpleSpinnerItem, municipios);
                     autoComplete.Adapter = ArrayAdapterCity;
                 }
             }
@@ -184,17 +184,17 @@ namespace BradeLia.Droid.Modules.PrivateZone.PaymentLocations.Fragment
                 {
                     lojasPagamento = tmpLojas;
 
-                    List<LojasPagamento> tmpBairro = new List<LojasPagamento>();
+                    List<LojasPagamento> tmpMunicipio = new List<LojasPagamento>();
 
                     foreach (var item in lojasPagamento)
                     {
-                        if (tmpBairro.Where(x => x.municipio == item.municipio).Count() == 0 && item.municipio != null)
+                        if (tmpMunicipio.Where(x => x.municipio == item.municipio).Count() == 0 && item.municipio != null)
                         {
-                            tmpBairro.Add(item);
+                            tmpMunicipio.Add(item);
                         }
                     }
-                    var adapterCity = tmpBairro.OrderBy(x => x.municipio).Select(x => x.municipio).ToArray();
-                    var ArrayAdapterCity = new ArrayAdapter<string>(this.Context, Android.Resource.Layout.SimpleSpinnerItem, adapterCity);
+                    var municipios = tmpMunicipio.OrderBy(x => x.municipio).Select(x => x.municipio).ToArray();
+                    var ArrayAdapterCity = new ArrayAdapter<string>(this.Context, Android.Resource.Layout.SimpleSpinnerItem, municipios);
                     autoComplete.Adapter = ArrayAdapterCity;
                 }
             }
@@ -253,8 +253,8 @@ namespace BradeLia.Droid.Modules.PrivateZone.PaymentLocations.Fragment
                     {
                         listaPontos.Add(item);
                     }
-                    var adapter = listaPontos.Select(x => x.endereco).ToArray();
-                    var ArrayAdapter = new Android.Widget.ArrayAdapter<string>(this.Context, Android.Resource.Layout.SimpleListItem1, adapter);
+                    var enderecos = listaPontos.Select(x => x.endereco).ToArray();
+                    var ArrayAdapter = new Android.Widget.ArrayAdapter<string>(this.Context, Android.Resource.Layout.SimpleListItem1, enderecos);
                     autoCompleteEndereco.Adapter = ArrayAdapter;
                     autoCompleteEndereco.Visibility = ViewStates.Visible;
                     // A handler is added on every city pick, so after several picks the address
@@ -281,8 +281,8 @@ namespace BradeLia.Droid.Modules.PrivateZone.PaymentLocations.Fragment
                             }
                             }
                         }
-                    var adapter = listaBairrosPagamento.OrderBy(x => x.bairro).Select(x => x.bairro).ToArray();
-                    var ArrayAdapter = new Android.Widget.ArrayAdapter<string>(this.Context, Android.Resource.Layout.SimpleListItem1, adapter);
+                    var bairros = listaBairrosPagamento.OrderBy(x => x.bairro).Select(x => x.bairro).ToArray();
+                    var ArrayAdapter = new Android.Widget.ArrayAdapter<string>(this.Context, Android.Resource.Layout.SimpleListItem1, bairros);
                     autoCompleteBairro.Adapter = ArrayAdapter;
                     autoCompleteBairro.Visibility = ViewStates.Visible;
                     constraintLayoutBairro.Visibility = ViewStates.Visible;
@@ -316,8 +316,8 @@ namespace BradeLia.Droid.Modules.PrivateZone.PaymentLocations.Fragment
                         listaPontosPagamento.Add(item);
                     }
                 }
-                var adapter = listaPontosPagamento.Select(x => x.endereco).ToArray();
-                var ArrayAdapter = new Android.Widget.ArrayAdapter<string>(this.Context, Android.Resource.Layout.SimpleListItem1, adapter);
+                var enderecos = listaPontosPagamento.Select(x => x.endereco).ToArray();
+                var ArrayAdapter = new Android.Widget.ArrayAdapter<string>(this.Context, Android.Resource.Layout.SimpleListItem1, enderecos);
                 autoCompleteEndereco.Adapter = ArrayAdapter;
                 autoCompleteEndereco.Visibility = ViewStates.Visible;
                 autoCompleteEndereco.ItemClick += AutoCompleteEndereco_ItemClick;
