@@ -140,9 +140,9 @@ namespace BradeLia.Droid.Modules.PrivateZone.Resume.InfoDebts.Component
         /// Both strings are required to build the message. If either is empty, the retry card is
         /// shown instead of a partial sentence.
         /// </summary>
-        public void ShowNoDebt(string paymentDate, string methodDate)
+        public void ShowNoDebt(string paymentDate, string paymentPlace)
         {
-            if (paymentDate.IsNullOrEmpty() || methodDate.IsNullOrEmpty())
+            if (paymentDate.IsNullOrEmpty() || paymentPlace.IsNullOrEmpty())
             {
                 ShowErrorDebt();
                 return;
@@ -150,7 +150,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.Resume.InfoDebts.Component
 
             // The payment date and place fill the two format arguments of the no debt message
             // resource.
-            resumeDebtsNotDebtsTextView.Text = context.GetString(Resource.String.utility_service_not_debts_message, paymentDate, methodDate);
+            resumeDebtsNotDebtsTextView.Text = context.GetString(Resource.String.utility_service_not_debts_message, paymentDate, paymentPlace);
             // With nothing owed, the pay button is hidden and the past payments button is shown.
             // Both debt cards below use the opposite setting.
             resumeDebtsPayButton.Visibility = Android.Views.ViewStates.Gone;

@@ -8,9 +8,9 @@ namespace BradeLia.Droid.Modules.PrivateZone.Resume.InfoDebts.IView
     public interface IResumeInfoDebtsView
     {
         /// <summary>
-        /// Shown when there is no debt, with the payment date and the date for the payment method.
+        /// Shown when there is no debt, with the payment date and the place of payment.
         /// </summary>
-        void ShowNoDebt(string paymentDate, string methodDate);
+        void ShowNoDebt(string paymentDate, string paymentPlace);
         void ShowErrorDebt();
         void ShowLoading();
         void NavigateToPayment(bool showSuppliesList);
