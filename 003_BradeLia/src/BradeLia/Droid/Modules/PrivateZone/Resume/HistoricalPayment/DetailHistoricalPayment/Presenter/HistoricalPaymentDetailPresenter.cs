@@ -34,10 +34,10 @@ namespace BradeLia.Droid.Modules.PrivateZone.Resume.HistoricalPayment.DetailHist
           SupplyPrincipal supplyPrincipal = DataManager.RealmInstance.All<SupplyPrincipal>()?.FirstOrDefault();
           if (supplyPrincipal != null)
           {
-              var supply = supplyPrincipal.CodigoSuministro;
+              var supplyCode = supplyPrincipal.CodigoSuministro;
               var address = StringFormat.SetFormatText(supplyPrincipal.Direccion);
 
-              view?.SetViewElementsDetail(supply, address);
+              view?.SetViewElementsDetail(supplyCode, address);
           }
           else
           {
