@@ -158,22 +158,22 @@ namespace BradeLia.Droid.Modules.PrivateZone.Resume.HistoricalInvoice.Fragment
             adapter = new HistoricalInvoiceAdapter(list);
             if (invoiceSelected != null) adapter.SelectedList(invoiceSelected);
 
-            adapter.OnClickedSelected += (sender, point) =>
+            adapter.OnClickedSelected += (sender, invoice) =>
             {
                 // A click on an already selected bill removes it. A new bill is added only when it
                 // matches SERVER_TYPE, or when it is the first one and so sets SERVER_TYPE.
-                if (point != null)
+                if (invoice != null)
                 {
-                    if (!invoiceSelected.Contains(point))
+                    if (!invoiceSelected.Contains(invoice))
                     {
                         if (invoiceSelected.Count == 0)
                         {
-                            SERVER_TYPE = ValidationSystemUtils.ValidationSystem(point);
-                            invoiceSelected.Add(point);
+                            SERVER_TYPE = ValidationSystemUtils.ValidationSystem(invoice);
+                            invoiceSelected.Add(invoice);
                         }
                         else
                         {
-                            var systemValidation = ValidationSystemUtils.ValidationSystem(point);
+                            var systemValidation = ValidationSystemUtils.ValidationSystem(invoice);
                             // Bills from different billing systems cannot be paid together. The
                             // dialog explains this and the adapter is rebound to the current
                             // selection, which clears the checkbox the user just ticked.
@@ -186,13 +186,13 @@ namespace BradeLia.Droid.Modules.PrivateZone.Resume.HistoricalInvoice.Fragment
                             }
                             else
                             {
-                                invoiceSelected.Add(point);
+                                invoiceSelected.Add(invoice);
                             }
                         }
                     }
                     else
                     {
-                        invoiceSelected.Remove(point);
+                        invoiceSelected.Remove(invoice);
                     }
                     // The counter shows how many bills are selected, not the sum of their amounts.
                     totalAmountInvoiceSelectedTextView.Text = GetString(Resource.String.total_amount_invoice_selected, invoiceSelected.Count.ToString());
@@ -207,12 +207,12 @@ namespace BradeLia.Droid.Modules.PrivateZone.Resume.HistoricalInvoice.Fragment
                 }
             };
 
-            adapter.OnClickedView += (sender, point) =>
+            adapter.OnClickedView += (sender, invoice) =>
             {
                 // Opening a detail overwrites SERVER_TYPE even when a selection from another
                 // system already exists.
-                SERVER_TYPE = ValidationSystemUtils.ValidationSystem(point);
-                OnClickHistoricalInvoice(point);
+                SERVER_TYPE = ValidationSystemUtils.ValidationSystem(invoice);
+                OnClickHistoricalInvoice(invoice);
             };
 
             historicalInvoiceRecyclerView.SetLayoutManager(layoutManager);
