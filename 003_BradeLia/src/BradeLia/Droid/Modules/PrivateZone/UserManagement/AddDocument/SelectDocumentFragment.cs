@@ -87,9 +87,6 @@ namespace BradeLia.Droid.Modules.PrivateZone.UserManagement.AddDocument
 
             txtNewDocument.TextChanged += delegate
             {
-                // The arguments are passed in a different order from their names: the typed text
-                // goes into the presenter's documentNumber parameter, and the selected type goes
-                // into its txtCheckUserIdentification parameter.
                 selectDocumentPresenter.TxtCheckUserIdentificationValidate(this.Activity, country, txtNewDocument.Text, document, tilNewDocument, spDocumentType, btnAddDocumentFinish);
             };
 

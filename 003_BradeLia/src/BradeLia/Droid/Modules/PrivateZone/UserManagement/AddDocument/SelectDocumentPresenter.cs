@@ -168,18 +168,18 @@ namespace BradeLia.Droid.Modules.PrivateZone.UserManagement.AddDocument
         }
 
         /// <summary>
-        /// Runs on every text change. The parameter named txtCheckUserIdentification receives the
-        /// fragment's document-type field, and documentNumber receives the typed text.
+        /// Runs on every text change. documentType receives the fragment's document-type field, and
+        /// documentNumber receives the typed text.
         /// </summary>
         public void TxtCheckUserIdentificationValidate(Activity activity,
-        string country, string documentNumber, string txtCheckUserIdentification,
+        string country, string documentNumber, string documentType,
         TextInputLayout tilCheckInUserIdentification, MaterialSpinner userIdentificationType, Button btnAddDocumentFinish)
         {
-            string txtCheckUser = txtCheckUserIdentification.Trim().ToString();
+            string trimmedDocumentType = documentType.Trim().ToString();
 
             // An empty or whitespace-only value hides the error and returns without touching the
             // button.
-            if (txtCheckUser.Length == 0)
+            if (trimmedDocumentType.Length == 0)
             {
                 hideIdentificationError(activity, tilCheckInUserIdentification);
                 return;

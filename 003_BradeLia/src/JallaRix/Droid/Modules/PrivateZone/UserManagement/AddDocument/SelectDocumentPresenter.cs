@@ -151,10 +151,10 @@ namespace JallaRix.Droid.Modules.PrivateZone.UserManagement.AddDocument
             btnAddDocumentFinish.Enabled = true;
         }
 
-        public void TxtCheckUserIdentificationValidate(Activity activity, string country, string documentNumber, string txtCheckUserIdentification, TextInputLayout tilCheckInUserIdentification, MaterialSpinner userIdentificationType, Button btnAddDocumentFinish)
+        public void TxtCheckUserIdentificationValidate(Activity activity, string country, string documentNumber, string documentType, TextInputLayout tilCheckInUserIdentification, MaterialSpinner userIdentificationType, Button btnAddDocumentFinish)
         {
             //Check if textbox is empty.
-            if (txtCheckUserIdentification.Trim().ToString().Length == 0)
+            if (documentType.Trim().ToString().Length == 0)
             {
                 hideIdentificationError(activity, tilCheckInUserIdentification);
             }
