@@ -86,25 +86,25 @@ namespace BradeLia.Droid.Modules.PrivateZone.UserManagement.ChangeUsername
         }
 
         public void ClickEnterUsernameNext(Activity activity, EditText txtModifyUsernameNewUsername,
-            Button btnResetPasswordFinish, MaterialSpinner phoneidentificationspinner, EditText txtCheckInPhoneDDD, TextInputLayout tilModifyUsernameNewUsername)
+            Button btnChangeUsernameFinish, MaterialSpinner phoneidentificationspinner, EditText txtCheckInPhoneDDD, TextInputLayout tilModifyUsernameNewUsername)
         {
-            var phonenumber = "";
+            var newUsername = "";
 
             // In phone mode the stored number is built from the selected country prefix.
             if (DataManager.resetUsername.Key != "EMAIL")
             {
-                phonenumber = Composemobileprefix(phoneidentificationspinner, txtCheckInPhoneDDD.Text+txtModifyUsernameNewUsername.Text);
+                newUsername = Composemobileprefix(phoneidentificationspinner, txtCheckInPhoneDDD.Text+txtModifyUsernameNewUsername.Text);
             }
             // In e-mail mode the address is stored as typed.
             else
             {
-                phonenumber = txtModifyUsernameNewUsername.Text;
+                newUsername = txtModifyUsernameNewUsername.Text;
             }
 
 
             // The button stays disabled only on the blocked path; the success path enables it
             // again after navigating.
-            btnResetPasswordFinish.Enabled = false;
+            btnChangeUsernameFinish.Enabled = false;
 
 
             
@@ -122,9 +122,9 @@ namespace BradeLia.Droid.Modules.PrivateZone.UserManagement.ChangeUsername
             }
             else
             {
-                DataManager.NewUsername = phonenumber;
+                DataManager.NewUsername = newUsername;
                 ValidationAndroid.NavegationConfirmResetUsername(activity, view);
-                btnResetPasswordFinish.Enabled = true;
+                btnChangeUsernameFinish.Enabled = true;
             }
 
          
@@ -134,41 +134,41 @@ namespace BradeLia.Droid.Modules.PrivateZone.UserManagement.ChangeUsername
         /// Makes the two radio buttons exclusive and turns the finish button on as soon as one is
         /// chosen. TextChangeEditText runs right after and can switch the button off again.
         /// </summary>
-        public void ClickCbillYes(Activity activity, RadioButton chkYes, RadioButton chkNo, Button btnResetPasswordFinish)
+        public void ClickCbillYes(Activity activity, RadioButton chkYes, RadioButton chkNo, Button btnChangeUsernameFinish)
         {
             if (chkYes.Checked)
             {
                 
                 chkNo.Checked = false;
-                btnResetPasswordFinish.Background = activity.Resources.GetDrawable(Resource.Drawable.bg_rounded_button);
-                btnResetPasswordFinish.SetTextColor(activity.Resources.GetColor(Resource.Color.colorPrimary));
-                btnResetPasswordFinish.Enabled = true;
+                btnChangeUsernameFinish.Background = activity.Resources.GetDrawable(Resource.Drawable.bg_rounded_button);
+                btnChangeUsernameFinish.SetTextColor(activity.Resources.GetColor(Resource.Color.colorPrimary));
+                btnChangeUsernameFinish.Enabled = true;
             }
 
             // Only when neither option is checked does the button go back to its disabled look.
             if(!chkNo.Checked && !chkYes.Checked)
             {
-                btnResetPasswordFinish.Background = activity.Resources.GetDrawable(Resource.Drawable.bg_btn_defaut);
-                btnResetPasswordFinish.SetTextColor(activity.Resources.GetColor(Resource.Color.lightGray));
-                btnResetPasswordFinish.Enabled = false;
+                btnChangeUsernameFinish.Background = activity.Resources.GetDrawable(Resource.Drawable.bg_btn_defaut);
+                btnChangeUsernameFinish.SetTextColor(activity.Resources.GetColor(Resource.Color.lightGray));
+                btnChangeUsernameFinish.Enabled = false;
             }
         }
 
-        public void ClickCbillNo(Activity activity, RadioButton chkYes, RadioButton chkNo, Button btnResetPasswordFinish)
+        public void ClickCbillNo(Activity activity, RadioButton chkYes, RadioButton chkNo, Button btnChangeUsernameFinish)
         {
             if (chkNo.Checked)
             {
                 chkYes.Checked = false;
-                btnResetPasswordFinish.Background = activity.Resources.GetDrawable(Resource.Drawable.bg_rounded_button);
-                btnResetPasswordFinish.SetTextColor(activity.Resources.GetColor(Resource.Color.colorPrimary));
-                btnResetPasswordFinish.Enabled = true;
+                btnChangeUsernameFinish.Background = activity.Resources.GetDrawable(Resource.Drawable.bg_rounded_button);
+                btnChangeUsernameFinish.SetTextColor(activity.Resources.GetColor(Resource.Color.colorPrimary));
+                btnChangeUsernameFinish.Enabled = true;
             }
 
             if (!chkNo.Checked && !chkYes.Checked)
             {
-                btnResetPasswordFinish.Background = activity.Resources.GetDrawable(Resource.Drawable.bg_btn_defaut);
-                btnResetPasswordFinish.SetTextColor(activity.Resources.GetColor(Resource.Color.lightGray));
-                btnResetPasswordFinish.Enabled = false;
+                btnChangeUsernameFinish.Background = activity.Resources.GetDrawable(Resource.Drawable.bg_btn_defaut);
+                btnChangeUsernameFinish.SetTextColor(activity.Resources.GetColor(Resource.Color.lightGray));
+                btnChangeUsernameFinish.Enabled = false;
             }
         }
 
@@ -177,7 +177,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.UserManagement.ChangeUsername
         /// Decides whether the finish button is enabled. The new value must pass the e-mail or
         /// phone check, and the confirmation must equal it exactly, matching case.
         /// </summary>
-        public void TextChangeEditText(Activity activity, EditText txtModifyUsernameNewUsername, EditText txtModifyUsernameConfirmNewUsername, Button btnResetPasswordFinish, TextInputLayout tilChangeNewUsername, TextInputLayout tilChangeConfirmNewUsername, MaterialSpinner phoneidentificationspinner, EditText txtCheckInPhoneDDD, RadioButton chkYes, RadioButton chkNo)
+        public void TextChangeEditText(Activity activity, EditText txtModifyUsernameNewUsername, EditText txtModifyUsernameConfirmNewUsername, Button btnChangeUsernameFinish, TextInputLayout tilChangeNewUsername, TextInputLayout tilChangeConfirmNewUsername, MaterialSpinner phoneidentificationspinner, EditText txtCheckInPhoneDDD, RadioButton chkYes, RadioButton chkNo)
         {
 
             bool valid = DataManager.resetUsername.Key == "EMAIL"
@@ -246,15 +246,15 @@ namespace BradeLia.Droid.Modules.PrivateZone.UserManagement.ChangeUsername
 
             if (valid)
             {
-                btnResetPasswordFinish.Background = activity.Resources.GetDrawable(Resource.Drawable.bg_rounded_button);
-                btnResetPasswordFinish.SetTextColor(activity.Resources.GetColor(Resource.Color.colorPrimary));
-                btnResetPasswordFinish.Enabled = true;
+                btnChangeUsernameFinish.Background = activity.Resources.GetDrawable(Resource.Drawable.bg_rounded_button);
+                btnChangeUsernameFinish.SetTextColor(activity.Resources.GetColor(Resource.Color.colorPrimary));
+                btnChangeUsernameFinish.Enabled = true;
             }
             else
             {
-                btnResetPasswordFinish.Background = activity.Resources.GetDrawable(Resource.Drawable.bg_btn_defaut);
-                btnResetPasswordFinish.SetTextColor(activity.Resources.GetColor(Resource.Color.lightGray));
-                btnResetPasswordFinish.Enabled = false;
+                btnChangeUsernameFinish.Background = activity.Resources.GetDrawable(Resource.Drawable.bg_btn_defaut);
+                btnChangeUsernameFinish.SetTextColor(activity.Resources.GetColor(Resource.Color.lightGray));
+                btnChangeUsernameFinish.Enabled = false;
             }
         }
 
