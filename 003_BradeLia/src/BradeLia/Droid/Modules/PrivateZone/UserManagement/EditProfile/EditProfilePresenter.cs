@@ -51,7 +51,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.UserManagement.EditProfile
         }
 
         public void LoadDataProfile(EditText txtEditFirstName, 
-                                    EditText txtTypeDocument,  
+                                    EditText txtEditDni,  
                                     EditText txtEditEmail, 
                                     EditText txtEditPhone,
                                     MaterialSpinner spinnerEditDocument)
@@ -87,7 +87,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.UserManagement.EditProfile
                         userDocument = infoUser.personalId; 
                     }
 
-                    txtTypeDocument.Text = infoUser.personalId != null ? userDocument.Trim() : "";
+                    txtEditDni.Text = infoUser.personalId != null ? userDocument.Trim() : "";
                     // The CNPJ branch hides the delete option and selects spinner index 1; CPF and
                     // unrecognised values keep delete visible and select index 0, so the spinner's
                     // item order must match.
@@ -129,10 +129,10 @@ namespace BradeLia.Droid.Modules.PrivateZone.UserManagement.EditProfile
             txtEditPhone.SetCursorVisible(false);
             txtEditPhone.SetOnKeyListener(null);
 
-            txtTypeDocument.Focusable = false;
-            txtTypeDocument.Enabled = false;
-            txtTypeDocument.SetCursorVisible(false);
-            txtTypeDocument.SetOnKeyListener(null);
+            txtEditDni.Focusable = false;
+            txtEditDni.Enabled = false;
+            txtEditDni.SetCursorVisible(false);
+            txtEditDni.SetOnKeyListener(null);
 
             spinnerEditDocument.Enabled = false;
             spinnerEditDocument.Focusable = false;
