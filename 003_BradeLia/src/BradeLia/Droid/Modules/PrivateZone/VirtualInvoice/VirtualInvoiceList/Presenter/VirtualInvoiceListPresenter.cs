@@ -55,10 +55,10 @@ namespace BradeLia.Droid.Modules.PrivateZone.VirtualInvoice.VirtualInvoiceList.P
             {
                 // The list is read from Realm after the call, so it holds whatever the facade
                 // stored, not the raw response.
-                var digitalTicketStatusList = DataManager.RealmInstance.All<ListaSuministro>().ToList();
+                var supplyList = DataManager.RealmInstance.All<ListaSuministro>().ToList();
 
                 this.view?.ShowSuccess();
-                this.view?.StartRecyclerView(digitalTicketStatusList);
+                this.view?.StartRecyclerView(supplyList);
             }
             else
             {
