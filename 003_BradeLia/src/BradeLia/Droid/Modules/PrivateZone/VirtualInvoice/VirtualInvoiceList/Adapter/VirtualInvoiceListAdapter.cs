@@ -39,9 +39,9 @@ namespace BradeLia.Droid.Modules.PrivateZone.VirtualInvoice.VirtualInvoiceList.A
             ListaSuministro supplyItem = supplyList[position];
 
             // The trailing dot is removed before title-casing, so "MAIN ST." shows as "Main St".
-            string supply = StringFormat.DeleteFinalDot(supplyItem.Direccion);
+            string address = StringFormat.DeleteFinalDot(supplyItem.Direccion);
 
-            viewHolder.supplyAddressTextView.Text = CultureInfo.CurrentCulture.TextInfo.ToTitleCase(supply.ToLower());
+            viewHolder.supplyAddressTextView.Text = CultureInfo.CurrentCulture.TextInfo.ToTitleCase(address.ToLower());
             viewHolder.supplyNumberTextView.Text = "Nº Cliente " + supplyItem.CodigoSuministro;
 
             // Realm is queried on every bind, so status changes written by the presenter show on
