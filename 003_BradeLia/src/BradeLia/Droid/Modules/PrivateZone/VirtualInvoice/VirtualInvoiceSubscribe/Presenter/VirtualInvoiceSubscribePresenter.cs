@@ -52,8 +52,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.VirtualInvoice.VirtualInvoiceSubscr
         /// </summary>
         private bool IsEmailValid(string email)
         {
-            var validEmail = !string.IsNullOrWhiteSpace(email) && view.IsEmailValidEbilling(email);
-            return validEmail;
+            return !string.IsNullOrWhiteSpace(email) && view.IsEmailValidEbilling(email);
         }
 
         /// <summary>
