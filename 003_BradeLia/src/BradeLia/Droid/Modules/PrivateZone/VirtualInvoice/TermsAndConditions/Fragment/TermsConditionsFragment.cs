@@ -19,7 +19,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.VirtualInvoice.TermsAndConditions.F
 
         private string userEmail = string.Empty;
         private Bundle bundle;
-        private bool origin;
+        private bool fromAutomaticDebitRegistration;
 
         public override int ProvideLayoutId()
         {
@@ -60,12 +60,12 @@ namespace BradeLia.Droid.Modules.PrivateZone.VirtualInvoice.TermsAndConditions.F
         {
             // Only the automatic debit registration origin is kept; any other origin is sent on as
             // empty.
-            this.origin = this.Arguments?.GetString("ORIGIN") == "PRIVATE_AUTOMATIC_DEBIT_REGISTRATION";
+            this.fromAutomaticDebitRegistration = this.Arguments?.GetString("ORIGIN") == "PRIVATE_AUTOMATIC_DEBIT_REGISTRATION";
         }
 
         void NavigateToVirtualInvoice(bool agreement)
         {
-            bundle.PutString("ORIGIN", this.origin ? "PRIVATE_AUTOMATIC_DEBIT_REGISTRATION" : string.Empty);
+            bundle.PutString("ORIGIN", this.fromAutomaticDebitRegistration ? "PRIVATE_AUTOMATIC_DEBIT_REGISTRATION" : string.Empty);
             bundle.PutBoolean("AGREEMENT", agreement);
             bundle.PutBoolean("ISREGISTER", true);
             bundle.PutString("EMAIL", userEmail);

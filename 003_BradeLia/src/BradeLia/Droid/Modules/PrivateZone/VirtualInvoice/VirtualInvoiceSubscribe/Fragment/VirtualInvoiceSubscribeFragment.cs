@@ -57,10 +57,9 @@ namespace BradeLia.Droid.Modules.PrivateZone.VirtualInvoice.VirtualInvoiceSubscr
         private bool _isRegister;
 
         /// <summary>
-        /// True only when the screen was opened from automatic-debit registration; not the
-        /// analytics origin string.
+        /// True only when the screen was opened from automatic-debit registration.
         /// </summary>
-        private bool origin;
+        private bool fromAutomaticDebitRegistration;
 
         private string originNav;
 
@@ -141,8 +140,8 @@ namespace BradeLia.Droid.Modules.PrivateZone.VirtualInvoice.VirtualInvoiceSubscr
             // through the bundle.
             subscribeCheckBox.Checked = Arguments?.GetBoolean("AGREEMENT", false) ?? false;
             emailEditText.Text = Arguments?.GetString("EMAIL") ?? presenter.UserSessionEmail();
-            origin = Arguments?.GetString("ORIGIN") == "PRIVATE_AUTOMATIC_DEBIT_REGISTRATION";
-            if (origin)
+            fromAutomaticDebitRegistration = Arguments?.GetString("ORIGIN") == "PRIVATE_AUTOMATIC_DEBIT_REGISTRATION";
+            if (fromAutomaticDebitRegistration)
             {
                 // The view model is shared at activity scope, so it carries the debit request
                 // built on earlier screens.
@@ -167,7 +166,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.VirtualInvoice.VirtualInvoiceSubscr
 
         private void SetTitle()
         {
-            customToolbar.SetTitle(GetString(origin ? Resource.String.routines_automatic_debit_registration_title : Resource.String.virtual_invoice_subscribe_toolbar_title));
+            customToolbar.SetTitle(GetString(fromAutomaticDebitRegistration ? Resource.String.routines_automatic_debit_registration_title : Resource.String.virtual_invoice_subscribe_toolbar_title));
         }
 
         private void SetViewModel()
@@ -210,7 +209,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.VirtualInvoice.VirtualInvoiceSubscr
 
         private void OnActionButton()
         {
-            if (origin)
+            if (fromAutomaticDebitRegistration)
             {
                 // The debit flow ignores register or edit mode and always goes through
                 // SubmitAutomaticDebitRegistration.
@@ -225,7 +224,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.VirtualInvoice.VirtualInvoiceSubscr
         {
             // Passes the flow and current e-mail along so they come back when the terms screen
             // returns here.
-            bundle.PutString("ORIGIN", origin ? "PRIVATE_AUTOMATIC_DEBIT_REGISTRATION" : string.Empty);
+            bundle.PutString("ORIGIN", fromAutomaticDebitRegistration ? "PRIVATE_AUTOMATIC_DEBIT_REGISTRATION" : string.Empty);
             bundle.PutString("EMAIL", emailEditText.Text);
 
             Navigate(Resource.Id.vir_invoice_terms_conditions_fragment)
@@ -274,7 +273,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.VirtualInvoice.VirtualInvoiceSubscr
         }
 
         /// <summary>
-        /// Builds texts for both flows, and origin then picks one. caseNumber fills the protocol
+        /// Builds texts for both flows, and the origin flag then picks one. caseNumber fills the protocol
         /// placeholders.
         /// </summary>
         public void ActionSuccess(string caseNumber)
@@ -306,7 +305,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.VirtualInvoice.VirtualInvoiceSubscr
                 protocol = Resources.GetString(Resource.String.virtual_invoice_my_data_finish_protocol, caseNumber);
             }
 
-            if (origin)
+            if (fromAutomaticDebitRegistration)
             {
                 ShowFinishProcessToAutomaticDebitRegistration(automaticDebitTitleText, automaticDebitTitleDesc, automaticDebitTitleDescInvoice, automaticDebitProtocol);
             }

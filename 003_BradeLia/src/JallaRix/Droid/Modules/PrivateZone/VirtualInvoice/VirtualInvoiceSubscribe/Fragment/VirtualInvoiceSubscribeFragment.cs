@@ -59,7 +59,7 @@ namespace JallaRix.Droid.Modules.PrivateZone.VirtualInvoice.VirtualInvoiceSubscr
         /// True only when the screen was opened from automatic debit registration. That switches
         /// the title, the submit path and the finish screen.
         /// </summary>
-        private bool origin;
+        private bool fromAutomaticDebitRegistration;
 
         private string originNav;
 
@@ -129,9 +129,9 @@ namespace JallaRix.Droid.Modules.PrivateZone.VirtualInvoice.VirtualInvoiceSubscr
             subscribeCheckBox.Checked = Arguments?.GetBoolean("AGREEMENT") ?? false;
             // A passed-in EMAIL wins over the stored session e-mail.
             emailEditText.Text = Arguments?.GetString("EMAIL") ?? presenter.UserSessionEmail();
-            origin = Arguments?.GetString("ORIGIN") == "PRIVATE_AUTOMATIC_DEBIT_REGISTRATION";
+            fromAutomaticDebitRegistration = Arguments?.GetString("ORIGIN") == "PRIVATE_AUTOMATIC_DEBIT_REGISTRATION";
 
-            if (origin)
+            if (fromAutomaticDebitRegistration)
             {
                 // The view model is shared at activity scope, so it keeps the enrolment data
                 // collected on earlier screens.
@@ -158,7 +158,7 @@ namespace JallaRix.Droid.Modules.PrivateZone.VirtualInvoice.VirtualInvoiceSubscr
 
         private void SetTitle()
         {
-            customToolbar.SetTitle(GetString(origin ? Resource.String.old_automatic_payment_title : Resource.String.virtual_invoice_modify_title_txt));
+            customToolbar.SetTitle(GetString(fromAutomaticDebitRegistration ? Resource.String.old_automatic_payment_title : Resource.String.virtual_invoice_modify_title_txt));
         }
 
         private void SetViewModel()
@@ -199,7 +199,7 @@ namespace JallaRix.Droid.Modules.PrivateZone.VirtualInvoice.VirtualInvoiceSubscr
         /// </summary>
         private void OnActionButton()
         {
-            if (origin)
+            if (fromAutomaticDebitRegistration)
             {
                 viewStateComponent.ExecuteMethod(() => presenter.SubmitAutomaticDebitRegistration(emailEditText.Text));
             }
@@ -213,7 +213,7 @@ namespace JallaRix.Droid.Modules.PrivateZone.VirtualInvoice.VirtualInvoiceSubscr
         {
             // Sends origin and the typed e-mail to the terms screen so they can be restored on
             // return.
-            bundle.PutString("ORIGIN", origin ? "PRIVATE_AUTOMATIC_DEBIT_REGISTRATION" : string.Empty);
+            bundle.PutString("ORIGIN", fromAutomaticDebitRegistration ? "PRIVATE_AUTOMATIC_DEBIT_REGISTRATION" : string.Empty);
             bundle.PutString("EMAIL", emailEditText.Text);
 
             Navigate(Resource.Id.action_virtualInvoiceSubscribeFragment_to_virtualInvoiceTermsConditionsFragment)
@@ -278,7 +278,7 @@ namespace JallaRix.Droid.Modules.PrivateZone.VirtualInvoice.VirtualInvoiceSubscr
             var automaticDebitTitleDescInvoice = string.Empty;
 
 
-            if (_isRegister || origin)
+            if (_isRegister || fromAutomaticDebitRegistration)
             {
                 automaticDebitTitleText = Resources.GetString(Resource.String.virtual_invoice_subscribe_success_title_text);
                 automaticDebitTitleDesc = Resources.GetString(Resource.String.virtual_invoice_subscribe_success_txt);
@@ -298,7 +298,7 @@ namespace JallaRix.Droid.Modules.PrivateZone.VirtualInvoice.VirtualInvoiceSubscr
 
             }
 
-            if (origin)
+            if (fromAutomaticDebitRegistration)
             {
                 ShowFinishProcessToAutomaticDebitRegistration(automaticDebitVitualInvoiceText, automaticDebitTitleDescInvoiceD1, automaticDebitTitleDesc2, automaticDebitProtocol);
             }
