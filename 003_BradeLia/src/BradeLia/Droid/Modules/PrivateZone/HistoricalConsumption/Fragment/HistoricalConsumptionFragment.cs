@@ -236,9 +236,9 @@ namespace BradeLia.Droid.Modules.PrivateZone.HistoricalConsumption.Fragment
             historicalConsumptionChartRecyclerView.Visibility = ViewStates.Visible;
         }
 
-        private void ShowHistoricalConsumptionList(List<GetHistoricalConsumptionsListaBR_RIO> currentYearPresentation)
+        private void ShowHistoricalConsumptionList(List<GetHistoricalConsumptionsListaBR_RIO> historicalConsumptionList)
         {
-            this.adapter.AddHistoricalConsumptionList(currentYearPresentation);
+            this.adapter.AddHistoricalConsumptionList(historicalConsumptionList);
         }
 
         public void NavigateToSslAlert()

@@ -13,7 +13,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.HistoricalConsumption.IView
         void ShowNoDataError();
         void ShowRetryError();
         void HideTabsLayout();
-        void ShowHistoricalConsumption(List<GetHistoricalConsumptionsListaBR_RIO> currentYearPresentation);
+        void ShowHistoricalConsumption(List<GetHistoricalConsumptionsListaBR_RIO> historicalConsumptionList);
         /// <summary>
         /// Returns one of the two HistoricalTab values, current year or one year ago.
         /// </summary>

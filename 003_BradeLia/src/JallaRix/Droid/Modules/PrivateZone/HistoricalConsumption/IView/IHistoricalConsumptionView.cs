@@ -15,7 +15,7 @@ namespace JallaRix.Droid.Modules.PrivateZone.HistoricalConsumption.IView
         /// <summary>
         /// Receives only the list for the tab that is currently selected.
         /// </summary>
-        void ShowHistoricalConsumption(List<GetHistoricalConsumptionsListaBR_TORNERO> currentYearPresentation);
+        void ShowHistoricalConsumption(List<GetHistoricalConsumptionsListaBR_TORNERO> historicalConsumptionList);
         HistoricalTab GetCurrentTab();
         void SetTabSelected(HistoricalTab tabSelected);
         void NavigateToSslAlert();
