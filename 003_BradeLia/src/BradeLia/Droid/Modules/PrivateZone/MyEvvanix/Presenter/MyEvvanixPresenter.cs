@@ -161,7 +161,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.MyEvvanix.Presenter
                 {
                     // Status code 5555 is set on the response before it is passed to the error
                     // display.
-                    response.StatusCode = 5555;
+                    response.StatusCode = CommonsConstantsBR_ZENDETOR.DELETE_PROFILE;
                     ValidationAndroid.ShowErrorMessage(response, activity);
                 }
             }
