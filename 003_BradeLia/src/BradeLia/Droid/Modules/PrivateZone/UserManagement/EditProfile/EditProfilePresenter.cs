@@ -228,7 +228,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.UserManagement.EditProfile
                 {
                     // Forces status 5555 before the error message is shown, so this failure always
                     // shows the same error handling.
-                    response.StatusCode = 5555;
+                    response.StatusCode = CommonsConstantsBR_ZENDETOR.DELETE_PROFILE;
                     ValidationAndroid.ShowErrorMessage(response, activity);
                 }
             }
@@ -298,7 +298,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.UserManagement.EditProfile
                 }
                 else
                 {
-                    response.StatusCode = 5555;
+                    response.StatusCode = CommonsConstantsBR_ZENDETOR.DELETE_PROFILE;
                     ValidationAndroid.ShowErrorMessage(response, activity);
                 }
             }
