@@ -35,8 +35,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.PaymentLocations.Recycler.Adapter
         {
             var layoutView = LayoutInflater.From(parent.Context)
                 .Inflate(Resource.Layout.cell_item_payment_location_view, parent, false);
-            var viewHolder = new PaymentLocationViewHolder(layoutView, OnClickAction);
-            return viewHolder;
+            return new PaymentLocationViewHolder(layoutView, OnClickAction);
         }
 
         public override int ItemCount => paymentLocationList.Count;
