@@ -338,7 +338,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.UserManagement.AddDocument
                 newDocument = newDocument.Substring(0, newDocument.Length - 1) + "-" + numberDv;
             }
 
-            AddPersonalIdRequest addPersonalIdRequest = new AddPersonalIdRequest()
+            return new AddPersonalIdRequest()
             {
                 attributes = new UserAttributes[] {
                         new UserAttributes(){country=Country,
@@ -346,8 +346,6 @@ namespace BradeLia.Droid.Modules.PrivateZone.UserManagement.AddDocument
                         }
                 }
             };
-
-            return addPersonalIdRequest;
         }
 
         /// <summary>
