@@ -81,8 +81,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.Resume.HistoricalInvoice.Presenter
                     GetBoletaResponse boleta = (GetBoletaResponse)serviceResponse.ResponseBody;
                     if (!string.IsNullOrWhiteSpace(boleta.Body.URL))
                     {
-                        var linkPdf = boleta.Body.URL;
-                        view?.StartBrowserPayment(linkPdf);
+                        view?.StartBrowserPayment(boleta.Body.URL);
                     }
                     else
                     {
