@@ -112,7 +112,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.Emergency.ReportNoLight.Presenter
         {
             Data.models.Home.SupplyPrincipal supplyPrincipal = DataManager.RealmInstance.All<Data.models.Home.SupplyPrincipal>().FirstOrDefault();
             GetProfileBody generalProfile = DataManager.RealmInstance.All<Data.models.Session.UserSession>().FirstOrDefault()?.userData;
-            NewCaseBody reportBody = new NewCaseBody()
+            return new NewCaseBody()
             {
                 CodigoEmpresa = "2005",
                 TipoAtencion = "",
@@ -156,7 +156,6 @@ namespace BradeLia.Droid.Modules.PrivateZone.Emergency.ReportNoLight.Presenter
                 Estado = "ESTA001",
                 Canal = "BRPP"
             };
-            return reportBody;
         }
 
         /// <summary>
@@ -166,7 +165,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.Emergency.ReportNoLight.Presenter
         private NewCaseBody GetPublicReport()
         {
             Data.models.Home.ListaSuministro supplyData = view.GetSupply();
-            NewCaseBody reportBody = new NewCaseBody()
+            return new NewCaseBody()
             {
                 CodigoEmpresa = "2005",
                 TipoAtencion = "",
@@ -210,7 +209,6 @@ namespace BradeLia.Droid.Modules.PrivateZone.Emergency.ReportNoLight.Presenter
                 Estado = "ESTA001",
                 Canal = "BRPP"
             };
-            return reportBody;
         }
 
         /// <summary>
