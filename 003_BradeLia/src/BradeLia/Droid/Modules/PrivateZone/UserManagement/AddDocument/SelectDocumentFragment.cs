@@ -118,14 +118,14 @@ namespace BradeLia.Droid.Modules.PrivateZone.UserManagement.AddDocument
 
         void ItemSelectedCountry(object sender, AdapterView.ItemSelectedEventArgs e)
         {
-            bool flag = false;
+            bool unknownCountry = false;
             Spinner spinner = (Spinner)sender;
             // Upper-cased so it matches the case labels here and in the presenter's country
             // mapping.
             country = ((string)spinner.GetItemAtPosition(e.Position)).ToUpper();
 
             // Brazil's list is the starting value, but it is only used when a case matches; no
-            // match sets flag.
+            // match sets unknownCountry.
             int arrayResource = Resource.Array.brazil_array;
             switch (country)
             {
@@ -160,13 +160,13 @@ namespace BradeLia.Droid.Modules.PrivateZone.UserManagement.AddDocument
                     arrayResource = Resource.Array.romenia_type_array;
                     break;
                 default:
-                    flag = true;
+                    unknownCountry = true;
                     break;
             }
 
             // Known countries load their own type list. Anything else, including a hint position,
             // loads the generic list and deactivates the type spinner.
-            if (!flag)
+            if (!unknownCountry)
             {
                 ArrayAdapter adapterTypeDocument1 = ArrayAdapter.CreateFromResource(
                     this.Activity,
