@@ -133,8 +133,8 @@ namespace BradeLia.Droid.Modules.PrivateZone.Reading.MeterReading.Presenter
             ServiceResponse result = null;
             result = await CaseBusinessFacade.Instance.NewMeterReadingBRRio(GetBody());
 
-            var reader = SSLExceptionManagerCore.RetrieveResponse(result, this, null, null, false);
-            if(reader.Result) {
+            var sslCheck = SSLExceptionManagerCore.RetrieveResponse(result, this, null, null, false);
+            if(sslCheck.Result) {
                 return;
             }
 
