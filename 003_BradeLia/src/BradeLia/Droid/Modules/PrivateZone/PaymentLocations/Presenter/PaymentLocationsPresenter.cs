@@ -42,8 +42,8 @@ namespace BradeLia.Droid.Modules.PrivateZone.PaymentLocations.Presenter
             ServiceResponse result = null;
             result = await PaymentBusinessFacade.Instance.GetPaymentPoints(configToUse, city, type);
 
-            var reader = SSLExceptionManagerCore.RetrieveResponse(result, this);
-            if(reader.Result) {
+            var sslCheck = SSLExceptionManagerCore.RetrieveResponse(result, this);
+            if(sslCheck.Result) {
                 return;
             }
 
