@@ -40,23 +40,19 @@ namespace BradeLia.Droid.Modules.PrivateZone.Resume.OtherOptions
         private void SetFieldsEvents()
         {
             receiptCardView.Click += (s, e) => {
-                var navigation = view as IResumeOptionsContainer;
-                navigation?.NavigateToHistoricalInvoice();
+                view?.NavigateToHistoricalInvoice();
             };
 
             optionPaymentCardView.Click += (s, e) => {
-                var navigation = view as IResumeOptionsContainer;
-                navigation?.NavigateToHistoricalPayment();
+                view?.NavigateToHistoricalPayment();
             };
 
             optionSOSCardView.Click += (s, e) => {
-                var navigation = view as IResumeOptionsContainer;
-                navigation?.NavigateToReportNoLight();
+                view?.NavigateToReportNoLight();
             };
 
             optionCosumptionCardView.Click += (s, e) => {
-                var navigation = view as IResumeOptionsContainer;
-                navigation?.NavigateToHistoricalConsumption();
+                view?.NavigateToHistoricalConsumption();
             };
         }
 
