@@ -365,24 +365,22 @@ namespace Data.services.Delegate
                             // string.
                             var returnCodigoResultado = resultJSON["Body"]["CodigoResultado"].ToString();
 
-                            // Here error == true marks an accepted result code and leads to the
-                            // success branch below. false leads to PrepareErrorResponse.
-                            bool error = false;
+                            bool accepted = false;
 
-                            //assing error depending of the service
+                            //assign accepted depending on the service
                             if (request.Header.SistemaOrigen == "CH") {
                                 // For origin CH, both "0" and "000" are accepted.
                                 if (returnCodigoResultado == "0" || returnCodigoResultado == "000") { 
-                                    error = true;
+                                    accepted = true;
                                 }
                             }
                             // For origin EDEL the accepted code is "100". For COD it is "0".
                             if (request.Header.SistemaOrigen == "EDEL" && returnCodigoResultado == "100") { 
-                                error = true;
+                                accepted = true;
                             }
                             if (request.Header.SistemaOrigen == "COD" && returnCodigoResultado == "0")
                             {
-                                error = true;
+                                accepted = true;
                             }
                             // TORNERO takes precedence over the APP rules that follow. With that
                             // district, only "0" is accepted there, whatever CodSistema says.
@@ -390,24 +388,24 @@ namespace Data.services.Delegate
                             {
                                 if (returnCodigoResultado == "0")
                                 {
-                                    error = true;
+                                    accepted = true;
                                 }
                             }
                             else if(request.Header.CodSistema == "RIOSAPSYN" && request.Header.SistemaOrigen == "APP")
                             {
                                 if (returnCodigoResultado == "0")
                                 {
-                                    error = true;
+                                    accepted = true;
                                 }
                             }
                             else if (request.Header.SistemaOrigen == "APP" && returnCodigoResultado == "SUC001") {
-                                error = true;
+                                accepted = true;
                             }
                             // Origin OH with code "000" returns at once using the Faro response
                             // type. It bypasses the generic deserialization below, whatever the
                             // flag was before.
                             if (ser == "OH" && returnCodigoResultado == "000") {
-                                error = true;
+                                accepted = true;
                                 // This uses a different response type from the common path.
                                 // Callers must check the body type they receive when the origin is
                                 // OH.
@@ -424,7 +422,7 @@ namespace Data.services.Delegate
 
                             // A request whose origin matches no rule, or whose code matches no
                             // accepted value, falls to the error branch even when HTTP was 200.
-                            if (error)
+                            if (accepted)
                             {
                                 // everything is ok, service has answered
                                 var historicalInvoiceList = JsonConvert.DeserializeObject<GetHistoricalInvoicesResponse>(responseContent);
@@ -1068,19 +1066,19 @@ namespace Data.services.Delegate
                             var resultJSON = JObject.Parse(responseContent);
                             var returnCodigoResultado = resultJSON["Body"]["CodigoResultado"].ToString();
 
-                            // error == true means accepted. Only the COLSAP rule sets it.
-                            bool error = false;
+                            // Only the COLSAP rule sets it.
+                            bool accepted = false;
                             // validar el error cuando es COLSAP
                             if (ser == "COLSAP" && returnCodigoResultado == "030")
                             {
-                                error = true;
+                                accepted = true;
                                 var ceInvoice = JsonConvert.DeserializeObject<GetExpressInvoiceResponse>(responseContent);
                                 standardResponse.ResponseBody = ceInvoice;
                             }
 
                             // When no rule matched, ResponseBody stays unset and
                             // PrepareErrorResponse builds the result from the service JSON.
-                            if (error)
+                            if (accepted)
                             {
                                 // everything is ok, service has answered
                                 standardResponse.Message = requestInvoiceRetrive.StatusCode.ToString();
@@ -1482,18 +1480,18 @@ namespace Data.services.Delegate
                             var resultJSON = JObject.Parse(responseContent);
                             var returnCodigoResultado = resultJSON["Body"]["CodigoResultado"].ToString();
 
-                            bool error = false;
+                            bool accepted = false;
 
                             // The calendar body is set only on the single accepted path. Other
                             // paths leave ResponseBody unset before the error handling.
                             if (ser == "OH" && returnCodigoResultado == "000")
                             {
-                                error = true;
+                                accepted = true;
                                 var calendar = JsonConvert.DeserializeObject<GetCalendarResponse>(responseContent);
                                 standardResponse.ResponseBody = calendar;
                             }
 
-                            if (error)
+                            if (accepted)
                             {
                                 // everything is ok, service has answered
                                 standardResponse.Message = requestCalendarRetrieve.StatusCode.ToString();
