@@ -799,8 +799,7 @@ namespace Data.services.Delegate
         }
 
         /// <summary>
-        /// Despite the variable names, this posts to RETRIEVE_PATH and deserializes a
-        /// GetBillResponse.
+        /// Posts to RETRIEVE_PATH and deserializes a GetBillResponse.
         /// </summary>
         public async Task<Result.ServiceResponse> GetBill(GetBillRequest request)
         {
@@ -819,11 +818,11 @@ namespace Data.services.Delegate
 
                         var serializeRequest = new StringContent(JsonConvert.SerializeObject(request), System.Text.Encoding.UTF8, "application/json");
 
-                        var requestUpdateDigitalInvoice = await HttpClient.PostAsync(getURLServices(environment, ObjetctModelEnvironment.RETRIEVE_PATH), serializeRequest);
+                        var requestBillRetrieve = await HttpClient.PostAsync(getURLServices(environment, ObjetctModelEnvironment.RETRIEVE_PATH), serializeRequest);
 
-                        var responseContent = await requestUpdateDigitalInvoice.Content.ReadAsStringAsync();
+                        var responseContent = await requestBillRetrieve.Content.ReadAsStringAsync();
 
-                        if (requestUpdateDigitalInvoice.StatusCode == HttpStatusCode.OK)
+                        if (requestBillRetrieve.StatusCode == HttpStatusCode.OK)
                         {
 
                             var resultJSON = JObject.Parse(responseContent);
@@ -831,9 +830,9 @@ namespace Data.services.Delegate
                             // Only "0" is accepted for a bill lookup.
                             if (resultJSON["Body"]["CodigoResultado"].ToString() == "0")
                             {
-                                var updateDigitalInvoice = JsonConvert.DeserializeObject<GetBillResponse>(responseContent);
-                                standardResponse.Message = requestUpdateDigitalInvoice.StatusCode.ToString();
-                                standardResponse.ResponseBody = updateDigitalInvoice;
+                                var bill = JsonConvert.DeserializeObject<GetBillResponse>(responseContent);
+                                standardResponse.Message = requestBillRetrieve.StatusCode.ToString();
+                                standardResponse.ResponseBody = bill;
                                 standardResponse.StatusCode = 0;
                                 standardResponse.Success = true;
                             }
@@ -843,14 +842,14 @@ namespace Data.services.Delegate
                                 standardResponse = PrepareErrorResponse(standardResponse, resultJSON);
                             }
                         }
-                        else if (requestUpdateDigitalInvoice.StatusCode == HttpStatusCode.Unauthorized)
+                        else if (requestBillRetrieve.StatusCode == HttpStatusCode.Unauthorized)
                         {
                             ServiceDataManager.tokensServices[Instance.GetType()] = String.Empty;
-                            standardResponse = await RetryUnauthorized(() => this.GetBill(request), standardResponse, requestUpdateDigitalInvoice);
+                            standardResponse = await RetryUnauthorized(() => this.GetBill(request), standardResponse, requestBillRetrieve);
                         }
                         else
                         {
-                            standardResponse = PrepareHttpError(standardResponse, requestUpdateDigitalInvoice);
+                            standardResponse = PrepareHttpError(standardResponse, requestBillRetrieve);
                         }
                     }
                 }
