@@ -18,6 +18,7 @@ using Data.models.Request.Case.Update;
 using Data.models.Response.Case.Create;
 using Data.models.Environment;
 using Data.models.Response;
+using Data.services.Management;
 
 namespace Data.services.Delegate
 {
@@ -1998,7 +1999,7 @@ namespace Data.services.Delegate
                                     NewRequestResponse newCase = JsonConvert.DeserializeObject<NewRequestResponse>(paymentRetrieveContents);
                                     serviceResponse.Message = requestNewRequest.StatusCode.ToString();
                                     serviceResponse.ResponseBody = newCase;
-                                    serviceResponse.StatusCode = 56;
+                                    serviceResponse.StatusCode = Status.NormalReconnectProtInfoPayment;
                                     serviceResponse.Success = true; //esse StatusCode em espcefico ficou true
                                 }
                                 else if (codigoResultado == "OPI066#")
@@ -2006,7 +2007,7 @@ namespace Data.services.Delegate
                                     NewRequestResponse newCase = JsonConvert.DeserializeObject<NewRequestResponse>(paymentRetrieveContents);
                                     serviceResponse.Message = requestNewRequest.StatusCode.ToString();
                                     serviceResponse.ResponseBody = newCase;
-                                    serviceResponse.StatusCode = 66;
+                                    serviceResponse.StatusCode = Status.NormalReconnectChannelingDone;
                                     serviceResponse.Success = true; //esse StatusCode em espcefico ficou true
                                 }
                                 else if (codigoResultado == "OPI015#")
@@ -2017,7 +2018,7 @@ namespace Data.services.Delegate
                                     // StatusCode values only have meaning within one method. Here
                                     // 15 comes from "OPI015#" with Success true, while
                                     // newMeterReading uses 15 for "ERR015" with Success false.
-                                    serviceResponse.StatusCode = 15;
+                                    serviceResponse.StatusCode = Status.BlankField;
                                     serviceResponse.Success = true; //esse StatusCode em espcefico ficou true
                                 }
                                 else
@@ -2030,7 +2031,7 @@ namespace Data.services.Delegate
                                     NewRequestResponse newCase = JsonConvert.DeserializeObject<NewRequestResponse>(paymentRetrieveContents);
                                     serviceResponse.Message = requestNewRequest.StatusCode.ToString();
                                     serviceResponse.ResponseBody = newCase;
-                                    serviceResponse.StatusCode = -200;
+                                    serviceResponse.StatusCode = Status.ServerResponseSuccessButOtherValue;
                                     serviceResponse.Success = false;
                                 }
                             }
@@ -2089,7 +2090,7 @@ namespace Data.services.Delegate
                                     NewRequestResponse newCase = JsonConvert.DeserializeObject<NewRequestResponse>(paymentRetrieveContents);
                                     serviceResponse.Message = requestNewRequest.StatusCode.ToString();
                                     serviceResponse.ResponseBody = newCase;
-                                    serviceResponse.StatusCode = 56;
+                                    serviceResponse.StatusCode = Status.NormalReconnectProtInfoPayment;
                                     serviceResponse.Success = true; //esse StatusCode em espcefico ficou true
                                 }
                                 else if (codigoResultado == "OPI066#")
@@ -2097,7 +2098,7 @@ namespace Data.services.Delegate
                                     NewRequestResponse newCase = JsonConvert.DeserializeObject<NewRequestResponse>(paymentRetrieveContents);
                                     serviceResponse.Message = requestNewRequest.StatusCode.ToString();
                                     serviceResponse.ResponseBody = newCase;
-                                    serviceResponse.StatusCode = 66;
+                                    serviceResponse.StatusCode = Status.NormalReconnectChannelingDone;
                                     serviceResponse.Success = true; //esse StatusCode em espcefico ficou true
                                 }
                                 else if (codigoResultado == "OPI015#")
@@ -2105,7 +2106,7 @@ namespace Data.services.Delegate
                                     NewRequestResponse newCase = JsonConvert.DeserializeObject<NewRequestResponse>(paymentRetrieveContents);
                                     serviceResponse.Message = requestNewRequest.StatusCode.ToString();
                                     serviceResponse.ResponseBody = newCase;
-                                    serviceResponse.StatusCode = 15;
+                                    serviceResponse.StatusCode = Status.BlankField;
                                     serviceResponse.Success = true; //esse StatusCode em espcefico ficou true
                                 }
                                 else
@@ -2116,7 +2117,7 @@ namespace Data.services.Delegate
                                     NewRequestResponse newCase = JsonConvert.DeserializeObject<NewRequestResponse>(paymentRetrieveContents);
                                     serviceResponse.Message = requestNewRequest.StatusCode.ToString();
                                     serviceResponse.ResponseBody = newCase;
-                                    serviceResponse.StatusCode = -200;
+                                    serviceResponse.StatusCode = Status.ServerResponseSuccessButOtherValue;
                                     serviceResponse.Success = false;
                                 }
                             }
