@@ -91,11 +91,10 @@ namespace Data.services.Base
                             byte[] hash = System.Security.Cryptography.SHA256.Create().ComputeHash(chainElement.Certificate.RawData);
                             // Gives 64 hex characters with no dashes, for example "3A0F…C9".
                             var sha256Representation = BitConverter.ToString(hash).Replace("-", "").ToUpper();
-                            // True when no pinned key matches. Case is ignored, so keys may be
-                            // stored in either case.
-                            var anidx = petition.Keys.All(x => !String.Equals(x, sha256Representation, StringComparison.CurrentCultureIgnoreCase));
+                            // Case is ignored, so keys may be stored in either case.
+                            var noKeyMatches = petition.Keys.All(x => !String.Equals(x, sha256Representation, StringComparison.CurrentCultureIgnoreCase));
 
-                            if (!anidx)
+                            if (!noKeyMatches)
                             {
                                 valid = true;
                                 return valid;
