@@ -641,16 +641,16 @@ namespace Data.services.Delegate
                     {
                         PrepareClient(obj_token);
                         StringContent jsonPostContentRetrieve = new StringContent(JsonConvert.SerializeObject(request), Encoding.UTF8, "application/json");
-                        var requestSubcribDigitalInvoiceRetrieve = await HttpClient.PostAsync(getURLServices(modelEnvironment, ObjetctModelEnvironment.RETRIEVE_PATH), jsonPostContentRetrieve);
-                        var responseBodyRetrieve = await requestSubcribDigitalInvoiceRetrieve.Content.ReadAsStringAsync().ConfigureAwait(false);
-                        if (requestSubcribDigitalInvoiceRetrieve.StatusCode == System.Net.HttpStatusCode.OK)
+                        var requestCreditCardRetrieve = await HttpClient.PostAsync(getURLServices(modelEnvironment, ObjetctModelEnvironment.RETRIEVE_PATH), jsonPostContentRetrieve);
+                        var responseBodyRetrieve = await requestCreditCardRetrieve.Content.ReadAsStringAsync().ConfigureAwait(false);
+                        if (requestCreditCardRetrieve.StatusCode == System.Net.HttpStatusCode.OK)
                         {
                             JObject jResponse = JObject.Parse(responseBodyRetrieve);
 
                             if (jResponse["Body"]["CodigoResultado"].ToString() == "0")
                             {
                                 DetailCreditCardResponse modelRequest = JsonConvert.DeserializeObject<DetailCreditCardResponse>(responseBodyRetrieve);
-                                serviceResponse.Message = requestSubcribDigitalInvoiceRetrieve.StatusCode.ToString();
+                                serviceResponse.Message = requestCreditCardRetrieve.StatusCode.ToString();
                                 serviceResponse.ResponseBody = modelRequest;
                                 serviceResponse.StatusCode = 0;
                                 serviceResponse.Success = true;
@@ -660,7 +660,7 @@ namespace Data.services.Delegate
                                 serviceResponse = this.PrepareErrorResponse(serviceResponse, jResponse);
                             }
                         }
-                        else if (requestSubcribDigitalInvoiceRetrieve.StatusCode == System.Net.HttpStatusCode.Unauthorized)
+                        else if (requestCreditCardRetrieve.StatusCode == System.Net.HttpStatusCode.Unauthorized)
                         {
                             // The cached token for this service type is emptied, so the next call
                             // from this service requests a new one.
@@ -668,7 +668,7 @@ namespace Data.services.Delegate
                         }
                         else
                         {
-                            serviceResponse = this.PrepareHttpError(serviceResponse, requestSubcribDigitalInvoiceRetrieve);
+                            serviceResponse = this.PrepareHttpError(serviceResponse, requestCreditCardRetrieve);
                         }
                     }
                 }
