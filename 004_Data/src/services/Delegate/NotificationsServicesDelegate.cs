@@ -48,12 +48,10 @@ namespace Data.services.Delegate
                         PrepareClient(token);
 
                         var requestEntity = new StringContent(JsonConvert.SerializeObject(request), Encoding.UTF8, "application/json");
-                        // The response variable name is shared with other services; it holds the
-                        // notification retrieve result.
-                        HttpResponseMessage requestSubcribDigitalInvoiceRetrieve = await HttpClient.PostAsync(getURLServices(model, ObjetctModelEnvironment.RETRIEVE_PATH), requestEntity);
-                        string content = await requestSubcribDigitalInvoiceRetrieve.Content.ReadAsStringAsync();
+                        HttpResponseMessage requestNotificationsRetrieve = await HttpClient.PostAsync(getURLServices(model, ObjetctModelEnvironment.RETRIEVE_PATH), requestEntity);
+                        string content = await requestNotificationsRetrieve.Content.ReadAsStringAsync();
 
-                        if (requestSubcribDigitalInvoiceRetrieve.StatusCode == HttpStatusCode.OK)
+                        if (requestNotificationsRetrieve.StatusCode == HttpStatusCode.OK)
                         {
                             JObject deserializeJSON = JObject.Parse(content);
 
@@ -63,7 +61,7 @@ namespace Data.services.Delegate
                             if (deserializeJSON["Body"]["CodigoResultado"].ToString().Equals("200"))
                             {
                                 NotificationResponse responseObj = JsonConvert.DeserializeObject<NotificationResponse>(content);
-                                result.Message = requestSubcribDigitalInvoiceRetrieve.StatusCode.ToString();
+                                result.Message = requestNotificationsRetrieve.StatusCode.ToString();
                                 result.ResponseBody = responseObj;
                                 // Callers read StatusCode 0 as success, not the HTTP code, which
                                 // goes into Message instead.
@@ -80,13 +78,13 @@ namespace Data.services.Delegate
                             // On 401 the cached token is cleared so the next call fetches a new
                             // one, but no retry happens here and the caller gets the default,
                             // unsuccessful response.
-                            if (requestSubcribDigitalInvoiceRetrieve.StatusCode == HttpStatusCode.Unauthorized)
+                            if (requestNotificationsRetrieve.StatusCode == HttpStatusCode.Unauthorized)
                             {
                                 ServiceDataManager.tokensServices[Instance.GetType()] = string.Empty;
                             }
                             else
                             {
-                                result = PrepareHttpError(result, requestSubcribDigitalInvoiceRetrieve);
+                                result = PrepareHttpError(result, requestNotificationsRetrieve);
                             }
                         }
                     }
@@ -123,10 +121,10 @@ namespace Data.services.Delegate
                         PrepareClient(token);
 
                         var requestEntity = new StringContent(JsonConvert.SerializeObject(request), Encoding.UTF8, "application/json");
-                        HttpResponseMessage requestSubcribDigitalInvoiceRetrieve = await HttpClient.PostAsync(getURLServices(model, ObjetctModelEnvironment.UPDATE_PATH), requestEntity);
-                        string content = await requestSubcribDigitalInvoiceRetrieve.Content.ReadAsStringAsync();
+                        HttpResponseMessage requestNotificationsUpdate = await HttpClient.PostAsync(getURLServices(model, ObjetctModelEnvironment.UPDATE_PATH), requestEntity);
+                        string content = await requestNotificationsUpdate.Content.ReadAsStringAsync();
 
-                        if (requestSubcribDigitalInvoiceRetrieve.StatusCode == HttpStatusCode.OK)
+                        if (requestNotificationsUpdate.StatusCode == HttpStatusCode.OK)
                         {
                             JObject deserializeJSON = JObject.Parse(content);
 
@@ -135,7 +133,7 @@ namespace Data.services.Delegate
                             if (deserializeJSON["Body"]["CodigoResultado"].ToString().Equals("200"))
                             {
                                 NotificationResponse responseObj = JsonConvert.DeserializeObject<NotificationResponse>(content);
-                                result.Message = requestSubcribDigitalInvoiceRetrieve.StatusCode.ToString();
+                                result.Message = requestNotificationsUpdate.StatusCode.ToString();
                                 result.ResponseBody = responseObj;
                                 result.StatusCode = 0;
                                 result.Success = true;
@@ -149,13 +147,13 @@ namespace Data.services.Delegate
                         {
                             // Clears the cached token on 401 without retrying, so the caller
                             // receives the default response.
-                            if (requestSubcribDigitalInvoiceRetrieve.StatusCode == HttpStatusCode.Unauthorized)
+                            if (requestNotificationsUpdate.StatusCode == HttpStatusCode.Unauthorized)
                             {
                                 ServiceDataManager.tokensServices[Instance.GetType()] = string.Empty;
                             }
                             else
                             {
-                                result = PrepareHttpError(result, requestSubcribDigitalInvoiceRetrieve);
+                                result = PrepareHttpError(result, requestNotificationsUpdate);
                             }
                         }
                     }
