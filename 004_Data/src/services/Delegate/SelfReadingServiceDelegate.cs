@@ -74,8 +74,7 @@ namespace Data.services.Delegate
                         // Runs only once a non-empty token is in hand, before each request.
                         PrepareClient(token);
 
-                        var tmp = JsonConvert.SerializeObject(request);
-                        var content = new StringContent(tmp, Encoding.UTF8, "application/json");
+                        var content = new StringContent(JsonConvert.SerializeObject(request), Encoding.UTF8, "application/json");
                         // All five calls are sent as POST, whatever the path constant's name
                         // suggests; only the path differs.
                         HttpResponseMessage requestCall = await HttpClient.PostAsync(getURLServicesSelfReading(modelEnvironment, ObjetctModelEnvironmentSelfReading.GET1_PATH), content);
@@ -143,8 +142,7 @@ namespace Data.services.Delegate
                     {
                         PrepareClient(token);
 
-                        var tmp = JsonConvert.SerializeObject(request);
-                        var content = new StringContent(tmp, Encoding.UTF8, "application/json");
+                        var content = new StringContent(JsonConvert.SerializeObject(request), Encoding.UTF8, "application/json");
                         HttpResponseMessage requestCall = await HttpClient.PostAsync(getURLServicesSelfReading(modelEnvironment, ObjetctModelEnvironmentSelfReading.GET2_PATH), content);
 
                         string responseBody = await requestCall.Content.ReadAsStringAsync();
@@ -201,8 +199,7 @@ namespace Data.services.Delegate
                     {
                         PrepareClient(token);
 
-                        var tmp = JsonConvert.SerializeObject(request);
-                        var content = new StringContent(tmp, Encoding.UTF8, "application/json");
+                        var content = new StringContent(JsonConvert.SerializeObject(request), Encoding.UTF8, "application/json");
                         HttpResponseMessage requestCall = await HttpClient.PostAsync(getURLServicesSelfReading(modelEnvironment, ObjetctModelEnvironmentSelfReading.PUT1_PATH), content);
 
                         string responseBody = await requestCall.Content.ReadAsStringAsync();
@@ -259,8 +256,7 @@ namespace Data.services.Delegate
                     {
                         PrepareClient(token);
 
-                        var tmp = JsonConvert.SerializeObject(request);
-                        var content = new StringContent(tmp, Encoding.UTF8, "application/json");
+                        var content = new StringContent(JsonConvert.SerializeObject(request), Encoding.UTF8, "application/json");
                         HttpResponseMessage requestCall = await HttpClient.PostAsync(getURLServicesSelfReading(modelEnvironment, ObjetctModelEnvironmentSelfReading.PUT2_PATH), content);
 
                         string responseBody = await requestCall.Content.ReadAsStringAsync();
@@ -317,8 +313,7 @@ namespace Data.services.Delegate
                     {
                         PrepareClient(token);
 
-                        var tmp = JsonConvert.SerializeObject(request);
-                        var content = new StringContent(tmp, Encoding.UTF8, "application/json");
+                        var content = new StringContent(JsonConvert.SerializeObject(request), Encoding.UTF8, "application/json");
                         HttpResponseMessage requestCall = await HttpClient.PostAsync(getURLServicesSelfReading(modelEnvironment,ObjetctModelEnvironmentSelfReading.POST_PATH ), content);
 
                         string responseBody = await requestCall.Content.ReadAsStringAsync();
