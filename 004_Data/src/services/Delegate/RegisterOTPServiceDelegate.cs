@@ -159,8 +159,7 @@ namespace Data.services.Delegate
 
                     // Fixed index into SERVICE_URL_UID; it throws if that key is missing from the
                     // table.
-                    var envSERVICE_URL_UIDKey = 12;
-                    var modelEnvironmentUID = ServicesConstants.SERVICE_URL_UID[envSERVICE_URL_UIDKey];
+                    var modelEnvironmentUID = ServicesConstants.SERVICE_URL_UID[12];
                     var token = await CallTokenUID(modelEnvironmentUID);
                     if (string.IsNullOrEmpty(token)) return serviceResponse;
 
