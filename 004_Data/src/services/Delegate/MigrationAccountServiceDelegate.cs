@@ -260,12 +260,11 @@ namespace Data.services.Delegate
             {
                 if (GetNetworkStatus())
                 {
-                    int i = 11;
                     int t = services.Properties.ServicesConstants.TYPE_SERVICE_UID[Instance.GetType()];
                     // The environment here comes from the fixed entry 11 of SERVICE_URL_UID, not
                     // from this type's TYPE_SERVICE_UID mapping as in the other methods, so the
                     // token, host and PRD flag below all follow that entry.
-                    models.Environment.ModelEnvironmentUID modelEnvironment = services.Properties.ServicesConstants.SERVICE_URL_UID[i];
+                    models.Environment.ModelEnvironmentUID modelEnvironment = services.Properties.ServicesConstants.SERVICE_URL_UID[11];
                     string token = await CallTokenUID(modelEnvironment);
                     if (!string.IsNullOrEmpty(token))
                     {
