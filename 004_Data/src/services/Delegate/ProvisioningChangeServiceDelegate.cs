@@ -42,7 +42,6 @@ namespace Data.services.Delegate
             {
                 if (GetNetworkStatus())
                 {
-                    var t = this.GetType();
                     // The service type of this class selects the environment entry, and that entry
                     // decides the base URL and the token endpoint. A type missing from either
                     // dictionary throws, and the throw is caught and returned as an exception
@@ -131,7 +130,6 @@ namespace Data.services.Delegate
             {
                 if (GetNetworkStatus())
                 {
-                    var t = this.GetType();
                     ModelEnvironmentUID modelEnvironment = ServicesConstants.SERVICE_URL_UID[ServicesConstants.TYPE_SERVICE_UID[this.GetType()]];
                     string tokenUID = await CallTokenUID(modelEnvironment);
                     PrepareClientUniqueId(tokenUID, modelEnvironment);
