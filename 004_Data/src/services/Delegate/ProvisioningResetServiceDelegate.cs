@@ -39,7 +39,6 @@ namespace Data.services.Delegate
             {
                 if (GetNetworkStatus())
                 {
-                    var t = this.GetType();
                     ModelEnvironmentUID modelEnvironment = ServicesConstants.SERVICE_URL_UID[ServicesConstants.TYPE_SERVICE_UID[this.GetType()]];
                     string tokenUID = await CallTokenUID(modelEnvironment);
                     PrepareClientUniqueId(tokenUID, modelEnvironment);
@@ -127,7 +126,6 @@ namespace Data.services.Delegate
             {
                 if (GetNetworkStatus())
                 {
-                    var t = this.GetType();
                     ModelEnvironmentUID modelEnvironment = ServicesConstants.SERVICE_URL_UID[ServicesConstants.TYPE_SERVICE_UID[this.GetType()]];
                     string tokenUID = await CallTokenUID(modelEnvironment);
                     PrepareClientUniqueId(tokenUID, modelEnvironment);
