@@ -260,7 +260,6 @@ namespace Data.services.Delegate
             {
                 if (GetNetworkStatus())
                 {
-                    int t = services.Properties.ServicesConstants.TYPE_SERVICE_UID[Instance.GetType()];
                     // The environment here comes from the fixed entry 11 of SERVICE_URL_UID, not
                     // from this type's TYPE_SERVICE_UID mapping as in the other methods, so the
                     // token, host and PRD flag below all follow that entry.
