@@ -1206,18 +1206,18 @@ namespace Data.services.Delegate
                     {
                         PrepareClient(jsonToken);
                         HttpContent httpContent = new StringContent(JsonConvert.SerializeObject(request), Encoding.UTF8, "application/json");
-                        HttpResponseMessage requestSendDistributedGenerationInfo = await ServiceBase<CaseServiceDelegate>.HttpClient.PostAsync(getURLServices(modelEnvironment, ObjetctModelEnvironment.RETRIEVE_PATH), httpContent);
-                        var sendDistributedGenerationInfoContents = await requestSendDistributedGenerationInfo.Content.ReadAsStringAsync();
-                        if (requestSendDistributedGenerationInfo.StatusCode == HttpStatusCode.OK)
+                        HttpResponseMessage requestConsultaCasoRetrieve = await ServiceBase<CaseServiceDelegate>.HttpClient.PostAsync(getURLServices(modelEnvironment, ObjetctModelEnvironment.RETRIEVE_PATH), httpContent);
+                        var consultaCasoContents = await requestConsultaCasoRetrieve.Content.ReadAsStringAsync();
+                        if (requestConsultaCasoRetrieve.StatusCode == HttpStatusCode.OK)
                         {
-                            JObject receivedText = JObject.Parse(sendDistributedGenerationInfoContents);
+                            JObject receivedText = JObject.Parse(consultaCasoContents);
                             // Any code other than "0", "SUC001" included, goes to
                             // PrepareErrorResponse.
                             if (receivedText["Body"]["CodigoResultado"].ToString() == "0")
                             {
-                                GetConsultaCasoResponse caseUpdateResponseObj = JsonConvert.DeserializeObject<GetConsultaCasoResponse>(sendDistributedGenerationInfoContents);
-                                serviceResponse.Message = requestSendDistributedGenerationInfo.StatusCode.ToString();
-                                serviceResponse.ResponseBody = caseUpdateResponseObj;
+                                GetConsultaCasoResponse consultaCasoResponseObj = JsonConvert.DeserializeObject<GetConsultaCasoResponse>(consultaCasoContents);
+                                serviceResponse.Message = requestConsultaCasoRetrieve.StatusCode.ToString();
+                                serviceResponse.ResponseBody = consultaCasoResponseObj;
                                 serviceResponse.StatusCode = 0;
                                 serviceResponse.Success = true;
                             }
@@ -1226,13 +1226,13 @@ namespace Data.services.Delegate
                                 serviceResponse = PrepareErrorResponse(serviceResponse, receivedText);
                             }
                         }
-                        else if (HttpStatusCode.Unauthorized == requestSendDistributedGenerationInfo.StatusCode)
+                        else if (HttpStatusCode.Unauthorized == requestConsultaCasoRetrieve.StatusCode)
                         {
                             ServiceDataManager.tokensServices[Instance.GetType()] = String.Empty;
-                            serviceResponse = await RetryUnauthorized(() => GetConsultaCaso(request), serviceResponse, requestSendDistributedGenerationInfo);
+                            serviceResponse = await RetryUnauthorized(() => GetConsultaCaso(request), serviceResponse, requestConsultaCasoRetrieve);
                         }
                         else
-                            serviceResponse = PrepareHttpError(serviceResponse, requestSendDistributedGenerationInfo);
+                            serviceResponse = PrepareHttpError(serviceResponse, requestConsultaCasoRetrieve);
                     }
                 }
                 else
@@ -1315,18 +1315,18 @@ namespace Data.services.Delegate
                     {
                         PrepareClient(jsonToken);
                         HttpContent httpContent = new StringContent(JsonConvert.SerializeObject(request), Encoding.UTF8, "application/json");
-                        HttpResponseMessage requestSendDistributedGenerationInfo = await ServiceBase<CaseServiceDelegate>.HttpClient.PostAsync(getURLServices(modelEnvironment, ObjetctModelEnvironment.UPDATE_PATH), httpContent);
-                        var sendDistributedGenerationInfoContents = await requestSendDistributedGenerationInfo.Content.ReadAsStringAsync();
-                        if (requestSendDistributedGenerationInfo.StatusCode == HttpStatusCode.OK)
+                        HttpResponseMessage requestSetProtocolo = await ServiceBase<CaseServiceDelegate>.HttpClient.PostAsync(getURLServices(modelEnvironment, ObjetctModelEnvironment.UPDATE_PATH), httpContent);
+                        var setProtocoloContents = await requestSetProtocolo.Content.ReadAsStringAsync();
+                        if (requestSetProtocolo.StatusCode == HttpStatusCode.OK)
                         {
-                            JObject receivedText = JObject.Parse(sendDistributedGenerationInfoContents);
+                            JObject receivedText = JObject.Parse(setProtocoloContents);
                             // This generic variant accepts only "SUC001". The RIO and TORNERO
                             // variants below accept only "0". Swapping request types between them
                             // changes which code counts as success.
                             if (receivedText["Body"]["CodigoResultado"].ToString() == "SUC001")
                             {
-                                SetProtocoloResponse setProtocoloResponseObj = JsonConvert.DeserializeObject<SetProtocoloResponse>(sendDistributedGenerationInfoContents);
-                                serviceResponse.Message = requestSendDistributedGenerationInfo.StatusCode.ToString();
+                                SetProtocoloResponse setProtocoloResponseObj = JsonConvert.DeserializeObject<SetProtocoloResponse>(setProtocoloContents);
+                                serviceResponse.Message = requestSetProtocolo.StatusCode.ToString();
                                 serviceResponse.ResponseBody = setProtocoloResponseObj;
                                 serviceResponse.StatusCode = 0;
                                 serviceResponse.Success = true;
@@ -1336,13 +1336,13 @@ namespace Data.services.Delegate
                                 serviceResponse = PrepareErrorResponse(serviceResponse, receivedText);
                             }
                         }
-                        else if (HttpStatusCode.Unauthorized == requestSendDistributedGenerationInfo.StatusCode)
+                        else if (HttpStatusCode.Unauthorized == requestSetProtocolo.StatusCode)
                         {
                             ServiceDataManager.tokensServices[Instance.GetType()] = String.Empty;
-                            serviceResponse = await RetryUnauthorized(() => setProtocolo(request), serviceResponse, requestSendDistributedGenerationInfo);
+                            serviceResponse = await RetryUnauthorized(() => setProtocolo(request), serviceResponse, requestSetProtocolo);
                         }
                         else
-                            serviceResponse = PrepareHttpError(serviceResponse, requestSendDistributedGenerationInfo);
+                            serviceResponse = PrepareHttpError(serviceResponse, requestSetProtocolo);
                     }
                 }
                 else
@@ -1374,18 +1374,18 @@ namespace Data.services.Delegate
                     {
                         PrepareClient(jsonToken);
                         HttpContent httpContent = new StringContent(JsonConvert.SerializeObject(request), Encoding.UTF8, "application/json");
-                        HttpResponseMessage requestSendDistributedGenerationInfo = await ServiceBase<CaseServiceDelegate>.HttpClient.PostAsync(getURLServices(modelEnvironment, ObjetctModelEnvironment.UPDATE_PATH), httpContent);
-                        var sendDistributedGenerationInfoContents = await requestSendDistributedGenerationInfo.Content.ReadAsStringAsync();
-                        if (requestSendDistributedGenerationInfo.StatusCode == HttpStatusCode.OK)
+                        HttpResponseMessage requestSetProtocolo = await ServiceBase<CaseServiceDelegate>.HttpClient.PostAsync(getURLServices(modelEnvironment, ObjetctModelEnvironment.UPDATE_PATH), httpContent);
+                        var setProtocoloContents = await requestSetProtocolo.Content.ReadAsStringAsync();
+                        if (requestSetProtocolo.StatusCode == HttpStatusCode.OK)
                         {
-                            JObject receivedText = JObject.Parse(sendDistributedGenerationInfoContents);
+                            JObject receivedText = JObject.Parse(setProtocoloContents);
                             // Any code other than "0" goes to PrepareErrorResponse. This differs
                             // from setProtocolo, which succeeds only on "SUC001".
                             if (receivedText["Body"]["CodigoResultado"].ToString() == "0")
                             {
-                                SetProtocoloResponseBR_RIO caseUpdateResponseObj = JsonConvert.DeserializeObject<SetProtocoloResponseBR_RIO>(sendDistributedGenerationInfoContents);
-                                serviceResponse.Message = requestSendDistributedGenerationInfo.StatusCode.ToString();
-                                serviceResponse.ResponseBody = caseUpdateResponseObj;
+                                SetProtocoloResponseBR_RIO setProtocoloResponseObj = JsonConvert.DeserializeObject<SetProtocoloResponseBR_RIO>(setProtocoloContents);
+                                serviceResponse.Message = requestSetProtocolo.StatusCode.ToString();
+                                serviceResponse.ResponseBody = setProtocoloResponseObj;
                                 serviceResponse.StatusCode = 0;
                                 serviceResponse.Success = true;
                             }
@@ -1394,13 +1394,13 @@ namespace Data.services.Delegate
                                 serviceResponse = PrepareErrorResponse(serviceResponse, receivedText);
                             }
                         }
-                        else if (HttpStatusCode.Unauthorized == requestSendDistributedGenerationInfo.StatusCode)
+                        else if (HttpStatusCode.Unauthorized == requestSetProtocolo.StatusCode)
                         {
                             ServiceDataManager.tokensServices[Instance.GetType()] = String.Empty;
-                            serviceResponse = await RetryUnauthorized(() => setProtocoloBR_RIO(request), serviceResponse, requestSendDistributedGenerationInfo);
+                            serviceResponse = await RetryUnauthorized(() => setProtocoloBR_RIO(request), serviceResponse, requestSetProtocolo);
                         }
                         else
-                            serviceResponse = PrepareHttpError(serviceResponse, requestSendDistributedGenerationInfo);
+                            serviceResponse = PrepareHttpError(serviceResponse, requestSetProtocolo);
                     }
                 }
                 else
@@ -1429,18 +1429,18 @@ namespace Data.services.Delegate
                     {
                         PrepareClient(jsonToken);
                         HttpContent httpContent = new StringContent(JsonConvert.SerializeObject(request), Encoding.UTF8, "application/json");
-                        HttpResponseMessage requestSendDistributedGenerationInfo = await ServiceBase<CaseServiceDelegate>.HttpClient.PostAsync(getURLServices(modelEnvironment, ObjetctModelEnvironment.UPDATE_PATH), httpContent);
-                        var sendDistributedGenerationInfoContents = await requestSendDistributedGenerationInfo.Content.ReadAsStringAsync();
-                        if (requestSendDistributedGenerationInfo.StatusCode == HttpStatusCode.OK)
+                        HttpResponseMessage requestSetProtocolo = await ServiceBase<CaseServiceDelegate>.HttpClient.PostAsync(getURLServices(modelEnvironment, ObjetctModelEnvironment.UPDATE_PATH), httpContent);
+                        var setProtocoloContents = await requestSetProtocolo.Content.ReadAsStringAsync();
+                        if (requestSetProtocolo.StatusCode == HttpStatusCode.OK)
                         {
-                            JObject receivedText = JObject.Parse(sendDistributedGenerationInfoContents);
+                            JObject receivedText = JObject.Parse(setProtocoloContents);
                             // Any code other than "0" goes to PrepareErrorResponse, as in the RIO
                             // variant.
                             if (receivedText["Body"]["CodigoResultado"].ToString() == "0")
                             {
-                                SetProtocoloResponseBR_TORNERO caseUpdateResponseObj = JsonConvert.DeserializeObject<SetProtocoloResponseBR_TORNERO>(sendDistributedGenerationInfoContents);
-                                serviceResponse.Message = requestSendDistributedGenerationInfo.StatusCode.ToString();
-                                serviceResponse.ResponseBody = caseUpdateResponseObj;
+                                SetProtocoloResponseBR_TORNERO setProtocoloResponseObj = JsonConvert.DeserializeObject<SetProtocoloResponseBR_TORNERO>(setProtocoloContents);
+                                serviceResponse.Message = requestSetProtocolo.StatusCode.ToString();
+                                serviceResponse.ResponseBody = setProtocoloResponseObj;
                                 serviceResponse.StatusCode = 0;
                                 serviceResponse.Success = true;
                             }
@@ -1449,13 +1449,13 @@ namespace Data.services.Delegate
                                 serviceResponse = PrepareErrorResponse(serviceResponse, receivedText);
                             }
                         }
-                        else if (HttpStatusCode.Unauthorized == requestSendDistributedGenerationInfo.StatusCode)
+                        else if (HttpStatusCode.Unauthorized == requestSetProtocolo.StatusCode)
                         {
                             ServiceDataManager.tokensServices[Instance.GetType()] = String.Empty;
-                            serviceResponse = await RetryUnauthorized(() => setProtocoloBR_TORNERO(request), serviceResponse, requestSendDistributedGenerationInfo);
+                            serviceResponse = await RetryUnauthorized(() => setProtocoloBR_TORNERO(request), serviceResponse, requestSetProtocolo);
                         }
                         else
-                            serviceResponse = PrepareHttpError(serviceResponse, requestSendDistributedGenerationInfo);
+                            serviceResponse = PrepareHttpError(serviceResponse, requestSetProtocolo);
                     }
                 }
                 else
