@@ -64,12 +64,12 @@ namespace Data.services.Delegate
                         // the shared HttpClient.
                         PrepareClient(jsonToken);
                         HttpContent httpContent = new StringContent(JsonConvert.SerializeObject(request), Encoding.UTF8, "application/json");
-                        HttpResponseMessage requestPaymentRetrieve = await ServiceBase<CaseServiceDelegate>.HttpClient.PostAsync(getURLServices(modelEnvironment, ObjetctModelEnvironment.CREATE_PATH), httpContent);
+                        HttpResponseMessage requestMeterReadingCreate = await ServiceBase<CaseServiceDelegate>.HttpClient.PostAsync(getURLServices(modelEnvironment, ObjetctModelEnvironment.CREATE_PATH), httpContent);
                         // The body is read before the status is checked, so it is read for every
                         // status. Only the 200 path parses it, and any other status except 401 is
                         // handed to PrepareHttpError.
-                        var paymentRetrieveContents = await requestPaymentRetrieve.Content.ReadAsStringAsync();
-                        if (requestPaymentRetrieve.StatusCode == HttpStatusCode.OK)
+                        var paymentRetrieveContents = await requestMeterReadingCreate.Content.ReadAsStringAsync();
+                        if (requestMeterReadingCreate.StatusCode == HttpStatusCode.OK)
                         {
 
                             // Parsing requires a JSON object with Body.CodigoResultado. A body
@@ -89,7 +89,7 @@ namespace Data.services.Delegate
                                 // Message carries the HTTP status name, for example "OK", and not
                                 // the server result code. The result code reaches callers only as
                                 // the mapped StatusCode and through the deserialized body.
-                                serviceResponse.Message = requestPaymentRetrieve.StatusCode.ToString();
+                                serviceResponse.Message = requestMeterReadingCreate.StatusCode.ToString();
                                 serviceResponse.ResponseBody = meterReadingObj;
                                 serviceResponse.StatusCode = 0;
                                 serviceResponse.Success = true;
@@ -97,7 +97,7 @@ namespace Data.services.Delegate
                             else if (codigoResultado == "ERR001")
                             {
                                 MeterReadingResponse meterReadingObj = JsonConvert.DeserializeObject<MeterReadingResponse>(paymentRetrieveContents);
-                                serviceResponse.Message = requestPaymentRetrieve.StatusCode.ToString();
+                                serviceResponse.Message = requestMeterReadingCreate.StatusCode.ToString();
                                 serviceResponse.ResponseBody = meterReadingObj;
                                 serviceResponse.StatusCode = 1;
                                 serviceResponse.Success = false;
@@ -105,7 +105,7 @@ namespace Data.services.Delegate
                             else if (codigoResultado == "ERR002")
                             {
                                 MeterReadingResponse meterReadingObj = JsonConvert.DeserializeObject<MeterReadingResponse>(paymentRetrieveContents);
-                                serviceResponse.Message = requestPaymentRetrieve.StatusCode.ToString();
+                                serviceResponse.Message = requestMeterReadingCreate.StatusCode.ToString();
                                 serviceResponse.ResponseBody = meterReadingObj;
                                 serviceResponse.StatusCode = 2;
                                 serviceResponse.Success = false;
@@ -113,7 +113,7 @@ namespace Data.services.Delegate
                             else if (codigoResultado == "ERR003")
                             {
                                 MeterReadingResponse meterReadingObj = JsonConvert.DeserializeObject<MeterReadingResponse>(paymentRetrieveContents);
-                                serviceResponse.Message = requestPaymentRetrieve.StatusCode.ToString();
+                                serviceResponse.Message = requestMeterReadingCreate.StatusCode.ToString();
                                 serviceResponse.ResponseBody = meterReadingObj;
                                 serviceResponse.StatusCode = 3;
                                 serviceResponse.Success = false;
@@ -121,7 +121,7 @@ namespace Data.services.Delegate
                             else if (codigoResultado == "ERR011")
                             {
                                 MeterReadingResponse meterReadingObj = JsonConvert.DeserializeObject<MeterReadingResponse>(paymentRetrieveContents);
-                                serviceResponse.Message = requestPaymentRetrieve.StatusCode.ToString();
+                                serviceResponse.Message = requestMeterReadingCreate.StatusCode.ToString();
                                 serviceResponse.ResponseBody = meterReadingObj;
                                 serviceResponse.StatusCode = 11;
                                 serviceResponse.Success = false;
@@ -129,7 +129,7 @@ namespace Data.services.Delegate
                             else if (codigoResultado == "ERR012")
                             {
                                 MeterReadingResponse meterReadingObj = JsonConvert.DeserializeObject<MeterReadingResponse>(paymentRetrieveContents);
-                                serviceResponse.Message = requestPaymentRetrieve.StatusCode.ToString();
+                                serviceResponse.Message = requestMeterReadingCreate.StatusCode.ToString();
                                 serviceResponse.ResponseBody = meterReadingObj;
                                 serviceResponse.StatusCode = 12;
                                 serviceResponse.Success = false;
@@ -137,7 +137,7 @@ namespace Data.services.Delegate
                             else if (codigoResultado == "ERR013")
                             {
                                 MeterReadingResponse meterReadingObj = JsonConvert.DeserializeObject<MeterReadingResponse>(paymentRetrieveContents);
-                                serviceResponse.Message = requestPaymentRetrieve.StatusCode.ToString();
+                                serviceResponse.Message = requestMeterReadingCreate.StatusCode.ToString();
                                 serviceResponse.ResponseBody = meterReadingObj;
                                 serviceResponse.StatusCode = 13;
                                 serviceResponse.Success = false;
@@ -145,7 +145,7 @@ namespace Data.services.Delegate
                             else if (codigoResultado == "ERR014")
                             {
                                 MeterReadingResponse meterReadingObj = JsonConvert.DeserializeObject<MeterReadingResponse>(paymentRetrieveContents);
-                                serviceResponse.Message = requestPaymentRetrieve.StatusCode.ToString();
+                                serviceResponse.Message = requestMeterReadingCreate.StatusCode.ToString();
                                 serviceResponse.ResponseBody = meterReadingObj;
                                 serviceResponse.StatusCode = 14;
                                 serviceResponse.Success = false;
@@ -153,7 +153,7 @@ namespace Data.services.Delegate
                             else if (codigoResultado == "ERR015")
                             {
                                 MeterReadingResponse meterReadingObj = JsonConvert.DeserializeObject<MeterReadingResponse>(paymentRetrieveContents);
-                                serviceResponse.Message = requestPaymentRetrieve.StatusCode.ToString();
+                                serviceResponse.Message = requestMeterReadingCreate.StatusCode.ToString();
                                 serviceResponse.ResponseBody = meterReadingObj;
                                 serviceResponse.StatusCode = 15;
                                 serviceResponse.Success = false;
@@ -161,7 +161,7 @@ namespace Data.services.Delegate
                             else if (codigoResultado == "ERR016")
                             {
                                 MeterReadingResponse meterReadingObj = JsonConvert.DeserializeObject<MeterReadingResponse>(paymentRetrieveContents);
-                                serviceResponse.Message = requestPaymentRetrieve.StatusCode.ToString();
+                                serviceResponse.Message = requestMeterReadingCreate.StatusCode.ToString();
                                 serviceResponse.ResponseBody = meterReadingObj;
                                 serviceResponse.StatusCode = 16;
                                 serviceResponse.Success = false;
@@ -169,7 +169,7 @@ namespace Data.services.Delegate
                             else if (codigoResultado == "ERR017")
                             {
                                 MeterReadingResponse meterReadingObj = JsonConvert.DeserializeObject<MeterReadingResponse>(paymentRetrieveContents);
-                                serviceResponse.Message = requestPaymentRetrieve.StatusCode.ToString();
+                                serviceResponse.Message = requestMeterReadingCreate.StatusCode.ToString();
                                 serviceResponse.ResponseBody = meterReadingObj;
                                 serviceResponse.StatusCode = 17;
                                 serviceResponse.Success = false;
@@ -177,7 +177,7 @@ namespace Data.services.Delegate
                             else if (codigoResultado == "ERR018")
                             {
                                 MeterReadingResponse meterReadingObj = JsonConvert.DeserializeObject<MeterReadingResponse>(paymentRetrieveContents);
-                                serviceResponse.Message = requestPaymentRetrieve.StatusCode.ToString();
+                                serviceResponse.Message = requestMeterReadingCreate.StatusCode.ToString();
                                 serviceResponse.ResponseBody = meterReadingObj;
                                 serviceResponse.StatusCode = 18;
                                 serviceResponse.Success = false;
@@ -185,7 +185,7 @@ namespace Data.services.Delegate
                             else if (codigoResultado == "ERR019")
                             {
                                 MeterReadingResponse meterReadingObj = JsonConvert.DeserializeObject<MeterReadingResponse>(paymentRetrieveContents);
-                                serviceResponse.Message = requestPaymentRetrieve.StatusCode.ToString();
+                                serviceResponse.Message = requestMeterReadingCreate.StatusCode.ToString();
                                 serviceResponse.ResponseBody = meterReadingObj;
                                 serviceResponse.StatusCode = 19;
                                 serviceResponse.Success = false;
@@ -193,7 +193,7 @@ namespace Data.services.Delegate
                             else if (codigoResultado == "ERR020")
                             {
                                 MeterReadingResponse meterReadingObj = JsonConvert.DeserializeObject<MeterReadingResponse>(paymentRetrieveContents);
-                                serviceResponse.Message = requestPaymentRetrieve.StatusCode.ToString();
+                                serviceResponse.Message = requestMeterReadingCreate.StatusCode.ToString();
                                 serviceResponse.ResponseBody = meterReadingObj;
                                 serviceResponse.StatusCode = 20;
                                 serviceResponse.Success = false;
@@ -201,7 +201,7 @@ namespace Data.services.Delegate
                             else if (codigoResultado == "ERR021")
                             {
                                 MeterReadingResponse meterReadingObj = JsonConvert.DeserializeObject<MeterReadingResponse>(paymentRetrieveContents);
-                                serviceResponse.Message = requestPaymentRetrieve.StatusCode.ToString();
+                                serviceResponse.Message = requestMeterReadingCreate.StatusCode.ToString();
                                 serviceResponse.ResponseBody = meterReadingObj;
                                 serviceResponse.StatusCode = 21;
                                 serviceResponse.Success = false;
@@ -211,16 +211,16 @@ namespace Data.services.Delegate
                                 serviceResponse = PrepareErrorResponse(serviceResponse, receivedText);
                             }
                         }
-                        else if (HttpStatusCode.Unauthorized == requestPaymentRetrieve.StatusCode)
+                        else if (HttpStatusCode.Unauthorized == requestMeterReadingCreate.StatusCode)
                         {
                             // Empties the token cached under this service type, then runs the
                             // whole method again with the same request. The repeated call goes
                             // through the network check and the token step again before posting.
                             ServiceDataManager.tokensServices[Instance.GetType()] = String.Empty;
-                            serviceResponse = await RetryUnauthorized(() => newMeterReading(request), serviceResponse, requestPaymentRetrieve);
+                            serviceResponse = await RetryUnauthorized(() => newMeterReading(request), serviceResponse, requestMeterReadingCreate);
                         }
                         else
-                            serviceResponse = PrepareHttpError(serviceResponse, requestPaymentRetrieve);
+                            serviceResponse = PrepareHttpError(serviceResponse, requestMeterReadingCreate);
                     }
                 }
                 else
@@ -1614,9 +1614,9 @@ namespace Data.services.Delegate
                     {
                         PrepareClient(jsonToken);
                         HttpContent httpContent = new StringContent(JsonConvert.SerializeObject(request), Encoding.UTF8, "application/json");
-                        HttpResponseMessage requestPaymentRetrieve = await ServiceBase<CaseServiceDelegate>.HttpClient.PostAsync(getURLServices(modelEnvironment, ObjetctModelEnvironment.CREATE_PATH), httpContent);
-                        var paymentRetrieveContents = await requestPaymentRetrieve.Content.ReadAsStringAsync();
-                        if (requestPaymentRetrieve.StatusCode == HttpStatusCode.OK)
+                        HttpResponseMessage requestMeterReadingCreate = await ServiceBase<CaseServiceDelegate>.HttpClient.PostAsync(getURLServices(modelEnvironment, ObjetctModelEnvironment.CREATE_PATH), httpContent);
+                        var paymentRetrieveContents = await requestMeterReadingCreate.Content.ReadAsStringAsync();
+                        if (requestMeterReadingCreate.StatusCode == HttpStatusCode.OK)
                         {
 
                             JObject receivedText = JObject.Parse(paymentRetrieveContents);
@@ -1629,7 +1629,7 @@ namespace Data.services.Delegate
                             if (codigoResultado == "SUC001")
                             {
                                 MeterReadingResponse meterReadingObj = JsonConvert.DeserializeObject<MeterReadingResponse>(paymentRetrieveContents);
-                                serviceResponse.Message = requestPaymentRetrieve.StatusCode.ToString();
+                                serviceResponse.Message = requestMeterReadingCreate.StatusCode.ToString();
                                 serviceResponse.ResponseBody = meterReadingObj;
                                 serviceResponse.StatusCode = 0;
                                 serviceResponse.Success = true;
@@ -1637,7 +1637,7 @@ namespace Data.services.Delegate
                         else if (codigoResultado == "VAL006")
                         {
                             MeterReadingResponse meterReadingObj = JsonConvert.DeserializeObject<MeterReadingResponse>(paymentRetrieveContents);
-                            serviceResponse.Message = requestPaymentRetrieve.StatusCode.ToString();
+                            serviceResponse.Message = requestMeterReadingCreate.StatusCode.ToString();
                             serviceResponse.ResponseBody = meterReadingObj;
                             serviceResponse.StatusCode = 0;
                             serviceResponse.Success = true;
@@ -1645,7 +1645,7 @@ namespace Data.services.Delegate
                         else if (codigoResultado == "SUC204")
                             {
                                 MeterReadingResponse meterReadingObj = JsonConvert.DeserializeObject<MeterReadingResponse>(paymentRetrieveContents);
-                                serviceResponse.Message = requestPaymentRetrieve.StatusCode.ToString();
+                                serviceResponse.Message = requestMeterReadingCreate.StatusCode.ToString();
                                 serviceResponse.ResponseBody = meterReadingObj;
                                 serviceResponse.StatusCode = 0;
                                 serviceResponse.Success = true;
@@ -1653,7 +1653,7 @@ namespace Data.services.Delegate
                             else if (codigoResultado == "VAL205")
                             {
                                 MeterReadingResponse meterReadingObj = JsonConvert.DeserializeObject<MeterReadingResponse>(paymentRetrieveContents);
-                                serviceResponse.Message = requestPaymentRetrieve.StatusCode.ToString();
+                                serviceResponse.Message = requestMeterReadingCreate.StatusCode.ToString();
                                 serviceResponse.ResponseBody = meterReadingObj;
                                 serviceResponse.StatusCode = 0;
                                 serviceResponse.Success = true;
@@ -1661,7 +1661,7 @@ namespace Data.services.Delegate
                             else if (codigoResultado == "VAL204")
                             {
                                 MeterReadingResponse meterReadingObj = JsonConvert.DeserializeObject<MeterReadingResponse>(paymentRetrieveContents);
-                                serviceResponse.Message = requestPaymentRetrieve.StatusCode.ToString();
+                                serviceResponse.Message = requestMeterReadingCreate.StatusCode.ToString();
                                 serviceResponse.ResponseBody = meterReadingObj;
                                 serviceResponse.StatusCode = 0;
                                 serviceResponse.Success = true;
@@ -1671,13 +1671,13 @@ namespace Data.services.Delegate
                                 serviceResponse = PrepareErrorResponse(serviceResponse, receivedText);
                             }
                         }
-                        else if (HttpStatusCode.Unauthorized == requestPaymentRetrieve.StatusCode)
+                        else if (HttpStatusCode.Unauthorized == requestMeterReadingCreate.StatusCode)
                         {
                             ServiceDataManager.tokensServices[Instance.GetType()] = String.Empty;
-                            serviceResponse = await RetryUnauthorized(() => NewMeterReadingBRZendetor(request), serviceResponse, requestPaymentRetrieve);
+                            serviceResponse = await RetryUnauthorized(() => NewMeterReadingBRZendetor(request), serviceResponse, requestMeterReadingCreate);
                         }
                         else
-                            serviceResponse = PrepareHttpError(serviceResponse, requestPaymentRetrieve);
+                            serviceResponse = PrepareHttpError(serviceResponse, requestMeterReadingCreate);
                     }
                 }
                 else
@@ -1707,9 +1707,9 @@ namespace Data.services.Delegate
                     {
                         PrepareClient(jsonToken);
                         HttpContent httpContent = new StringContent(JsonConvert.SerializeObject(request), Encoding.UTF8, "application/json");
-                        HttpResponseMessage requestPaymentRetrieve = await ServiceBase<CaseServiceDelegate>.HttpClient.PostAsync(getURLServices(modelEnvironment, ObjetctModelEnvironment.CREATE_PATH), httpContent);
-                        var paymentRetrieveContents = await requestPaymentRetrieve.Content.ReadAsStringAsync();
-                        if (requestPaymentRetrieve.StatusCode == HttpStatusCode.OK)
+                        HttpResponseMessage requestMeterReadingCreate = await ServiceBase<CaseServiceDelegate>.HttpClient.PostAsync(getURLServices(modelEnvironment, ObjetctModelEnvironment.CREATE_PATH), httpContent);
+                        var paymentRetrieveContents = await requestMeterReadingCreate.Content.ReadAsStringAsync();
+                        if (requestMeterReadingCreate.StatusCode == HttpStatusCode.OK)
                         {
 
                             JObject receivedText = JObject.Parse(paymentRetrieveContents);
@@ -1720,7 +1720,7 @@ namespace Data.services.Delegate
                             if (codigoResultado == "SUC001")
                             {
                                 MeterReadingResponse meterReadingObj = JsonConvert.DeserializeObject<MeterReadingResponse>(paymentRetrieveContents);
-                                serviceResponse.Message = requestPaymentRetrieve.StatusCode.ToString();
+                                serviceResponse.Message = requestMeterReadingCreate.StatusCode.ToString();
                                 serviceResponse.ResponseBody = meterReadingObj;
                                 serviceResponse.StatusCode = 0;
                                 serviceResponse.Success = true;
@@ -1728,7 +1728,7 @@ namespace Data.services.Delegate
                         else if (codigoResultado == "VAL006")
                         {
                             MeterReadingResponse meterReadingObj = JsonConvert.DeserializeObject<MeterReadingResponse>(paymentRetrieveContents);
-                            serviceResponse.Message = requestPaymentRetrieve.StatusCode.ToString();
+                            serviceResponse.Message = requestMeterReadingCreate.StatusCode.ToString();
                             serviceResponse.ResponseBody = meterReadingObj;
                             serviceResponse.StatusCode = 0;
                             serviceResponse.Success = true;
@@ -1736,7 +1736,7 @@ namespace Data.services.Delegate
                         else if (codigoResultado == "SUC204")
                             {
                                 MeterReadingResponse meterReadingObj = JsonConvert.DeserializeObject<MeterReadingResponse>(paymentRetrieveContents);
-                                serviceResponse.Message = requestPaymentRetrieve.StatusCode.ToString();
+                                serviceResponse.Message = requestMeterReadingCreate.StatusCode.ToString();
                                 serviceResponse.ResponseBody = meterReadingObj;
                                 serviceResponse.StatusCode = 0;
                                 serviceResponse.Success = true;
@@ -1744,7 +1744,7 @@ namespace Data.services.Delegate
                             else if (codigoResultado == "VAL205")
                             {
                                 MeterReadingResponse meterReadingObj = JsonConvert.DeserializeObject<MeterReadingResponse>(paymentRetrieveContents);
-                                serviceResponse.Message = requestPaymentRetrieve.StatusCode.ToString();
+                                serviceResponse.Message = requestMeterReadingCreate.StatusCode.ToString();
                                 serviceResponse.ResponseBody = meterReadingObj;
                                 serviceResponse.StatusCode = 0;
                                 serviceResponse.Success = true;
@@ -1754,13 +1754,13 @@ namespace Data.services.Delegate
                                 serviceResponse = PrepareErrorResponse(serviceResponse, receivedText);
                             }
                         }
-                        else if (HttpStatusCode.Unauthorized == requestPaymentRetrieve.StatusCode)
+                        else if (HttpStatusCode.Unauthorized == requestMeterReadingCreate.StatusCode)
                         {
                             ServiceDataManager.tokensServices[Instance.GetType()] = String.Empty;
-                            serviceResponse = await RetryUnauthorized(() => NewMeterReadingBRRio(request), serviceResponse, requestPaymentRetrieve);
+                            serviceResponse = await RetryUnauthorized(() => NewMeterReadingBRRio(request), serviceResponse, requestMeterReadingCreate);
                         }
                         else
-                            serviceResponse = PrepareHttpError(serviceResponse, requestPaymentRetrieve);
+                            serviceResponse = PrepareHttpError(serviceResponse, requestMeterReadingCreate);
                     }
                 }
                 else
@@ -1789,9 +1789,9 @@ namespace Data.services.Delegate
                     {
                         PrepareClient(jsonToken);
                         HttpContent httpContent = new StringContent(JsonConvert.SerializeObject(request), Encoding.UTF8, "application/json");
-                        HttpResponseMessage requestPaymentRetrieve = await ServiceBase<CaseServiceDelegate>.HttpClient.PostAsync(getURLServices(modelEnvironment, ObjetctModelEnvironment.CREATE_PATH), httpContent);
-                        var paymentRetrieveContents = await requestPaymentRetrieve.Content.ReadAsStringAsync();
-                        if (requestPaymentRetrieve.StatusCode == HttpStatusCode.OK)
+                        HttpResponseMessage requestMeterReadingCreate = await ServiceBase<CaseServiceDelegate>.HttpClient.PostAsync(getURLServices(modelEnvironment, ObjetctModelEnvironment.CREATE_PATH), httpContent);
+                        var paymentRetrieveContents = await requestMeterReadingCreate.Content.ReadAsStringAsync();
+                        if (requestMeterReadingCreate.StatusCode == HttpStatusCode.OK)
                         {
 
                             JObject receivedText = JObject.Parse(paymentRetrieveContents);
@@ -1801,7 +1801,7 @@ namespace Data.services.Delegate
                             if (codigoResultado == "SUC001")
                             {
                                 MeterReadingResponse meterReadingObj = JsonConvert.DeserializeObject<MeterReadingResponse>(paymentRetrieveContents);
-                                serviceResponse.Message = requestPaymentRetrieve.StatusCode.ToString();
+                                serviceResponse.Message = requestMeterReadingCreate.StatusCode.ToString();
                                 serviceResponse.ResponseBody = meterReadingObj;
                                 serviceResponse.StatusCode = 0;
                                 serviceResponse.Success = true;
@@ -1809,7 +1809,7 @@ namespace Data.services.Delegate
                             else if (codigoResultado == "VAL006")
                             {
                                 MeterReadingResponse meterReadingObj = JsonConvert.DeserializeObject<MeterReadingResponse>(paymentRetrieveContents);
-                                serviceResponse.Message = requestPaymentRetrieve.StatusCode.ToString();
+                                serviceResponse.Message = requestMeterReadingCreate.StatusCode.ToString();
                                 serviceResponse.ResponseBody = meterReadingObj;
                                 serviceResponse.StatusCode = 0;
                                 serviceResponse.Success = true;
@@ -1817,7 +1817,7 @@ namespace Data.services.Delegate
                             else if (codigoResultado == "SUC204")
                             {
                                 MeterReadingResponse meterReadingObj = JsonConvert.DeserializeObject<MeterReadingResponse>(paymentRetrieveContents);
-                                serviceResponse.Message = requestPaymentRetrieve.StatusCode.ToString();
+                                serviceResponse.Message = requestMeterReadingCreate.StatusCode.ToString();
                                 serviceResponse.ResponseBody = meterReadingObj;
                                 serviceResponse.StatusCode = 0;
                                 serviceResponse.Success = true;
@@ -1825,7 +1825,7 @@ namespace Data.services.Delegate
                             else if (codigoResultado == "VAL205")
                             {
                                 MeterReadingResponse meterReadingObj = JsonConvert.DeserializeObject<MeterReadingResponse>(paymentRetrieveContents);
-                                serviceResponse.Message = requestPaymentRetrieve.StatusCode.ToString();
+                                serviceResponse.Message = requestMeterReadingCreate.StatusCode.ToString();
                                 serviceResponse.ResponseBody = meterReadingObj;
                                 serviceResponse.StatusCode = 0;
                                 serviceResponse.Success = true;
@@ -1835,13 +1835,13 @@ namespace Data.services.Delegate
                                 serviceResponse = PrepareErrorResponse(serviceResponse, receivedText);
                             }
                         }
-                        else if (HttpStatusCode.Unauthorized == requestPaymentRetrieve.StatusCode)
+                        else if (HttpStatusCode.Unauthorized == requestMeterReadingCreate.StatusCode)
                         {
                             ServiceDataManager.tokensServices[Instance.GetType()] = String.Empty;
-                            serviceResponse = await RetryUnauthorized(() => NewMeterReadingBRTornero(request), serviceResponse, requestPaymentRetrieve);
+                            serviceResponse = await RetryUnauthorized(() => NewMeterReadingBRTornero(request), serviceResponse, requestMeterReadingCreate);
                         }
                         else
-                            serviceResponse = PrepareHttpError(serviceResponse, requestPaymentRetrieve);
+                            serviceResponse = PrepareHttpError(serviceResponse, requestMeterReadingCreate);
                     }
                 }
                 else
