@@ -68,7 +68,7 @@ namespace Data.services.Delegate
                         // The body is read before the status is checked, so it is read for every
                         // status. Only the 200 path parses it, and any other status except 401 is
                         // handed to PrepareHttpError.
-                        var paymentRetrieveContents = await requestMeterReadingCreate.Content.ReadAsStringAsync();
+                        var responseContents = await requestMeterReadingCreate.Content.ReadAsStringAsync();
                         if (requestMeterReadingCreate.StatusCode == HttpStatusCode.OK)
                         {
 
@@ -77,7 +77,7 @@ namespace Data.services.Delegate
                             // CodigoResultado gives a null token, and the ToString call on it
                             // throws a NullReferenceException. Both are turned into the exception
                             // response by the catch.
-                            JObject receivedText = JObject.Parse(paymentRetrieveContents);
+                            JObject receivedText = JObject.Parse(responseContents);
                             // The success code for this call is the literal "OK", not "0" or
                             // "SUC001" as in most other methods. Each listed "ERRnnn" maps to its
                             // number, for example "ERR017" gives 17 with Success false. Codes not
@@ -85,7 +85,7 @@ namespace Data.services.Delegate
                             string codigoResultado = receivedText["Body"]["CodigoResultado"].ToString();
                             if (codigoResultado == "OK")
                             {
-                                MeterReadingResponse meterReadingObj = JsonConvert.DeserializeObject<MeterReadingResponse>(paymentRetrieveContents);
+                                MeterReadingResponse meterReadingObj = JsonConvert.DeserializeObject<MeterReadingResponse>(responseContents);
                                 // Message carries the HTTP status name, for example "OK", and not
                                 // the server result code. The result code reaches callers only as
                                 // the mapped StatusCode and through the deserialized body.
@@ -96,7 +96,7 @@ namespace Data.services.Delegate
                             }
                             else if (codigoResultado == "ERR001")
                             {
-                                MeterReadingResponse meterReadingObj = JsonConvert.DeserializeObject<MeterReadingResponse>(paymentRetrieveContents);
+                                MeterReadingResponse meterReadingObj = JsonConvert.DeserializeObject<MeterReadingResponse>(responseContents);
                                 serviceResponse.Message = requestMeterReadingCreate.StatusCode.ToString();
                                 serviceResponse.ResponseBody = meterReadingObj;
                                 serviceResponse.StatusCode = 1;
@@ -104,7 +104,7 @@ namespace Data.services.Delegate
                             }
                             else if (codigoResultado == "ERR002")
                             {
-                                MeterReadingResponse meterReadingObj = JsonConvert.DeserializeObject<MeterReadingResponse>(paymentRetrieveContents);
+                                MeterReadingResponse meterReadingObj = JsonConvert.DeserializeObject<MeterReadingResponse>(responseContents);
                                 serviceResponse.Message = requestMeterReadingCreate.StatusCode.ToString();
                                 serviceResponse.ResponseBody = meterReadingObj;
                                 serviceResponse.StatusCode = 2;
@@ -112,7 +112,7 @@ namespace Data.services.Delegate
                             }
                             else if (codigoResultado == "ERR003")
                             {
-                                MeterReadingResponse meterReadingObj = JsonConvert.DeserializeObject<MeterReadingResponse>(paymentRetrieveContents);
+                                MeterReadingResponse meterReadingObj = JsonConvert.DeserializeObject<MeterReadingResponse>(responseContents);
                                 serviceResponse.Message = requestMeterReadingCreate.StatusCode.ToString();
                                 serviceResponse.ResponseBody = meterReadingObj;
                                 serviceResponse.StatusCode = 3;
@@ -120,7 +120,7 @@ namespace Data.services.Delegate
                             }
                             else if (codigoResultado == "ERR011")
                             {
-                                MeterReadingResponse meterReadingObj = JsonConvert.DeserializeObject<MeterReadingResponse>(paymentRetrieveContents);
+                                MeterReadingResponse meterReadingObj = JsonConvert.DeserializeObject<MeterReadingResponse>(responseContents);
                                 serviceResponse.Message = requestMeterReadingCreate.StatusCode.ToString();
                                 serviceResponse.ResponseBody = meterReadingObj;
                                 serviceResponse.StatusCode = 11;
@@ -128,7 +128,7 @@ namespace Data.services.Delegate
                             }
                             else if (codigoResultado == "ERR012")
                             {
-                                MeterReadingResponse meterReadingObj = JsonConvert.DeserializeObject<MeterReadingResponse>(paymentRetrieveContents);
+                                MeterReadingResponse meterReadingObj = JsonConvert.DeserializeObject<MeterReadingResponse>(responseContents);
                                 serviceResponse.Message = requestMeterReadingCreate.StatusCode.ToString();
                                 serviceResponse.ResponseBody = meterReadingObj;
                                 serviceResponse.StatusCode = 12;
@@ -136,7 +136,7 @@ namespace Data.services.Delegate
                             }
                             else if (codigoResultado == "ERR013")
                             {
-                                MeterReadingResponse meterReadingObj = JsonConvert.DeserializeObject<MeterReadingResponse>(paymentRetrieveContents);
+                                MeterReadingResponse meterReadingObj = JsonConvert.DeserializeObject<MeterReadingResponse>(responseContents);
                                 serviceResponse.Message = requestMeterReadingCreate.StatusCode.ToString();
                                 serviceResponse.ResponseBody = meterReadingObj;
                                 serviceResponse.StatusCode = 13;
@@ -144,7 +144,7 @@ namespace Data.services.Delegate
                             }
                             else if (codigoResultado == "ERR014")
                             {
-                                MeterReadingResponse meterReadingObj = JsonConvert.DeserializeObject<MeterReadingResponse>(paymentRetrieveContents);
+                                MeterReadingResponse meterReadingObj = JsonConvert.DeserializeObject<MeterReadingResponse>(responseContents);
                                 serviceResponse.Message = requestMeterReadingCreate.StatusCode.ToString();
                                 serviceResponse.ResponseBody = meterReadingObj;
                                 serviceResponse.StatusCode = 14;
@@ -152,7 +152,7 @@ namespace Data.services.Delegate
                             }
                             else if (codigoResultado == "ERR015")
                             {
-                                MeterReadingResponse meterReadingObj = JsonConvert.DeserializeObject<MeterReadingResponse>(paymentRetrieveContents);
+                                MeterReadingResponse meterReadingObj = JsonConvert.DeserializeObject<MeterReadingResponse>(responseContents);
                                 serviceResponse.Message = requestMeterReadingCreate.StatusCode.ToString();
                                 serviceResponse.ResponseBody = meterReadingObj;
                                 serviceResponse.StatusCode = 15;
@@ -160,7 +160,7 @@ namespace Data.services.Delegate
                             }
                             else if (codigoResultado == "ERR016")
                             {
-                                MeterReadingResponse meterReadingObj = JsonConvert.DeserializeObject<MeterReadingResponse>(paymentRetrieveContents);
+                                MeterReadingResponse meterReadingObj = JsonConvert.DeserializeObject<MeterReadingResponse>(responseContents);
                                 serviceResponse.Message = requestMeterReadingCreate.StatusCode.ToString();
                                 serviceResponse.ResponseBody = meterReadingObj;
                                 serviceResponse.StatusCode = 16;
@@ -168,7 +168,7 @@ namespace Data.services.Delegate
                             }
                             else if (codigoResultado == "ERR017")
                             {
-                                MeterReadingResponse meterReadingObj = JsonConvert.DeserializeObject<MeterReadingResponse>(paymentRetrieveContents);
+                                MeterReadingResponse meterReadingObj = JsonConvert.DeserializeObject<MeterReadingResponse>(responseContents);
                                 serviceResponse.Message = requestMeterReadingCreate.StatusCode.ToString();
                                 serviceResponse.ResponseBody = meterReadingObj;
                                 serviceResponse.StatusCode = 17;
@@ -176,7 +176,7 @@ namespace Data.services.Delegate
                             }
                             else if (codigoResultado == "ERR018")
                             {
-                                MeterReadingResponse meterReadingObj = JsonConvert.DeserializeObject<MeterReadingResponse>(paymentRetrieveContents);
+                                MeterReadingResponse meterReadingObj = JsonConvert.DeserializeObject<MeterReadingResponse>(responseContents);
                                 serviceResponse.Message = requestMeterReadingCreate.StatusCode.ToString();
                                 serviceResponse.ResponseBody = meterReadingObj;
                                 serviceResponse.StatusCode = 18;
@@ -184,7 +184,7 @@ namespace Data.services.Delegate
                             }
                             else if (codigoResultado == "ERR019")
                             {
-                                MeterReadingResponse meterReadingObj = JsonConvert.DeserializeObject<MeterReadingResponse>(paymentRetrieveContents);
+                                MeterReadingResponse meterReadingObj = JsonConvert.DeserializeObject<MeterReadingResponse>(responseContents);
                                 serviceResponse.Message = requestMeterReadingCreate.StatusCode.ToString();
                                 serviceResponse.ResponseBody = meterReadingObj;
                                 serviceResponse.StatusCode = 19;
@@ -192,7 +192,7 @@ namespace Data.services.Delegate
                             }
                             else if (codigoResultado == "ERR020")
                             {
-                                MeterReadingResponse meterReadingObj = JsonConvert.DeserializeObject<MeterReadingResponse>(paymentRetrieveContents);
+                                MeterReadingResponse meterReadingObj = JsonConvert.DeserializeObject<MeterReadingResponse>(responseContents);
                                 serviceResponse.Message = requestMeterReadingCreate.StatusCode.ToString();
                                 serviceResponse.ResponseBody = meterReadingObj;
                                 serviceResponse.StatusCode = 20;
@@ -200,7 +200,7 @@ namespace Data.services.Delegate
                             }
                             else if (codigoResultado == "ERR021")
                             {
-                                MeterReadingResponse meterReadingObj = JsonConvert.DeserializeObject<MeterReadingResponse>(paymentRetrieveContents);
+                                MeterReadingResponse meterReadingObj = JsonConvert.DeserializeObject<MeterReadingResponse>(responseContents);
                                 serviceResponse.Message = requestMeterReadingCreate.StatusCode.ToString();
                                 serviceResponse.ResponseBody = meterReadingObj;
                                 serviceResponse.StatusCode = 21;
@@ -258,10 +258,10 @@ namespace Data.services.Delegate
                         HttpContent httpContent = new StringContent(JsonConvert.SerializeObject(request, new JsonSerializerSettings { NullValueHandling = NullValueHandling.Ignore })
                             , Encoding.UTF8, "application/json");
                         HttpResponseMessage requestNewCasePix = await ServiceBase<CaseServiceDelegate>.HttpClient.PostAsync(getURLServices(modelEnvironment, ObjetctModelEnvironment.CREATE_PATH), httpContent);
-                        var paymentRetrieveContents = await requestNewCasePix.Content.ReadAsStringAsync();
+                        var responseContents = await requestNewCasePix.Content.ReadAsStringAsync();
                         if (requestNewCasePix.StatusCode == HttpStatusCode.OK)
                         {
-                            JObject receivedText = JObject.Parse(paymentRetrieveContents);
+                            JObject receivedText = JObject.Parse(responseContents);
                             string codigoResultado = receivedText["Body"]["CodigoResultado"].ToString();
                             // Origins "CELG", "COE" and "AMP" use one code family and every other
                             // origin uses another. "0" is accepted as success in both. StatusCode
@@ -270,7 +270,7 @@ namespace Data.services.Delegate
                             {
                                 if (codigoResultado == "0" || codigoResultado == "SUC001")
                                 {
-                                    NewRequestResponse newCase = JsonConvert.DeserializeObject<NewRequestResponse>(paymentRetrieveContents);
+                                    NewRequestResponse newCase = JsonConvert.DeserializeObject<NewRequestResponse>(responseContents);
                                     serviceResponse.Message = requestNewCasePix.StatusCode.ToString();
                                     serviceResponse.ResponseBody = newCase;
                                     serviceResponse.StatusCode = 0;
@@ -278,7 +278,7 @@ namespace Data.services.Delegate
                                 }
                                 else if (codigoResultado == "ERRGDI068" || codigoResultado == "SUMCONAVI")
                                 {
-                                    NewRequestResponse newCase = JsonConvert.DeserializeObject<NewRequestResponse>(paymentRetrieveContents);
+                                    NewRequestResponse newCase = JsonConvert.DeserializeObject<NewRequestResponse>(responseContents);
                                     serviceResponse.Message = requestNewCasePix.StatusCode.ToString();
                                     serviceResponse.ResponseBody = newCase;
                                     serviceResponse.StatusCode = 2;
@@ -286,7 +286,7 @@ namespace Data.services.Delegate
                                 }
                                 else if (codigoResultado == "ERR031")
                                 {
-                                    NewRequestResponse newCase = JsonConvert.DeserializeObject<NewRequestResponse>(paymentRetrieveContents);
+                                    NewRequestResponse newCase = JsonConvert.DeserializeObject<NewRequestResponse>(responseContents);
                                     serviceResponse.Message = requestNewCasePix.StatusCode.ToString();
                                     serviceResponse.ResponseBody = newCase;
                                     serviceResponse.StatusCode = 3;
@@ -305,7 +305,7 @@ namespace Data.services.Delegate
                                 // the other family.
                                 if (codigoResultado == "00-01" || codigoResultado == "0")
                                 {
-                                    NewRequestResponse newCase = JsonConvert.DeserializeObject<NewRequestResponse>(paymentRetrieveContents);
+                                    NewRequestResponse newCase = JsonConvert.DeserializeObject<NewRequestResponse>(responseContents);
                                     serviceResponse.Message = requestNewCasePix.StatusCode.ToString();
                                     serviceResponse.ResponseBody = newCase;
                                     serviceResponse.StatusCode = 0;
@@ -313,7 +313,7 @@ namespace Data.services.Delegate
                                 }
                                 else if (codigoResultado == "00-02")
                                 {
-                                    NewRequestResponse newCase = JsonConvert.DeserializeObject<NewRequestResponse>(paymentRetrieveContents);
+                                    NewRequestResponse newCase = JsonConvert.DeserializeObject<NewRequestResponse>(responseContents);
                                     serviceResponse.Message = requestNewCasePix.StatusCode.ToString();
                                     serviceResponse.ResponseBody = newCase;
                                     serviceResponse.StatusCode = 2;
@@ -365,10 +365,10 @@ namespace Data.services.Delegate
                         HttpContent httpContent = new StringContent(JsonConvert.SerializeObject(request, new JsonSerializerSettings { NullValueHandling = NullValueHandling.Ignore })
                             , Encoding.UTF8, "application/json");
                         HttpResponseMessage requestNewRequest = await ServiceBase<CaseServiceDelegate>.HttpClient.PostAsync(getURLServices(modelEnvironment, ObjetctModelEnvironment.CREATE_PATH), httpContent);
-                        var paymentRetrieveContents = await requestNewRequest.Content.ReadAsStringAsync();
+                        var responseContents = await requestNewRequest.Content.ReadAsStringAsync();
                         if (requestNewRequest.StatusCode == HttpStatusCode.OK)
                         {
-                            JObject receivedText = JObject.Parse(paymentRetrieveContents);
+                            JObject receivedText = JObject.Parse(responseContents);
                             string codigoResultado = receivedText["Body"]["CodigoResultado"].ToString();
                             // Same origin split as NewCasePix. Keep the two in step, because both
                             // post to CREATE_PATH and callers read StatusCode 0, 2 and 3 the same
@@ -377,7 +377,7 @@ namespace Data.services.Delegate
                             {
                                 if (codigoResultado == "0" || codigoResultado == "SUC001")
                                 {
-                                    NewRequestResponse newCase = JsonConvert.DeserializeObject<NewRequestResponse>(paymentRetrieveContents);
+                                    NewRequestResponse newCase = JsonConvert.DeserializeObject<NewRequestResponse>(responseContents);
                                     serviceResponse.Message = requestNewRequest.StatusCode.ToString();
                                     serviceResponse.ResponseBody = newCase;
                                     serviceResponse.StatusCode = 0;
@@ -385,7 +385,7 @@ namespace Data.services.Delegate
                                 }
                                 else if (codigoResultado == "ERRGDI068" || codigoResultado == "SUMCONAVI")
                                 {
-                                    NewRequestResponse newCase = JsonConvert.DeserializeObject<NewRequestResponse>(paymentRetrieveContents);
+                                    NewRequestResponse newCase = JsonConvert.DeserializeObject<NewRequestResponse>(responseContents);
                                     serviceResponse.Message = requestNewRequest.StatusCode.ToString();
                                     serviceResponse.ResponseBody = newCase;
                                     serviceResponse.StatusCode = 2;
@@ -393,7 +393,7 @@ namespace Data.services.Delegate
                                 }
                                 else if (codigoResultado == "ERR031")
                                 {
-                                    NewRequestResponse newCase = JsonConvert.DeserializeObject<NewRequestResponse>(paymentRetrieveContents);
+                                    NewRequestResponse newCase = JsonConvert.DeserializeObject<NewRequestResponse>(responseContents);
                                     serviceResponse.Message = requestNewRequest.StatusCode.ToString();
                                     serviceResponse.ResponseBody = newCase;
                                     serviceResponse.StatusCode = 3;
@@ -408,7 +408,7 @@ namespace Data.services.Delegate
                             {
                                 if (codigoResultado == "00-01" || codigoResultado == "0")
                                 {
-                                    NewRequestResponse newCase = JsonConvert.DeserializeObject<NewRequestResponse>(paymentRetrieveContents);
+                                    NewRequestResponse newCase = JsonConvert.DeserializeObject<NewRequestResponse>(responseContents);
                                     serviceResponse.Message = requestNewRequest.StatusCode.ToString();
                                     serviceResponse.ResponseBody = newCase;
                                     serviceResponse.StatusCode = 0;
@@ -416,7 +416,7 @@ namespace Data.services.Delegate
                                 }
                                 else if (codigoResultado == "00-02")
                                 {
-                                    NewRequestResponse newCase = JsonConvert.DeserializeObject<NewRequestResponse>(paymentRetrieveContents);
+                                    NewRequestResponse newCase = JsonConvert.DeserializeObject<NewRequestResponse>(responseContents);
                                     serviceResponse.Message = requestNewRequest.StatusCode.ToString();
                                     serviceResponse.ResponseBody = newCase;
                                     serviceResponse.StatusCode = 2;
@@ -467,10 +467,10 @@ namespace Data.services.Delegate
                         PrepareClient(jsonToken);
                         HttpContent httpContent = new StringContent(JsonConvert.SerializeObject(request), Encoding.UTF8, "application/json");
                         HttpResponseMessage requestNewRequest = await ServiceBase<CaseServiceDelegate>.HttpClient.PostAsync(getURLServices(modelEnvironment, ObjetctModelEnvironment.CREATE_PATH), httpContent);
-                        var paymentRetrieveContents = await requestNewRequest.Content.ReadAsStringAsync();
+                        var responseContents = await requestNewRequest.Content.ReadAsStringAsync();
                         if (requestNewRequest.StatusCode == HttpStatusCode.OK)
                         {
-                            JObject receivedText = JObject.Parse(paymentRetrieveContents);
+                            JObject receivedText = JObject.Parse(responseContents);
                             string codigoResultado = receivedText["Body"]["CodigoResultado"].ToString();
                             // Branch order matters here. Origin EDEL is tested first, then CELG or
                             // AMP, then the districtCode argument, then origin CH, then everything
@@ -493,7 +493,7 @@ namespace Data.services.Delegate
                                     // NewRequestEmergenciesResponse. The type in ResponseBody
                                     // therefore depends on the origin that was sent, and callers
                                     // must cast by that same origin.
-                                    NewRequestResponse responseObj = JsonConvert.DeserializeObject<NewRequestResponse>(paymentRetrieveContents);
+                                    NewRequestResponse responseObj = JsonConvert.DeserializeObject<NewRequestResponse>(responseContents);
                                     serviceResponse.Message = requestNewRequest.StatusCode.ToString();
                                     serviceResponse.ResponseBody = responseObj;
                                     // Each check uses Contains, so EstadoSuministro is matched as
@@ -513,7 +513,7 @@ namespace Data.services.Delegate
                                 }
                                 else if (codigoResultado == "00-01")
                                 {
-                                    NewRequestResponse responseObj = JsonConvert.DeserializeObject<NewRequestResponse>(paymentRetrieveContents);
+                                    NewRequestResponse responseObj = JsonConvert.DeserializeObject<NewRequestResponse>(responseContents);
                                     serviceResponse.Message = requestNewRequest.StatusCode.ToString();
                                     serviceResponse.ResponseBody = responseObj;
                                     serviceResponse.StatusCode = 0;
@@ -521,7 +521,7 @@ namespace Data.services.Delegate
                                 }
                                 else if (codigoResultado == "00-02")
                                 {
-                                    NewRequestResponse responseObj = JsonConvert.DeserializeObject<NewRequestResponse>(paymentRetrieveContents);
+                                    NewRequestResponse responseObj = JsonConvert.DeserializeObject<NewRequestResponse>(responseContents);
                                     serviceResponse.Message = requestNewRequest.StatusCode.ToString();
                                     serviceResponse.ResponseBody = responseObj;
                                     serviceResponse.StatusCode = 2;
@@ -529,7 +529,7 @@ namespace Data.services.Delegate
                                 }
                                 else if (codigoResultado == "00-03")
                                 {
-                                    NewRequestResponse responseObj = JsonConvert.DeserializeObject<NewRequestResponse>(paymentRetrieveContents);
+                                    NewRequestResponse responseObj = JsonConvert.DeserializeObject<NewRequestResponse>(responseContents);
                                     serviceResponse.Message = requestNewRequest.StatusCode.ToString();
                                     serviceResponse.ResponseBody = responseObj;
                                     serviceResponse.StatusCode = 3;
@@ -537,7 +537,7 @@ namespace Data.services.Delegate
                                 }
                                 else if (codigoResultado == "00-04")
                                 {
-                                    NewRequestResponse responseObj = JsonConvert.DeserializeObject<NewRequestResponse>(paymentRetrieveContents);
+                                    NewRequestResponse responseObj = JsonConvert.DeserializeObject<NewRequestResponse>(responseContents);
                                     serviceResponse.Message = requestNewRequest.StatusCode.ToString();
                                     serviceResponse.ResponseBody = responseObj;
                                     serviceResponse.StatusCode = 4;
@@ -545,7 +545,7 @@ namespace Data.services.Delegate
                                 }
                                 else if (codigoResultado == "00-05")
                                 {
-                                    NewRequestResponse responseObj = JsonConvert.DeserializeObject<NewRequestResponse>(paymentRetrieveContents);
+                                    NewRequestResponse responseObj = JsonConvert.DeserializeObject<NewRequestResponse>(responseContents);
                                     serviceResponse.Message = requestNewRequest.StatusCode.ToString();
                                     serviceResponse.ResponseBody = responseObj;
                                     serviceResponse.StatusCode = 5;
@@ -553,7 +553,7 @@ namespace Data.services.Delegate
                                 }
                                 else if (codigoResultado == "00-06")
                                 {
-                                    NewRequestResponse responseObj = JsonConvert.DeserializeObject<NewRequestResponse>(paymentRetrieveContents);
+                                    NewRequestResponse responseObj = JsonConvert.DeserializeObject<NewRequestResponse>(responseContents);
                                     serviceResponse.Message = requestNewRequest.StatusCode.ToString();
                                     serviceResponse.ResponseBody = responseObj;
                                     serviceResponse.StatusCode = 6;
@@ -561,7 +561,7 @@ namespace Data.services.Delegate
                                 }
                                 else if (codigoResultado == "00-08")
                                 {
-                                    NewRequestResponse responseObj = JsonConvert.DeserializeObject<NewRequestResponse>(paymentRetrieveContents);
+                                    NewRequestResponse responseObj = JsonConvert.DeserializeObject<NewRequestResponse>(responseContents);
                                     serviceResponse.Message = requestNewRequest.StatusCode.ToString();
                                     serviceResponse.ResponseBody = responseObj;
                                     serviceResponse.StatusCode = 3;
@@ -576,7 +576,7 @@ namespace Data.services.Delegate
                             {
                                 if (codigoResultado == "00-01")
                                 {
-                                    NewRequestEmergenciesResponse responseObj = JsonConvert.DeserializeObject<NewRequestEmergenciesResponse>(paymentRetrieveContents);
+                                    NewRequestEmergenciesResponse responseObj = JsonConvert.DeserializeObject<NewRequestEmergenciesResponse>(responseContents);
                                     serviceResponse.Message = requestNewRequest.StatusCode.ToString();
                                     serviceResponse.ResponseBody = responseObj;
                                     serviceResponse.StatusCode = 0;
@@ -584,7 +584,7 @@ namespace Data.services.Delegate
                                 }
                                 else if (codigoResultado == "00-02")
                                 {
-                                    NewRequestEmergenciesResponse responseObj = JsonConvert.DeserializeObject<NewRequestEmergenciesResponse>(paymentRetrieveContents);
+                                    NewRequestEmergenciesResponse responseObj = JsonConvert.DeserializeObject<NewRequestEmergenciesResponse>(responseContents);
                                     serviceResponse.Message = requestNewRequest.StatusCode.ToString();
                                     serviceResponse.ResponseBody = responseObj;
                                     serviceResponse.StatusCode = 2;
@@ -592,7 +592,7 @@ namespace Data.services.Delegate
                                 }
                                 else if (codigoResultado == "00-03")
                                 {
-                                    NewRequestEmergenciesResponse responseObj = JsonConvert.DeserializeObject<NewRequestEmergenciesResponse>(paymentRetrieveContents);
+                                    NewRequestEmergenciesResponse responseObj = JsonConvert.DeserializeObject<NewRequestEmergenciesResponse>(responseContents);
                                     serviceResponse.Message = requestNewRequest.StatusCode.ToString();
                                     serviceResponse.ResponseBody = responseObj;
                                     serviceResponse.StatusCode = 3;
@@ -600,7 +600,7 @@ namespace Data.services.Delegate
                                 }
                                 else if (codigoResultado == "00-04")
                                 {
-                                    NewRequestEmergenciesResponse responseObj = JsonConvert.DeserializeObject<NewRequestEmergenciesResponse>(paymentRetrieveContents);
+                                    NewRequestEmergenciesResponse responseObj = JsonConvert.DeserializeObject<NewRequestEmergenciesResponse>(responseContents);
                                     serviceResponse.Message = requestNewRequest.StatusCode.ToString();
                                     serviceResponse.ResponseBody = responseObj;
                                     serviceResponse.StatusCode = 4;
@@ -608,7 +608,7 @@ namespace Data.services.Delegate
                                 }
                                 else if (codigoResultado == "00-05")
                                 {
-                                    NewRequestEmergenciesResponse responseObj = JsonConvert.DeserializeObject<NewRequestEmergenciesResponse>(paymentRetrieveContents);
+                                    NewRequestEmergenciesResponse responseObj = JsonConvert.DeserializeObject<NewRequestEmergenciesResponse>(responseContents);
                                     serviceResponse.Message = requestNewRequest.StatusCode.ToString();
                                     serviceResponse.ResponseBody = responseObj;
                                     serviceResponse.StatusCode = 5;
@@ -616,7 +616,7 @@ namespace Data.services.Delegate
                                 }
                                 else if (codigoResultado == "00-07")
                                 {
-                                    NewRequestEmergenciesResponse responseObj = JsonConvert.DeserializeObject<NewRequestEmergenciesResponse>(paymentRetrieveContents);
+                                    NewRequestEmergenciesResponse responseObj = JsonConvert.DeserializeObject<NewRequestEmergenciesResponse>(responseContents);
                                     serviceResponse.Message = requestNewRequest.StatusCode.ToString();
                                     serviceResponse.ResponseBody = responseObj;
                                     serviceResponse.StatusCode = 7;
@@ -631,7 +631,7 @@ namespace Data.services.Delegate
                             {
                                 if (codigoResultado == "00-01")
                                 {
-                                    NewRequestEmergenciesResponse responseObj = JsonConvert.DeserializeObject<NewRequestEmergenciesResponse>(paymentRetrieveContents);
+                                    NewRequestEmergenciesResponse responseObj = JsonConvert.DeserializeObject<NewRequestEmergenciesResponse>(responseContents);
                                     serviceResponse.Message = requestNewRequest.StatusCode.ToString();
                                     serviceResponse.ResponseBody = responseObj;
                                     serviceResponse.StatusCode = 0;
@@ -639,7 +639,7 @@ namespace Data.services.Delegate
                                 }
                                 else if (codigoResultado == "00-02")
                                 {
-                                    NewRequestEmergenciesResponse responseObj = JsonConvert.DeserializeObject<NewRequestEmergenciesResponse>(paymentRetrieveContents);
+                                    NewRequestEmergenciesResponse responseObj = JsonConvert.DeserializeObject<NewRequestEmergenciesResponse>(responseContents);
                                     serviceResponse.Message = requestNewRequest.StatusCode.ToString();
                                     serviceResponse.ResponseBody = responseObj;
                                     serviceResponse.StatusCode = 2;
@@ -647,7 +647,7 @@ namespace Data.services.Delegate
                                 }
                                 else if (codigoResultado == "00-03")
                                 {
-                                    NewRequestEmergenciesResponse responseObj = JsonConvert.DeserializeObject<NewRequestEmergenciesResponse>(paymentRetrieveContents);
+                                    NewRequestEmergenciesResponse responseObj = JsonConvert.DeserializeObject<NewRequestEmergenciesResponse>(responseContents);
                                     serviceResponse.Message = requestNewRequest.StatusCode.ToString();
                                     serviceResponse.ResponseBody = responseObj;
                                     serviceResponse.StatusCode = 3;
@@ -655,7 +655,7 @@ namespace Data.services.Delegate
                                 }
                                 else if (codigoResultado == "00-04")
                                 {
-                                    NewRequestEmergenciesResponse responseObj = JsonConvert.DeserializeObject<NewRequestEmergenciesResponse>(paymentRetrieveContents);
+                                    NewRequestEmergenciesResponse responseObj = JsonConvert.DeserializeObject<NewRequestEmergenciesResponse>(responseContents);
                                     serviceResponse.Message = requestNewRequest.StatusCode.ToString();
                                     serviceResponse.ResponseBody = responseObj;
                                     serviceResponse.StatusCode = 4;
@@ -663,7 +663,7 @@ namespace Data.services.Delegate
                                 }
                                 else if (codigoResultado == "00-05")
                                 {
-                                    NewRequestEmergenciesResponse responseObj = JsonConvert.DeserializeObject<NewRequestEmergenciesResponse>(paymentRetrieveContents);
+                                    NewRequestEmergenciesResponse responseObj = JsonConvert.DeserializeObject<NewRequestEmergenciesResponse>(responseContents);
                                     serviceResponse.Message = requestNewRequest.StatusCode.ToString();
                                     serviceResponse.ResponseBody = responseObj;
                                     serviceResponse.StatusCode = 5;
@@ -671,7 +671,7 @@ namespace Data.services.Delegate
                                 }
                                 else if (codigoResultado == "00-07")
                                 {
-                                    NewRequestEmergenciesResponse responseObj = JsonConvert.DeserializeObject<NewRequestEmergenciesResponse>(paymentRetrieveContents);
+                                    NewRequestEmergenciesResponse responseObj = JsonConvert.DeserializeObject<NewRequestEmergenciesResponse>(responseContents);
                                     serviceResponse.Message = requestNewRequest.StatusCode.ToString();
                                     serviceResponse.ResponseBody = responseObj;
                                     serviceResponse.StatusCode = 7;
@@ -686,7 +686,7 @@ namespace Data.services.Delegate
                             {
                                 if (codigoResultado == "00-01")
                                 {
-                                    NewRequestResponse responseObj = JsonConvert.DeserializeObject<NewRequestResponse>(paymentRetrieveContents);
+                                    NewRequestResponse responseObj = JsonConvert.DeserializeObject<NewRequestResponse>(responseContents);
                                     serviceResponse.Message = requestNewRequest.StatusCode.ToString();
                                     serviceResponse.ResponseBody = responseObj;
                                     serviceResponse.StatusCode = 0;
@@ -694,7 +694,7 @@ namespace Data.services.Delegate
                                 }
                                 else if (codigoResultado == "00-02")
                                 {
-                                    NewRequestResponse responseObj = JsonConvert.DeserializeObject<NewRequestResponse>(paymentRetrieveContents);
+                                    NewRequestResponse responseObj = JsonConvert.DeserializeObject<NewRequestResponse>(responseContents);
                                     serviceResponse.Message = requestNewRequest.StatusCode.ToString();
                                     serviceResponse.ResponseBody = responseObj;
                                     serviceResponse.StatusCode = 2;
@@ -702,7 +702,7 @@ namespace Data.services.Delegate
                                 }
                                 else if (codigoResultado == "00-03")
                                 {
-                                    NewRequestResponse responseObj = JsonConvert.DeserializeObject<NewRequestResponse>(paymentRetrieveContents);
+                                    NewRequestResponse responseObj = JsonConvert.DeserializeObject<NewRequestResponse>(responseContents);
                                     serviceResponse.Message = requestNewRequest.StatusCode.ToString();
                                     serviceResponse.ResponseBody = responseObj;
                                     serviceResponse.StatusCode = 3;
@@ -710,7 +710,7 @@ namespace Data.services.Delegate
                                 }
                                 else if (codigoResultado == "00-04")
                                 {
-                                    NewRequestResponse responseObj = JsonConvert.DeserializeObject<NewRequestResponse>(paymentRetrieveContents);
+                                    NewRequestResponse responseObj = JsonConvert.DeserializeObject<NewRequestResponse>(responseContents);
                                     serviceResponse.Message = requestNewRequest.StatusCode.ToString();
                                     serviceResponse.ResponseBody = responseObj;
                                     serviceResponse.StatusCode = 4;
@@ -718,7 +718,7 @@ namespace Data.services.Delegate
                                 }
                                 else if (codigoResultado == "00-05")
                                 {
-                                    NewRequestResponse responseObj = JsonConvert.DeserializeObject<NewRequestResponse>(paymentRetrieveContents);
+                                    NewRequestResponse responseObj = JsonConvert.DeserializeObject<NewRequestResponse>(responseContents);
                                     serviceResponse.Message = requestNewRequest.StatusCode.ToString();
                                     serviceResponse.ResponseBody = responseObj;
                                     serviceResponse.StatusCode = 5;
@@ -726,7 +726,7 @@ namespace Data.services.Delegate
                                 }
                                 else if (codigoResultado == "00-06")
                                 {
-                                    NewRequestResponse responseObj = JsonConvert.DeserializeObject<NewRequestResponse>(paymentRetrieveContents);
+                                    NewRequestResponse responseObj = JsonConvert.DeserializeObject<NewRequestResponse>(responseContents);
                                     serviceResponse.Message = requestNewRequest.StatusCode.ToString();
                                     serviceResponse.ResponseBody = responseObj;
                                     serviceResponse.StatusCode = 6;
@@ -734,7 +734,7 @@ namespace Data.services.Delegate
                                 }
                                 else if (codigoResultado == "00-08")
                                 {
-                                    NewRequestResponse responseObj = JsonConvert.DeserializeObject<NewRequestResponse>(paymentRetrieveContents);
+                                    NewRequestResponse responseObj = JsonConvert.DeserializeObject<NewRequestResponse>(responseContents);
                                     serviceResponse.Message = requestNewRequest.StatusCode.ToString();
                                     serviceResponse.ResponseBody = responseObj;
                                     serviceResponse.StatusCode = 3;
@@ -749,7 +749,7 @@ namespace Data.services.Delegate
                             {
                                 if (codigoResultado == "00-01")
                                 {
-                                    NewRequestEmergenciesResponse responseObj = JsonConvert.DeserializeObject<NewRequestEmergenciesResponse>(paymentRetrieveContents);
+                                    NewRequestEmergenciesResponse responseObj = JsonConvert.DeserializeObject<NewRequestEmergenciesResponse>(responseContents);
                                     serviceResponse.Message = requestNewRequest.StatusCode.ToString();
                                     serviceResponse.ResponseBody = responseObj;
                                     serviceResponse.StatusCode = 0;
@@ -757,7 +757,7 @@ namespace Data.services.Delegate
                                 }
                                 else if (codigoResultado == "00-02")
                                 {
-                                    NewRequestEmergenciesResponse responseObj = JsonConvert.DeserializeObject<NewRequestEmergenciesResponse>(paymentRetrieveContents);
+                                    NewRequestEmergenciesResponse responseObj = JsonConvert.DeserializeObject<NewRequestEmergenciesResponse>(responseContents);
                                     serviceResponse.Message = requestNewRequest.StatusCode.ToString();
                                     serviceResponse.ResponseBody = responseObj;
                                     serviceResponse.StatusCode = 2;
@@ -765,7 +765,7 @@ namespace Data.services.Delegate
                                 }
                                 else if (codigoResultado == "00-03")
                                 {
-                                    NewRequestEmergenciesResponse responseObj = JsonConvert.DeserializeObject<NewRequestEmergenciesResponse>(paymentRetrieveContents);
+                                    NewRequestEmergenciesResponse responseObj = JsonConvert.DeserializeObject<NewRequestEmergenciesResponse>(responseContents);
                                     serviceResponse.Message = requestNewRequest.StatusCode.ToString();
                                     serviceResponse.ResponseBody = responseObj;
                                     serviceResponse.StatusCode = 3;
@@ -773,7 +773,7 @@ namespace Data.services.Delegate
                                 }
                                 else if (codigoResultado == "00-04")
                                 {
-                                    NewRequestEmergenciesResponse responseObj = JsonConvert.DeserializeObject<NewRequestEmergenciesResponse>(paymentRetrieveContents);
+                                    NewRequestEmergenciesResponse responseObj = JsonConvert.DeserializeObject<NewRequestEmergenciesResponse>(responseContents);
                                     serviceResponse.Message = requestNewRequest.StatusCode.ToString();
                                     serviceResponse.ResponseBody = responseObj;
                                     serviceResponse.StatusCode = 4;
@@ -781,7 +781,7 @@ namespace Data.services.Delegate
                                 }
                                 else if (codigoResultado == "00-05")
                                 {
-                                    NewRequestEmergenciesResponse responseObj = JsonConvert.DeserializeObject<NewRequestEmergenciesResponse>(paymentRetrieveContents);
+                                    NewRequestEmergenciesResponse responseObj = JsonConvert.DeserializeObject<NewRequestEmergenciesResponse>(responseContents);
                                     serviceResponse.Message = requestNewRequest.StatusCode.ToString();
                                     serviceResponse.ResponseBody = responseObj;
                                     serviceResponse.StatusCode = 5;
@@ -789,7 +789,7 @@ namespace Data.services.Delegate
                                 }
                                 else if (codigoResultado == "00-06")
                                 {
-                                    NewRequestEmergenciesResponse responseObj = JsonConvert.DeserializeObject<NewRequestEmergenciesResponse>(paymentRetrieveContents);
+                                    NewRequestEmergenciesResponse responseObj = JsonConvert.DeserializeObject<NewRequestEmergenciesResponse>(responseContents);
                                     serviceResponse.Message = requestNewRequest.StatusCode.ToString();
                                     serviceResponse.ResponseBody = responseObj;
                                     serviceResponse.StatusCode = 6;
@@ -797,7 +797,7 @@ namespace Data.services.Delegate
                                 }
                                 else if (codigoResultado == "00-08")
                                 {
-                                    NewRequestEmergenciesResponse responseObj = JsonConvert.DeserializeObject<NewRequestEmergenciesResponse>(paymentRetrieveContents);
+                                    NewRequestEmergenciesResponse responseObj = JsonConvert.DeserializeObject<NewRequestEmergenciesResponse>(responseContents);
                                     serviceResponse.Message = requestNewRequest.StatusCode.ToString();
                                     serviceResponse.ResponseBody = responseObj;
                                     serviceResponse.StatusCode = 3;
@@ -846,17 +846,17 @@ namespace Data.services.Delegate
                         PrepareClient(jsonToken);
                         HttpContent httpContent = new StringContent(JsonConvert.SerializeObject(request), Encoding.UTF8, "application/json");
                         HttpResponseMessage requestNewRequest = await ServiceBase<CaseServiceDelegate>.HttpClient.PostAsync(getURLServices(modelEnvironment, ObjetctModelEnvironment.CREATE_PATH), httpContent);
-                        var paymentRetrieveContents = await requestNewRequest.Content.ReadAsStringAsync();
+                        var responseContents = await requestNewRequest.Content.ReadAsStringAsync();
                         if (requestNewRequest.StatusCode == HttpStatusCode.OK)
                         {
 
-                            JObject receivedText = JObject.Parse(paymentRetrieveContents);
+                            JObject receivedText = JObject.Parse(responseContents);
                             string codigoResultado = receivedText["Body"]["CodigoResultado"].ToString();
                             // "00-01" is the only success code. "0", accepted by several other
                             // create methods, is not mapped here.
                             if (codigoResultado == "00-01")
                             {
-                                NewRequestResponse newCase = JsonConvert.DeserializeObject<NewRequestResponse>(paymentRetrieveContents);
+                                NewRequestResponse newCase = JsonConvert.DeserializeObject<NewRequestResponse>(responseContents);
                                 serviceResponse.Message = requestNewRequest.StatusCode.ToString();
                                 serviceResponse.ResponseBody = newCase;
                                 serviceResponse.StatusCode = 0;
@@ -864,7 +864,7 @@ namespace Data.services.Delegate
                             }
                             else if (codigoResultado == "00-02")
                             {
-                                NewRequestResponse newCase = JsonConvert.DeserializeObject<NewRequestResponse>(paymentRetrieveContents);
+                                NewRequestResponse newCase = JsonConvert.DeserializeObject<NewRequestResponse>(responseContents);
                                 serviceResponse.Message = requestNewRequest.StatusCode.ToString();
                                 serviceResponse.ResponseBody = newCase;
                                 serviceResponse.StatusCode = 2;
@@ -916,18 +916,18 @@ namespace Data.services.Delegate
                         PrepareClient(jsonToken);
                         HttpContent httpContent = new StringContent(JsonConvert.SerializeObject(request), Encoding.UTF8, "application/json");
                         HttpResponseMessage requestNewRequest = await ServiceBase<CaseServiceDelegate>.HttpClient.PostAsync(getURLServices(modelEnvironment, ObjetctModelEnvironment.RETRIEVE_PATH), httpContent);
-                        var paymentRetrieveContents = await requestNewRequest.Content.ReadAsStringAsync();
+                        var responseContents = await requestNewRequest.Content.ReadAsStringAsync();
                         if (requestNewRequest.StatusCode == HttpStatusCode.OK)
                         {
 
-                            JObject receivedText = JObject.Parse(paymentRetrieveContents);
+                            JObject receivedText = JObject.Parse(responseContents);
                             string codigoResultado = receivedText["Body"]["CodigoResultado"].ToString();                                
                             // Only "0" and "02" are accepted for this retrieve. "SUC001", which
                             // the other retrieve overloads accept, reaches PrepareErrorResponse
                             // here.
                             if (codigoResultado == "0")
                             {
-                                MeterReadingResponse meterReadingObj = JsonConvert.DeserializeObject<MeterReadingResponse>(paymentRetrieveContents);
+                                MeterReadingResponse meterReadingObj = JsonConvert.DeserializeObject<MeterReadingResponse>(responseContents);
                                 serviceResponse.Message = requestNewRequest.StatusCode.ToString();
                                 serviceResponse.ResponseBody = meterReadingObj;
                                 serviceResponse.StatusCode = 0;
@@ -935,7 +935,7 @@ namespace Data.services.Delegate
                             }
                             else if (codigoResultado == "02")
                             {
-                                MeterReadingResponse meterReadingObj = JsonConvert.DeserializeObject<MeterReadingResponse>(paymentRetrieveContents);
+                                MeterReadingResponse meterReadingObj = JsonConvert.DeserializeObject<MeterReadingResponse>(responseContents);
                                 serviceResponse.Message = requestNewRequest.StatusCode.ToString();
                                 serviceResponse.ResponseBody = meterReadingObj;
                                 serviceResponse.StatusCode = 2;
@@ -986,11 +986,11 @@ namespace Data.services.Delegate
                         string jsonObjRequest = JsonConvert.SerializeObject(request);
                         HttpContent httpContent = new StringContent(jsonObjRequest, Encoding.UTF8, "application/json");
                         HttpResponseMessage requestNewRequest = await ServiceBase<CaseServiceDelegate>.HttpClient.PostAsync(getURLServices(modelEnvironment, ObjetctModelEnvironment.RETRIEVE_PATH), httpContent);
-                        var paymentRetrieveContents = await requestNewRequest.Content.ReadAsStringAsync();
+                        var responseContents = await requestNewRequest.Content.ReadAsStringAsync();
                         if (requestNewRequest.StatusCode == HttpStatusCode.OK)
                         {
 
-                            JObject receivedText = JObject.Parse(paymentRetrieveContents);
+                            JObject receivedText = JObject.Parse(responseContents);
                             string SistemaOrigem = Convert.ToString(((JObject)JObject.Parse(jsonObjRequest)["Header"])["SistemaOrigen"]);
                             string codigoResultado = receivedText["Body"]["CodigoResultado"].ToString();
 
@@ -999,7 +999,7 @@ namespace Data.services.Delegate
                             // overload.
                             if (codigoResultado == "0" || codigoResultado == "SUC001")
                             {
-                                CaseRetrieveResponseBR_RIO caseRetrieveResponseObj = JsonConvert.DeserializeObject<CaseRetrieveResponseBR_RIO>(paymentRetrieveContents);
+                                CaseRetrieveResponseBR_RIO caseRetrieveResponseObj = JsonConvert.DeserializeObject<CaseRetrieveResponseBR_RIO>(responseContents);
                                 serviceResponse.Message = requestNewRequest.StatusCode.ToString();
                                 serviceResponse.ResponseBody = caseRetrieveResponseObj;
                                 serviceResponse.StatusCode = 0;
@@ -1048,10 +1048,10 @@ namespace Data.services.Delegate
                         string jsonObjRequest = JsonConvert.SerializeObject(request);
                         HttpContent httpContent = new StringContent(jsonObjRequest, Encoding.UTF8, "application/json");
                         HttpResponseMessage requestNewRequest = await ServiceBase<CaseServiceDelegate>.HttpClient.PostAsync(getURLServices(modelEnvironment, ObjetctModelEnvironment.RETRIEVE_PATH), httpContent);
-                        var paymentRetrieveContents = await requestNewRequest.Content.ReadAsStringAsync();
+                        var responseContents = await requestNewRequest.Content.ReadAsStringAsync();
                         if (requestNewRequest.StatusCode == HttpStatusCode.OK)
                         {
-                            JObject receivedText = JObject.Parse(paymentRetrieveContents);
+                            JObject receivedText = JObject.Parse(responseContents);
                             string SistemaOrigem = Convert.ToString(((JObject)JObject.Parse(jsonObjRequest)["Header"])["SistemaOrigen"]);
                             string codigoResultado = receivedText["Body"]["CodigoResultado"].ToString();
 
@@ -1059,7 +1059,7 @@ namespace Data.services.Delegate
                             // success here.
                             if (codigoResultado == "0" || codigoResultado == "SUC001")
                             {
-                                CaseRetrieveResponseBR_TORNERO caseRetrieveResponseObj = JsonConvert.DeserializeObject<CaseRetrieveResponseBR_TORNERO>(paymentRetrieveContents);
+                                CaseRetrieveResponseBR_TORNERO caseRetrieveResponseObj = JsonConvert.DeserializeObject<CaseRetrieveResponseBR_TORNERO>(responseContents);
                                 serviceResponse.Message = requestNewRequest.StatusCode.ToString();
                                 serviceResponse.ResponseBody = caseRetrieveResponseObj;
                                 serviceResponse.StatusCode = 0;
@@ -1110,11 +1110,11 @@ namespace Data.services.Delegate
 
                         HttpContent httpContent = new StringContent(jsonObjRequest, Encoding.UTF8, "application/json");
                         HttpResponseMessage requestNewRequest = await ServiceBase<CaseServiceDelegate>.HttpClient.PostAsync(getURLServices(modelEnvironment, ObjetctModelEnvironment.RETRIEVE_PATH), httpContent);
-                        var paymentRetrieveContents = await requestNewRequest.Content.ReadAsStringAsync();
+                        var responseContents = await requestNewRequest.Content.ReadAsStringAsync();
                         if (requestNewRequest.StatusCode == HttpStatusCode.OK)
                         {
 
-                            JObject receivedText = JObject.Parse(paymentRetrieveContents);
+                            JObject receivedText = JObject.Parse(responseContents);
                             // The origin is read back from the serialized request JSON, under
                             // "Header" then "SistemaOrigen", rather than from the request object.
                             // What counts is the name the serializer wrote. If Header serializes
@@ -1136,10 +1136,10 @@ namespace Data.services.Delegate
                                 switch (district)
                                 {
                                     case "TORNERO":
-                                        serviceResponse.ResponseBody = JsonConvert.DeserializeObject<CaseRetrieveResponseBR_TORNERO>(paymentRetrieveContents);
+                                        serviceResponse.ResponseBody = JsonConvert.DeserializeObject<CaseRetrieveResponseBR_TORNERO>(responseContents);
                                         break;
                                     case "RIO":
-                                        serviceResponse.ResponseBody = JsonConvert.DeserializeObject<CaseRetrieveResponseBR_RIO>(paymentRetrieveContents);
+                                        serviceResponse.ResponseBody = JsonConvert.DeserializeObject<CaseRetrieveResponseBR_RIO>(responseContents);
                                         break;
                                 }
                                 serviceResponse.Message = requestNewRequest.StatusCode.ToString();
@@ -1151,7 +1151,7 @@ namespace Data.services.Delegate
                                 // The generic CaseRetieveResponse body is used for every success
                                 // that is not the "APP" plus "200" case, whatever the district
                                 // argument holds.
-                                CaseRetieveResponse caseRetrieveResponseObj = JsonConvert.DeserializeObject<CaseRetieveResponse>(paymentRetrieveContents);
+                                CaseRetieveResponse caseRetrieveResponseObj = JsonConvert.DeserializeObject<CaseRetieveResponse>(responseContents);
                                 serviceResponse.Message = requestNewRequest.StatusCode.ToString();
                                 serviceResponse.ResponseBody = caseRetrieveResponseObj;
                                 serviceResponse.StatusCode = 0;
@@ -1159,7 +1159,7 @@ namespace Data.services.Delegate
                             }
                             else if (codigoResultado == "02")
                             {
-                                CaseRetieveResponse caseRetrieveResponseObj = JsonConvert.DeserializeObject<CaseRetieveResponse>(paymentRetrieveContents);
+                                CaseRetieveResponse caseRetrieveResponseObj = JsonConvert.DeserializeObject<CaseRetieveResponse>(responseContents);
                                 serviceResponse.Message = requestNewRequest.StatusCode.ToString();
                                 serviceResponse.ResponseBody = caseRetrieveResponseObj;
                                 serviceResponse.StatusCode = 2;
@@ -1485,16 +1485,16 @@ namespace Data.services.Delegate
                         PrepareClient(jsonToken);
                         HttpContent httpContent = new StringContent(JsonConvert.SerializeObject(request), Encoding.UTF8, "application/json");
                         HttpResponseMessage requestNewRequest = await ServiceBase<CaseServiceDelegate>.HttpClient.PostAsync(getURLServices(modelEnvironment, ObjetctModelEnvironment.CREATE_PATH), httpContent);
-                        var paymentRetrieveContents = await requestNewRequest.Content.ReadAsStringAsync();
+                        var responseContents = await requestNewRequest.Content.ReadAsStringAsync();
                         if (requestNewRequest.StatusCode == HttpStatusCode.OK)
                         {
-                            JObject receivedText = JObject.Parse(paymentRetrieveContents);
+                            JObject receivedText = JObject.Parse(responseContents);
                             string codigoResultado = receivedText["Body"]["CodigoResultado"].ToString();
                             // Only "00-01" is success here. "0", which NewAgreementRequest also
                             // accepts, reaches PrepareErrorResponse in this method.
                             if (codigoResultado == "00-01")
                             {
-                                NewRequestResponse newCase = JsonConvert.DeserializeObject<NewRequestResponse>(paymentRetrieveContents);
+                                NewRequestResponse newCase = JsonConvert.DeserializeObject<NewRequestResponse>(responseContents);
                                 serviceResponse.Message = requestNewRequest.StatusCode.ToString();
                                 serviceResponse.ResponseBody = newCase;
                                 serviceResponse.StatusCode = 0;
@@ -1502,7 +1502,7 @@ namespace Data.services.Delegate
                             }
                             else if (codigoResultado == "00-02")
                             {
-                                NewRequestResponse newCase = JsonConvert.DeserializeObject<NewRequestResponse>(paymentRetrieveContents);
+                                NewRequestResponse newCase = JsonConvert.DeserializeObject<NewRequestResponse>(responseContents);
                                 serviceResponse.Message = requestNewRequest.StatusCode.ToString();
                                 serviceResponse.ResponseBody = newCase;
                                 serviceResponse.StatusCode = 2;
@@ -1549,16 +1549,16 @@ namespace Data.services.Delegate
                         PrepareClient(jsonToken);
                         HttpContent httpContent = new StringContent(JsonConvert.SerializeObject(request), Encoding.UTF8, "application/json");
                         HttpResponseMessage requestNewRequest = await ServiceBase<CaseServiceDelegate>.HttpClient.PostAsync(getURLServices(modelEnvironment, ObjetctModelEnvironment.CREATE_PATH), httpContent);
-                        var paymentRetrieveContents = await requestNewRequest.Content.ReadAsStringAsync();
+                        var responseContents = await requestNewRequest.Content.ReadAsStringAsync();
                         if (requestNewRequest.StatusCode == HttpStatusCode.OK)
                         {
-                            JObject receivedText = JObject.Parse(paymentRetrieveContents);
+                            JObject receivedText = JObject.Parse(responseContents);
                             string codigoResultado = receivedText["Body"]["CodigoResultado"].ToString();
                             // Both "00-01" and "0" count as success, and "00-02" gives StatusCode
                             // 2 with Success false.
                             if (codigoResultado == "00-01" || codigoResultado == "0")
                             {
-                                NewRequestResponse newCase = JsonConvert.DeserializeObject<NewRequestResponse>(paymentRetrieveContents);
+                                NewRequestResponse newCase = JsonConvert.DeserializeObject<NewRequestResponse>(responseContents);
                                 serviceResponse.Message = requestNewRequest.StatusCode.ToString();
                                 serviceResponse.ResponseBody = newCase;
                                 serviceResponse.StatusCode = 0;
@@ -1566,7 +1566,7 @@ namespace Data.services.Delegate
                             }
                             else if (codigoResultado == "00-02")
                             {
-                                NewRequestResponse newCase = JsonConvert.DeserializeObject<NewRequestResponse>(paymentRetrieveContents);
+                                NewRequestResponse newCase = JsonConvert.DeserializeObject<NewRequestResponse>(responseContents);
                                 serviceResponse.Message = requestNewRequest.StatusCode.ToString();
                                 serviceResponse.ResponseBody = newCase;
                                 serviceResponse.StatusCode = 2;
@@ -1615,11 +1615,11 @@ namespace Data.services.Delegate
                         PrepareClient(jsonToken);
                         HttpContent httpContent = new StringContent(JsonConvert.SerializeObject(request), Encoding.UTF8, "application/json");
                         HttpResponseMessage requestMeterReadingCreate = await ServiceBase<CaseServiceDelegate>.HttpClient.PostAsync(getURLServices(modelEnvironment, ObjetctModelEnvironment.CREATE_PATH), httpContent);
-                        var paymentRetrieveContents = await requestMeterReadingCreate.Content.ReadAsStringAsync();
+                        var responseContents = await requestMeterReadingCreate.Content.ReadAsStringAsync();
                         if (requestMeterReadingCreate.StatusCode == HttpStatusCode.OK)
                         {
 
-                            JObject receivedText = JObject.Parse(paymentRetrieveContents);
+                            JObject receivedText = JObject.Parse(responseContents);
                             string codigoResultado = receivedText["Body"]["CodigoResultado"].ToString();                         
                             // "SUC001", "VAL006", "SUC204", "VAL205" and "VAL204" all give
                             // StatusCode 0 with Success true, so StatusCode does not show which
@@ -1628,7 +1628,7 @@ namespace Data.services.Delegate
                             // PrepareErrorResponse.
                             if (codigoResultado == "SUC001")
                             {
-                                MeterReadingResponse meterReadingObj = JsonConvert.DeserializeObject<MeterReadingResponse>(paymentRetrieveContents);
+                                MeterReadingResponse meterReadingObj = JsonConvert.DeserializeObject<MeterReadingResponse>(responseContents);
                                 serviceResponse.Message = requestMeterReadingCreate.StatusCode.ToString();
                                 serviceResponse.ResponseBody = meterReadingObj;
                                 serviceResponse.StatusCode = 0;
@@ -1636,7 +1636,7 @@ namespace Data.services.Delegate
                             }
                         else if (codigoResultado == "VAL006")
                         {
-                            MeterReadingResponse meterReadingObj = JsonConvert.DeserializeObject<MeterReadingResponse>(paymentRetrieveContents);
+                            MeterReadingResponse meterReadingObj = JsonConvert.DeserializeObject<MeterReadingResponse>(responseContents);
                             serviceResponse.Message = requestMeterReadingCreate.StatusCode.ToString();
                             serviceResponse.ResponseBody = meterReadingObj;
                             serviceResponse.StatusCode = 0;
@@ -1644,7 +1644,7 @@ namespace Data.services.Delegate
                         }
                         else if (codigoResultado == "SUC204")
                             {
-                                MeterReadingResponse meterReadingObj = JsonConvert.DeserializeObject<MeterReadingResponse>(paymentRetrieveContents);
+                                MeterReadingResponse meterReadingObj = JsonConvert.DeserializeObject<MeterReadingResponse>(responseContents);
                                 serviceResponse.Message = requestMeterReadingCreate.StatusCode.ToString();
                                 serviceResponse.ResponseBody = meterReadingObj;
                                 serviceResponse.StatusCode = 0;
@@ -1652,7 +1652,7 @@ namespace Data.services.Delegate
                             }
                             else if (codigoResultado == "VAL205")
                             {
-                                MeterReadingResponse meterReadingObj = JsonConvert.DeserializeObject<MeterReadingResponse>(paymentRetrieveContents);
+                                MeterReadingResponse meterReadingObj = JsonConvert.DeserializeObject<MeterReadingResponse>(responseContents);
                                 serviceResponse.Message = requestMeterReadingCreate.StatusCode.ToString();
                                 serviceResponse.ResponseBody = meterReadingObj;
                                 serviceResponse.StatusCode = 0;
@@ -1660,7 +1660,7 @@ namespace Data.services.Delegate
                             }
                             else if (codigoResultado == "VAL204")
                             {
-                                MeterReadingResponse meterReadingObj = JsonConvert.DeserializeObject<MeterReadingResponse>(paymentRetrieveContents);
+                                MeterReadingResponse meterReadingObj = JsonConvert.DeserializeObject<MeterReadingResponse>(responseContents);
                                 serviceResponse.Message = requestMeterReadingCreate.StatusCode.ToString();
                                 serviceResponse.ResponseBody = meterReadingObj;
                                 serviceResponse.StatusCode = 0;
@@ -1708,18 +1708,18 @@ namespace Data.services.Delegate
                         PrepareClient(jsonToken);
                         HttpContent httpContent = new StringContent(JsonConvert.SerializeObject(request), Encoding.UTF8, "application/json");
                         HttpResponseMessage requestMeterReadingCreate = await ServiceBase<CaseServiceDelegate>.HttpClient.PostAsync(getURLServices(modelEnvironment, ObjetctModelEnvironment.CREATE_PATH), httpContent);
-                        var paymentRetrieveContents = await requestMeterReadingCreate.Content.ReadAsStringAsync();
+                        var responseContents = await requestMeterReadingCreate.Content.ReadAsStringAsync();
                         if (requestMeterReadingCreate.StatusCode == HttpStatusCode.OK)
                         {
 
-                            JObject receivedText = JObject.Parse(paymentRetrieveContents);
+                            JObject receivedText = JObject.Parse(responseContents);
                             string codigoResultado = receivedText["Body"]["CodigoResultado"].ToString();
                             // "SUC001", "VAL006", "SUC204" and "VAL205" all give StatusCode 0 with
                             // Success true. Any other code, "VAL204" included, goes to
                             // PrepareErrorResponse.
                             if (codigoResultado == "SUC001")
                             {
-                                MeterReadingResponse meterReadingObj = JsonConvert.DeserializeObject<MeterReadingResponse>(paymentRetrieveContents);
+                                MeterReadingResponse meterReadingObj = JsonConvert.DeserializeObject<MeterReadingResponse>(responseContents);
                                 serviceResponse.Message = requestMeterReadingCreate.StatusCode.ToString();
                                 serviceResponse.ResponseBody = meterReadingObj;
                                 serviceResponse.StatusCode = 0;
@@ -1727,7 +1727,7 @@ namespace Data.services.Delegate
                             }
                         else if (codigoResultado == "VAL006")
                         {
-                            MeterReadingResponse meterReadingObj = JsonConvert.DeserializeObject<MeterReadingResponse>(paymentRetrieveContents);
+                            MeterReadingResponse meterReadingObj = JsonConvert.DeserializeObject<MeterReadingResponse>(responseContents);
                             serviceResponse.Message = requestMeterReadingCreate.StatusCode.ToString();
                             serviceResponse.ResponseBody = meterReadingObj;
                             serviceResponse.StatusCode = 0;
@@ -1735,7 +1735,7 @@ namespace Data.services.Delegate
                         }
                         else if (codigoResultado == "SUC204")
                             {
-                                MeterReadingResponse meterReadingObj = JsonConvert.DeserializeObject<MeterReadingResponse>(paymentRetrieveContents);
+                                MeterReadingResponse meterReadingObj = JsonConvert.DeserializeObject<MeterReadingResponse>(responseContents);
                                 serviceResponse.Message = requestMeterReadingCreate.StatusCode.ToString();
                                 serviceResponse.ResponseBody = meterReadingObj;
                                 serviceResponse.StatusCode = 0;
@@ -1743,7 +1743,7 @@ namespace Data.services.Delegate
                             }
                             else if (codigoResultado == "VAL205")
                             {
-                                MeterReadingResponse meterReadingObj = JsonConvert.DeserializeObject<MeterReadingResponse>(paymentRetrieveContents);
+                                MeterReadingResponse meterReadingObj = JsonConvert.DeserializeObject<MeterReadingResponse>(responseContents);
                                 serviceResponse.Message = requestMeterReadingCreate.StatusCode.ToString();
                                 serviceResponse.ResponseBody = meterReadingObj;
                                 serviceResponse.StatusCode = 0;
@@ -1790,17 +1790,17 @@ namespace Data.services.Delegate
                         PrepareClient(jsonToken);
                         HttpContent httpContent = new StringContent(JsonConvert.SerializeObject(request), Encoding.UTF8, "application/json");
                         HttpResponseMessage requestMeterReadingCreate = await ServiceBase<CaseServiceDelegate>.HttpClient.PostAsync(getURLServices(modelEnvironment, ObjetctModelEnvironment.CREATE_PATH), httpContent);
-                        var paymentRetrieveContents = await requestMeterReadingCreate.Content.ReadAsStringAsync();
+                        var responseContents = await requestMeterReadingCreate.Content.ReadAsStringAsync();
                         if (requestMeterReadingCreate.StatusCode == HttpStatusCode.OK)
                         {
 
-                            JObject receivedText = JObject.Parse(paymentRetrieveContents);
+                            JObject receivedText = JObject.Parse(responseContents);
                             string codigoResultado = receivedText["Body"]["CodigoResultado"].ToString();
                             // Four codes give StatusCode 0 with Success true, so callers that need
                             // the exact outcome must read the body.
                             if (codigoResultado == "SUC001")
                             {
-                                MeterReadingResponse meterReadingObj = JsonConvert.DeserializeObject<MeterReadingResponse>(paymentRetrieveContents);
+                                MeterReadingResponse meterReadingObj = JsonConvert.DeserializeObject<MeterReadingResponse>(responseContents);
                                 serviceResponse.Message = requestMeterReadingCreate.StatusCode.ToString();
                                 serviceResponse.ResponseBody = meterReadingObj;
                                 serviceResponse.StatusCode = 0;
@@ -1808,7 +1808,7 @@ namespace Data.services.Delegate
                             }
                             else if (codigoResultado == "VAL006")
                             {
-                                MeterReadingResponse meterReadingObj = JsonConvert.DeserializeObject<MeterReadingResponse>(paymentRetrieveContents);
+                                MeterReadingResponse meterReadingObj = JsonConvert.DeserializeObject<MeterReadingResponse>(responseContents);
                                 serviceResponse.Message = requestMeterReadingCreate.StatusCode.ToString();
                                 serviceResponse.ResponseBody = meterReadingObj;
                                 serviceResponse.StatusCode = 0;
@@ -1816,7 +1816,7 @@ namespace Data.services.Delegate
                             }
                             else if (codigoResultado == "SUC204")
                             {
-                                MeterReadingResponse meterReadingObj = JsonConvert.DeserializeObject<MeterReadingResponse>(paymentRetrieveContents);
+                                MeterReadingResponse meterReadingObj = JsonConvert.DeserializeObject<MeterReadingResponse>(responseContents);
                                 serviceResponse.Message = requestMeterReadingCreate.StatusCode.ToString();
                                 serviceResponse.ResponseBody = meterReadingObj;
                                 serviceResponse.StatusCode = 0;
@@ -1824,7 +1824,7 @@ namespace Data.services.Delegate
                             }
                             else if (codigoResultado == "VAL205")
                             {
-                                MeterReadingResponse meterReadingObj = JsonConvert.DeserializeObject<MeterReadingResponse>(paymentRetrieveContents);
+                                MeterReadingResponse meterReadingObj = JsonConvert.DeserializeObject<MeterReadingResponse>(responseContents);
                                 serviceResponse.Message = requestMeterReadingCreate.StatusCode.ToString();
                                 serviceResponse.ResponseBody = meterReadingObj;
                                 serviceResponse.StatusCode = 0;
@@ -1874,11 +1874,11 @@ namespace Data.services.Delegate
                         HttpContent httpContent = new StringContent(JsonConvert.SerializeObject(request, new JsonSerializerSettings { NullValueHandling = NullValueHandling.Ignore })
                         , Encoding.UTF8, "application/json");
                         HttpResponseMessage requestNewRequest = await ServiceBase<CaseServiceDelegate>.HttpClient.PostAsync(getURLServices(modelEnvironment, ObjetctModelEnvironment.CREATE_PATH), httpContent);
-                        var paymentRetrieveContents = await requestNewRequest.Content.ReadAsStringAsync();
+                        var responseContents = await requestNewRequest.Content.ReadAsStringAsync();
                         if (requestNewRequest.StatusCode == HttpStatusCode.OK)
                         {
 
-                            JObject receivedText = JObject.Parse(paymentRetrieveContents);
+                            JObject receivedText = JObject.Parse(responseContents);
                             string codigoResultado = receivedText["Body"]["CodigoResultado"].ToString();
                         // Result codes for origin "APP" map to their numeric part: "VAL171" gives
                         // 171, "VAL174" gives 174, "ERR042" gives 42 and "ERR044" gives 44.
@@ -1887,7 +1887,7 @@ namespace Data.services.Delegate
                         {
                             if (codigoResultado == "0" || codigoResultado == "SUC001")
                             {
-                                NewRequestResponse newCase = JsonConvert.DeserializeObject<NewRequestResponse>(paymentRetrieveContents);
+                                NewRequestResponse newCase = JsonConvert.DeserializeObject<NewRequestResponse>(responseContents);
                                 serviceResponse.Message = requestNewRequest.StatusCode.ToString();
                                 serviceResponse.ResponseBody = newCase;
                                 serviceResponse.StatusCode = 0;
@@ -1895,7 +1895,7 @@ namespace Data.services.Delegate
                             }
                             else if (codigoResultado == "VAL171")
                             {
-                                NewRequestResponse newCase = JsonConvert.DeserializeObject<NewRequestResponse>(paymentRetrieveContents);
+                                NewRequestResponse newCase = JsonConvert.DeserializeObject<NewRequestResponse>(responseContents);
                                 serviceResponse.Message = requestNewRequest.StatusCode.ToString();
                                 serviceResponse.ResponseBody = newCase;
                                 serviceResponse.StatusCode = 171;
@@ -1903,7 +1903,7 @@ namespace Data.services.Delegate
                             }
                             else if (codigoResultado == "VAL174")
                             {
-                                NewRequestResponse newCase = JsonConvert.DeserializeObject<NewRequestResponse>(paymentRetrieveContents);
+                                NewRequestResponse newCase = JsonConvert.DeserializeObject<NewRequestResponse>(responseContents);
                                 serviceResponse.Message = requestNewRequest.StatusCode.ToString();
                                 serviceResponse.ResponseBody = newCase;
                                 serviceResponse.StatusCode = 174;
@@ -1911,7 +1911,7 @@ namespace Data.services.Delegate
                             }
                             else if (codigoResultado == "ERR031")
                             {
-                                NewRequestResponse newCase = JsonConvert.DeserializeObject<NewRequestResponse>(paymentRetrieveContents);
+                                NewRequestResponse newCase = JsonConvert.DeserializeObject<NewRequestResponse>(responseContents);
                                 serviceResponse.Message = requestNewRequest.StatusCode.ToString();
                                 // "ERR031" gives 31 in this method, but 3 in NewRequest and
                                 // NewCasePix, so the same server code reaches callers with a
@@ -1922,7 +1922,7 @@ namespace Data.services.Delegate
                             }
                             else if (codigoResultado == "ERR042")
                             {
-                                NewRequestResponse newCase = JsonConvert.DeserializeObject<NewRequestResponse>(paymentRetrieveContents);
+                                NewRequestResponse newCase = JsonConvert.DeserializeObject<NewRequestResponse>(responseContents);
                                 serviceResponse.Message = requestNewRequest.StatusCode.ToString();
                                 serviceResponse.ResponseBody = newCase;
                                 serviceResponse.StatusCode = 42;
@@ -1930,7 +1930,7 @@ namespace Data.services.Delegate
                             }
                             else if (codigoResultado == "ERR044")
                             {
-                                NewRequestResponse newCase = JsonConvert.DeserializeObject<NewRequestResponse>(paymentRetrieveContents);
+                                NewRequestResponse newCase = JsonConvert.DeserializeObject<NewRequestResponse>(responseContents);
                                 serviceResponse.Message = requestNewRequest.StatusCode.ToString();
                                 serviceResponse.ResponseBody = newCase;
                                 serviceResponse.StatusCode = 44;
@@ -1981,11 +1981,11 @@ namespace Data.services.Delegate
                         HttpContent httpContent = new StringContent(JsonConvert.SerializeObject(request, new JsonSerializerSettings { NullValueHandling = NullValueHandling.Ignore })
                         , Encoding.UTF8, "application/json");
                         HttpResponseMessage requestNewRequest = await ServiceBase<CaseServiceDelegate>.HttpClient.PostAsync(getURLServices(modelEnvironment, ObjetctModelEnvironment.CREATE_PATH), httpContent);
-                        var paymentRetrieveContents = await requestNewRequest.Content.ReadAsStringAsync();
+                        var responseContents = await requestNewRequest.Content.ReadAsStringAsync();
                         if (requestNewRequest.StatusCode == HttpStatusCode.OK)
                         {
 
-                            JObject receivedText = JObject.Parse(paymentRetrieveContents);
+                            JObject receivedText = JObject.Parse(responseContents);
                             string codigoResultado = receivedText["Body"]["CodigoResultado"].ToString();
                             if (request.Header.SistemaOrigen == "AMP")
                             {
@@ -1996,7 +1996,7 @@ namespace Data.services.Delegate
                                 // tell these outcomes apart and has to read StatusCode.
                                 if (codigoResultado == "SUC056#" || codigoResultado == "SUC057#")
                                 {
-                                    NewRequestResponse newCase = JsonConvert.DeserializeObject<NewRequestResponse>(paymentRetrieveContents);
+                                    NewRequestResponse newCase = JsonConvert.DeserializeObject<NewRequestResponse>(responseContents);
                                     serviceResponse.Message = requestNewRequest.StatusCode.ToString();
                                     serviceResponse.ResponseBody = newCase;
                                     serviceResponse.StatusCode = Status.NormalReconnectProtInfoPayment;
@@ -2004,7 +2004,7 @@ namespace Data.services.Delegate
                                 }
                                 else if (codigoResultado == "OPI066#")
                                 {
-                                    NewRequestResponse newCase = JsonConvert.DeserializeObject<NewRequestResponse>(paymentRetrieveContents);
+                                    NewRequestResponse newCase = JsonConvert.DeserializeObject<NewRequestResponse>(responseContents);
                                     serviceResponse.Message = requestNewRequest.StatusCode.ToString();
                                     serviceResponse.ResponseBody = newCase;
                                     serviceResponse.StatusCode = Status.NormalReconnectChannelingDone;
@@ -2012,7 +2012,7 @@ namespace Data.services.Delegate
                                 }
                                 else if (codigoResultado == "OPI015#")
                                 {                                
-                                    NewRequestResponse newCase = JsonConvert.DeserializeObject<NewRequestResponse>(paymentRetrieveContents);
+                                    NewRequestResponse newCase = JsonConvert.DeserializeObject<NewRequestResponse>(responseContents);
                                     serviceResponse.Message = requestNewRequest.StatusCode.ToString();
                                     serviceResponse.ResponseBody = newCase;
                                     // StatusCode values only have meaning within one method. Here
@@ -2028,7 +2028,7 @@ namespace Data.services.Delegate
                                     // with the fixed StatusCode -200, which is the only failure
                                     // value this origin produces apart from HTTP, network and
                                     // exception failures.
-                                    NewRequestResponse newCase = JsonConvert.DeserializeObject<NewRequestResponse>(paymentRetrieveContents);
+                                    NewRequestResponse newCase = JsonConvert.DeserializeObject<NewRequestResponse>(responseContents);
                                     serviceResponse.Message = requestNewRequest.StatusCode.ToString();
                                     serviceResponse.ResponseBody = newCase;
                                     serviceResponse.StatusCode = Status.ServerResponseSuccessButOtherValue;
@@ -2074,11 +2074,11 @@ namespace Data.services.Delegate
                         HttpContent httpContent = new StringContent(JsonConvert.SerializeObject(request, new JsonSerializerSettings { NullValueHandling = NullValueHandling.Ignore })
                         , Encoding.UTF8, "application/json");
                         HttpResponseMessage requestNewRequest = await ServiceBase<CaseServiceDelegate>.HttpClient.PostAsync(getURLServices(modelEnvironment, ObjetctModelEnvironment.CREATE_PATH), httpContent);
-                        var paymentRetrieveContents = await requestNewRequest.Content.ReadAsStringAsync();
+                        var responseContents = await requestNewRequest.Content.ReadAsStringAsync();
                         if (requestNewRequest.StatusCode == HttpStatusCode.OK)
                         {
 
-                            JObject receivedText = JObject.Parse(paymentRetrieveContents);
+                            JObject receivedText = JObject.Parse(responseContents);
                             string codigoResultado = receivedText["Body"]["CodigoResultado"].ToString();
                             if (request.Header.SistemaOrigen == "COE")
                             {
@@ -2087,7 +2087,7 @@ namespace Data.services.Delegate
                                 // 56, and all three mapped codes keep Success true.
                                 if (codigoResultado == "SUC056#" || codigoResultado == "SUC057#")
                                 {
-                                    NewRequestResponse newCase = JsonConvert.DeserializeObject<NewRequestResponse>(paymentRetrieveContents);
+                                    NewRequestResponse newCase = JsonConvert.DeserializeObject<NewRequestResponse>(responseContents);
                                     serviceResponse.Message = requestNewRequest.StatusCode.ToString();
                                     serviceResponse.ResponseBody = newCase;
                                     serviceResponse.StatusCode = Status.NormalReconnectProtInfoPayment;
@@ -2095,7 +2095,7 @@ namespace Data.services.Delegate
                                 }
                                 else if (codigoResultado == "OPI066#")
                                 {
-                                    NewRequestResponse newCase = JsonConvert.DeserializeObject<NewRequestResponse>(paymentRetrieveContents);
+                                    NewRequestResponse newCase = JsonConvert.DeserializeObject<NewRequestResponse>(responseContents);
                                     serviceResponse.Message = requestNewRequest.StatusCode.ToString();
                                     serviceResponse.ResponseBody = newCase;
                                     serviceResponse.StatusCode = Status.NormalReconnectChannelingDone;
@@ -2103,7 +2103,7 @@ namespace Data.services.Delegate
                                 }
                                 else if (codigoResultado == "OPI015#")
                                 {
-                                    NewRequestResponse newCase = JsonConvert.DeserializeObject<NewRequestResponse>(paymentRetrieveContents);
+                                    NewRequestResponse newCase = JsonConvert.DeserializeObject<NewRequestResponse>(responseContents);
                                     serviceResponse.Message = requestNewRequest.StatusCode.ToString();
                                     serviceResponse.ResponseBody = newCase;
                                     serviceResponse.StatusCode = Status.BlankField;
@@ -2114,7 +2114,7 @@ namespace Data.services.Delegate
                                     // As in the RIO variant, any other result code is returned
                                     // with its deserialized body and StatusCode -200 rather than
                                     // through PrepareErrorResponse.
-                                    NewRequestResponse newCase = JsonConvert.DeserializeObject<NewRequestResponse>(paymentRetrieveContents);
+                                    NewRequestResponse newCase = JsonConvert.DeserializeObject<NewRequestResponse>(responseContents);
                                     serviceResponse.Message = requestNewRequest.StatusCode.ToString();
                                     serviceResponse.ResponseBody = newCase;
                                     serviceResponse.StatusCode = Status.ServerResponseSuccessButOtherValue;
