@@ -692,9 +692,9 @@ namespace Data.services.Delegate
                         // "0", "ERR000" and "000" all count as success for agreement creation.
                         if (codigoResultado == "0" || codigoResultado == "ERR000" || codigoResultado == "000")
                         {
-                            CreateAtsResponse? createPaymentResponse = JsonConvert.DeserializeObject<CreateAtsResponse>(json);
+                            CreateAtsResponse? createAtsResponse = JsonConvert.DeserializeObject<CreateAtsResponse>(json);
                             serviceResponse.Message = requestNewRequest.StatusCode.ToString();
-                            serviceResponse.ResponseBody = createPaymentResponse;
+                            serviceResponse.ResponseBody = createAtsResponse;
                             serviceResponse.StatusCode = 0;
                             serviceResponse.Success = true;
                         }
