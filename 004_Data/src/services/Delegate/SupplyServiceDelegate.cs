@@ -73,9 +73,9 @@ namespace Data.services.Delegate
                             var cod_result = jResponse["Body"]["CodigoResultado"].ToString();
                             if (cod_result == "0")
                             {
-                                AddSupplyResponse modelRequest = JsonConvert.DeserializeObject<AddSupplyResponse>(responseBodyCreate);
+                                AddSupplyResponse modelResponse = JsonConvert.DeserializeObject<AddSupplyResponse>(responseBodyCreate);
                                 serviceResponse.Message = requestSupplyCreate.StatusCode.ToString();
-                                serviceResponse.ResponseBody = modelRequest;
+                                serviceResponse.ResponseBody = modelResponse;
                                 // A StatusCode of 0 with Success true is what callers read as a
                                 // completed operation. Message carries the HTTP status name, for
                                 // example "OK".
@@ -151,9 +151,9 @@ namespace Data.services.Delegate
                             var cod_result = jResponse["Body"]["CodigoResultado"].ToString();
                             if (cod_result == "0")
                             {
-                                AddSupplyResponse modelRequest = JsonConvert.DeserializeObject<AddSupplyResponse>(responseBodyCreate);
+                                AddSupplyResponse modelResponse = JsonConvert.DeserializeObject<AddSupplyResponse>(responseBodyCreate);
                                 serviceResponse.Message = requestSupplyCreate.StatusCode.ToString();
-                                serviceResponse.ResponseBody = modelRequest;
+                                serviceResponse.ResponseBody = modelResponse;
                                 serviceResponse.StatusCode = 0;
                                 serviceResponse.Success = true;
                             }
@@ -227,18 +227,18 @@ namespace Data.services.Delegate
                             {
                                 if (cod_result == "0")
                                 {
-                                    SuppliesResponse modelRequest = JsonConvert.DeserializeObject<SuppliesResponse>(responseBodyRetrieve);
+                                    SuppliesResponse modelResponse = JsonConvert.DeserializeObject<SuppliesResponse>(responseBodyRetrieve);
                                     serviceResponse.Message = requestSupplyRetrieve.StatusCode.ToString();
-                                    serviceResponse.ResponseBody = modelRequest;
+                                    serviceResponse.ResponseBody = modelResponse;
                                     serviceResponse.StatusCode = 0;
                                     serviceResponse.Success = true;
                                 }
                             }
                             else if (cod_result == "0")
                             {
-                                SuppliesResponse modelRequest = JsonConvert.DeserializeObject<SuppliesResponse>(responseBodyRetrieve);
+                                SuppliesResponse modelResponse = JsonConvert.DeserializeObject<SuppliesResponse>(responseBodyRetrieve);
                                 serviceResponse.Message = requestSupplyRetrieve.StatusCode.ToString();
-                                serviceResponse.ResponseBody = modelRequest;
+                                serviceResponse.ResponseBody = modelResponse;
                                 serviceResponse.StatusCode = 0;
                                 serviceResponse.Success = true;
                             }
@@ -301,7 +301,7 @@ namespace Data.services.Delegate
                             // whose body does not map to SupplyDetailResponse therefore throws and
                             // ends up in the exception response, even when the result code is an
                             // error.
-                            SupplyDetailResponse modelRequest = JsonConvert.DeserializeObject<SupplyDetailResponse>(responseBodyRetrieve);
+                            SupplyDetailResponse modelResponse = JsonConvert.DeserializeObject<SupplyDetailResponse>(responseBodyRetrieve);
                             bool validationResult = false;
                             bool successResult = true;
                             int statusCode = 0;
@@ -338,10 +338,10 @@ namespace Data.services.Delegate
                             // non-null EstadoSuministro counts as valid and Success is true in
                             // both branches. StatusCode is 0 for "SEM FORNECIMENTO" and 1 for any
                             // other state.
-                            if (request.Header.SistemaOrigen == "CELG" && modelRequest.Body.EstadoSuministro != null)
+                            if (request.Header.SistemaOrigen == "CELG" && modelResponse.Body.EstadoSuministro != null)
                             {
                                 validationResult = true;
-                                if (modelRequest.Body.EstadoSuministro == "SEM FORNECIMENTO")
+                                if (modelResponse.Body.EstadoSuministro == "SEM FORNECIMENTO")
                                 {
                                     statusCode = 0;
                                     successResult = true;
@@ -371,9 +371,9 @@ namespace Data.services.Delegate
 
                             if (validationResult)
                             {
-                                SupplyDetailResponse modelRequestSuccess = JsonConvert.DeserializeObject<SupplyDetailResponse>(responseBodyRetrieve);
+                                SupplyDetailResponse modelResponseSuccess = JsonConvert.DeserializeObject<SupplyDetailResponse>(responseBodyRetrieve);
                                 serviceResponse.Message = requestSupplyRetrieve.StatusCode.ToString();
-                                serviceResponse.ResponseBody = modelRequestSuccess;
+                                serviceResponse.ResponseBody = modelResponseSuccess;
                                 serviceResponse.StatusCode = statusCode;
                                 serviceResponse.Success = successResult;
                             }
@@ -429,9 +429,9 @@ namespace Data.services.Delegate
 
                             if (jResponse["Body"]["CodigoResultado"].ToString() == "0")
                             {
-                                var modelRequest = JsonConvert.DeserializeObject<SupplyInfoResponse>(responseBodyRetrieve);
+                                var modelResponse = JsonConvert.DeserializeObject<SupplyInfoResponse>(responseBodyRetrieve);
                                 serviceResponse.Message = requestSupplyRetrieve.StatusCode.ToString();
-                                serviceResponse.ResponseBody = modelRequest;
+                                serviceResponse.ResponseBody = modelResponse;
                                 serviceResponse.StatusCode = 0;
                                 serviceResponse.Success = true;
                             }
@@ -649,9 +649,9 @@ namespace Data.services.Delegate
 
                             if (jResponse["Body"]["CodigoResultado"].ToString() == "0")
                             {
-                                DetailCreditCardResponse modelRequest = JsonConvert.DeserializeObject<DetailCreditCardResponse>(responseBodyRetrieve);
+                                DetailCreditCardResponse modelResponse = JsonConvert.DeserializeObject<DetailCreditCardResponse>(responseBodyRetrieve);
                                 serviceResponse.Message = requestCreditCardRetrieve.StatusCode.ToString();
-                                serviceResponse.ResponseBody = modelRequest;
+                                serviceResponse.ResponseBody = modelResponse;
                                 serviceResponse.StatusCode = 0;
                                 serviceResponse.Success = true;
                             }
@@ -709,9 +709,9 @@ namespace Data.services.Delegate
 
                             if (jResponse["Body"]["CodigoResultado"].ToString() == "0")
                             {
-                                RemoveSupplyResponse modelRequest = JsonConvert.DeserializeObject<RemoveSupplyResponse>(responseBodyRetrieve);
+                                RemoveSupplyResponse modelResponse = JsonConvert.DeserializeObject<RemoveSupplyResponse>(responseBodyRetrieve);
                                 serviceResponse.Message = requestSupplyRetrieve.StatusCode.ToString();
-                                serviceResponse.ResponseBody = modelRequest;
+                                serviceResponse.ResponseBody = modelResponse;
                                 serviceResponse.StatusCode = 0;
                                 serviceResponse.Success = true;
                             }
@@ -778,9 +778,9 @@ namespace Data.services.Delegate
                             {
                                 if (cod_estado != null)
                                 {
-                                    Data.models.Response.Case.Retrieve.CaseSearchToDetailResponse modelRequest = JsonConvert.DeserializeObject<Data.models.Response.Case.Retrieve.CaseSearchToDetailResponse>(responseBodyRetrieve);
+                                    Data.models.Response.Case.Retrieve.CaseSearchToDetailResponse modelResponse = JsonConvert.DeserializeObject<Data.models.Response.Case.Retrieve.CaseSearchToDetailResponse>(responseBodyRetrieve);
                                     serviceResponse.Message = requestSupplyRetrieve.StatusCode.ToString();
-                                    serviceResponse.ResponseBody = modelRequest;
+                                    serviceResponse.ResponseBody = modelResponse;
                                     serviceResponse.StatusCode = 0;
                                     serviceResponse.Success = true;
                                 }
@@ -845,9 +845,9 @@ namespace Data.services.Delegate
                             JObject jResponse = JObject.Parse(responseBodyRetrieve);
                             if (jResponse["Body"]["CodigoResultado"].ToString() == "0")
                             {
-                                ChangeSupplyOwnerResponse modelRequest = JsonConvert.DeserializeObject<ChangeSupplyOwnerResponse>(responseBodyRetrieve);
+                                ChangeSupplyOwnerResponse modelResponse = JsonConvert.DeserializeObject<ChangeSupplyOwnerResponse>(responseBodyRetrieve);
                                 serviceResponse.Message = requestSupplyRetrieve.StatusCode.ToString();
-                                serviceResponse.ResponseBody = modelRequest;
+                                serviceResponse.ResponseBody = modelResponse;
                                 serviceResponse.StatusCode = 0;
                                 serviceResponse.Success = true;
                             }
