@@ -503,10 +503,10 @@ namespace Data.services.Delegate
                             if (resultJSON["Body"]["CodigoResultado"].ToString() == "0")
                             {
                                 // everything is ok, service has answered
-                                var historicalInvoiceList = JsonConvert.DeserializeObject<GetHistoricalInvoicesPDFBase64Response>(responseContent);
+                                var historicalInvoicePDF = JsonConvert.DeserializeObject<GetHistoricalInvoicesPDFBase64Response>(responseContent);
 
                                 standardResponse.Message = requestDigitalInvoiceRetrieve.StatusCode.ToString();
-                                standardResponse.ResponseBody = historicalInvoiceList;
+                                standardResponse.ResponseBody = historicalInvoicePDF;
                                 standardResponse.StatusCode = 0;
                                 standardResponse.Success = true;
                             }
