@@ -376,19 +376,19 @@ namespace Data.services.Delegate
                         
                         StringContent stringContent = new StringContent(JsonConvert.SerializeObject(request), Encoding.UTF8, "application/json");
 
-                        HttpResponseMessage requestGetContractUpdate = await HttpClient.PostAsync(getURLServices(modelEnvironment, ObjetctModelEnvironment.RETRIEVE_PATH), stringContent);
+                        HttpResponseMessage requestGetContractRetrieve = await HttpClient.PostAsync(getURLServices(modelEnvironment, ObjetctModelEnvironment.RETRIEVE_PATH), stringContent);
 
-                        string responseGetContractUpdate = await requestGetContractUpdate.Content.ReadAsStringAsync();
+                        string responseGetContractRetrieve = await requestGetContractRetrieve.Content.ReadAsStringAsync();
 
-                        if (requestGetContractUpdate.StatusCode == System.Net.HttpStatusCode.OK)
+                        if (requestGetContractRetrieve.StatusCode == System.Net.HttpStatusCode.OK)
                         {
-                            JObject json = JObject.Parse(responseGetContractUpdate);
+                            JObject json = JObject.Parse(responseGetContractRetrieve);
                             
                             if (json[ServicesConstants.BODY][ServicesConstants.RESULT].ToString().Equals("000"))
                             {
-                                GetContractResponse result = JsonConvert.DeserializeObject<GetContractResponse>(responseGetContractUpdate);
+                                GetContractResponse result = JsonConvert.DeserializeObject<GetContractResponse>(responseGetContractRetrieve);
 
-                                serviceResponse.Message = requestGetContractUpdate.StatusCode.ToString();
+                                serviceResponse.Message = requestGetContractRetrieve.StatusCode.ToString();
                                 serviceResponse.ResponseBody = result;
                                 serviceResponse.StatusCode = ServicesConstants.USER_PASS_CODE;
                                 serviceResponse.Success = true;
@@ -398,13 +398,13 @@ namespace Data.services.Delegate
                                 serviceResponse = PrepareErrorResponse(serviceResponse, json);
                             }
                         }
-                        else if (requestGetContractUpdate.StatusCode == System.Net.HttpStatusCode.Unauthorized)
+                        else if (requestGetContractRetrieve.StatusCode == System.Net.HttpStatusCode.Unauthorized)
                         {
                             ServiceDataManager.tokensServices[Instance.GetType()] = string.Empty;
                         }
                         else
                         {
-                            PrepareHttpError(ref serviceResponse, requestGetContractUpdate);
+                            PrepareHttpError(ref serviceResponse, requestGetContractRetrieve);
                         }
                     }
                     else
