@@ -315,10 +315,10 @@ namespace BradeLia.Droid.Modules.PrivateZone.MoreServices.ReportBadPratice.Repor
             this.DatePickerHideKeyboard();
             // MinDate is today's date minus 120 years, expressed as milliseconds since the Unix
             // epoch.
-            var year_fist = (long)(DateTime.Today.Date - (new DateTime(1970, 1, 1).AddYears(120))).TotalMilliseconds;
+            var minDate = (long)(DateTime.Today.Date - (new DateTime(1970, 1, 1).AddYears(120))).TotalMilliseconds;
             // MaxDate is the current date plus one day since the epoch, in milliseconds, so the
             // picker allows up to tomorrow.
-            var yesterday = (long)((DateTime.Now.Date - (new DateTime(1970, 1, 1).AddDays(-1))).TotalMilliseconds);
+            var maxDate = (long)((DateTime.Now.Date - (new DateTime(1970, 1, 1).AddDays(-1))).TotalMilliseconds);
             if (ev.HasFocus)
             {
                 DateTime now = DateTime.Now;
@@ -332,8 +332,8 @@ namespace BradeLia.Droid.Modules.PrivateZone.MoreServices.ReportBadPratice.Repor
 
                 }, now.Year, now.Month - 1, now.Day);
                 datePickDialog.CancelEvent += (c, e) => reportBadEmployeeDateEditText.ClearFocus();
-                datePickDialog.DatePicker.MinDate = year_fist;
-                datePickDialog.DatePicker.MaxDate = yesterday;
+                datePickDialog.DatePicker.MinDate = minDate;
+                datePickDialog.DatePicker.MaxDate = maxDate;
                 datePickDialog.Show();
             }
         }
