@@ -62,7 +62,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.MoreServices.ReportBadPratice.Repor
         private ReportBadEmployeePresenter presenter;
         private AlertDialog.Builder dialog;
         private bool isPublic;
-        private Parametro evidenceImageBase64;
+        private Parametro evidenceImage;
         private Modules.Utils.LoadingDialog loadingDialog;
         public override int ProvideLayoutId()
         {
@@ -281,7 +281,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.MoreServices.ReportBadPratice.Repor
 
         public Parametro GetEvidenceImage()
         {
-            return evidenceImageBase64;
+            return evidenceImage;
         }
 
         public void ShowSucess()
@@ -410,7 +410,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.MoreServices.ReportBadPratice.Repor
 
             // Base64File must be valid Base64, or FromBase64String throws FormatException.
             var bytes = System.Convert.FromBase64String(filesUploadResult.FilesUpload[0].Base64File);
-            evidenceImageBase64 = new Parametro() { Clave = "file", Valor = bytes };
+            evidenceImage = new Parametro() { Clave = "file", Valor = bytes };
 
             string toastText = string.Empty;
 
