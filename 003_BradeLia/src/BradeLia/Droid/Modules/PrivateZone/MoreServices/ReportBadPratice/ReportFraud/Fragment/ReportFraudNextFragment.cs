@@ -52,7 +52,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.MoreServices.ReportBadPratice.Repor
         private AlertDialog.Builder dialog;
         private ReportFraudViewModel viewModel;
         private bool isPublic;
-        private Parametro evidenceImageBase64;
+        private Parametro evidenceImage;
         public override int ProvideLayoutId() => Resource.Layout.report_fraud_next_fragment;
 
         public override void FindViews(View view)
@@ -196,7 +196,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.MoreServices.ReportBadPratice.Repor
 
         public string GetCellPhone() => reportFraudCellPhoneEditText.Text;
 
-        public Parametro GetImage() => evidenceImageBase64;
+        public Parametro GetImage() => evidenceImage;
 
         /// <summary>
         /// Returns the checked button's text, or empty when nothing is checked
@@ -321,14 +321,13 @@ namespace BradeLia.Droid.Modules.PrivateZone.MoreServices.ReportBadPratice.Repor
 
             reportBadPraticeImageImageView.SetImageBitmap(filesUploadResult.FilesUpload[0].BitmapFile);
 
-            // The base64 text is decoded back to raw bytes; the field name says base64, but it
-            // holds the decoded bytes under key "file".
-            byte[] imageBase64 = Convert.FromBase64String(filesUploadResult.FilesUpload[0].Base64File);
+            // The base64 text is decoded back to raw bytes, kept under key "file".
+            byte[] imageBytes = Convert.FromBase64String(filesUploadResult.FilesUpload[0].Base64File);
 
-            evidenceImageBase64 = new Parametro
+            evidenceImage = new Parametro
             {
                 Clave = "file",
-                Valor = imageBase64
+                Valor = imageBytes
             };
 
             var message = string.Empty;
