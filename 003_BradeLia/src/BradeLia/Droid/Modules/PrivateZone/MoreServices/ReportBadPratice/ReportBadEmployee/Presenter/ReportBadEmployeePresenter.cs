@@ -121,9 +121,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.MoreServices.ReportBadPratice.Repor
                 });
             }
 
-            var realmResult = DataManager.RealmInstance.All<MunicipalitiesList>().ToList().Select(x => x.Descripcion).ToArray();
-
-            return realmResult;
+            return DataManager.RealmInstance.All<MunicipalitiesList>().ToList().Select(x => x.Descripcion).ToArray();
 
         }
         /// <summary>
