@@ -77,24 +77,24 @@ namespace BradeLia.Droid.Modules.PrivateZone.MoreServices.ReportBadPratice.Repor
         /// </summary>
         public static async Task<string> SetTable(Dictionary<string, string> values)
         {
-            var readedFile = new StringBuilder(INIT);
+            var html = new StringBuilder(INIT);
 
             // Rows follow the dictionary's enumeration order, which for the shown literal is the
             // order the entries were added.
             foreach (var i in values)
             {
-                readedFile.Append(
+                html.Append(
                     "<tr>" +
                     "<td><h4 style=\"margin-bottom: -10px; margin-top: -10px;\">"+WebUtility.HtmlEncode(i.Key)+"</h4></td>" +
                     "<td>" + (string.IsNullOrEmpty(i.Value) ? "N/A" : WebUtility.HtmlEncode(i.Value)) + "</td>" +
                     "</tr> ");
             }
 
-            readedFile.Append(END);
+            html.Append(END);
 
             // The string is already built at this point; Task.Run only moves the final copy off
             // the calling thread.
-            return await Task.Run(() => readedFile.ToString());
+            return await Task.Run(() => html.ToString());
         }
     }
 }
