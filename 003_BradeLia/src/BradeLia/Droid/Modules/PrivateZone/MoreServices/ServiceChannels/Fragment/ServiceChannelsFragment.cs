@@ -134,9 +134,9 @@ namespace BradeLia.Droid.Modules.PrivateZone.MoreServices.ServiceChannels.Fragme
 			}
 		}
 
-		private void GoToInternetBrowser(string subtitle) {
+		private void GoToInternetBrowser(string url) {
 			if (VerifyInternetConnection()) {
-				var uri = Android.Net.Uri.Parse(subtitle);
+				var uri = Android.Net.Uri.Parse(url);
 				var intent = new Intent(Intent.ActionView, uri);
 				this.Activity.StartActivity(intent);
 			}
