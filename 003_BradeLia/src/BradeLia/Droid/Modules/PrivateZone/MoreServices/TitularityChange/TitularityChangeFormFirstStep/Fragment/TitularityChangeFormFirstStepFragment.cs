@@ -230,7 +230,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.MoreServices.TitularityChange.Titul
         private void SetIsAdult()
         {
             var isAdult = viewModel.IsAdult;
-            if (isAdult > -1)
+            if (isAdult > RADIO_UNSELECTED)
             {
                 var radioButton = (RadioButton)titularityChangeIsAdultRadioGroup.GetChildAt(isAdult);
                 radioButton.Checked = true;
