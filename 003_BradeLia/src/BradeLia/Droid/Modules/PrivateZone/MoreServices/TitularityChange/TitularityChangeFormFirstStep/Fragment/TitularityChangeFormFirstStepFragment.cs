@@ -108,9 +108,9 @@ namespace BradeLia.Droid.Modules.PrivateZone.MoreServices.TitularityChange.Titul
         private Android.App.AlertDialog.Builder dialog;
         private bool isPublic = false;
 
-        private Android.Graphics.Bitmap Image1;
-        private Android.Graphics.Bitmap Image2;
-        private Android.Graphics.Bitmap Image3;
+        private Android.Graphics.Bitmap documentBitmap;
+        private Android.Graphics.Bitmap letterOfAttorneyBitmap;
+        private Android.Graphics.Bitmap socialContractBitmap;
 
         public TitularityChangeVM viewModel;
 
@@ -587,7 +587,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.MoreServices.TitularityChange.Titul
                                 titularityChangeImageDocumentImageView.SetImageResource(Resource.Drawable.ic_file_pdf);
                             else
                             {
-                                Image1 = file.BitmapFile;
+                                documentBitmap = file.BitmapFile;
                                 titularityChangeImageDocumentImageView.SetImageBitmap(file.BitmapFile);
                             }
                             break;
@@ -611,7 +611,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.MoreServices.TitularityChange.Titul
                                 titularityChangeImageLetterOfAttorneyImageView.SetImageResource(Resource.Drawable.ic_file_pdf);
                             else
                             {
-                                Image2 = file.BitmapFile;
+                                letterOfAttorneyBitmap = file.BitmapFile;
                                 titularityChangeImageLetterOfAttorneyImageView.SetImageBitmap(file.BitmapFile);
                             }
                             break;
@@ -634,7 +634,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.MoreServices.TitularityChange.Titul
                                 titularityChangeImageSocialContractImageView.SetImageResource(Resource.Drawable.ic_file_pdf);
                             else
                             {
-                                Image3 = file.BitmapFile;
+                                socialContractBitmap = file.BitmapFile;
                                 titularityChangeImageSocialContractImageView.SetImageBitmap(file.BitmapFile);
                             }
                             break;
