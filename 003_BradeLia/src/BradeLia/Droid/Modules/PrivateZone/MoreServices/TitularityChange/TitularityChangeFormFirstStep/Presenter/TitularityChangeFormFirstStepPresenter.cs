@@ -239,8 +239,8 @@ namespace BradeLia.Droid.Modules.PrivateZone.MoreServices.TitularityChange.Titul
 
         private bool ValidateCellPhone()
         {
-            var type = ValidationsUtiils.Unmask(_view?.GetCellPhone());
-            var result = GetValidationCellPhone(type) || string.IsNullOrEmpty(type);
+            var phone = ValidationsUtiils.Unmask(_view?.GetCellPhone());
+            var result = GetValidationCellPhone(phone) || string.IsNullOrEmpty(phone);
             _view?.ShowCellPhoneError(!result);
             return result;
         }
