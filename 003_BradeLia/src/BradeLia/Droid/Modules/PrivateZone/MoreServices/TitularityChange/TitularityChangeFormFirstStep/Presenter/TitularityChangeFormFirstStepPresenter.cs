@@ -265,13 +265,11 @@ namespace BradeLia.Droid.Modules.PrivateZone.MoreServices.TitularityChange.Titul
         private bool ValidaDocumentFiles()
         {
             // The lifted comparison turns a null list into false rather than throwing.
-            var result = (_view.GetDocumentImageBase64()?.Count) > 0;
-            return result;
+            return (_view.GetDocumentImageBase64()?.Count) > 0;
         }
         private bool ValidaSocialContractFiles()
         {
-            var result = (_view.GetSocialContractImageBase64()?.Count) > 0;
-            return result;
+            return (_view.GetSocialContractImageBase64()?.Count) > 0;
         }
 
         private bool GetValidationEmail(string email)
