@@ -258,7 +258,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.MoreServices.TitularityChange.Titul
 
         private void SelectImageDialog(eImageTypeDoc imageTypeDoc)
         {
-            IFileUploadService dialogHelper = new FileUploadService();
+            IFileUploadService fileUploadService = new FileUploadService();
 
             string strCamera = GetString(Resource.String.camera_nameimage);
             string strFile = GetString(Resource.String.file_nameImage);
@@ -278,13 +278,13 @@ namespace BradeLia.Droid.Modules.PrivateZone.MoreServices.TitularityChange.Titul
                 {
                     // Item indexes follow the order of the items array: 0 is camera, 1 is file.
                     case 0:
-                        FileUploadResult filesUploadResult = await dialogHelper.TakePhotoAsync("image/gif;image/png;image/jpeg");
+                        FileUploadResult filesUploadResult = await fileUploadService.TakePhotoAsync("image/gif;image/png;image/jpeg");
                         SetFiles(filesUploadResult, imageTypeDoc);
                         break;
                     case 1:
                         // Picking from files also accepts PDFs; a camera capture only allows
                         // images.
-                        filesUploadResult = await dialogHelper.PickMultipleFilesAsync("application/pdf;image/gif;image/png;image/jpeg");
+                        filesUploadResult = await fileUploadService.PickMultipleFilesAsync("application/pdf;image/gif;image/png;image/jpeg");
                         SetFiles(filesUploadResult, imageTypeDoc);
                         break;
                 }
