@@ -270,9 +270,9 @@ namespace BradeLia.Droid.Modules.PrivateZone.MoreServices.TitularityChange.Titul
             // The builder is shared across taps, so title, button and items are set again on each
             // call and replace the previous handler with one bound to this document type.
             dialog.SetPositiveButton(strOK, (sender, args) => { });
-            dialog.SetItems(items, async (IDialogInterfaceOnClickListener, EventArgs) =>
+            dialog.SetItems(items, async (o, e) =>
             {
-                var which = EventArgs.Which;
+                var which = e.Which;
 
                 switch (which)
                 {
