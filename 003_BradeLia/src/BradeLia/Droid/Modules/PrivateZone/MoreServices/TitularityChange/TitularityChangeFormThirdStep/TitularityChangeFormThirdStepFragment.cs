@@ -123,7 +123,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.MoreServices.TitularityChange.Titul
             var isSocial  = viewModel.IsRegistrationSocialTariff;
             // Restores by child index, so the radio group must hold only radio buttons in the same
             // order that HandleRadioGroup indexes.
-            var hasAnyCheckableChildSelected = isSocial>-1;
+            var hasAnyCheckableChildSelected = isSocial>RADIO_UNSELECTED;
 
             if (hasAnyCheckableChildSelected)
             {
