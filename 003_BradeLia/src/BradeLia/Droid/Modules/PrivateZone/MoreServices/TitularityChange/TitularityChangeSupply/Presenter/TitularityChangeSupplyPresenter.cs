@@ -71,8 +71,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.MoreServices.TitularityChange.Titul
 
 		internal async Task<bool> ValidSupplyNumber()
 		{
-			var response = await IsValidSupplyNumber();
-			return response;
+			return await IsValidSupplyNumber();
 		}
 
 		internal void OnSetSupplyDetail()
@@ -205,8 +204,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.MoreServices.TitularityChange.Titul
 
         private async Task<bool> GetBoleta(List<ListaFacturas> listaFacturasAAgrupar)
         {
-            var response = await Bussines.Base.BusinessBase<InvoiceBusinessFacade>.Instance.GetBoleta(listaFacturasAAgrupar, userSession?.userData?.IdCliente ?? "", supply?.CodigoSuministro ?? "", "2005");
-            responseBarCodeGroup = response;
+            responseBarCodeGroup = await Bussines.Base.BusinessBase<InvoiceBusinessFacade>.Instance.GetBoleta(listaFacturasAAgrupar, userSession?.userData?.IdCliente ?? "", supply?.CodigoSuministro ?? "", "2005");
             if (SSLExceptionManagerCore.RetrieveResponse(responseBarCodeGroup, this).Result)
                 return false;
 
