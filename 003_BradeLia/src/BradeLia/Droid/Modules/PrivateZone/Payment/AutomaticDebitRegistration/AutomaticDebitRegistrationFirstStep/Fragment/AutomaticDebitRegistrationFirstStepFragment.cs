@@ -207,28 +207,28 @@ namespace BradeLia.Droid.Modules.PrivateZone.Payment.AutomaticDebitRegistration.
         {
             try
             {
-                var response = global::Common.functions.ValidationUtility.GetSession();
+                var session = global::Common.functions.ValidationUtility.GetSession();
 
-                if (response != null)
+                if (session != null)
                 {
                     viewStateComponent.ShowSuccessState();
 
                     // The email is filled in only when it is valid, so a bad stored value never
                     // shows up as prefilled input.
-                    if (response?.userData?.Email?.EmailIsValid() == true)
+                    if (session?.userData?.Email?.EmailIsValid() == true)
                     {
-                        automaticDebitRegistrationEmailEditText.Text = response?.userData?.Email ?? string.Empty;
+                        automaticDebitRegistrationEmailEditText.Text = session?.userData?.Email ?? string.Empty;
                     }
 
                     // Falls back to the secondary phone only when the primary phone is missing or
                     // invalid after unmasking.
-                    if (response?.userData?.TelefonoPrincipal?.Unmask()?.CellPhoneIsValid() == true)
+                    if (session?.userData?.TelefonoPrincipal?.Unmask()?.CellPhoneIsValid() == true)
                     {
-                        automaticDebitRegistrationCellPhoneEditText.Text = response?.userData?.TelefonoPrincipal?.Unmask();
+                        automaticDebitRegistrationCellPhoneEditText.Text = session?.userData?.TelefonoPrincipal?.Unmask();
                     }
-                    else if (response?.userData?.TelefonoSecundario?.Unmask()?.CellPhoneIsValid() == true)
+                    else if (session?.userData?.TelefonoSecundario?.Unmask()?.CellPhoneIsValid() == true)
                     {
-                        automaticDebitRegistrationCellPhoneEditText.Text = response?.userData?.TelefonoSecundario?.Unmask();
+                        automaticDebitRegistrationCellPhoneEditText.Text = session?.userData?.TelefonoSecundario?.Unmask();
                     }
                 }
                 else
