@@ -183,9 +183,9 @@ namespace BradeLia.Droid.Modules.PrivateZone.Payment.AutomaticDebitRegistration.
 
         internal async Task GetClientProfileAsync()
         {
-            var balpCliente = _userSessionlDB?.userData?.IdCliente ?? string.Empty;
-            var schema = _supplyPrincipalDB?.CodigoSuministro ?? string.Empty;
-            var response = await BusinessBase<SearchSupplyBusinessFacade>.Instance.GetClientProfile(balpCliente, schema);
+            var clientId = _userSessionlDB?.userData?.IdCliente ?? string.Empty;
+            var supplyNumber = _supplyPrincipalDB?.CodigoSuministro ?? string.Empty;
+            var response = await BusinessBase<SearchSupplyBusinessFacade>.Instance.GetClientProfile(clientId, supplyNumber);
             var sslExceptionManagerCore = SSLExceptionManagerCore.RetrieveResponse(response, this);
             // When the SSL manager handled the response, the view is neither updated nor shown an
             // error.
