@@ -66,9 +66,9 @@ namespace BradeLia.Droid.Modules.PrivateZone.Payment.AutomaticDebitRegistration.
             var email = _view?.GetEmail();
             // An empty e-mail counts as valid here so no error shows; FormIsCompleted is what
             // demands a value.
-            var errorMessage = ValidationUtility.EmailIsValid(email) || string.IsNullOrEmpty(email);
-            _view?.ShowEmailError(!errorMessage);
-            return errorMessage;
+            var isValid = ValidationUtility.EmailIsValid(email) || string.IsNullOrEmpty(email);
+            _view?.ShowEmailError(!isValid);
+            return isValid;
         }
 
         bool ValidateCellPhone()
@@ -76,9 +76,9 @@ namespace BradeLia.Droid.Modules.PrivateZone.Payment.AutomaticDebitRegistration.
             // Unmask strips the input mask before the digits are checked.
             var cellPhone = _view?.GetCellPhone().Unmask();
             var cellPhoneErrorMessage = GetMessageErro(cellPhone);
-            var errorMessage = string.IsNullOrEmpty(cellPhoneErrorMessage) || string.IsNullOrEmpty(cellPhone);
-            _view?.ShowCellPhoneError(!errorMessage, cellPhoneErrorMessage);
-            return errorMessage;
+            var isValid = string.IsNullOrEmpty(cellPhoneErrorMessage) || string.IsNullOrEmpty(cellPhone);
+            _view?.ShowCellPhoneError(!isValid, cellPhoneErrorMessage);
+            return isValid;
         }
 
         bool ValidateDocument()
@@ -88,17 +88,17 @@ namespace BradeLia.Droid.Modules.PrivateZone.Payment.AutomaticDebitRegistration.
             {
                 return true;
             }
-            var errorMessage = false;
+            var isValid = false;
             // Any type other than "CPF" is checked as CNPJ.
             if (_view?.GetDocumentType() == "CPF")
             {
-                errorMessage = ValidateCPF();
+                isValid = ValidateCPF();
             }
             else
             {
-                errorMessage = ValidateCNPJ();
+                isValid = ValidateCNPJ();
             }
-            return errorMessage;
+            return isValid;
         }
 
         private bool ValidateCPF()
@@ -106,9 +106,9 @@ namespace BradeLia.Droid.Modules.PrivateZone.Payment.AutomaticDebitRegistration.
             var document = _view.GetDocument();
             // Masked CPF length is 14, for example "123.456.789-09". While shorter, no error
             // shows, yet false is returned so the form stays invalid.
-            var errorMessage = document.CpfIsValid() || string.IsNullOrEmpty(document) || document.Length < 14;
-            _view?.ShowCpfError(!errorMessage);
-            return document.Length >= 14 ? errorMessage : false;
+            var isValid = document.CpfIsValid() || string.IsNullOrEmpty(document) || document.Length < 14;
+            _view?.ShowCpfError(!isValid);
+            return document.Length >= 14 ? isValid : false;
         }
 
         private bool ValidateCNPJ()
@@ -116,9 +116,9 @@ namespace BradeLia.Droid.Modules.PrivateZone.Payment.AutomaticDebitRegistration.
             var cnpj = _view.GetDocument();
             // Masked CNPJ length is 18, for example "12.345.678/0001-90"; the same partial-input
             // rule applies.
-            var errorMessage = cnpj.CnpjIsValid() || string.IsNullOrEmpty(cnpj) || cnpj.Length < 18;
-            _view?.ShowCnpjError(!errorMessage);
-            return cnpj.Length >= 18 ? errorMessage : false;
+            var isValid = cnpj.CnpjIsValid() || string.IsNullOrEmpty(cnpj) || cnpj.Length < 18;
+            _view?.ShowCnpjError(!isValid);
+            return cnpj.Length >= 18 ? isValid : false;
         }
 
         /// <summary>
