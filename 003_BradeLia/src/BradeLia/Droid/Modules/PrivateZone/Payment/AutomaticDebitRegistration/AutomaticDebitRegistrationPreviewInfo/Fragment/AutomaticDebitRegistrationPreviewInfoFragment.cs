@@ -118,11 +118,11 @@ namespace BradeLia.Droid.Modules.PrivateZone.Payment.AutomaticDebitRegistration.
         SpannableString HandleSpannableString(string text, Color colorPrimary)
         {
             var spannableString = new SpannableString(text);
-            var qMyClickableSpan = new MyClickableSpan();
-            qMyClickableSpan.Click += c => IconBoxExpandableClick();
+            var myClickableSpan = new MyClickableSpan();
+            myClickableSpan.Click += c => IconBoxExpandableClick();
             // With ExclusiveExclusive, text inserted at either edge of the icon is not taken into
             // the span.
-            spannableString.SetSpan(qMyClickableSpan, text.Length - 3, text.Length, SpanTypes.ExclusiveExclusive);
+            spannableString.SetSpan(myClickableSpan, text.Length - 3, text.Length, SpanTypes.ExclusiveExclusive);
             spannableString.SetSpan(new RelativeSizeSpan(1.3f), text.Length - 3, text.Length, SpanTypes.ExclusiveExclusive);
             spannableString.SetSpan(new StyleSpan(TypefaceStyle.Bold), text.Length - 3, text.Length, SpanTypes.ExclusiveExclusive);
             spannableString.SetSpan(new ForegroundColorSpan(colorPrimary), text.Length - 3, text.Length, SpanTypes.ExclusiveExclusive);
