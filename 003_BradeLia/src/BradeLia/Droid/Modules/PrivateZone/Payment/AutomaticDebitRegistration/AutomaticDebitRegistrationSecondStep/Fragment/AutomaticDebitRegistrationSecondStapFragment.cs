@@ -193,12 +193,12 @@ namespace BradeLia.Droid.Modules.PrivateZone.Payment.AutomaticDebitRegistration.
             viewModel = new ViewModelProvider(RequireActivity()).Get(Java.Lang.Class.FromType(typeof(AutomaticDebitRegistrationVM))) as AutomaticDebitRegistrationVM;
         }
 
-        private int GetRadioButtonSelectedIndex(RadioGroup automaticDebitRegistrationIsAccountHolderRadioGroup)
+        private int GetRadioButtonSelectedIndex(RadioGroup radioGroup)
         {
-            var radioButtonID = automaticDebitRegistrationIsAccountHolderRadioGroup.CheckedRadioButtonId;
-            var radioButton = (RadioButton)automaticDebitRegistrationIsAccountHolderRadioGroup.FindViewById(radioButtonID);
+            var radioButtonID = radioGroup.CheckedRadioButtonId;
+            var radioButton = (RadioButton)radioGroup.FindViewById(radioButtonID);
             // Returns -1 when nothing is checked, because the lookup then finds no child.
-            return automaticDebitRegistrationIsAccountHolderRadioGroup.IndexOfChild(radioButton);
+            return radioGroup.IndexOfChild(radioButton);
         }
 
         private void BackButton()

@@ -203,11 +203,11 @@ namespace JallaRix.Droid.Modules.PrivateZone.Payment.AutomaticDebitRegistration.
         /// Returns -1 when nothing is checked, because FindViewById(-1) gives null and
         /// IndexOfChild(null) is -1.
         /// </summary>
-        int GetRadioButtonSelectedIndex(RadioGroup automaticDebitRegistrationIsAccountHolderRadioGroup)
+        int GetRadioButtonSelectedIndex(RadioGroup radioGroup)
         {
-            var selectedId = automaticDebitRegistrationIsAccountHolderRadioGroup.CheckedRadioButtonId;
-            var radioBtn = (RadioButton)automaticDebitRegistrationIsAccountHolderRadioGroup.FindViewById(selectedId);
-            return automaticDebitRegistrationIsAccountHolderRadioGroup.IndexOfChild(radioBtn);
+            var selectedId = radioGroup.CheckedRadioButtonId;
+            var radioBtn = (RadioButton)radioGroup.FindViewById(selectedId);
+            return radioGroup.IndexOfChild(radioBtn);
         }
         private void BackButton()
         {
