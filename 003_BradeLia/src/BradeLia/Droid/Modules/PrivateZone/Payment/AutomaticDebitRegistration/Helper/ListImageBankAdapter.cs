@@ -43,8 +43,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.Payment.AutomaticDebitRegistration.
         {
             View itemView = LayoutInflater.From(parent.Context).Inflate(Resource.Layout.item_flag_bank, parent, false);
 
-            var vh = new ImageBankViewHolder(itemView, OnSelectBank);
-            return vh;
+            return new ImageBankViewHolder(itemView, OnSelectBank);
         }
 
         /// <summary>
