@@ -82,9 +82,9 @@ namespace BradeLia.Droid.Modules.PrivateZone.Payment.DebtDivision.Step3_DebtSele
         }
 
         /// <summary>
-        /// Selection compares by value, not position, so the same selectedIndex works across pages.
+        /// Selection compares by value, not position, so the same selectedValue works across pages.
         /// </summary>
-        public void bind(int item, Action<int> OnClickListener, int selectedIndex, Context context, bool enabledItems)
+        public void bind(int item, Action<int> OnClickListener, int selectedValue, Context context, bool enabledItems)
         {
             quoteNumberTextView.Text = item.ToString();
             if (clickHandler != null)
@@ -97,8 +97,8 @@ namespace BradeLia.Droid.Modules.PrivateZone.Payment.DebtDivision.Step3_DebtSele
             int selectedAppearance;
             if (enabledItems)
             {
-                selectedDrawable = selectedIndex.Equals(item) ? Resource.Drawable.radio_circle_button_selected : Resource.Drawable.radio_circle_button_unselected;
-                selectedAppearance = selectedIndex.Equals(item) ? Resource.Style.TextAppearance_Evvanix_Subtitle1_Bold_CenteredStyle_Rio : Resource.Style.TextAppearance_Evvanix_Subtitle1_CenteredStyle_Rio;
+                selectedDrawable = selectedValue.Equals(item) ? Resource.Drawable.radio_circle_button_selected : Resource.Drawable.radio_circle_button_unselected;
+                selectedAppearance = selectedValue.Equals(item) ? Resource.Style.TextAppearance_Evvanix_Subtitle1_Bold_CenteredStyle_Rio : Resource.Style.TextAppearance_Evvanix_Subtitle1_CenteredStyle_Rio;
                 // The previous click handler is removed above, so a recycled cell invokes only
                 // the handler for its current item.
                 clickHandler = delegate (object c, EventArgs e)
