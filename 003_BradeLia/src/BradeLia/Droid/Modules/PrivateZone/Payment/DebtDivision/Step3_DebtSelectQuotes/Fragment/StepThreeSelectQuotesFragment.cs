@@ -220,13 +220,13 @@ namespace BradeLia.Droid.Modules.PrivateZone.Payment.DebtDivision.Step3_DebtSele
         /// so typing continues naturally. Only a valid amount is saved to INPUT_VALUE, so an
         /// invalid entry keeps the last good value in the bundle.
         /// </summary>
-        public void SetErrorInput(bool input, string monto)
+        public void SetErrorInput(bool isValid, string monto)
         {
             quoteValueTextInputEditText.Text = NumberFormat.StringWithTwoDecimal(monto);
             quoteValueTextInputEditText.SetSelection(quoteValueTextInputEditText.Text.Length);
-            isValidValue = input;
+            isValidValue = isValid;
             presenter.SetStopRunning();
-            if (input)
+            if (isValid)
             {
                 bundle.PutString("INPUT_VALUE", monto);
                 quoteValueTextInputLayout.Error = null;

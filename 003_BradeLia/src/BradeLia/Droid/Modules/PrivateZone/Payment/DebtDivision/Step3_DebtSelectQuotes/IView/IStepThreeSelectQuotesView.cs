@@ -23,7 +23,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.Payment.DebtDivision.Step3_DebtSele
         /// </summary>
         decimal GetMinValue();
         decimal GetMaxValue();
-        void SetErrorInput(bool input, string monto);
+        void SetErrorInput(bool isValid, string monto);
         decimal GetDecimalString(string value);
         void NavigateToSslAlert();
     }

@@ -25,7 +25,7 @@ namespace JallaRix.Droid.Modules.PrivateZone.Payment.DebtDivision.Step3_DebtSele
         /// </summary>
         decimal GetMinValue();
         decimal GetMaxValue();
-        void SetErrorInput(bool input, string monto);
+        void SetErrorInput(bool isValid, string monto);
         /// <summary>
         /// Turns the text the user typed into a decimal; the format depends on the view.
         /// </summary>
