@@ -182,24 +182,24 @@ namespace BradeLia.Droid.Modules.PrivateZone.Payment.Fragment
             // stacks dividers.
             paymentListRecyclerView.AddItemDecoration(new DividerItemDecoration(Context, layoutManager.Orientation));
             adapter = new PaymentItemListAdapter(paymentInvoices);
-            adapter.OnItemClick += (sender, point) =>
+            adapter.OnItemClick += (sender, invoice) =>
             {
-                if (point != null)
+                if (invoice != null)
                 {
                     // Tapping a bill that is already selected removes it, so every tap toggles the
                     // selection.
-                    if (!invoiceSelected.Contains(point))
+                    if (!invoiceSelected.Contains(invoice))
                     {
                         // The first bill chosen fixes the billing system for the rest of the
                         // selection.
                         if (invoiceSelected.Count == 0)
                         {
-                            SERVER_TYPE = ValidationSystemUtils.ValidationSystem(point);
-                            invoiceSelected.Add(point);
+                            SERVER_TYPE = ValidationSystemUtils.ValidationSystem(invoice);
+                            invoiceSelected.Add(invoice);
                         }
                         else
                         {
-                            var currenctServerType = ValidationSystemUtils.ValidationSystem(point);
+                            var currenctServerType = ValidationSystemUtils.ValidationSystem(invoice);
 
                             // A bill from a different system is refused with a modal, and the
                             // adapter is reset to the current selection so the tapped row does not
@@ -214,13 +214,13 @@ namespace BradeLia.Droid.Modules.PrivateZone.Payment.Fragment
                             }
                             else
                             {
-                                invoiceSelected.Add(point);
+                                invoiceSelected.Add(invoice);
                             }
                         }
                     }
                     else
                     {
-                        invoiceSelected.Remove(point);
+                        invoiceSelected.Remove(invoice);
                     }
                     // Button state and the selected total are recomputed after every tap,
                     // including refused ones.

@@ -190,22 +190,22 @@ namespace JallaRix.Droid.Modules.PrivateZone.Payment.Fragment
 
             adapter = new PaymentItemListAdapter(paymentInvoices);
 
-            adapter.OnItemClick += (sender, point) =>
+            adapter.OnItemClick += (sender, invoice) =>
             {
-                if (point != null)
+                if (invoice != null)
                 {
                     // Clicking an item already in the list deselects it. Contains uses the model's
                     // equality, which is reference equality unless the model overrides it.
-                    if (!invoiceSelected!.Contains(point))
+                    if (!invoiceSelected!.Contains(invoice))
                     {
                         if (invoiceSelected.Count == 0)
                         {
-                            SERVER_TYPE = ValidationSystemUtils.ValidationSystem(point);
-                            invoiceSelected.Add(point);
+                            SERVER_TYPE = ValidationSystemUtils.ValidationSystem(invoice);
+                            invoiceSelected.Add(invoice);
                         }
                         else
                         {                            
-                            string type = ValidationSystemUtils.ValidationSystem(point);
+                            string type = ValidationSystemUtils.ValidationSystem(invoice);
                             // Invoices from another billing system are refused, because one
                             // payment code covers one system. The dialog explains why, and the
                             // adapter gets the unchanged selection so its marks match the list.
@@ -218,13 +218,13 @@ namespace JallaRix.Droid.Modules.PrivateZone.Payment.Fragment
                             }
                             else
                             {
-                                invoiceSelected.Add(point);
+                                invoiceSelected.Add(invoice);
                             }
                         }
                     }
                     else
                     {
-                        invoiceSelected.Remove(point);
+                        invoiceSelected.Remove(invoice);
                     }
                     nextAppCompatButton.Enabled = invoiceSelected.Any();
 
