@@ -595,7 +595,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.Payment.Fragment
                 string currentDateTime = DateTime.Now.ToString(@"ddMMyyHHmmss");
                 string extension = "pdf";
 
-                DownloadManager downloadManager = (DownloadManager)DownloadManager.FromContext(Application.Context);
+                DownloadManager downloadManager = DownloadManager.FromContext(Application.Context);
                 Android.Net.Uri uri = Android.Net.Uri.Parse(pdfLink);
 
                 DownloadManager.Request request = new DownloadManager.Request(uri);
