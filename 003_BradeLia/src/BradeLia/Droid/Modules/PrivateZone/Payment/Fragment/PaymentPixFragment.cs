@@ -172,17 +172,17 @@ namespace BradeLia.Droid.Modules.PrivateZone.Payment.Fragment
         private void ShowCodeCopiedToast()
         {
             string message = Resources.GetString(Resource.String.invoice_barcode_copied);
-            var toast = Google.Android.Material.Snackbar.Snackbar.Make(
+            var snackbar = Google.Android.Material.Snackbar.Snackbar.Make(
                 this.RequireActivity().FindViewById(Android.Resource.Id.Content),
                 message,
                 Google.Android.Material.Snackbar.Snackbar.LengthLong
             );
-            var view = toast.View;
-            Google.Android.Material.Snackbar.Snackbar.SnackbarLayout layout = (Google.Android.Material.Snackbar.Snackbar.SnackbarLayout)toast.View;
+            var view = snackbar.View;
+            Google.Android.Material.Snackbar.Snackbar.SnackbarLayout layout = (Google.Android.Material.Snackbar.Snackbar.SnackbarLayout)snackbar.View;
             var textview = (TextView)view.FindViewById(Resource.Id.snackbar_text);
             view.TextAlignment = TextAlignment.Center;
             textview.TextAlignment = TextAlignment.Center;
-            toast.Show();
+            snackbar.Show();
         }
 
         public static void navigationQrCode()
