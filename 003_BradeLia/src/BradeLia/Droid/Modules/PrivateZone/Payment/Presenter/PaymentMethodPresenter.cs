@@ -154,9 +154,9 @@ namespace BradeLia.Droid.Modules.PrivateZone.Payment.Presenter
 
                     var groupItemsFactureResponse = await BusinessBase<InvoiceBusinessFacade>.Instance.getBarcodeGroup("PDF", supplyNumber, groupItemsInvoice, "2005");
 
-                    var boletaAvista = SSLExceptionManagerCore.RetrieveResponse(groupItemsFactureResponse, this).Result;
+                    var isSslError = SSLExceptionManagerCore.RetrieveResponse(groupItemsFactureResponse, this).Result;
 
-                    if(boletaAvista)
+                    if(isSslError)
                         return;
 
                     if (groupItemsFactureResponse.Success)
@@ -181,9 +181,9 @@ namespace BradeLia.Droid.Modules.PrivateZone.Payment.Presenter
                     
                     var groupItemsFactureResponseBar = await BusinessBase<InvoiceBusinessFacade>.Instance.getBarcodeGroup("BAR", supplyNumber, groupItemsInvoice, "2005");
 
-                    var boletaAvistaBar = SSLExceptionManagerCore.RetrieveResponse(groupItemsFactureResponseBar, this).Result;
+                    var isSslErrorBar = SSLExceptionManagerCore.RetrieveResponse(groupItemsFactureResponseBar, this).Result;
 
-                    if(boletaAvistaBar)
+                    if(isSslErrorBar)
                         return;
                     
                     if (groupItemsFactureResponseBar.Success)
