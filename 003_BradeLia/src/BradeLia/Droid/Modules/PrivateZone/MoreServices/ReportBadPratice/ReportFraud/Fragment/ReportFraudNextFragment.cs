@@ -268,7 +268,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.MoreServices.ReportBadPratice.Repor
 
         private void SelectImageDialog()
         {
-            IFileUploadService file = new FileUploadService();
+            IFileUploadService fileUploadService = new FileUploadService();
 
             var galleryImageItem = GetString(Resource.String.edit_avatar_choice_options_gallery);
             var takePhotoItem = GetString(Resource.String.edit_avatar_choice_options_take_photo);
@@ -293,11 +293,11 @@ namespace BradeLia.Droid.Modules.PrivateZone.MoreServices.ReportBadPratice.Repor
                 {
                     case 0:
                         // Both sources allow gif, png and jpeg, and at most one file.
-                        var result = await file.TakePhotoAsync("image/gif;image/png;image/jpeg", 1);
+                        var result = await fileUploadService.TakePhotoAsync("image/gif;image/png;image/jpeg", 1);
                         SetFiles(result);
                         break;
                     case 1:
-                        var galleryResult = await file.PickImageAsync("image/gif;image/png;image/jpeg", 1);
+                        var galleryResult = await fileUploadService.PickImageAsync("image/gif;image/png;image/jpeg", 1);
                         SetFiles(galleryResult);
                         break;
                 }
