@@ -873,7 +873,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.MoreServices.TitularityChange.Titul
         public void SetPrincipalSupply()
         {
 
-            if ((int)viewModel.TabSupplyPosition == 0)
+            if (viewModel.TabSupplyPosition == eTabSupplyPosition.SuppluNumber)
             {
                 principalSupplyComponent.SetCustomSupply(
                     viewModel.ChangeSupplyOwnerBody.NumeroSuministro,
