@@ -515,7 +515,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.MoreServices.TitularityChange.Titul
         {
             // Position 0 shows the supply number with a partly masked address: roughly a fifth of
             // the address length is passed to Anonymize, e.g. 40 characters gives 8.
-            if ((int)viewModel.TabSupplyPosition == 0)
+            if (viewModel.TabSupplyPosition == eTabSupplyPosition.SuppluNumber)
             {
                 principalSupplyComponent.SetCustomSupply(
                     viewModel.ChangeSupplyOwnerBody.NumeroSuministro,
