@@ -232,8 +232,8 @@ namespace BradeLia.Droid.Modules.PrivateZone.MoreServices.ReportBadPratice.Repor
         }
 
         /// <summary>
-        /// Index 0 maps to Visible and anything else to Gone; line 390 passes 1 or 0 to get the
-        /// opposite of the summer-house state.
+        /// Index 0 maps to Visible and anything else to Gone; HandleVisibilityRadioGroup passes 1 or
+        /// 0 to get the opposite of the summer-house state.
         /// </summary>
         private ViewStates IsSummerHouseIsVisible(int index) => index == 0 ? ViewStates.Visible : ViewStates.Gone;
 
