@@ -308,8 +308,8 @@ namespace BradeLia.Droid.Modules.PrivateZone.MoreServices.TitularityChange.Titul
             ViewModel.ChangeSupplyOwnerBody.DatosPropietarioNuevo.TelefonoSecundario = string.Empty;
             // A null birth date is stored as an empty string, since companies have no birth date.
             ViewModel.ChangeSupplyOwnerBody.DatosPropietarioNuevo.FechaNacimiento = _view.GetBirthDate() ?? string.Empty;
-            // View type 0 is a person and any other value is a company. Lines 273 and 274 follow
-            // the same split.
+            // View type 0 is a person and any other value is a company. The name and mother's name
+            // lines below follow the same split.
             ViewModel.ChangeSupplyOwnerBody.DatosPropietarioNuevo.TipoPropietario = _view.GetTypeUser() == 0 ? "Pessoa Física" : "Pessoa Jurídica";
             ViewModel.ChangeSupplyOwnerBody.DatosPropietarioNuevo.Nombre = _view.GetTypeUser() == 0 ? _view.GetNameNewHolder() : _view.GetNameNewCompany();
             ViewModel.ChangeSupplyOwnerBody.DatosPropietarioNuevo.NombreMadre = _view.GetTypeUser() == 0 ? _view.GetMotherName() : string.Empty;
