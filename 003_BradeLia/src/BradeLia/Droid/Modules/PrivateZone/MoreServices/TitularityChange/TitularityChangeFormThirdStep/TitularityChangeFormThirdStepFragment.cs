@@ -119,7 +119,6 @@ namespace BradeLia.Droid.Modules.PrivateZone.MoreServices.TitularityChange.Titul
         
         private void SetSocial()
         {
-            var viewGroup = (ViewGroup) titularityChangeIsSocialRadioGroup;
             var isSocial  = viewModel.IsRegistrationSocialTariff;
             // Restores by child index, so the radio group must hold only radio buttons in the same
             // order that HandleRadioGroup indexes.
@@ -127,7 +126,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.MoreServices.TitularityChange.Titul
 
             if (hasAnyCheckableChildSelected)
             {
-                ((RadioButton) viewGroup.GetChildAt(isSocial)).Checked = true;
+                ((RadioButton) titularityChangeIsSocialRadioGroup.GetChildAt(isSocial)).Checked = true;
             }
             
         }
