@@ -260,9 +260,9 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.Register.CheckIn.Pres
             imgCheckInPasswordCharacters5.SetImageResource(Resource.Drawable.non_verified_mark_icon);
 
             bool validUpperCase = TransverseUtilitiesAndroid.ValidUpperCase(txtCheckInPassword);
-            bool validUpperCaseLow = TransverseUtilitiesAndroid.ValidLowerCase(txtCheckInPassword);
-            bool validUpperCaseNumber = TransverseUtilitiesAndroid.ValidNumberPass(txtCheckInPassword);
-            bool validUpperCaseCharacter = TransverseUtilitiesAndroid.ValidSpecialChar(txtCheckInPassword);
+            bool validLowerCase = TransverseUtilitiesAndroid.ValidLowerCase(txtCheckInPassword);
+            bool validNumber = TransverseUtilitiesAndroid.ValidNumberPass(txtCheckInPassword);
+            bool validSpecialChar = TransverseUtilitiesAndroid.ValidSpecialChar(txtCheckInPassword);
 
             // Rule errors are checked only at 8 or more characters; a shorter non-empty password
             // gets the error in the else branch.
@@ -278,19 +278,19 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.Register.CheckIn.Pres
                     tilCheckInPassword.ErrorEnabled = true;
                     tilCheckInPassword.SetErrorTextColor(ContextCompat.GetColorStateList(activity.ApplicationContext, Resource.Color.ContrastComment));
                 }
-                else if (!validUpperCaseLow)
+                else if (!validLowerCase)
                 {
                     tilCheckInPassword.Error = "A senha não está de acordo com a regra";
                     tilCheckInPassword.ErrorEnabled = true;
                     tilCheckInPassword.SetErrorTextColor(ContextCompat.GetColorStateList(activity.ApplicationContext, Resource.Color.ContrastComment));
                 }
-                else if (!validUpperCaseNumber)
+                else if (!validNumber)
                 {
                     tilCheckInPassword.Error = "A senha não está de acordo com a regra";
                     tilCheckInPassword.ErrorEnabled = true;
                     tilCheckInPassword.SetErrorTextColor(ContextCompat.GetColorStateList(activity.ApplicationContext, Resource.Color.ContrastComment));
                 }
-                else if (!validUpperCaseCharacter)
+                else if (!validSpecialChar)
                 {
                     tilCheckInPassword.Error = "A senha não está de acordo com a regra";
                     tilCheckInPassword.ErrorEnabled = true;
@@ -340,7 +340,7 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.Register.CheckIn.Pres
                 imgCheckInPasswordCharacters2.SetImageResource(Resource.Drawable.verified_mark_icon);
             }
 
-            if (!validUpperCaseLow)
+            if (!validLowerCase)
             {
                 txtCheckInPasswordCharacters3.SetTextColor((activity.Resources.GetColor(Resource.Color.deep_gray)));
                 imgCheckInPasswordCharacters3.SetImageResource(Resource.Drawable.non_verified_mark_icon);
@@ -351,7 +351,7 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.Register.CheckIn.Pres
                 imgCheckInPasswordCharacters3.SetImageResource(Resource.Drawable.verified_mark_icon);
             }
 
-            if (!validUpperCaseNumber)
+            if (!validNumber)
             {
                 txtCheckInPasswordCharacters4.SetTextColor((activity.Resources.GetColor(Resource.Color.deep_gray)));
                 imgCheckInPasswordCharacters4.SetImageResource(Resource.Drawable.non_verified_mark_icon);
@@ -362,7 +362,7 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.Register.CheckIn.Pres
                 imgCheckInPasswordCharacters4.SetImageResource(Resource.Drawable.verified_mark_icon);
             }
 
-            if (!validUpperCaseCharacter)
+            if (!validSpecialChar)
             {
                 txtCheckInPasswordCharacters5.SetTextColor((activity.Resources.GetColor(Resource.Color.deep_gray)));
                 imgCheckInPasswordCharacters5.SetImageResource(Resource.Drawable.non_verified_mark_icon);
@@ -400,9 +400,9 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.Register.CheckIn.Pres
         {
 
             bool validUpperCase = TransverseUtilitiesAndroid.ValidUpperCase(txtCheckInPassword.Text);
-            bool validUpperCaseLow = TransverseUtilitiesAndroid.ValidLowerCase(txtCheckInPassword.Text);
-            bool validUpperCaseNumber = TransverseUtilitiesAndroid.ValidNumberPass(txtCheckInPassword.Text);
-            bool validUpperCaseCharacter = TransverseUtilitiesAndroid.ValidSpecialChar(txtCheckInPassword.Text);
+            bool validLowerCase = TransverseUtilitiesAndroid.ValidLowerCase(txtCheckInPassword.Text);
+            bool validNumber = TransverseUtilitiesAndroid.ValidNumberPass(txtCheckInPassword.Text);
+            bool validSpecialChar = TransverseUtilitiesAndroid.ValidSpecialChar(txtCheckInPassword.Text);
             bool validPassword = txtCheckInReenterPassword.Text.Equals(txtCheckInPassword.Text);
             if ((!validPassword) && txtCheckInReenterPassword.Text.Length > 0)
             {
@@ -475,7 +475,7 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.Register.CheckIn.Pres
             var attrTest = ((txtCheckInFirstName.Text.Trim().Length >= 2) && (txtCheckInFirstSurname.Text.Trim().Length >= 2) && (CrossFunctionsUniqueId.ValidateDocument(documentType, txtCheckInUserIdentification.Text))
                   && (TransverseUtilitiesAndroid.ValidateEmail(txtCheckInEmail.Text)) && (ValidationsUtiils.CellPhoneValidateSequencial2(txtCheckInPhone.Text)) && (txtCheckInPhone.Text.Length == 9) && (txtCheckInPhone.Text.StartsWith('9')) && (ValidationsUtiils.CellPhoneValidateDDD(txtCheckInPhoneDDD.Text) || !ddd_phone_number) &&
                   (CrossFunctionsUniqueId.ValidatePhoneBRWithoutPrefix(txtCheckInPhoneDDD.Text + txtCheckInPhone.Text, phoneidentificationspinner.GetItemAtPosition(phoneidentificationspinner.SelectedItemPosition).ToString(), null))
-                  && (!(txtCheckInPassword.Text.Trim().Length < 8)) & validUpperCase & validUpperCaseLow & validUpperCaseNumber & validUpperCaseCharacter & validPassword && txtCheckInReenterPassword.Text.Equals(txtCheckInPassword.Text)
+                  && (!(txtCheckInPassword.Text.Trim().Length < 8)) & validUpperCase & validLowerCase & validNumber & validSpecialChar & validPassword && txtCheckInReenterPassword.Text.Equals(txtCheckInPassword.Text)
                    && termsAnCondition.Checked && privacy.Checked);
 
             if (attrTest)
