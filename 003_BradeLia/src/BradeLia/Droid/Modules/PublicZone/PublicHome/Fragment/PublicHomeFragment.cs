@@ -44,7 +44,7 @@ namespace BradeLia.Droid.Modules.PublicZone.PublicHome.Fragment
 
         private BottomSheetBehavior bottomSheetBehavior;
         private LinearLayout getPaymentLocationBottomMenuLayout;
-        private bool flagCollapseBottom;
+        private bool isBottomSheetExpanded;
 
         /// <summary>
         /// One bundle is shared by several navigation methods, so keys set by one (such as
@@ -115,7 +115,7 @@ namespace BradeLia.Droid.Modules.PublicZone.PublicHome.Fragment
                 // handler as taps.
                 bottomSheetBehavior.AddBottomSheetCallback(new OnDraggableEvent(() => ActionBottomSheetHandler()));
                 // The sheet starts collapsed, so this applies the collapsed look while
-                // flagCollapseBottom is still false.
+                // isBottomSheetExpanded is still false.
                 SetBottomSheet();
 
                 // Consents load in the background without being awaited, so the screen is not
@@ -193,12 +193,12 @@ namespace BradeLia.Droid.Modules.PublicZone.PublicHome.Fragment
                 // icon.
                 case BottomSheetBehavior.StateExpanded:
                 case BottomSheetBehavior.StateHalfExpanded:
-                    flagCollapseBottom = true;
+                    isBottomSheetExpanded = true;
                     SetBottomSheet();
                     break;
 
                 default:
-                    flagCollapseBottom = false;
+                    isBottomSheetExpanded = false;
                     SetBottomSheet();
                     break;
             }
@@ -206,7 +206,7 @@ namespace BradeLia.Droid.Modules.PublicZone.PublicHome.Fragment
 
         private void SetBottomSheet()
         {
-            if (flagCollapseBottom)
+            if (isBottomSheetExpanded)
             {
                 // A semi-transparent black background dims the screen behind the open sheet.
                 coordinator.SetBackgroundColor(Color.Argb(54, 0, 0, 0));

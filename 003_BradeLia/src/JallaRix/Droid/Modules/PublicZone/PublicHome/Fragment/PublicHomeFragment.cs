@@ -60,7 +60,7 @@ namespace JallaRix.Droid.Modules.PublicZone.PublicHome.Fragment
         /// True while the sheet is expanded or half expanded. SetBottomSheet draws the dimmed
         /// background and the fraud entry only while it is true.
         /// </summary>
-        private bool flagCollapseBottom = false;
+        private bool isBottomSheetExpanded = false;
 
         public override int ProvideLayoutId()
         {
@@ -119,7 +119,7 @@ namespace JallaRix.Droid.Modules.PublicZone.PublicHome.Fragment
                 var peekHeight = bottomSheetActionHeight + bottomSheetMenuHeight;
                 bottomSheetBehavior.SetPeekHeight(peekHeight, true);
                 // The sheet starts collapsed so that only the handle and the first menu row show,
-                // and that matches the false default of flagCollapseBottom.
+                // and that matches the false default of isBottomSheetExpanded.
                 bottomSheetBehavior.State = (int)BottomSheetBehaviorState.Collapsed;
 
                 // Every state change, whether from a drag or from code, calls
@@ -255,12 +255,12 @@ namespace JallaRix.Droid.Modules.PublicZone.PublicHome.Fragment
                 case (int)BottomSheetBehaviorState.Expanded:
                 // A half-expanded sheet is drawn the same way as a fully expanded one.
                 case (int)BottomSheetBehaviorState.HalfExpanded:
-                    flagCollapseBottom = true;
+                    isBottomSheetExpanded = true;
                     SetBottomSheet();
                     break;
                 //CONTRAIDO
                 default:
-                    flagCollapseBottom = false;
+                    isBottomSheetExpanded = false;
                     SetBottomSheet();
                     break;
             }
@@ -269,7 +269,7 @@ namespace JallaRix.Droid.Modules.PublicZone.PublicHome.Fragment
 
         private void SetBottomSheet()
         {
-            if (flagCollapseBottom)
+            if (isBottomSheetExpanded)
             {
                 // This is black at an alpha of 54 out of 255, about 21% opacity, and it dims the
                 // content behind the open sheet.
