@@ -192,15 +192,15 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.Merge
                     customDialog.SetCancelable(false);
                     customDialog.SetContentView(Resource.Layout.popup_simple);
 
-                    Android.Widget.Button btn_bloquear = customDialog.FindViewById<Android.Widget.Button>(Resource.Id.button_aceitar);
-                    Android.Widget.TextView txt_por = customDialog.FindViewById<Android.Widget.TextView>(Resource.Id.message_content);
+                    Android.Widget.Button btnAccept = customDialog.FindViewById<Android.Widget.Button>(Resource.Id.button_aceitar);
+                    Android.Widget.TextView txtMessage = customDialog.FindViewById<Android.Widget.TextView>(Resource.Id.message_content);
 
-                    txt_por.Text = activity.Resources.GetString(Resource.String.text_merge_login_errors);
-                    btn_bloquear.Text = activity.Resources.GetString(Resource.String.ok_to_continue);
+                    txtMessage.Text = activity.Resources.GetString(Resource.String.text_merge_login_errors);
+                    btnAccept.Text = activity.Resources.GetString(Resource.String.ok_to_continue);
 
-                    btn_bloquear.SetTextColor(activity.Resources.GetColor(Resource.Color.warning_button_text));
+                    btnAccept.SetTextColor(activity.Resources.GetColor(Resource.Color.warning_button_text));
 
-                    btn_bloquear.Click += async (c, e) =>
+                    btnAccept.Click += async (c, e) =>
                     {
 
                         customDialog.Dismiss();
