@@ -32,7 +32,7 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.Merge
         Dictionary<Account, bool> accountsToMerge = new Dictionary<Account, bool>();
 
         View accountView;
-        TextView accountName, textView2;
+        TextView accountName, lblMergeTitle;
         CheckBox accountCheck;
         TextInputLayout tilAccountPassword;
         EditText txtAccountPassword;
@@ -68,7 +68,7 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.Merge
 
             btnMergeEnter = view.FindViewById<Button>(Resource.Id.merge_btn_enter);
             linearLayoutParent = view.FindViewById<LinearLayout>(Resource.Id.inputsMergeUsers);
-            textView2 = view.FindViewById<TextView>(Resource.Id.merge_title);
+            lblMergeTitle = view.FindViewById<TextView>(Resource.Id.merge_title);
 
             lblNameActivity = view.FindViewById<TextView>(Resource.Id.appbar_title);
             lblNameActivity.Text = Resources.GetString(Resource.String.title_activity_home);
@@ -80,7 +80,7 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.Merge
                 account.email : DataManager.MigrationAccountBody.email;
 
             // The label's existing text from the layout is appended after the user-name sentence.
-            textView2.Text = "Seu nome de usuário para o Registro Unificado Evvanix é: " + email + ". " + textView2.Text;
+            lblMergeTitle.Text = "Seu nome de usuário para o Registro Unificado Evvanix é: " + email + ". " + lblMergeTitle.Text;
 
             // i is the insert position, so the rows keep the order of MergeAccounts above any
             // views already in the parent.

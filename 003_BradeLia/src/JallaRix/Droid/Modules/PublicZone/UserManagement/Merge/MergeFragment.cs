@@ -31,7 +31,7 @@ namespace JallaRix.Droid.Modules.PublicZone.UserManagement.Merge
         LinearLayout linearLayoutParent;
         View accountView;
         TextView accountName;
-        TextView textView2;
+        TextView lblMergeTitle;
         CheckBox accountCheck;
         TextInputLayout tilAccountPassword;
         EditText txtAccountPassword;
@@ -71,7 +71,7 @@ namespace JallaRix.Droid.Modules.PublicZone.UserManagement.Merge
         {
             btnMergeEnter = view.FindViewById<Button>(Resource.Id.btnReset);
             linearLayoutParent = view.FindViewById<LinearLayout>(Resource.Id.linearLayoutParent);
-            textView2 = view.FindViewById<TextView>(Resource.Id.textView2);
+            lblMergeTitle = view.FindViewById<TextView>(Resource.Id.textView2);
             lblNameActivity = view.FindViewById<TextView>(Resource.Id.lblNameActivity);
             lblNameActivity.Text = Resources.GetString(Resource.String.txt_login_title);
             
@@ -81,7 +81,7 @@ namespace JallaRix.Droid.Modules.PublicZone.UserManagement.Merge
             string username = string.IsNullOrEmpty(DataManager.MigrationToken) ? user.email : DataManager.MigrationAccountBody.email;
             // Puts the text in front of the layout's own text, so every time FindViews runs again
             // the prefix is added once more.
-            textView2.Text = $"Seu nome de usuário para o Registro Unificado Evvanix é: {username}. " + textView2.Text;
+            lblMergeTitle.Text = $"Seu nome de usuário para o Registro Unificado Evvanix é: {username}. " + lblMergeTitle.Text;
 
             int position = 0;
 
