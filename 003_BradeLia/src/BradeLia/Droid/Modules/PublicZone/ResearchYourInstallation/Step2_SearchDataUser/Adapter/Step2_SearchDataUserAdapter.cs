@@ -96,15 +96,15 @@ namespace BradeLia.Droid.Modules.PublicZone.ResearchYourInstallation.Step2_Searc
                     // A contact with no '@' has no second part and this throws.
                     var domain = emailArray[1];
 
-                    email = Encrypt(email, 2, replaceWith);
+                    email = Mask(email, 2, replaceWith);
 
                     if (hasDot)
                     {
                         var domainArray = domain.Split('.');
-                        domain = Encrypt(domainArray[0], 3, replaceWith);
+                        domain = Mask(domainArray[0], 3, replaceWith);
                         for (int i = 1; i < domainArray.Length; i++)
                         {
-                            domain += $".{Encrypt(domainArray[i], 1, replaceWith)}";
+                            domain += $".{Mask(domainArray[i], 1, replaceWith)}";
                         }
                     }
 
@@ -114,7 +114,7 @@ namespace BradeLia.Droid.Modules.PublicZone.ResearchYourInstallation.Step2_Searc
                 {
                     // Other contacts show the first two and last three characters, e.g.
                     // "21987654321" becomes "21xxxxxx321"; fewer than five characters throws.
-                    contactTextView.Text = item.contact.Substring(0, 2) + Encrypt(item.contact.Substring(2), 3, 'x', true);
+                    contactTextView.Text = item.contact.Substring(0, 2) + Mask(item.contact.Substring(2), 3, 'x', true);
                 }
                 this._position = position;
 
@@ -126,7 +126,7 @@ namespace BradeLia.Droid.Modules.PublicZone.ResearchYourInstallation.Step2_Searc
             /// pads the rest with replaceWith to the same length; text shorter than textVisible
             /// throws.
             /// </summary>
-            private string Encrypt(string text, int textVisible, char replaceWith = 'x', bool invert = false)
+            private string Mask(string text, int textVisible, char replaceWith = 'x', bool invert = false)
             {
                 string hidden = new string(replaceWith, (text.Length - textVisible));
                 text = text.Substring(invert ? hidden.Length : 0, textVisible);
