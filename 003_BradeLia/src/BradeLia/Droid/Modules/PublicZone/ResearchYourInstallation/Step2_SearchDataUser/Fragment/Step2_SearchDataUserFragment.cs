@@ -114,11 +114,11 @@ namespace BradeLia.Droid.Modules.PublicZone.ResearchYourInstallation.Step2_Searc
 
         void ServiceGetClientProfile()
         {
-            var typeDocument = Arguments.GetString(Constants.KEY_VALUE);
+            var documentNumber = Arguments.GetString(Constants.KEY_VALUE);
             var userName = Arguments.GetString(Constants.KEY_USER);
 
             // A missing or empty name is sent as a single space, not as null or empty.
-            presenter.CallServicesGetClientProfile(typeDocument, string.IsNullOrEmpty(userName) ? " " : userName);
+            presenter.CallServicesGetClientProfile(documentNumber, string.IsNullOrEmpty(userName) ? " " : userName);
         }
 
         public void ShowUserData(List<SearchSupplyModel> userData)
