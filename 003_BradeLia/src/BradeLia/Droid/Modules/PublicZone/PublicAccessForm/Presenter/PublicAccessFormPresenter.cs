@@ -186,11 +186,11 @@ namespace BradeLia.Droid.Modules.PublicZone.PublicAccessForm.Presenter
         {
             var document = idClient.Replace(".", "").Replace("-", "").Replace("/", "");
             bool validation = false;
-            var retrieveAllReports = await SearchSupplyBusinessFacade
+            var clientProfileResponse = await SearchSupplyBusinessFacade
                 .Instance.GetClientProfile(document, string.IsNullOrEmpty(supplyNumber) ? " " : supplyNumber);
-            if (retrieveAllReports.Success)
+            if (clientProfileResponse.Success)
             {
-                var response = (Data.models.Response.SearchClient.GetClientProfile.GetClientProfileResponse)retrieveAllReports.ResponseBody;
+                var response = (Data.models.Response.SearchClient.GetClientProfile.GetClientProfileResponse)clientProfileResponse.ResponseBody;
 
                 if (response.Body.Email != null && response.Body.Email != "")
                 {
@@ -215,7 +215,7 @@ namespace BradeLia.Droid.Modules.PublicZone.PublicAccessForm.Presenter
                 return validation;
             }
 
-            view.ShowSupplyError(retrieveAllReports);
+            view.ShowSupplyError(clientProfileResponse);
             return validation;
         }
 
