@@ -235,12 +235,12 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.Completion
 
         public void TextChangeEditText(Activity activity, EditText txtCheckInFirstName, EditText txtCheckInFirstSurname, EditText txtCheckInUserIdentification, EditText txtCheckInEmail, EditText txtCheckInPhone, Button btnCheckInNext, CheckBox termsAnCondition, CheckBox privacy, MaterialSpinner userIdentificationType, MaterialSpinner phoneidentificationspinner, TextInputLayout tilCheckInPhone, EditText txtCheckInPhoneDDD, TextInputLayout tilCheckInPhoneDDD)
         {
-            var document = userIdentificationType.GetItemAtPosition(userIdentificationType.SelectedItemPosition).ToString();
+            var documentType = userIdentificationType.GetItemAtPosition(userIdentificationType.SelectedItemPosition).ToString();
             // Next is enabled only when all of these hold: first name and surname are each at
             // least 2 trimmed characters, the document is valid for the selected type, the e-mail
             // is valid, the DDD plus number is a valid phone for the selected spinner item, and
             // both checkboxes are ticked.
-            if (txtCheckInFirstName.Text.Trim().Length >= 2 && txtCheckInFirstSurname.Text.Trim().Length >= 2 && CrossFunctionsUniqueId.ValidateDocument(document, txtCheckInUserIdentification.Text) && TransverseUtilitiesAndroid.ValidateEmail(txtCheckInEmail.Text) && CrossFunctionsUniqueId.ValidatePhoneBRWithoutPrefix(txtCheckInPhoneDDD.Text+txtCheckInPhone.Text, phoneidentificationspinner.GetItemAtPosition(phoneidentificationspinner.SelectedItemPosition).ToString(), null) && termsAnCondition.Checked && privacy.Checked)
+            if (txtCheckInFirstName.Text.Trim().Length >= 2 && txtCheckInFirstSurname.Text.Trim().Length >= 2 && CrossFunctionsUniqueId.ValidateDocument(documentType, txtCheckInUserIdentification.Text) && TransverseUtilitiesAndroid.ValidateEmail(txtCheckInEmail.Text) && CrossFunctionsUniqueId.ValidatePhoneBRWithoutPrefix(txtCheckInPhoneDDD.Text+txtCheckInPhone.Text, phoneidentificationspinner.GetItemAtPosition(phoneidentificationspinner.SelectedItemPosition).ToString(), null) && termsAnCondition.Checked && privacy.Checked)
             {
                 enableNextButton(activity, btnCheckInNext);
             }
@@ -342,8 +342,8 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.Completion
             }
             else
             {
-                String document = userIdentificationType.GetItemAtPosition(userIdentificationType.SelectedItemPosition).ToString();
-                if ((document.ToString().Equals("CPF") && CrossFunctionsUniqueId.ValidateCPF(txtCheckUserIdentificationText)) || (document.ToString().Equals("CNPJ") && CrossFunctionsUniqueId.ValidateCNPJ(txtCheckUserIdentificationText)))
+                String documentType = userIdentificationType.GetItemAtPosition(userIdentificationType.SelectedItemPosition).ToString();
+                if ((documentType.ToString().Equals("CPF") && CrossFunctionsUniqueId.ValidateCPF(txtCheckUserIdentificationText)) || (documentType.ToString().Equals("CNPJ") && CrossFunctionsUniqueId.ValidateCNPJ(txtCheckUserIdentificationText)))
                 {
                     hideIdentificationError(activity, tilCheckInUserIdentification);
                 }
@@ -352,7 +352,7 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.Completion
                     String leyenda = "";
                     // Any type other than CPF or CNPJ reaches this point with an empty message, so
                     // the error state is switched on with no text.
-                    switch (document)
+                    switch (documentType)
                     {
                         case "CPF":
                             leyenda = activity.Resources.GetString(Resource.String.validation_cpf);
