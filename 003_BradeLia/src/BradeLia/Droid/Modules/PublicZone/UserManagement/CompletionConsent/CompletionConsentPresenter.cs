@@ -194,8 +194,8 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.CompletionConsent
 
                 if (response.Success)
                 {
-                    var tag = JsonConvert.SerializeObject(response.ResponseBody);
-                    var verifyOTPResponse = JsonConvert.DeserializeObject<VerifyOTPResponse>(tag);
+                    var responseJson = JsonConvert.SerializeObject(response.ResponseBody);
+                    var verifyOTPResponse = JsonConvert.DeserializeObject<VerifyOTPResponse>(responseJson);
                     // HTTP success isn't enough; the body's own success flag decides whether the
                     // local account is updated and the flow continues.
                     if (verifyOTPResponse.success)
@@ -224,8 +224,8 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.CompletionConsent
 
                 if (accountInfoResponse.Success)
                 {
-                    var tag = JsonConvert.SerializeObject(accountInfoResponse.ResponseBody);
-                    var accountInfoRetrieve = JsonConvert.DeserializeObject<SearchAccountResponse>(tag);
+                    var responseJson = JsonConvert.SerializeObject(accountInfoResponse.ResponseBody);
+                    var accountInfoRetrieve = JsonConvert.DeserializeObject<SearchAccountResponse>(responseJson);
                     // Takes accounts[0] only when the list has entries; an empty list saves nothing.
                     if (accountInfoRetrieve?.accounts != null && accountInfoRetrieve.accounts.Any())
                     {
@@ -254,8 +254,8 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.CompletionConsent
 
                 if (response.Success)
                 {
-                    var tag = JsonConvert.SerializeObject(response.ResponseBody);
-                    var verifyOTPResponse = JsonConvert.DeserializeObject<VerifyOTPResponse>(tag);
+                    var responseJson = JsonConvert.SerializeObject(response.ResponseBody);
+                    var verifyOTPResponse = JsonConvert.DeserializeObject<VerifyOTPResponse>(responseJson);
                     if (verifyOTPResponse.success)
                     {
                         // Saved with an empty last argument before account creation starts.
@@ -316,8 +316,8 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.CompletionConsent
 
                 if (serviceResponse.Success)
                 {
-                    string tag = JsonConvert.SerializeObject(serviceResponse.ResponseBody);
-                    GetUserAccountsResponse responseAccount = JsonConvert.DeserializeObject<GetUserAccountsResponse>(tag);
+                    string responseJson = JsonConvert.SerializeObject(serviceResponse.ResponseBody);
+                    GetUserAccountsResponse responseAccount = JsonConvert.DeserializeObject<GetUserAccountsResponse>(responseJson);
                     DataManager.UserAccounts = responseAccount;
 
                     Account HEAccount = new Account();
