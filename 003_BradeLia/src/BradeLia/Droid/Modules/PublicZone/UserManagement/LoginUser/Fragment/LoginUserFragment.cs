@@ -160,7 +160,7 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.LoginUser.Fragment
 
             SpannableStringBuilder builder = new SpannableStringBuilder();
             ForegroundColorSpan foregroundColorSpan = new ForegroundColorSpan(Color.ParseColor("#FF0F64"));
-            SpannableString recoverPasswordText = new SpannableString(btndonthaveloginButton.Text);
+            SpannableString registerText = new SpannableString(btndonthaveloginButton.Text);
             MyClickableSpan myClickableSpan = new MyClickableSpan();
 
             myClickableSpan.Click += (View obj) =>
@@ -172,14 +172,14 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.LoginUser.Fragment
             // The link covers only the last 11 characters of the register text, so rewording that
             // string resource means rechecking this length; a text shorter than 11 characters
             // makes SetSpan throw.
-            recoverPasswordText.SetSpan(myClickableSpan, recoverPasswordText.Length() - 11, recoverPasswordText.Length(), SpanTypes.ExclusiveExclusive);
-            recoverPasswordText.SetSpan(foregroundColorSpan, recoverPasswordText.Length() - 11, recoverPasswordText.Length(), SpanTypes.ExclusiveExclusive);
+            registerText.SetSpan(myClickableSpan, registerText.Length() - 11, registerText.Length(), SpanTypes.ExclusiveExclusive);
+            registerText.SetSpan(foregroundColorSpan, registerText.Length() - 11, registerText.Length(), SpanTypes.ExclusiveExclusive);
 
 
             // LinkMovementMethod is what passes taps on the text to the ClickableSpan; without it
             // the register link does nothing.
             btndonthaveloginButton.MovementMethod = LinkMovementMethod.Instance;
-            btndonthaveloginButton.TextFormatted = recoverPasswordText;
+            btndonthaveloginButton.TextFormatted = registerText;
 
             btnPhoneSelect.Click += delegate
              {
