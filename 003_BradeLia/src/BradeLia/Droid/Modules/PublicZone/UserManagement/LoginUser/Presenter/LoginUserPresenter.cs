@@ -145,8 +145,8 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.LoginUser.Presenter
                     view?.HideLoadingDialog();
                     return;
                 }
-                string newstr = txtLoginUser.Replace("@", "-");
-                FirebaseMessaging.Instance.SubscribeToTopic(newstr);
+                string topicName = txtLoginUser.Replace("@", "-");
+                FirebaseMessaging.Instance.SubscribeToTopic(topicName);
 
                 if (view != null) ValidationUtility.UpdateIsPhone(view.GetIsPhone());
 
