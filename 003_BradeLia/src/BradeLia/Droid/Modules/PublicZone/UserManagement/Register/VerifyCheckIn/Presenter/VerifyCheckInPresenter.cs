@@ -482,8 +482,7 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.Register.VerifyCheckI
                     // user management.
                     DataManager.FromUserManagement = true;
                     GetProfileBody getProfileBody = new GetProfileBody();
-                    // The access token travels through the parameter named refresh_token and ends
-                    // up stored as the session password.
+                    // The access token ends up stored as the session password.
                     await SearchAccountInfoAutologin(autologinResponse.accessToken, getProfileBody, activity);
                 }
                 else
@@ -498,7 +497,7 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.Register.VerifyCheckI
         /// Saves the first returned account and the session, then navigates home. The response must
         /// contain at least one account.
         /// </summary>
-        private async Task SearchAccountInfoAutologin(string refresh_token, GetProfileBody getProfileBody, Activity activity)
+        private async Task SearchAccountInfoAutologin(string accessToken, GetProfileBody getProfileBody, Activity activity)
         {
             if (CrossConnectivity.Current.IsConnected)
             {
@@ -518,7 +517,7 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.Register.VerifyCheckI
                     DataManager.UserSession = new UserSession()
                     {
                         Username = getSearchAccountRes.accounts[0].email,
-                        Password = refresh_token,
+                        Password = accessToken,
                         userData = getProfileBody
                     };
                     ValidationUtility.SaveUserSession(DataManager.UserSession.Username, DataManager.UserSession.Password, DataManager.UserSession.userData, "");
