@@ -408,8 +408,7 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.Register.CheckIn.Frag
                             }
                             if (numero_.IsNullOrEmpty())
                                 break;
-                            char _6 = numero_.First();
-                            if (!_6.Equals('9'))
+                            if (!numero_.First().Equals('9'))
                                 break;
 
                             txtCheckInPhoneDDD.Text = ddd_;
@@ -429,8 +428,7 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.Register.CheckIn.Frag
                             }
                             if (!numero.IsNullOrEmpty())
                             {
-                                char _6 = numero.First();
-                                if (_6.Equals('9'))
+                                if (numero.First().Equals('9'))
                                 {
                                     txtCheckInPhoneDDD.Text = ddd;
                                     txtCheckInPhone.Text = numero;
@@ -445,8 +443,7 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.Register.CheckIn.Frag
                             }
                             if (numero_.IsNullOrEmpty())
                                 break;
-                            char _7 = numero_.First();
-                            if (!_7.Equals('9'))
+                            if (!numero_.First().Equals('9'))
                                 break;
 
                             txtCheckInPhoneDDD.Text = ddd_;
@@ -467,8 +464,7 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.Register.CheckIn.Frag
                             }
                             if (numero.IsNullOrEmpty())
                                 break;
-                            char _3 = numero.First();
-                            if (!_3.Equals('9'))
+                            if (!numero.First().Equals('9'))
                                 break;
 
                             txtCheckInPhoneDDD.Text = ddd;
@@ -486,8 +482,7 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.Register.CheckIn.Frag
                             }
                             if (numero_.IsNullOrEmpty()) break;
 
-                            char _4 = numero_.First();
-                            if (!_4.Equals('9')) break;
+                            if (!numero_.First().Equals('9')) break;
 
                             txtCheckInPhoneDDD.Text = ddd_;
                             txtCheckInPhone.Text = numero_;
