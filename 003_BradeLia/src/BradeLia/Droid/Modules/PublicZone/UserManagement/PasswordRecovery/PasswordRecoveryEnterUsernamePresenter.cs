@@ -74,8 +74,7 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.PasswordRecovery
             // though they would pass the e-mail pattern.
             if (BlockedAddress(txtEnterUsername.Text!))
             {
-                String Error = CommonsConstantsBR_RIO.MESSAGE_CHECKIN_INVALIDEMAIL;
-                tilEnterUsername.Error = Error;
+                tilEnterUsername.Error = CommonsConstantsBR_RIO.MESSAGE_CHECKIN_INVALIDEMAIL;
                 tilEnterUsername.ErrorEnabled = true;
                 tilEnterUsername.SetErrorTextColor(ContextCompat.GetColorStateList(activity.ApplicationContext, Resource.Color.validation_ko_login));
             }
