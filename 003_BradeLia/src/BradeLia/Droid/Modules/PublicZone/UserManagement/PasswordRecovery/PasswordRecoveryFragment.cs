@@ -145,8 +145,7 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.PasswordRecovery
             // Underlines the whole "aqui" text so it reads as a link; the span runs from 0 to the
             // full length.
             SpannableString content = new SpannableString("aqui");
-            UnderlineSpan yourUnderlineSpan = new UnderlineSpan();
-            content.SetSpan(yourUnderlineSpan, 0, content.Length(), 0);
+            content.SetSpan(new UnderlineSpan(), 0, content.Length(), 0);
 
             linkttext.TextFormatted = content;
 
