@@ -48,8 +48,7 @@ namespace BradeLia.Droid.Modules.PublicZone.Onboarding.Carousel
 
         public override AndroidX.Fragment.App.Fragment GetItem(int position)
         {
-            CarouselItemFragment carouselItemFragment = new CarouselItemFragment(titles[position], messages[position], images[position], backgrounds[position], onClickCarouselItem);
-            return carouselItemFragment;
+            return new CarouselItemFragment(titles[position], messages[position], images[position], backgrounds[position], onClickCarouselItem);
         }
     }
 }
