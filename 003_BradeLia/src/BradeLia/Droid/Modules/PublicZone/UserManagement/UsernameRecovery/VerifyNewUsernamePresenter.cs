@@ -46,10 +46,9 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.UsernameRecovery
                 // Blocks repeat taps while the verify call starts. It is re-enabled as soon as
                 // that call returns, not when a result comes back.
                 btnVerifyUsernameFinish.Enabled = false;
-                string paramvalue = param;
-                if (!string.IsNullOrEmpty(paramvalue))
+                if (!string.IsNullOrEmpty(param))
                 {
-                    if (paramvalue.Equals("CHANGE"))
+                    if (param.Equals("CHANGE"))
                     {
                         ValidationAndroid.VerifyChangeUsername(activity, view, OTPcode, isCbill);
                             // The timer stops only in the change flow; in the reset flow it keeps
