@@ -280,12 +280,12 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.Merge
                     string response = JsonConvert.SerializeObject(successModel.ResponseBody);
                     AutologinResponse verifyRequest = JsonConvert.DeserializeObject<AutologinResponse>(response);
                     // The access token is what gets stored as the session password below.
-                    var refresh_token = verifyRequest.accessToken;
+                    var accessToken = verifyRequest.accessToken;
 
                     // Set before the account lookup so later screens can tell the session came
                     // from user management.
                     DataManager.FromUserManagement = true;
-                    await SearchAccountInfo(refresh_token, new GetProfileBody(), activity);
+                    await SearchAccountInfo(accessToken, new GetProfileBody(), activity);
 
                 }
                 else
@@ -303,7 +303,7 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.Merge
         /// Looks up the migrated account by its email, saves it and the session, and opens the main
         /// screen.
         /// </summary>
-        private async Task SearchAccountInfo(string refresh_token, GetProfileBody getProfileBody, Activity activity)
+        private async Task SearchAccountInfo(string accessToken, GetProfileBody getProfileBody, Activity activity)
         {
 
             String country = "BR";
@@ -330,11 +330,11 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.Merge
                     DataManager.UserSession = new UserSession
                     {
                         Username = verifyRequest.accounts[0].email,
-                        Password = refresh_token,
+                        Password = accessToken,
                         userData = getProfileBody
                     };
 
-                    ValidationUtility.SaveUserSession(emailState, refresh_token, getProfileBody, "");
+                    ValidationUtility.SaveUserSession(emailState, accessToken, getProfileBody, "");
                     ValidationUtility.SaveAccountInfo(verifyRequest.accounts[0], "BR");
 
                     // Saves the same session a second time, from the DataManager copy built above.

@@ -236,8 +236,7 @@ namespace JallaRix.Droid.Modules.PublicZone.UserManagement.Merge
 
                 if (response.Success)
                 {
-                    // This is the access token, not a refresh token, even though it is passed on
-                    // below as refresh_token and stored as the session password.
+                    // The access token is passed on below and stored as the session password.
                     Data.models.Response.User.Create.AutologinResponse autoLogin = JsonConvert.DeserializeObject<Data.models.Response.User.Create.AutologinResponse>(JsonConvert.SerializeObject(response.ResponseBody));
 
                     DataManager.FromUserManagement = true;
@@ -256,7 +255,7 @@ namespace JallaRix.Droid.Modules.PublicZone.UserManagement.Merge
         /// <summary>
         /// Takes the first account from the search result. An empty accounts list throws here.
         /// </summary>
-        async Task SearchAccountInfo(string refresh_token, Data.models.Response.User.Retrieve.GetProfileBody getProfileBody, Activity activity)
+        async Task SearchAccountInfo(string accessToken, Data.models.Response.User.Retrieve.GetProfileBody getProfileBody, Activity activity)
         {
             if (CrossConnectivity.Current.IsConnected)
             {
@@ -281,13 +280,13 @@ namespace JallaRix.Droid.Modules.PublicZone.UserManagement.Merge
                     DataManager.UserSession = new UserSession
                     {
                         Username = accountResponse.accounts[0].email,
-                        Password = refresh_token,
+                        Password = accessToken,
                         userData = getProfileBody
                     };
 
                     // The session is saved twice with the same values, once from the locals and
                     // once from DataManager.UserSession.
-                    ValidationUtility.SaveUserSession(username, refresh_token, getProfileBody, "");
+                    ValidationUtility.SaveUserSession(username, accessToken, getProfileBody, "");
                     ValidationUtility.SaveAccountInfo(accountResponse.accounts[0], "BR");
                     ValidationUtility.SaveUserSession(DataManager.UserSession.Username, DataManager.UserSession.Password, DataManager.UserSession.userData, "");
 

@@ -898,7 +898,7 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.Register.CheckIn.Pres
             }
         }
 
-        private async Task SearchAccountInfoAutologin(string refresh_token, GetProfileBody getProfileBody, Activity activity)
+        private async Task SearchAccountInfoAutologin(string accessToken, GetProfileBody getProfileBody, Activity activity)
         {
             if (CrossConnectivity.Current.IsConnected)
             {
@@ -914,7 +914,7 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.Register.CheckIn.Pres
                     ValidationUtility.SaveAccountInfo(searchResp.accounts[0], "BR");
                     DataManager.AccountInfoResponse = searchResp.accounts[0];
                     // The access token is stored in the session's Password field.
-                    DataManager.UserSession = new UserSession { Username = searchResp.accounts[0].email, Password = refresh_token, userData = getProfileBody };
+                    DataManager.UserSession = new UserSession { Username = searchResp.accounts[0].email, Password = accessToken, userData = getProfileBody };
                     ValidationUtility.SaveUserSession(DataManager.UserSession.Username, DataManager.UserSession.Password, DataManager.UserSession.userData, "");
                     // The flags below are set after navigation is requested, so the target screen
                     // must not read them while it is being created.

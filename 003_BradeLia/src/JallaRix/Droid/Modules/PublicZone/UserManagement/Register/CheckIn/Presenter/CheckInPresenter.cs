@@ -1025,7 +1025,6 @@ namespace JallaRix.Droid.Modules.PublicZone.UserManagement.Register.CheckIn.Pres
                     DataManager.FromUserManagement = true;
 
                     GetProfileBody getProfileBody = new GetProfileBody();
-                    // The access token from the autologin response is passed on as refresh_token.
                     await SearchAccountInfoAutologin(autologinResponse.accessToken, getProfileBody, activity);
                 }
                 else
@@ -1036,7 +1035,7 @@ namespace JallaRix.Droid.Modules.PublicZone.UserManagement.Register.CheckIn.Pres
             }
         }
 
-        private async Task SearchAccountInfoAutologin(string refresh_token, GetProfileBody getProfileBody,
+        private async Task SearchAccountInfoAutologin(string accessToken, GetProfileBody getProfileBody,
             Activity activity)
         {
             if (CrossConnectivity.Current.IsConnected)
@@ -1056,7 +1055,7 @@ namespace JallaRix.Droid.Modules.PublicZone.UserManagement.Register.CheckIn.Pres
                     DataManager.AccountInfoResponse = getAccountResponse.accounts[0];
 
                     DataManager.UserSession = new UserSession()
-                        {Username = getAccountResponse.accounts[0].email, Password = refresh_token, userData = getProfileBody};
+                        {Username = getAccountResponse.accounts[0].email, Password = accessToken, userData = getProfileBody};
                     ValidationUtility.SaveUserSession(DataManager.UserSession.Username, DataManager.UserSession.Password,
                         DataManager.UserSession.userData, "");
 
