@@ -515,9 +515,9 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.Register.CheckIn.Pres
 
             string shortenedPrefix = phoneidentificationspinner.GetItemAtPosition(phoneidentificationspinner.SelectedItemPosition).ToString();
 
-            string[] contributionType = shortenedPrefix.Split(",");
+            string[] prefixParts = shortenedPrefix.Split(",");
 
-            string preffixValue = contributionType[1];
+            string preffixValue = prefixParts[1];
 
             preffixValue = preffixValue.Replace("(", "");
             preffixValue = preffixValue.Replace(")", "");
