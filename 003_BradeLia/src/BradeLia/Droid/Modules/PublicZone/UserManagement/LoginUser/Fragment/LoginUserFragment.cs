@@ -708,12 +708,12 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.LoginUser.Fragment
 
             SpannableStringBuilder builderBtnOk = new SpannableStringBuilder();
             ForegroundColorSpan foregroundColorSpanBtnOk = new ForegroundColorSpan(Color.ParseColor("#FF0F64"));
-            SpannableString recoverPasswordTextBtnOk = new SpannableString(btnOk.Text);
+            SpannableString btnOkText = new SpannableString(btnOk.Text);
 
             // Only the first 11 characters of the OK text are coloured; a shorter text makes
             // SetSpan throw.
-            recoverPasswordTextBtnOk.SetSpan(foregroundColorSpanBtnOk, 0, 11, SpanTypes.ExclusiveExclusive);
-            btnOk.TextFormatted = recoverPasswordTextBtnOk;
+            btnOkText.SetSpan(foregroundColorSpanBtnOk, 0, 11, SpanTypes.ExclusiveExclusive);
+            btnOk.TextFormatted = btnOkText;
 
             btnOk.Click += delegate
         {
