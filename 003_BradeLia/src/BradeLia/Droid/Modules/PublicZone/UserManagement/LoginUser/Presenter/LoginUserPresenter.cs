@@ -72,11 +72,11 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.LoginUser.Presenter
             {
                 view?.ShowLoadingDialog();
             
-                var TelefoneCentral = view?.GetCountry();
+                var country = view?.GetCountry();
                 var Tel = view?.GetEmail();
                 // The country prefix and the typed number are joined before CleanupPrefix runs, so
                 // "+55" and "21999990000" become one string before the prefix is cleaned.
-                var telfinal = TelefoneCentral+Tel;
+                var telfinal = country+Tel;
 
                 var txtLoginUser = telfinal;
 
