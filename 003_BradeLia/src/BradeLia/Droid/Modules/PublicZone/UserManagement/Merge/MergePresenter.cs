@@ -156,9 +156,9 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.Merge
                         // onto VerifyOTPResponse.
                         string response = JsonConvert.SerializeObject(result.ResponseBody);
 
-                        VerifyOTPResponse verifyRequest = JsonConvert.DeserializeObject<VerifyOTPResponse>(response);
+                        VerifyOTPResponse verifyResponse = JsonConvert.DeserializeObject<VerifyOTPResponse>(response);
 
-                        if (!verifyRequest.success)
+                        if (!verifyResponse.success)
                         {
                             successAllAccounts = false;
                         }
@@ -234,9 +234,9 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.Merge
 
 
                     string response = JsonConvert.SerializeObject(successModel.ResponseBody);
-                    VerifyOTPResponse verifyRequest = JsonConvert.DeserializeObject<VerifyOTPResponse>(response);
+                    VerifyOTPResponse verifyResponse = JsonConvert.DeserializeObject<VerifyOTPResponse>(response);
 
-                    if (verifyRequest.success)
+                    if (verifyResponse.success)
                     {
                         // The caller only arrives here with a non-empty token, so in practice the
                         // autologin branch is the one taken.
@@ -278,9 +278,9 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.Merge
 
 
                     string response = JsonConvert.SerializeObject(successModel.ResponseBody);
-                    AutologinResponse verifyRequest = JsonConvert.DeserializeObject<AutologinResponse>(response);
+                    AutologinResponse autologinResponse = JsonConvert.DeserializeObject<AutologinResponse>(response);
                     // The access token is what gets stored as the session password below.
-                    var accessToken = verifyRequest.accessToken;
+                    var accessToken = autologinResponse.accessToken;
 
                     // Set before the account lookup so later screens can tell the session came
                     // from user management.
@@ -320,22 +320,22 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.Merge
                 {
 
                     string response = JsonConvert.SerializeObject(successModel.ResponseBody);
-                    SearchAccountResponse verifyRequest = JsonConvert.DeserializeObject<SearchAccountResponse>(response);
+                    SearchAccountResponse searchAccountResponse = JsonConvert.DeserializeObject<SearchAccountResponse>(response);
 
                     // Only the first account returned is used; an empty list would throw here.
-                    var emailState = verifyRequest.accounts[0].email;
+                    var emailState = searchAccountResponse.accounts[0].email;
 
-                    DataManager.AccountInfoResponse = verifyRequest.accounts[0];
+                    DataManager.AccountInfoResponse = searchAccountResponse.accounts[0];
 
                     DataManager.UserSession = new UserSession
                     {
-                        Username = verifyRequest.accounts[0].email,
+                        Username = searchAccountResponse.accounts[0].email,
                         Password = accessToken,
                         userData = getProfileBody
                     };
 
                     ValidationUtility.SaveUserSession(emailState, accessToken, getProfileBody, "");
-                    ValidationUtility.SaveAccountInfo(verifyRequest.accounts[0], "BR");
+                    ValidationUtility.SaveAccountInfo(searchAccountResponse.accounts[0], "BR");
 
                     // Saves the same session a second time, from the DataManager copy built above.
                     ValidationUtility.SaveUserSession(DataManager.UserSession.Username, DataManager.UserSession.Password, DataManager.UserSession.userData, "");
