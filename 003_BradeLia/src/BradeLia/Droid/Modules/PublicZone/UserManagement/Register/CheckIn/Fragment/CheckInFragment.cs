@@ -547,8 +547,7 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.Register.CheckIn.Frag
             // whatever that validation set on the e-mail field.
             if (BlockedAddress(txtCheckInEmail.Text))
             {
-                string msgEmailBlocked = global::Common.functions.CommonsConstantsBR_RIO.MESSAGE_RECOVER_PASS_WRONG_USERNAME;
-                tilCheckInEmail.Error = msgEmailBlocked;
+                tilCheckInEmail.Error = global::Common.functions.CommonsConstantsBR_RIO.MESSAGE_RECOVER_PASS_WRONG_USERNAME;
                 tilCheckInEmail.ErrorEnabled = true;
                 tilCheckInEmail.SetErrorTextColor(ContextCompat.GetColorStateList(Activity, Resource.Color.evvanixRoxoNag));
             }
@@ -564,8 +563,7 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.Register.CheckIn.Frag
             // blocked-address message has to be the one left on the field.
             if (BlockedAddress(txtCheckInEmail.Text))
             {
-                string msgEmailBlocked = global::Common.functions.CommonsConstantsBR_RIO.MESSAGE_RECOVER_PASS_WRONG_USERNAME;
-                tilCheckInEmail.Error = msgEmailBlocked;
+                tilCheckInEmail.Error = global::Common.functions.CommonsConstantsBR_RIO.MESSAGE_RECOVER_PASS_WRONG_USERNAME;
                 tilCheckInEmail.ErrorEnabled = true;
                 tilCheckInEmail.SetErrorTextColor(ContextCompat.GetColorStateList(Activity, Resource.Color.evvanixRoxoNag));
             }
