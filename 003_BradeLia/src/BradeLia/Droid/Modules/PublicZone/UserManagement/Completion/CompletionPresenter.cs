@@ -165,9 +165,7 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.Completion
                                 // verification.
                                 await ValidationAndroid.sendMobileOTP(activity, "MIGRATION", false);
 
-                                ServiceResponse serviceResponse;
-                                ServiceResponse changedstatusresponse = await BusinessBase<UserBusinessFacade>.Instance.ChangeStatus("M2", "");
-                                serviceResponse = changedstatusresponse;
+                                ServiceResponse serviceResponse = await BusinessBase<UserBusinessFacade>.Instance.ChangeStatus("M2", "");
                                 sslAlert = SSLExceptionManager.SSLExceptionManagerCore.RetrieveResponse(response, null, null, null, false).Result;
                                 if (sslAlert)
                                 {
