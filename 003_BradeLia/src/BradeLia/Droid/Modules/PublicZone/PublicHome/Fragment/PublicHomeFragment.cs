@@ -133,9 +133,7 @@ namespace BradeLia.Droid.Modules.PublicZone.PublicHome.Fragment
                 {
                     // Consents are kept as a JSON string on DataManager, not as the response
                     // object.
-                    var _retrieveConsents = JsonConvert.SerializeObject(retrieveConsents.ResponseBody);
-
-                    DataManager.UserConsents = _retrieveConsents;
+                    DataManager.UserConsents = JsonConvert.SerializeObject(retrieveConsents.ResponseBody);
                 }
 
                 else
@@ -150,8 +148,7 @@ namespace BradeLia.Droid.Modules.PublicZone.PublicHome.Fragment
 
                     if (retrieveConsents.Success)
                     {
-                        var _retrieveConsents = JsonConvert.SerializeObject(retrieveConsents.ResponseBody);
-                        DataManager.UserConsents = _retrieveConsents;
+                        DataManager.UserConsents = JsonConvert.SerializeObject(retrieveConsents.ResponseBody);
                     }
                 }
             }
