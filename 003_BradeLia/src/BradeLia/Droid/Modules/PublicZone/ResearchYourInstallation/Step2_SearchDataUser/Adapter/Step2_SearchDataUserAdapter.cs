@@ -130,8 +130,7 @@ namespace BradeLia.Droid.Modules.PublicZone.ResearchYourInstallation.Step2_Searc
             {
                 string hidden = new string(replaceWith, (text.Length - textVisible));
                 text = text.Substring(invert ? hidden.Length : 0, textVisible);
-                var result = invert ? hidden + text : text + hidden;
-                return result;
+                return invert ? hidden + text : text + hidden;
             }
 
             public void Selected(int item)
