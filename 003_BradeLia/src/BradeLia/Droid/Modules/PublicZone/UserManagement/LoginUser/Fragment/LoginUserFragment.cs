@@ -376,8 +376,8 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.LoginUser.Fragment
                 // The number is escaped so characters such as spaces or "+" survive inside the
                 // tel: URI; ActionDial only opens the dialer and places no call.
                 var phoneNumber = Android.Net.Uri.Parse($"tel:{System.Uri.EscapeDataString(phoneString)}");
-                var whatsAppIntent = new Intent(Intent.ActionDial, phoneNumber);
-                Activity.StartActivity(whatsAppIntent);
+                var dialIntent = new Intent(Intent.ActionDial, phoneNumber);
+                Activity.StartActivity(dialIntent);
             };
 
             ifNotRememberButton.Click += delegate
