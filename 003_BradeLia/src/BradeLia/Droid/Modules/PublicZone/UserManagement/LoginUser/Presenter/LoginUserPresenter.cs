@@ -76,9 +76,7 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.LoginUser.Presenter
                 var Tel = view?.GetEmail();
                 // The country prefix and the typed number are joined before CleanupPrefix runs, so
                 // "+55" and "21999990000" become one string before the prefix is cleaned.
-                var telfinal = country+Tel;
-
-                var txtLoginUser = telfinal;
+                var txtLoginUser = country+Tel;
 
                 var txtLoginPassword = view?.GetPassword();
         
