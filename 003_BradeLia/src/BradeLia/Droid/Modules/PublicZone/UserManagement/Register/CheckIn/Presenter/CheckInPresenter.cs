@@ -685,8 +685,7 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.Register.CheckIn.Pres
             }
             else
             {
-                CrossDialogMessage validation = CommonsConstantsBR_ZENDETOR.MESSAGE_DIALOG_WITHOUTCONNECTION;
-                MessageActionDismissDialog.ViewDialog(activity, validation);
+                MessageActionDismissDialog.ViewDialog(activity, CommonsConstantsBR_ZENDETOR.MESSAGE_DIALOG_WITHOUTCONNECTION);
             }
         }
 
