@@ -323,7 +323,7 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.Merge
                     SearchAccountResponse searchAccountResponse = JsonConvert.DeserializeObject<SearchAccountResponse>(response);
 
                     // Only the first account returned is used; an empty list would throw here.
-                    var emailState = searchAccountResponse.accounts[0].email;
+                    var email = searchAccountResponse.accounts[0].email;
 
                     DataManager.AccountInfoResponse = searchAccountResponse.accounts[0];
 
@@ -334,7 +334,7 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.Merge
                         userData = getProfileBody
                     };
 
-                    ValidationUtility.SaveUserSession(emailState, accessToken, getProfileBody, "");
+                    ValidationUtility.SaveUserSession(email, accessToken, getProfileBody, "");
                     ValidationUtility.SaveAccountInfo(searchAccountResponse.accounts[0], "BR");
 
                     // Saves the same session a second time, from the DataManager copy built above.
