@@ -90,9 +90,9 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.CompletionConsent
         /// </summary>
         public void TxtCheckUserIdentificationValidate(Activity activity, string txtCheckUserIdentification, TextInputLayout tilCheckInUserIdentification, MaterialSpinner userIdentificationType)
         {
-            var txtUserIdentificationCount = txtCheckUserIdentification.Trim().ToString();
+            var userIdentification = txtCheckUserIdentification.Trim().ToString();
 
-            if (txtUserIdentificationCount.Length == 0)
+            if (userIdentification.Length == 0)
             {
                 hideIdentificationError(activity, tilCheckInUserIdentification);
             }
@@ -101,8 +101,8 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.CompletionConsent
                 var selectedItem = userIdentificationType.GetItemAtPosition(userIdentificationType.SelectedItemPosition).ToString();
                 // The type is matched by the spinner's literal item text, so "CPF" and "CNPJ" must
                 // stay exactly as in the userIdentificationType array.
-                if ((selectedItem.ToString().Equals("CPF") && CrossFunctionsUniqueId.ValidateCPF(txtUserIdentificationCount)) ||
-                    (selectedItem.ToString().Equals("CNPJ") && CrossFunctionsUniqueId.ValidateCNPJ(txtUserIdentificationCount)))
+                if ((selectedItem.ToString().Equals("CPF") && CrossFunctionsUniqueId.ValidateCPF(userIdentification)) ||
+                    (selectedItem.ToString().Equals("CNPJ") && CrossFunctionsUniqueId.ValidateCNPJ(userIdentification)))
                 {
                     hideIdentificationError(activity, tilCheckInUserIdentification);
                 }
