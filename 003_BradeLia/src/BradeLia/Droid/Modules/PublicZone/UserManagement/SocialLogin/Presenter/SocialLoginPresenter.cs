@@ -332,7 +332,7 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.SocialLogin.Presenter
                 string json = JsonConvert.SerializeObject(response.ResponseBody);
                 GetLegacyUserResponse getLegacyUserResponse = JsonConvert.DeserializeObject<GetLegacyUserResponse>(json);
 
-                Data.models.Response.User.Retrieve.GetLegacyUserData userRequest = new Data.models.Response.User.Retrieve.GetLegacyUserData()
+                Data.models.Response.User.Retrieve.GetLegacyUserData legacyUserData = new Data.models.Response.User.Retrieve.GetLegacyUserData()
                 {
                     legacyUserId = getLegacyUserResponse.legacyUserId
                 };
@@ -345,11 +345,11 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.SocialLogin.Presenter
                     getLegacyUserResponse.country == "BRAZIL" ||
                     getLegacyUserResponse.country == "BR")
                 {
-                    userRequest.countryCode = "BR";
+                    legacyUserData.countryCode = "BR";
                 }
                 else
                 {
-                    userRequest.countryCode = getLegacyUserResponse.country;
+                    legacyUserData.countryCode = getLegacyUserResponse.country;
                 }
 
                 foreach (Data.models.Request.User.Create.Claim claim in getLegacyUserResponse.claims)
@@ -357,16 +357,16 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.SocialLogin.Presenter
                     switch (claim.name)
                     {
                         case "personalId":
-                            userRequest.personalId = claim.value;
+                            legacyUserData.personalId = claim.value;
                             break;
                         case "personalIdCountry":
                             if (claim.value == "BRA" || claim.value == "BRAZIL" || claim.value == "BRASIL")
                             {
-                                userRequest.personalIdCountry = "BR";
+                                legacyUserData.personalIdCountry = "BR";
                             }
                             else
                             {
-                                userRequest.personalIdCountry = claim.value;
+                                legacyUserData.personalIdCountry = claim.value;
                             }
                             break;
                         case "username":
@@ -374,26 +374,26 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.SocialLogin.Presenter
                             // personalId was set before it in the claims.
                             if (IsEmailValid(claim.value))
                             {
-                                userRequest.email = claim.value;
+                                legacyUserData.email = claim.value;
                             }
                             else
                             {
-                                if (string.IsNullOrEmpty(userRequest.personalId))
-                                    userRequest.personalId = claim.value;
+                                if (string.IsNullOrEmpty(legacyUserData.personalId))
+                                    legacyUserData.personalId = claim.value;
                             }
                             break;
                         case "firstName":
-                            userRequest.firstName = claim.value;
+                            legacyUserData.firstName = claim.value;
                             break;
                         case "lastName":
-                            userRequest.lastName = claim.value;
+                            legacyUserData.lastName = claim.value;
                             break;
                         default:
                             break;
                     }
                 }
 
-                global::Common.functions.DataManager.UserDataMigration = userRequest;
+                global::Common.functions.DataManager.UserDataMigration = legacyUserData;
                 await GetUserAccounts("BR");
             }
             else
