@@ -969,16 +969,16 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.LoginUser.Fragment
         }
 
         /// <summary>
-        /// The value must contain "@"; without it splitis[1] throws. Only the part before "@" is
+        /// The value must contain "@"; without it emailParts[1] throws. Only the part before "@" is
         /// masked, and "*" becomes "x".
         /// </summary>
         private string AnonimizeEmail(string username)
         {
             if (!username.IsNullOrEmpty())
             {
-                var splitis = username.Split("@");
-                var user = splitis[0];
-                var host = splitis[1];
+                var emailParts = username.Split("@");
+                var user = emailParts[0];
+                var host = emailParts[1];
                 user = ValidationsUtiils.Anonymize(user, 2, showFinalCharacters: false);
                 user = user.Replace("*", "x");
                 username = user + "@" + host;
