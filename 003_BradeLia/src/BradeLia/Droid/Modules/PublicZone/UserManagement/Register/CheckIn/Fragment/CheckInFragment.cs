@@ -743,9 +743,9 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.Register.CheckIn.Frag
             // The e-mail lookup needs both the e-mail and the document, and the phone lookup needs
             // prefix, area code, number and document. hasEmail and hasPhone are only ever set to
             // true here, never back to false.
-            bool infoList = !txtCheckInEmail.Text.IsNullOrEmpty() && !userIdentificationText.Text.IsNullOrEmpty();
-            bool infoList2 = !txtCheckInPhone.Text.IsNullOrEmpty() && !txtCheckInPhoneDDD.Text.IsNullOrEmpty() && !userIdentificationText.Text.IsNullOrEmpty();
-            if (infoList2)
+            bool canCheckEmail = !txtCheckInEmail.Text.IsNullOrEmpty() && !userIdentificationText.Text.IsNullOrEmpty();
+            bool canCheckPhone = !txtCheckInPhone.Text.IsNullOrEmpty() && !txtCheckInPhoneDDD.Text.IsNullOrEmpty() && !userIdentificationText.Text.IsNullOrEmpty();
+            if (canCheckPhone)
             {
                 // The phone is sent as the selected prefix, cleaned by CleanupAllPrefix, followed
                 // by the area code and the number.
@@ -760,7 +760,7 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.Register.CheckIn.Frag
                         hasPhone = true;
                 }
             }
-            if (infoList)
+            if (canCheckEmail)
             {
                 ServiceResponse resultMail = await UserBusinessFacade.Instance.GetUserAccountsParameters(txtCheckInEmail.Text, userIdentificationText.Text, "BR");
                 string objSer = JsonConvert.SerializeObject(resultMail.ResponseBody);
