@@ -472,13 +472,13 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.Register.CheckIn.Pres
             var documentType = userIdentificationType.GetItemAtPosition(userIdentificationType.SelectedItemPosition).ToString();
             // & is used in places alongside &&, so those password checks are all evaluated, but
             // the result is the same logical AND.
-            var attrTest = ((txtCheckInFirstName.Text.Trim().Length >= 2) && (txtCheckInFirstSurname.Text.Trim().Length >= 2) && (CrossFunctionsUniqueId.ValidateDocument(documentType, txtCheckInUserIdentification.Text))
+            var isFormValid = ((txtCheckInFirstName.Text.Trim().Length >= 2) && (txtCheckInFirstSurname.Text.Trim().Length >= 2) && (CrossFunctionsUniqueId.ValidateDocument(documentType, txtCheckInUserIdentification.Text))
                   && (TransverseUtilitiesAndroid.ValidateEmail(txtCheckInEmail.Text)) && (ValidationsUtiils.CellPhoneValidateSequencial2(txtCheckInPhone.Text)) && (txtCheckInPhone.Text.Length == 9) && (txtCheckInPhone.Text.StartsWith('9')) && (ValidationsUtiils.CellPhoneValidateDDD(txtCheckInPhoneDDD.Text) || !ddd_phone_number) &&
                   (CrossFunctionsUniqueId.ValidatePhoneBRWithoutPrefix(txtCheckInPhoneDDD.Text + txtCheckInPhone.Text, phoneidentificationspinner.GetItemAtPosition(phoneidentificationspinner.SelectedItemPosition).ToString(), null))
                   && (!(txtCheckInPassword.Text.Trim().Length < 8)) & validUpperCase & validLowerCase & validNumber & validSpecialChar & validPassword && txtCheckInReenterPassword.Text.Equals(txtCheckInPassword.Text)
                    && termsAnCondition.Checked && privacy.Checked);
 
-            if (attrTest)
+            if (isFormValid)
             {
                 enableNextButton(activity, btnCheckInNext);
             }
