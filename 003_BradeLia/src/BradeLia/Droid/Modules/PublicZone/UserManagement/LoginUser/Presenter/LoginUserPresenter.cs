@@ -324,15 +324,15 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.LoginUser.Presenter
                         // The stored Realm account decides the path: with a personalId the user
                         // only completes consents; without one, the evvanixId is stashed and
                         // cleared locally so preregistration can finish it.
-                        AccountInfo account1 = DataManager.RealmInstance.All<AccountInfo>().FirstOrDefault();
+                        AccountInfo storedAccount = DataManager.RealmInstance.All<AccountInfo>().FirstOrDefault();
 
-                        if (!string.IsNullOrEmpty(account1.personalId))
+                        if (!string.IsNullOrEmpty(storedAccount.personalId))
                         {
                             view?.NavigateToCompletionConsent();
                         }
                         else
                         {
-                            DataManager.EvvanixIDCompletionConsent = account1.evvanixId;
+                            DataManager.EvvanixIDCompletionConsent = storedAccount.evvanixId;
                             ValidationUtility.UpdateEvvanixId("");
                             view?.NavigateToCompletionConsentWithPreregister();
                         }
