@@ -83,10 +83,10 @@ namespace BradeLia.Droid.Modules.PublicZone.PublicAccessForm.Presenter
                 if (retrieveCheckUsername.Success)
                 {
                     var response = JsonConvert.SerializeObject(retrieveCheckUsername.ResponseBody);
-                    var responseHomeAccount =
+                    var checkUsernameResponse =
                         JsonConvert.DeserializeObject<GetCheckUsernameResponse>(response);
 
-                    if (responseHomeAccount.Matches.Length != 0)
+                    if (checkUsernameResponse.Matches.Length != 0)
                     {
                         view?.ShowSupplyAccountAlreadyRegister(retrieveCheckUsername);
                         return;
