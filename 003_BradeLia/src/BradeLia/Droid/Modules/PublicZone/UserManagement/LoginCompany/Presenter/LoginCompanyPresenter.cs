@@ -55,8 +55,8 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.LoginCompany.Presente
                 ValidationUtility.SaveUserSession(email, password, model, "");
 
                 UserSession userSession = DataManager.RealmInstance.All<UserSession>().First();
-                string string_username = userSession.Username.Replace("@", "-");
-                FirebaseMessaging.Instance.SubscribeToTopic(string_username);
+                string topicName = userSession.Username.Replace("@", "-");
+                FirebaseMessaging.Instance.SubscribeToTopic(topicName);
 
                 DataManager.ReloadViewResumen = true;
                 DataManager.socialProvider = string.Empty;
