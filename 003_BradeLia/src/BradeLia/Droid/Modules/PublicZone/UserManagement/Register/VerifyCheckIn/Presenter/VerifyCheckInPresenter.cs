@@ -450,15 +450,13 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.Register.VerifyCheckI
 
         private static LoginBody LoginBody()
         {
-            var body = new LoginBody()
+            return new LoginBody()
             {
                 grant_type = "password",
                 username = DataManager.UserRefreshToken,
                 password = DataManager.PwdRefreshToken,
                 scope = "openid"
             };
-
-            return body;
         }
 
         /// <summary>
