@@ -54,7 +54,7 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.Register.VerifyCheckI
         /// </summary>
         public static TextView timerOtp;
 
-        public static bool from;
+        public static bool isMigrationResend;
 
         private long mLastClickTime = 0;
 
@@ -173,15 +173,15 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.Register.VerifyCheckI
                 try
                 {
                     // If reading isMigration fails, the flow falls back to REGISTRATION.
-                    from = Arguments.GetBoolean("isMigration");
+                    isMigrationResend = Arguments.GetBoolean("isMigration");
                 }
                 catch (Exception ex)
                 {
-                    from = false;
+                    isMigrationResend = false;
                     Log.Error("VerifyCheckInFragment::onClick('btnVerifyCheckInResent'->", ex.Message);
                 }
 
-                if (from)
+                if (isMigrationResend)
                 {
                     resendOtp("MIGRATION");
                 }

@@ -97,7 +97,7 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.Register.VerifyCheckI
             showDialog = true;
             // The OTP purpose sent with the resend follows the fragment's static flag: migration
             // when set, registration otherwise.
-            if (VerifyCheckInFragment.from)
+            if (VerifyCheckInFragment.isMigrationResend)
             {
                 view.resendOtp("MIGRATION");
             }

@@ -36,7 +36,7 @@ namespace JallaRix.Droid.Modules.PublicZone.UserManagement.Register.VerifyCheckI
         /// FindViews overwrites it.
         /// </summary>
         public static TextView timerOtp;
-        public static bool from;
+        public static bool isMigrationResend;
         private long mLastClickTime = 0;
 
         public VerifyCheckInFragment() { }
@@ -151,15 +151,15 @@ namespace JallaRix.Droid.Modules.PublicZone.UserManagement.Register.VerifyCheckI
                     // Chooses the OTP tag for the resend: "MIGRATION" when isMigration is true,
                     // otherwise "REGISTRATION". Any failure reading the argument falls back to
                     // registration.
-                    from = Arguments.GetBoolean("isMigration");
+                    isMigrationResend = Arguments.GetBoolean("isMigration");
                 }
                 catch (Exception ex)
                 {
-                    from = false;
+                    isMigrationResend = false;
                     ex.ToString();
                 }
 
-                if (from)
+                if (isMigrationResend)
                 {
                     resendOtp("MIGRATION");
                 }
