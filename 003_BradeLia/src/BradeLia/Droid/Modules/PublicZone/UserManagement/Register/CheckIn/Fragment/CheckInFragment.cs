@@ -498,16 +498,16 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.Register.CheckIn.Frag
 
         void clickedTermsAndConditions()
         {
-            Intent intentToSendMessage = new Intent(Activity, typeof(ConsentsActivity));
-            intentToSendMessage.PutExtra("CONSENT", "TERMS");
-            StartActivityForResult(intentToSendMessage, 0);
+            Intent intent = new Intent(Activity, typeof(ConsentsActivity));
+            intent.PutExtra("CONSENT", "TERMS");
+            StartActivityForResult(intent, 0);
         }
 
         void clickedPrivacy()
         {
-            Intent intentToSendMessage = new Intent(Activity, typeof(ConsentsActivity));
-            intentToSendMessage.PutExtra("CONSENT", "PRIVACY");
-            StartActivityForResult(intentToSendMessage, 0);
+            Intent intent = new Intent(Activity, typeof(ConsentsActivity));
+            intent.PutExtra("CONSENT", "PRIVACY");
+            StartActivityForResult(intent, 0);
         }
 
         public override  void OnActivityResult(int requestCode, int resultCode, Intent data)
