@@ -513,9 +513,9 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.Register.CheckIn.Pres
         {
             string PhoneCompose = "";
 
-            string shortenedPrefix = phoneidentificationspinner.GetItemAtPosition(phoneidentificationspinner.SelectedItemPosition).ToString();
+            string spinnerItem = phoneidentificationspinner.GetItemAtPosition(phoneidentificationspinner.SelectedItemPosition).ToString();
 
-            string[] prefixParts = shortenedPrefix.Split(",");
+            string[] prefixParts = spinnerItem.Split(",");
 
             string preffixValue = prefixParts[1];
 
