@@ -85,19 +85,19 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.Merge
             // i is the insert position, so the rows keep the order of MergeAccounts above any
             // views already in the parent.
             var i = 0;
-            foreach (Account account2 in DataManager.MergeAccounts)
+            foreach (Account mergeAccount in DataManager.MergeAccounts)
             {
 
                 this.FindViews(i);
-                accountName.Text = account2.username;
+                accountName.Text = mergeAccount.username;
                 // The guard keeps a checked state set earlier when the views are built again for
                 // the same fragment.
-                if (!accountsToMerge.ContainsKey(account2))
+                if (!accountsToMerge.ContainsKey(mergeAccount))
                 {
-                    accountsToMerge.Add(account2, false);
+                    accountsToMerge.Add(mergeAccount, false);
                 }
-                accountCheck.Checked = accountsToMerge[account2];
-                txtAccountPassword.Text = account2.password;
+                accountCheck.Checked = accountsToMerge[mergeAccount];
+                txtAccountPassword.Text = mergeAccount.password;
 
 
                 // The current row's views are copied into locals because the fields are
@@ -106,8 +106,8 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.Merge
                 var txtPassLocal = txtAccountPassword;
 
                 btnMergeRecoverPassword.Click += (c, e) => { ClickRecoverPass(); };
-                accountCheck.CheckedChange += (c, e) => { CheckAccountChanged(account2, chkLocal); };
-                txtAccountPassword.TextChanged += (c, e) => { PasswordTxtChanged(account2, txtPassLocal); };
+                accountCheck.CheckedChange += (c, e) => { CheckAccountChanged(mergeAccount, chkLocal); };
+                txtAccountPassword.TextChanged += (c, e) => { PasswordTxtChanged(mergeAccount, txtPassLocal); };
 
                 i++;
             }
