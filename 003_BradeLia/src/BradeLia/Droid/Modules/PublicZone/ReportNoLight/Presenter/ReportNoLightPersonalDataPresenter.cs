@@ -218,15 +218,15 @@ namespace BradeLia.Droid.Modules.PublicZone.ReportNoLight.Presenter
 
         private async Task<ServiceResponse> CallSupplyDetailServiceAsync(string CodigoSuministro)
         {
-            ServiceResponse responseSupTipoSuministro =
+            ServiceResponse responseSupplyDetail =
               await BusinessBase<SupplyBusinessFacade>.Instance.SupplyDetail(CodigoSuministro ?? string.Empty);
 
-            var result = SSLExceptionManagerCore.RetrieveResponse(responseSupTipoSuministro, this).Result;
+            var result = SSLExceptionManagerCore.RetrieveResponse(responseSupplyDetail, this).Result;
 
             if (result)
                 return SSLExceptionManagerCore.defaultResponseCloseProcess();
 
-            return responseSupTipoSuministro;
+            return responseSupplyDetail;
 
         }
 
