@@ -236,11 +236,11 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.LoginUser.Fragment
                 {
                     try
                     {
-                        var edit = Preferences.GetDefaultSharedPreferences(this.Context);
-                        var find = edit.GetBoolean("fingerPrintRegister", false);
-                        if (find)
+                        var sharedPreferences = Preferences.GetDefaultSharedPreferences(this.Context);
+                        var hasFingerPrintRegister = sharedPreferences.GetBoolean("fingerPrintRegister", false);
+                        if (hasFingerPrintRegister)
                         {
-                            edit.Edit().Remove("fingerPrintRegister").Commit();
+                            sharedPreferences.Edit().Remove("fingerPrintRegister").Commit();
                         }
                     }
                     catch (Exception)
@@ -797,12 +797,12 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.LoginUser.Fragment
         {
             try
             {
-                var edit = Preferences.GetDefaultSharedPreferences(Context);
+                var sharedPreferences = Preferences.GetDefaultSharedPreferences(Context);
 
                 UserSession userSession = DataManager.RealmInstance.All<UserSession>().FirstOrDefault();
                 // The switch is checked if either the stored session or the preference flag says
                 // fingerprint login is on.
-                if ((userSession != null && userSession.FingerPrint) || edit.GetBoolean("fingerPrintRegister", false))
+                if ((userSession != null && userSession.FingerPrint) || sharedPreferences.GetBoolean("fingerPrintRegister", false))
                 {
                     switchFingerPrint.Checked = true;
                 }
