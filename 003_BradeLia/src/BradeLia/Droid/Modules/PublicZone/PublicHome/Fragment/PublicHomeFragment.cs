@@ -82,8 +82,8 @@ namespace BradeLia.Droid.Modules.PublicZone.PublicHome.Fragment
             base.OnViewCreated(view, savedInstanceState);
 
             // The FINGERPRINT argument skips all screen setup and goes straight to user login.
-            var goToLoginAux = Arguments?.GetString("FINGERPRINT");
-            if (goToLoginAux != null && goToLoginAux.Equals("true"))
+            var fingerprintArgument = Arguments?.GetString("FINGERPRINT");
+            if (fingerprintArgument != null && fingerprintArgument.Equals("true"))
             {
                 NavigateToLoginUserFingerprint();
                 // The flag is cleared so that coming back to this screen runs the normal setup
