@@ -133,57 +133,57 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.OptionsAlreadyRegiste
 
         /// <summary>
         /// Each option's text must have exactly one "\n" splitting a title from a subtitle. With no
-        /// "\n", size[1] throws; any text after a second "\n" is dropped.
+        /// "\n", part [1] throws; any text after a second "\n" is dropped.
         /// </summary>
         private void RadioSetTexts()
         {
             string option1 = rbOption1.Text;
             Color titleFontColor = Color.ParseColor("#b8bbbf");
 
-            string[] size = option1.Split("\n");
+            string[] option1Parts = option1.Split("\n");
             // A "\n" is prefixed to each part. For "Title\nSub" the result is "\nTitle\nSub": the
             // span covering "\nTitle" (6 chars) is black and 1.2x size, the span from 6 to 10 is
             // grey, and the whole string is bold.
-            size[0] = "\n" + size[0];
-            size[1] = "\n" + size[1];
-            SpannableString spannable_string1 = new SpannableString(size[0] + size[1]);
-            spannable_string1.SetSpan(new ForegroundColorSpan(Color.Black), 0, size[0].Length, SpanTypes.ExclusiveExclusive);
-            spannable_string1.SetSpan(new ForegroundColorSpan(titleFontColor), size[0].Length, size[0].Length + size[1].Length, SpanTypes.ExclusiveExclusive);
-            spannable_string1.SetSpan(new StyleSpan(Android.Graphics.TypefaceStyle.Bold), 0, size[0].Length + size[1].Length, SpanTypes.ExclusiveExclusive);
-            spannable_string1.SetSpan(new RelativeSizeSpan(1.2f), 0, size[0].Length, SpanTypes.ExclusiveExclusive);
+            option1Parts[0] = "\n" + option1Parts[0];
+            option1Parts[1] = "\n" + option1Parts[1];
+            SpannableString spannable_string1 = new SpannableString(option1Parts[0] + option1Parts[1]);
+            spannable_string1.SetSpan(new ForegroundColorSpan(Color.Black), 0, option1Parts[0].Length, SpanTypes.ExclusiveExclusive);
+            spannable_string1.SetSpan(new ForegroundColorSpan(titleFontColor), option1Parts[0].Length, option1Parts[0].Length + option1Parts[1].Length, SpanTypes.ExclusiveExclusive);
+            spannable_string1.SetSpan(new StyleSpan(Android.Graphics.TypefaceStyle.Bold), 0, option1Parts[0].Length + option1Parts[1].Length, SpanTypes.ExclusiveExclusive);
+            spannable_string1.SetSpan(new RelativeSizeSpan(1.2f), 0, option1Parts[0].Length, SpanTypes.ExclusiveExclusive);
             rbOption1.TextFormatted = spannable_string1;
 
             string option2 = rbOption2.Text;
-            string[] sizeoption2 = option2.Split("\n");
-            sizeoption2[0] = "\n" + sizeoption2[0];
-            sizeoption2[1] = "\n" + sizeoption2[1];
-            SpannableString spannable_string2 = new SpannableString(sizeoption2[0] + sizeoption2[1]);
-            spannable_string2.SetSpan(new ForegroundColorSpan(Color.Black), 0, sizeoption2[0].Length, SpanTypes.ExclusiveExclusive);
-            spannable_string2.SetSpan(new RelativeSizeSpan(1.2f), 0, sizeoption2[0].Length, SpanTypes.ExclusiveExclusive);
-            spannable_string2.SetSpan(new ForegroundColorSpan(titleFontColor), sizeoption2[0].Length, sizeoption2[0].Length + sizeoption2[1].Length, SpanTypes.ExclusiveExclusive);
-            spannable_string2.SetSpan(new StyleSpan(Android.Graphics.TypefaceStyle.Bold), 0, sizeoption2[0].Length + sizeoption2[1].Length, SpanTypes.ExclusiveExclusive);
+            string[] option2Parts = option2.Split("\n");
+            option2Parts[0] = "\n" + option2Parts[0];
+            option2Parts[1] = "\n" + option2Parts[1];
+            SpannableString spannable_string2 = new SpannableString(option2Parts[0] + option2Parts[1]);
+            spannable_string2.SetSpan(new ForegroundColorSpan(Color.Black), 0, option2Parts[0].Length, SpanTypes.ExclusiveExclusive);
+            spannable_string2.SetSpan(new RelativeSizeSpan(1.2f), 0, option2Parts[0].Length, SpanTypes.ExclusiveExclusive);
+            spannable_string2.SetSpan(new ForegroundColorSpan(titleFontColor), option2Parts[0].Length, option2Parts[0].Length + option2Parts[1].Length, SpanTypes.ExclusiveExclusive);
+            spannable_string2.SetSpan(new StyleSpan(Android.Graphics.TypefaceStyle.Bold), 0, option2Parts[0].Length + option2Parts[1].Length, SpanTypes.ExclusiveExclusive);
             rbOption2.TextFormatted = spannable_string2;
 
             string option3 = rbOption3.Text;
-            string[] sizeoption3 = option3.Split("\n");
-            sizeoption3[0] = "\n" + sizeoption3[0];
-            sizeoption3[1] = "\n" + sizeoption3[1];
-            SpannableString spannable_string3 = new SpannableString(sizeoption3[0] + sizeoption3[1]);
-            spannable_string3.SetSpan(new ForegroundColorSpan(Color.Black), 0, sizeoption3[0].Length, SpanTypes.ExclusiveExclusive);
-            spannable_string3.SetSpan(new RelativeSizeSpan(1.2f), 0, sizeoption3[0].Length, SpanTypes.ExclusiveExclusive);
-            spannable_string3.SetSpan(new ForegroundColorSpan(titleFontColor), sizeoption3[0].Length, sizeoption3[0].Length + sizeoption3[1].Length, SpanTypes.ExclusiveExclusive);
-            spannable_string3.SetSpan(new StyleSpan(Android.Graphics.TypefaceStyle.Bold), 0, sizeoption3[0].Length + sizeoption3[1].Length, SpanTypes.ExclusiveExclusive);
+            string[] option3Parts = option3.Split("\n");
+            option3Parts[0] = "\n" + option3Parts[0];
+            option3Parts[1] = "\n" + option3Parts[1];
+            SpannableString spannable_string3 = new SpannableString(option3Parts[0] + option3Parts[1]);
+            spannable_string3.SetSpan(new ForegroundColorSpan(Color.Black), 0, option3Parts[0].Length, SpanTypes.ExclusiveExclusive);
+            spannable_string3.SetSpan(new RelativeSizeSpan(1.2f), 0, option3Parts[0].Length, SpanTypes.ExclusiveExclusive);
+            spannable_string3.SetSpan(new ForegroundColorSpan(titleFontColor), option3Parts[0].Length, option3Parts[0].Length + option3Parts[1].Length, SpanTypes.ExclusiveExclusive);
+            spannable_string3.SetSpan(new StyleSpan(Android.Graphics.TypefaceStyle.Bold), 0, option3Parts[0].Length + option3Parts[1].Length, SpanTypes.ExclusiveExclusive);
             rbOption3.TextFormatted = spannable_string3;
 
             string option4 = rbOption4.Text;
-            string[] sizeoption4 = option4.Split("\n");
-            sizeoption4[0] = "\n" + sizeoption4[0];
-            sizeoption4[1] = "\n" + sizeoption4[1];
-            SpannableString spannable_string4 = new SpannableString(sizeoption4[0] + sizeoption4[1]);
-            spannable_string4.SetSpan(new ForegroundColorSpan(Color.Black), 0, sizeoption4[0].Length, SpanTypes.ExclusiveExclusive);
-            spannable_string4.SetSpan(new RelativeSizeSpan(1.2f), 0, sizeoption4[0].Length, SpanTypes.ExclusiveExclusive);
-            spannable_string4.SetSpan(new ForegroundColorSpan(titleFontColor), sizeoption4[0].Length, sizeoption4[0].Length + sizeoption4[1].Length, SpanTypes.ExclusiveExclusive);
-            spannable_string4.SetSpan(new StyleSpan(Android.Graphics.TypefaceStyle.Bold), 0, sizeoption4[0].Length + sizeoption4[1].Length, SpanTypes.ExclusiveExclusive);
+            string[] option4Parts = option4.Split("\n");
+            option4Parts[0] = "\n" + option4Parts[0];
+            option4Parts[1] = "\n" + option4Parts[1];
+            SpannableString spannable_string4 = new SpannableString(option4Parts[0] + option4Parts[1]);
+            spannable_string4.SetSpan(new ForegroundColorSpan(Color.Black), 0, option4Parts[0].Length, SpanTypes.ExclusiveExclusive);
+            spannable_string4.SetSpan(new RelativeSizeSpan(1.2f), 0, option4Parts[0].Length, SpanTypes.ExclusiveExclusive);
+            spannable_string4.SetSpan(new ForegroundColorSpan(titleFontColor), option4Parts[0].Length, option4Parts[0].Length + option4Parts[1].Length, SpanTypes.ExclusiveExclusive);
+            spannable_string4.SetSpan(new StyleSpan(Android.Graphics.TypefaceStyle.Bold), 0, option4Parts[0].Length + option4Parts[1].Length, SpanTypes.ExclusiveExclusive);
             rbOption4.TextFormatted = spannable_string4;
         }
 
