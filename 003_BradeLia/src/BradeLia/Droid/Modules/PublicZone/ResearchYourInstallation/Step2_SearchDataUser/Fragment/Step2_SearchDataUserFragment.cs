@@ -177,12 +177,12 @@ namespace BradeLia.Droid.Modules.PublicZone.ResearchYourInstallation.Step2_Searc
             }
         }
 
-        public void NavigateToUpdateData(string str)
+        public void NavigateToUpdateData(string userType)
         {
             // KEY_USER is written twice below; the second write, copying the incoming argument,
-            // replaces str, so str never reaches the next screen.
+            // replaces userType, so userType never reaches the next screen.
             bundle.PutString(Constants.KEY_ORIGIN, Arguments.GetString(Constants.KEY_ORIGIN));
-            bundle.PutString(Constants.KEY_USER, str);
+            bundle.PutString(Constants.KEY_USER, userType);
             bundle.PutString(Constants.KEY_SUPPLYNUM, Arguments.GetString(Constants.KEY_SUPPLYNUM));
 
             bundle.PutString(Constants.KEY_USER, Arguments.GetString(Constants.KEY_USER));
@@ -229,11 +229,11 @@ namespace BradeLia.Droid.Modules.PublicZone.ResearchYourInstallation.Step2_Searc
                 .Execute();
         }
 
-        public void NavigateToSearchSupplyEnd(string str)
+        public void NavigateToSearchSupplyEnd(string endState)
         {
             bundle.PutString(Constants.KEY_ORIGIN, Arguments.GetString(Constants.KEY_ORIGIN));
-            // As in NavigateToUpdateData, the next KEY_USER write overwrites str.
-            bundle.PutString(Constants.KEY_USER, str);
+            // As in NavigateToUpdateData, the next KEY_USER write overwrites endState.
+            bundle.PutString(Constants.KEY_USER, endState);
 
             bundle.PutString(Constants.KEY_USER, Arguments.GetString(Constants.KEY_USER));
             bundle.PutString(Constants.KEY_PHONE, Arguments.GetString(Constants.KEY_PHONE));

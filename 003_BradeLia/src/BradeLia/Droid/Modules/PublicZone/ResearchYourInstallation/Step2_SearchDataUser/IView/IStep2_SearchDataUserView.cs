@@ -23,7 +23,7 @@ namespace BradeLia.Droid.Modules.PublicZone.ResearchYourInstallation.Step2_Searc
     /// <summary>
     /// Finishes the search and passes a string to the last step.
     /// </summary>
-    void NavigateToSearchSupplyEnd(string str);
+    void NavigateToSearchSupplyEnd(string endState);
     void NavigateToSslAlert();
   }
 }
