@@ -402,8 +402,7 @@ namespace BradeLia.Droid.Modules.PublicZone.PaymentLocations.Fragment
 
                     // The serialized string is never used. Only the deserialized list is returned.
                     var model = JsonConvert.SerializeObject(jsonResult);
-                    var lojas = JsonConvert.DeserializeObject<List<LojasPagamento>>(jsonResult);
-                    return lojas;
+                    return JsonConvert.DeserializeObject<List<LojasPagamento>>(jsonResult);
                 }
             }
             catch
@@ -429,8 +428,7 @@ namespace BradeLia.Droid.Modules.PublicZone.PaymentLocations.Fragment
                     }
 
                     var model = JsonConvert.SerializeObject(jsonResult);
-                    var lojas = JsonConvert.DeserializeObject<List<Lojas>>(jsonResult);
-                    return lojas;
+                    return JsonConvert.DeserializeObject<List<Lojas>>(jsonResult);
                 }
             }
             catch
