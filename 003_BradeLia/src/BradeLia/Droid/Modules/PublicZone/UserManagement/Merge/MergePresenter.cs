@@ -358,7 +358,7 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.Merge
 
         private GetUserAccountsRequest GetEvvanixIdRequest()
         {
-            GetUserAccountsRequest getEvvanixIdRequest = new GetUserAccountsRequest
+            return new GetUserAccountsRequest
             {
 
                 username = DataManager.MigrationAccountBody.email,
@@ -366,8 +366,6 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.Merge
                 personalIdCountry = ""
 
             };
-
-            return getEvvanixIdRequest;
         }
 
 
@@ -378,7 +376,7 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.Merge
         /// </summary>
         private static MergeMigrationRequest MergeMigrationRequest(Account legacyAccount)
         {
-            MergeMigrationRequest mergeRequest = new MergeMigrationRequest
+            return new MergeMigrationRequest
             {
                 token = DataManager.MigrationToken,
                 legacyUsername = legacyAccount.username,
@@ -387,18 +385,16 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.Merge
                 channel = "EVVANIX_GOI_APP_BRA"
 
             };
-            return mergeRequest;
         }
         private static MergeRequest MergeRequest(Account legacyAccount)
         {
-            MergeRequest mergeRequest = new MergeRequest
+            return new MergeRequest
             {
                 legacyUsername = legacyAccount.username,
                 legacyPassword = legacyAccount.password,
                 legacyChannel = legacyAccount.legacyChannel,
                 channel = "EVVANIX_GOI_APP_BRA"
             };
-            return mergeRequest;
         }
 
         private void EnableButtonNext(Context context, Button btnNext)
