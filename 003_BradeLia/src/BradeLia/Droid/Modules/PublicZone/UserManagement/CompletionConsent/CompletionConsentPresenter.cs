@@ -387,7 +387,7 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.CompletionConsent
 
             // Username carries the document type code, not the document number; the number itself
             // goes in NumeroDocumento.
-            var newAccountBody = new NewAccountBody()
+            return new NewAccountBody()
             {
                 TipoCliente = "PERSONA",
                 Username = typeDocument,
@@ -413,8 +413,6 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.CompletionConsent
                 Canal = "CAN002",
                 evvanixID = accountResponse.evvanixId
             };
-
-            return newAccountBody;
         }
 
         public override void ShowSslExceptionAlert()
