@@ -1,5 +1,6 @@
 using Bussines.Base;
 using Bussines.Facade;
+using Data.parameters.Request;
 using Data.services.Result;
 using BradeLia.Droid.Modules.AdobeAnalytics;
 using BradeLia.Droid.Modules.Common.SearchSupply;
@@ -73,7 +74,7 @@ namespace BradeLia.Droid.Modules.PublicZone.ResearchYourInstallation.Step4_Searc
                     // A successful call with a nonzero StatusCode means the code was rejected. It
                     // is tracked and shown as a validation error, which is different from a
                     // service error.
-                    if (response.StatusCode == 0)
+                    if (response.StatusCode == ConstantsResponseStatusCode.SUCCESS)
                     {
                         // view is null-checked here, as in the send path; it becomes null
                         // after OnDestroy.
