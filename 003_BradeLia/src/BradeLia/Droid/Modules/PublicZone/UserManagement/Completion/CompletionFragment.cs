@@ -121,14 +121,14 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.Completion
         public override void OnActivityResult(int requestCode, int resultCode, Intent data)
         {
             base.OnActivityResult(requestCode, resultCode, data);
-            // -1 is Result.Ok: only an accepted consent leaves its box ticked.
+            // Only an accepted consent leaves its box ticked.
             switch (data?.GetStringExtra("CONSENT"))
             {
                 case "TERMS":
-                    termsAndConditionCheck.Checked = resultCode == -1;
+                    termsAndConditionCheck.Checked = resultCode == (int)Android.App.Result.Ok;
                     break;
                 case "PRIVACY":
-                    privacyCheck.Checked = resultCode == -1;
+                    privacyCheck.Checked = resultCode == (int)Android.App.Result.Ok;
                     break;
             }
         }
