@@ -522,12 +522,12 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.Register.CheckIn.Frag
             switch (result)
             {
                 case "TERMS":
-                    // -1 is Result.Ok. A checkbox ends up ticked only when the consent screen
-                    // returns OK, and any other result unticks it.
-                    termsAndConditionCheck.Checked = resultCode == -1;
+                    // A checkbox ends up ticked only when the consent screen returns OK, and any
+                    // other result unticks it.
+                    termsAndConditionCheck.Checked = resultCode == (int)Result.Ok;
                     break;
                 case "PRIVACY":
-                    privacyCheck.Checked = resultCode == -1;
+                    privacyCheck.Checked = resultCode == (int)Result.Ok;
                     break;
                 default:
                     break;
