@@ -304,9 +304,8 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.CompletionConsent
             string consent = data != null ? data.GetStringExtra("CONSENT") : "";
             consent = consent.ToUpper();
 
-            // -1 and 0 are Android's RESULT_OK and RESULT_CANCELED: accepting checks the box,
-            // cancelling unchecks it.
-            if (resultCode == -1)
+            // Accepting checks the box, cancelling unchecks it.
+            if (resultCode == (int)Android.App.Result.Ok)
             {
                 switch (consent)
                 {
@@ -318,7 +317,7 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.CompletionConsent
                         break;
                 }
             }
-            else if (resultCode == 0)
+            else if (resultCode == (int)Android.App.Result.Canceled)
             {
                 switch (consent)
                 {

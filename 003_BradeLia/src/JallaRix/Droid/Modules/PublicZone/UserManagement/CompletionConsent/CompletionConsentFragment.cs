@@ -245,7 +245,7 @@ namespace JallaRix.Droid.Modules.PublicZone.UserManagement.CompletionConsent
             string typeConsent = data != null ? data.GetStringExtra("CONSENT") : "";
             typeConsent = typeConsent.ToUpper();
 
-            if (resultCode == -1)
+            if (resultCode == (int)Android.App.Result.Ok)
             {
                 if (typeConsent == "TERMS")
                 {
@@ -256,7 +256,7 @@ namespace JallaRix.Droid.Modules.PublicZone.UserManagement.CompletionConsent
                     privacyCheck.Checked = true;
                 }
             }
-            else if (resultCode == 0)
+            else if (resultCode == (int)Android.App.Result.Canceled)
             {
                 if (typeConsent == "TERMS")
                 {
