@@ -64,7 +64,7 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.Register.FinishCheckI
 
             // The flags overload of FromHtml exists only from API 24; older devices use the
             // single-argument form.
-            if ((int)Build.VERSION.SdkInt >= 24)
+            if (Build.VERSION.SdkInt >= BuildVersionCodes.N)
             {
                 lblFinishCheckInSubtitle.TextFormatted = Html.FromHtml(ConstantsTextBR_RIO.register_finish_text, FromHtmlOptions.ModeCompact);
             }
