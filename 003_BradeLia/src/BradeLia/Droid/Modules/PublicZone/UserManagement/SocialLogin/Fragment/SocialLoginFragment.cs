@@ -90,7 +90,7 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.SocialLogin.Fragment
             cookieManager.RemoveAllCookies(null);
             cookieManager.Flush();
             cookieManager.RemoveSessionCookie();
-             if ((int)Android.OS.Build.VERSION.SdkInt >= 26)
+             if (Android.OS.Build.VERSION.SdkInt >= Android.OS.BuildVersionCodes.O)
             {
                 webView.Settings.SafeBrowsingEnabled = false;
             }
