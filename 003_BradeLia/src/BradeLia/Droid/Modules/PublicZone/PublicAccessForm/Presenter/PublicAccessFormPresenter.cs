@@ -143,13 +143,13 @@ namespace BradeLia.Droid.Modules.PublicZone.PublicAccessForm.Presenter
                         return;
                     }
 
-                    var getSupplies2 = (SuppliesResponse)getSupplies.ResponseBody;
+                    var suppliesResponse = (SuppliesResponse)getSupplies.ResponseBody;
                     
-                    if (getSupplies2.Body.ListaSuministro != null)
+                    if (suppliesResponse.Body.ListaSuministro != null)
                     {
                         // The entered supply number must match CodigoSuministro exactly. Where
                         // returns an empty sequence, never null, so Count decides.
-                        var supply = getSupplies2.Body.ListaSuministro.Where(x => x.CodigoSuministro == supplyNumber);
+                        var supply = suppliesResponse.Body.ListaSuministro.Where(x => x.CodigoSuministro == supplyNumber);
                         
                         if (supply != null && supply.Count() > 0)
                         {
