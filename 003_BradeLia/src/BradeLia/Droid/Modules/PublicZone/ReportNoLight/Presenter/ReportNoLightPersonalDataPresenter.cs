@@ -162,7 +162,7 @@ namespace BradeLia.Droid.Modules.PublicZone.ReportNoLight.Presenter
                     return;
                 }
 
-                ServiceResponse response2 = await CallSupplyDetailServiceAsync(CodigoSuministro);
+                ServiceResponse supplyDetailResponse = await CallSupplyDetailServiceAsync(CodigoSuministro);
 
                 if (SSLExceptionManagerCore.IsRunningProcess())
                 {
@@ -173,7 +173,7 @@ namespace BradeLia.Droid.Modules.PublicZone.ReportNoLight.Presenter
                     return;
                 }
 
-                if (!response2.Success)
+                if (!supplyDetailResponse.Success)
                 {
                     view.ShowSuccessState();
                     view.ShowInfoDialog();
@@ -181,11 +181,11 @@ namespace BradeLia.Droid.Modules.PublicZone.ReportNoLight.Presenter
                     return;
                 }
 
-                var body2 = (response2.ResponseBody as SupplyDetailResponse).Body;
+                var supplyDetailBody = (supplyDetailResponse.ResponseBody as SupplyDetailResponse).Body;
 
                 // An EstadoSuministro of "1" shows the suspension screen instead of the generic
                 // success dialog.
-                if ((body2?.EstadoSuministro ?? "") == "1")
+                if ((supplyDetailBody?.EstadoSuministro ?? "") == "1")
                 {
                     view.ShowSuspension();
 
