@@ -179,13 +179,13 @@ namespace BradeLia.Droid.Modules.PublicZone.ReportNoLight.Fragment
                     customDialog.Dismiss();
                 };
 
-                string message_error_aux = message.Text;
-                SpannableString wordtoSpan = new SpannableString(message_error_aux);
+                string messageText = message.Text;
+                SpannableString wordtoSpan = new SpannableString(messageText);
                 string RemoveMessageError = Resources.GetString(Resource.String.remove_message);
                 // The clickable range is the first occurrence of the remove_message text inside
                 // the message; if it is absent IndexOf returns -1 and SetSpan throws, which the
                 // empty catch below swallows so no dialog appears.
-                int IndexRemove = message_error_aux.IndexOf(RemoveMessageError);
+                int IndexRemove = messageText.IndexOf(RemoveMessageError);
                 int totallengthRemove = IndexRemove + RemoveMessageError.Length;
                 wordtoSpan.SetSpan(new CustomClickableSpan(Activity.BaseContext, () => {
                     if (isPublic)
