@@ -9,7 +9,6 @@ using Bussines.Base;
 using Common.functions;
 using Data.models.Request.User.Create;
 using Common_Android.CrossSectionalComponents.CrossComponents;
-using Common_Android.CrossSectionalComponents.CrossDialog;
 using Common_Android.CrossSectionalComponents.CrossViewControllers;
 using Data;
 using BradeLia.Droid.Modules.Core;
