@@ -406,15 +406,14 @@ namespace Bussines.Facade
                 response.Message = BusinessConstants.ERROR_MINIMAL_PARAMS;
                 return response;
             }
-            // Rio request object, although the variable name says Zendetor.
-            var meterReadingRequestBRZendetor = new MeterReadingRequestBRRio();
+            var meterReadingRequestBRRio = new MeterReadingRequestBRRio();
             Header header = PrepareHeader(BusinessConstants.CASE_METER_READING);
             MeterReadingBodyBRRio bodymeterReadingRequestBRRio = PrepareBodyMeterReadingRio(meterReadingBody);
 
-            meterReadingRequestBRZendetor.Body = bodymeterReadingRequestBRRio;
-            meterReadingRequestBRZendetor.Header = header;
+            meterReadingRequestBRRio.Body = bodymeterReadingRequestBRRio;
+            meterReadingRequestBRRio.Header = header;
 
-            response = await CaseServiceDelegate.Instance.NewMeterReadingBRRio(meterReadingRequestBRZendetor);
+            response = await CaseServiceDelegate.Instance.NewMeterReadingBRRio(meterReadingRequestBRRio);
 
             return response;
         }
