@@ -62,8 +62,7 @@ namespace Bussines.Facade
             // no evvanixID added.
             Header header =PrepareHeader(BusinessConstants.CASE_UPDATE_SET_REQUESTS
                                         , BusinessConstants.ORIGIN_APP);
-            SetProtocoloBodyBR_RIO body = setProtocoloBody;
-            request.Body = body;
+            request.Body = setProtocoloBody;
             request.Header = header;
             response = await CaseServiceDelegate.Instance.setProtocoloBR_RIO(request);
               
@@ -121,8 +120,7 @@ namespace Bussines.Facade
             // Uses the newCase key, not newRequest, with the BR origin type.
             Header header = PrepareHeader(BusinessConstants.CASE_CREATE_NEW_CASE_REQUESTS
                                         , OriginType.BR);
-            NewCasePixBody bodyNewCasePix = newCasePixBody;
-            newCasePixRequest.Body = bodyNewCasePix;
+            newCasePixRequest.Body = newCasePixBody;
             newCasePixRequest.Header = header;
             response = await CaseServiceDelegate.Instance.NewCasePix(newCasePixRequest);
               
