@@ -291,14 +291,13 @@ namespace Bussines.Facade
         }
 
         /// <summary>
-        /// Changes and returns the caller's object; the freshly created instance is discarded
-        /// straight away. Nota must be in the form "&lt;latlon&gt;#/#&lt;note&gt;". If either part
-        /// is missing, or Nota is null, both parts become empty and the text is still rebuilt.
+        /// Changes and returns the caller's object. Nota must be in the form
+        /// "&lt;latlon&gt;#/#&lt;note&gt;". If either part is missing, or Nota is null, both parts
+        /// become empty and the text is still rebuilt.
         /// </summary>
         private static NewCaseStreetLightingBody PrepareBodyNewRequestStreetLighting(NewCaseStreetLightingBody newCaseBody)
         {
-            var bodyNewCaseStreetLighting = new NewCaseStreetLightingBody();
-            bodyNewCaseStreetLighting = newCaseBody;
+            var bodyNewCaseStreetLighting = newCaseBody;
 
             string latlon = string.Empty;
             string nota = string.Empty;
