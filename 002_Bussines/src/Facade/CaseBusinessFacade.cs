@@ -512,14 +512,14 @@ namespace Bussines.Facade
         }
 
         /// <summary>
-        /// Writes over the caller's body in place. The request type "21" and company "2005" are
-        /// fixed here, and "2005" duplicates CODE_COMPANY.
+        /// Writes over the caller's body in place. The request type "21" and the company code are
+        /// fixed here.
         /// </summary>
         private static NewRequestAutomaticDebitRegistrationBody PrepareNewRequestAutomaticDebitRegistrationBody(NewRequestAutomaticDebitRegistrationBody body)
         {
             body.CodigoPais = BusinessConstants.COUNTRY;
             body.TipoSolicitud = "21";
-            body.CodigoEmpresa = "2005";
+            body.CodigoEmpresa = BusinessConstants.CODE_COMPANY;
             body.Canal = BusinessConstants.CHANNEL_APP;
 
             return body;

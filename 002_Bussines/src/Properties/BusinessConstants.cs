@@ -77,8 +77,7 @@ namespace Bussines.Properties
 
         public const string CLIENT_TYPE = "Persona";
         /// <summary>
-        /// Company code sent in case lookup bodies. The automatic-debit body repeats this value as
-        /// a literal, so a change here must be made there too.
+        /// Company code sent in request bodies.
         /// </summary>
         public const string CODE_COMPANY = "2005";
 
