@@ -37,7 +37,7 @@ namespace Bussines.Facade
 
         #region public Actions
 
-        public async Task<ServiceResponse> GetHistoricalInvoices(string NumeroSuministro, string FechaInicio, string FechaFin, string CodigoEmpresa = "2005", string Rango = "")
+        public async Task<ServiceResponse> GetHistoricalInvoices(string NumeroSuministro, string FechaInicio, string FechaFin, string CodigoEmpresa = BusinessConstants.CODE_COMPANY, string Rango = "")
         {
             // A true result from ValidateCountryParams means the settings are invalid. The caller
             // then gets Success = false with the minimal-params message and no status code, and
@@ -212,7 +212,7 @@ namespace Bussines.Facade
 
         private static UpdateDigitalInvoiceBody PrepareUpdateDigitalInvoice(string UserName, string NumeroSuministro, string EmailPrincipal, string Consentimiento)
         {
-            // CodigoEmpresa is fixed at "2005" here, unlike the other operations that let the
+            // CodigoEmpresa is fixed at CODE_COMPANY here, unlike the other operations that let the
             // caller choose it.
             return new UpdateDigitalInvoiceBody()
             {
@@ -220,7 +220,7 @@ namespace Bussines.Facade
                 Username = UserName,
                 Consentimiento = Consentimiento,
                 EmailPrincipal = EmailPrincipal,
-                CodigoEmpresa = "2005",
+                CodigoEmpresa = BusinessConstants.CODE_COMPANY,
                 evvanixID = BusinessConstants.EvvanixID()
             };
         }
@@ -262,7 +262,7 @@ namespace Bussines.Facade
             };
         }
 
-        public async Task<ServiceResponse> GetDigitalInvoiceStatus(string Username, string NumeroSuministro, string CodigoEmpresa = "2005")
+        public async Task<ServiceResponse> GetDigitalInvoiceStatus(string Username, string NumeroSuministro, string CodigoEmpresa = BusinessConstants.CODE_COMPANY)
         {
             bool invalidParams = ValidateCountryParams();
             ServiceResponse response = new ServiceResponse();
@@ -337,7 +337,7 @@ namespace Bussines.Facade
             };
         }
 
-        public async Task<ServiceResponse> getBarcodeGroup(string Tipo, string NumeroSuministro, System.Collections.Generic.List<ListaFacturasAAgrupar> ListaFacturasAAgrupar, string CodigoEmpresa = "2005")
+        public async Task<ServiceResponse> getBarcodeGroup(string Tipo, string NumeroSuministro, System.Collections.Generic.List<ListaFacturasAAgrupar> ListaFacturasAAgrupar, string CodigoEmpresa = BusinessConstants.CODE_COMPANY)
         {
             bool invalidParams = ValidateCountryParams();
             ServiceResponse response = new ServiceResponse();
@@ -369,7 +369,7 @@ namespace Bussines.Facade
             };
         }
 
-        public async Task<ServiceResponse> GetBoleta(System.Collections.Generic.List<ListaFacturas> ListaFacturas, string idCliente, string CodigoSuministro, string CodigoEmpresa = "2005")
+        public async Task<ServiceResponse> GetBoleta(System.Collections.Generic.List<ListaFacturas> ListaFacturas, string idCliente, string CodigoSuministro, string CodigoEmpresa = BusinessConstants.CODE_COMPANY)
         {
             bool invalidParams = ValidateCountryParams();
             ServiceResponse response = new ServiceResponse();
