@@ -166,9 +166,7 @@ namespace Bussines.Facade
                 var headerRequest = PrepareHeader("changeSupplyOwner", 1);
                 // The body supplied by the caller is sent as it is, with no evvanixID or company
                 // code added.
-                ChangeSupplyOwnerBody body = changeSupplyOwnerBody;
-
-                request.Body = body;
+                request.Body = changeSupplyOwnerBody;
                 request.Header = headerRequest;
                 response = await SupplyServiceDelegate.Instance.ChangeSupplyOwner(request);
             }
