@@ -55,21 +55,20 @@ namespace Bussines.Facade
         public async Task<ServiceResponse> GetMunicipalities()
         {
             // Se llama al método de la clase BusinessBase que valida que el pais no este NULL
-            bool isSet = ValidateCountryParams();
+            bool invalidParams = ValidateCountryParams();
 
             // The response is created up front so both branches return the same object shape; on
             // the early exit Data is left unset.
             var response = new ServiceResponse();
 
             // Si no se selecciona un país 
-            if (isSet)
+            if (invalidParams)
             {
                 // Se pasa como parametro, la respuesta del servicio en caso de no tener 
                 // los paramétros suficientes
                 response.Success = false;
-                // The check is inverted relative to its name: a true result from
-                // ValidateCountryParams means the country is missing, so no request is sent and
-                // Success is false.
+                // A true result from ValidateCountryParams means the country is missing, so no
+                // request is sent and Success is false.
                 response.Message = BusinessConstants.ERROR_MINIMAL_PARAMS;
             }
             else
@@ -119,12 +118,12 @@ namespace Bussines.Facade
         public async Task<ServiceResponse> GetClientInfo(string numeroDocumento, string numeroSuministro)
         {
             // Se llama al método de la clase BusinessBase que valida que el pais no este NULL
-            bool isSet = ValidateCountryParams();
+            bool invalidParams = ValidateCountryParams();
 
             var response = new ServiceResponse();
 
             // Si no se selecciona un país 
-            if (isSet)
+            if (invalidParams)
             {
                 // Se pasa como parametro, la respuesta del servicio en caso de no tener 
                 // los paramétros suficientes
