@@ -79,7 +79,7 @@ namespace Bussines.Facade
                 var header = PrepareHeader("getMunicipalities", 1);
                 // The company code is fixed in the body, so municipalities are never filtered by
                 // the selected country even after the country check passes.
-                var body = new MunicipalitiesBody { CodigoEmpresa = "2005" };
+                var body = new MunicipalitiesBody { CodigoEmpresa = BusinessConstants.CODE_COMPANY };
 
                 request.Body = body;
                 request.Header = header;
@@ -140,7 +140,7 @@ namespace Bussines.Facade
                 var header = PrepareHeader("getClient", "RIOIVR", 0, string.Empty, "APP-GETCLIENT");
                 // Both identifiers are passed through unchecked, so null or empty values reach the
                 // service and any rejection comes back in the delegate's response.
-                var body = new ClientInfoBody { CodigoEmpresa = "2005", CuentaContrato = numeroSuministro, NumeroDocumento = numeroDocumento };
+                var body = new ClientInfoBody { CodigoEmpresa = BusinessConstants.CODE_COMPANY, CuentaContrato = numeroSuministro, NumeroDocumento = numeroDocumento };
 
                 request.Body = body;
                 request.Header = header;
