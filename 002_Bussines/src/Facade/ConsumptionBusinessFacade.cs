@@ -119,7 +119,7 @@ namespace Bussines.Facade
                 TipoGrafico = string.Empty,
                 PeriodoInicio = PeriodoInicio,
                 PeriodoFin = PeriodoFin,
-                CodigoEmpresa = "2005",
+                CodigoEmpresa = BusinessConstants.CODE_COMPANY,
                 TipoMedidor = "0",
                 TipoConsumo = "0"
             };
