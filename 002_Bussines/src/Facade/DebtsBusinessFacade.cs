@@ -48,18 +48,18 @@ namespace Bussines.Facade
         public async Task<ServiceResponse> DebtsParcelOptions(string SupplyNumber)
         {
             // Se llama al método de la clase BusinessBase que valida que el pais no este NULL
-            bool isSet = ValidateCountryParams();
+            bool invalidParams = ValidateCountryParams();
 
             var response = new ServiceResponse();
 
             // Si no se selecciona un país 
-            if (isSet)
+            if (invalidParams)
             {
                 // Se pasa como parametro, la respuesta del servicio en caso de no tener 
                 // los paramétros suficientes
                 response.Success = false;
-                // The inverted check applies here too: when ValidateCountryParams returns true the
-                // country is missing, and Success is false with ERROR_MINIMAL_PARAMS.
+                // When ValidateCountryParams returns true the country is missing, and Success is
+                // false with ERROR_MINIMAL_PARAMS.
                 response.Message = BusinessConstants.ERROR_MINIMAL_PARAMS;
             }
             else
@@ -93,12 +93,12 @@ namespace Bussines.Facade
         public async Task<ServiceResponse> SetDebtsParcelOptions(SetDebtsParcelOptionsBodyBR_RIO DebtsParcel)
         {
             // Se llama al método de la clase BusinessBase que valida que el pais no este NULL
-            bool isSet = ValidateCountryParams();
+            bool invalidParams = ValidateCountryParams();
 
             var response = new ServiceResponse();
 
             // Si no se selecciona un país 
-            if (isSet)
+            if (invalidParams)
             {
                 // Se pasa como parametro, la respuesta del servicio en caso de no tener 
                 // los paramétros suficientes
