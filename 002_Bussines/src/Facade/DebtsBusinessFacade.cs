@@ -147,7 +147,7 @@ namespace Bussines.Facade
             // changes the channel sent by both debt requests.
             return new GetDebtsParcelOptionsBodyBR_RIO
             {
-                CodigoEmpresa = "2005",
+                CodigoEmpresa = BusinessConstants.CODE_COMPANY,
                 CodigoCanalAtencion = BusinessConstants.SERVICE_CHANNEL[2],
                 CuentaContrato = SupplyNumber
             };
@@ -172,7 +172,7 @@ namespace Bussines.Facade
             // CodigoEmpresa and CodigoCanalAtencion are always replaced with the fixed values.
             return new SetDebtsParcelOptionsBodyBR_RIO
             {
-                CodigoEmpresa = "2005",
+                CodigoEmpresa = BusinessConstants.CODE_COMPANY,
                 CuentaContrato = DebtsParcel.CuentaContrato,
                 CodigoCanalAtencion = BusinessConstants.SERVICE_CHANNEL[2],
                 CodigoCampana = DebtsParcel.CodigoCampana,
