@@ -43,12 +43,12 @@ namespace Bussines.Facade
         public async Task<ServiceResponse> GetDeadlineLackLight(string supplyNumber)
         {
             // Se llama al método de la clase BusinessBase que valida que el pais no este NULL
-            bool isSet = ValidateCountryParams();
+            bool invalidParams = ValidateCountryParams();
 
             var response = new ServiceResponse();
 
             // Si no se selecciona un país 
-            if (isSet)
+            if (invalidParams)
             {
                 // Se pasa como parametro, la respuesta del servicio en caso de no tener 
                 // los paramétros suficientes
@@ -121,12 +121,12 @@ namespace Bussines.Facade
         public async Task<ServiceResponse> GetEmergencies(string supplyNumber)
         {
             // Se llama al método de la clase BusinessBase que valida que el pais no este NULL
-            bool isSet = ValidateCountryParams();
+            bool invalidParams = ValidateCountryParams();
 
             var response = new ServiceResponse();
 
             // Si no se selecciona un país 
-            if (isSet)
+            if (invalidParams)
             {
                 // Se pasa como parametro, la respuesta del servicio en caso de no tener 
                 // los paramétros suficientes
