@@ -54,7 +54,7 @@ namespace Bussines.Facade
             // the caller.
             return new GetPaymentProfileBody
             {
-                codigoEmpresa = "2005",
+                codigoEmpresa = BusinessConstants.CODE_COMPANY,
                 docNumber = docNumber,
                 installationNumber = installationNumber
             };
