@@ -109,7 +109,7 @@ namespace Bussines.Facade
             return new SupplyDetailBody
             {
                 NumeroSuministro = NumeroSuministro,
-                CodigoEmpresa = "2005",
+                CodigoEmpresa = BusinessConstants.CODE_COMPANY,
                 evvanixID = BusinessConstants.EvvanixID()
             };
         }
@@ -146,7 +146,7 @@ namespace Bussines.Facade
             return new SupplyGeneralDataBody
             {
                 NumeroSuministro = NumeroSuministro,
-                CodigoEmpresa = "2005",
+                CodigoEmpresa = BusinessConstants.CODE_COMPANY,
                 evvanixID = BusinessConstants.EvvanixID(),
                 Rango = "DEBIT"
             };
