@@ -169,8 +169,7 @@ namespace Bussines.Facade
             {
                 ChangeSupplyOwnerRequest changeSupplyOwnerRequest = new ChangeSupplyOwnerRequest();
                 Header header = PrepareHeader("changeSupplyOwner", 1);
-                ChangeSupplyOwnerBody changeSupplyOwnerRequestBody = changeSupplyOwnerBody;
-                changeSupplyOwnerRequest.Body = changeSupplyOwnerRequestBody;
+                changeSupplyOwnerRequest.Body = changeSupplyOwnerBody;
                 changeSupplyOwnerRequest.Header = header;
 
                 serviceResponse = await ServiceBase<SupplyServiceDelegate>.Instance.ChangeSupplyOwner(changeSupplyOwnerRequest);
