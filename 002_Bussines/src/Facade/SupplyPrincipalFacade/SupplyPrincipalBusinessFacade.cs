@@ -1,4 +1,5 @@
 using Bussines.Base;
+using Bussines.Properties;
 using Common.functions;
 using Data.models.Home;
 using Data.models.Response.Invoice.Retrieve;
@@ -270,7 +271,7 @@ namespace Bussines.Facade.SupplyPrincipalFacade
 
         /// <summary>
         /// This method has no caching and no store writes. It always calls the service with
-        /// business code "2005" and an empty range, over the same previous-year-to-tomorrow window.
+        /// business code CODE_COMPANY and an empty range, over the same previous-year-to-tomorrow window.
         /// </summary>
         public async Task<ServiceResponse> GetHistoricalInvoicesForPublicPay(string numberSupply)
         {            
@@ -284,7 +285,7 @@ namespace Bussines.Facade.SupplyPrincipalFacade
             var firstDayOfLastYear = firstDayOfYear.ToString(format);
 
             // No dash-to-slash replacement is applied to these dates here.
-            getHistoricalInvoicesResponse = await InvoiceBusinessFacade.Instance.GetHistoricalInvoices(numberSupply, firstDayOfLastYear, tomorrowDate,"2005", "");
+            getHistoricalInvoicesResponse = await InvoiceBusinessFacade.Instance.GetHistoricalInvoices(numberSupply, firstDayOfLastYear, tomorrowDate,BusinessConstants.CODE_COMPANY, "");
 
             if (getHistoricalInvoicesResponse.Success)
             {
@@ -323,7 +324,7 @@ namespace Bussines.Facade.SupplyPrincipalFacade
         /// </summary>
         public async Task<ServiceResponse> GetHistoricalInvoices(
             string numberSupply,
-            string businessCode = "2005",
+            string businessCode = BusinessConstants.CODE_COMPANY,
             string range = "CONSUM"
         )
         {
@@ -516,8 +517,8 @@ namespace Bussines.Facade.SupplyPrincipalFacade
             { 
                 if(digitalTicket.Count == 0)
                 {
-                    // The second and third arguments are passed as "0" and "2005".
-                    Data.services.Result.ServiceResponse serviceGetDigitalInvoiceStatus = await InvoiceBusinessFacade.Instance.GetDigitalInvoiceStatus(supplyPrincipal.Username, "0", "2005");
+                    // The second and third arguments are passed as "0" and CODE_COMPANY.
+                    Data.services.Result.ServiceResponse serviceGetDigitalInvoiceStatus = await InvoiceBusinessFacade.Instance.GetDigitalInvoiceStatus(supplyPrincipal.Username, "0", BusinessConstants.CODE_COMPANY);
                     if (serviceGetDigitalInvoiceStatus.Success)
                     {
                         // Rows are stored only when the status code is SUCCESSFUL_TRANSACTION. Any
