@@ -148,7 +148,7 @@ namespace Bussines.Facade.SupplyPrincipalFacade
             Console.WriteLine(ex.Message);
             return new()
             {
-                StatusCode = -999,
+                StatusCode = CONFIG.StatusCodeResponse.EXCEPTION,
                 Success = false
             };
         }
