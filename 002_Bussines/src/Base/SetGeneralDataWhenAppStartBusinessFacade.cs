@@ -198,7 +198,7 @@ namespace Bussines.Base
             Console.WriteLine(ex.Message);
             return new()
             {
-                StatusCode = -999,
+                StatusCode = CONFIG.StatusCodeResponse.EXCEPTION,
                 Success = false
             };
         }
