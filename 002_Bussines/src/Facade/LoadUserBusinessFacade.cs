@@ -86,7 +86,7 @@ namespace Bussines.Facade
                         {
                             foreach (var item in bodyGetNotifications.Body.Notificaciones)
                             {
-                                var realm = new Data.models.Response.Notification.ListNotifications()
+                                var notification = new Data.models.Response.Notification.ListNotifications()
                                 {
                                     Asunto = item.Asunto,
                                     FechaEnvio = item.FechaEnvio,
@@ -95,7 +95,7 @@ namespace Bussines.Facade
                                     IdNotificacion = item.IdNotificacion,
                                     Estado = item.Estado,
                                 };
-                                DataManager.RealmInstance.Add(realm, false);
+                                DataManager.RealmInstance.Add(notification, false);
                             }
                         });
                     }
