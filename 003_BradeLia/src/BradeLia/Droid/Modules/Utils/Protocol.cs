@@ -4,6 +4,7 @@ using Autofac;
 using Bussines;
 using Bussines.Base;
 using Bussines.Facade;
+using Bussines.Properties;
 using Common.functions;
 using Data.models.Home;
 using Data.models.Request.Case.Create;
@@ -59,7 +60,7 @@ namespace BradeLia.Droid.Modules.Utils
             NewCasePixBody body = new NewCasePixBody()
             {
                 NumeroSuministro = supplyNumber,
-                CodigoEmpresa = "2005",
+                CodigoEmpresa = BusinessConstants.CODE_COMPANY,
                 Motivo = "MOT009",
                 SubMotivo = "ATBR470",
                 LegibilidadMedidor = false,

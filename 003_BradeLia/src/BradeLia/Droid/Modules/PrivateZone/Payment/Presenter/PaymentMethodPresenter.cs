@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Bussines.Base;
 using Bussines.Facade;
+using Bussines.Properties;
 using Common.functions;
 using Data.models.Home;
 using Data.models.Request.Invoice.Retrieve;
@@ -101,7 +102,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.Payment.Presenter
                 
                 // Missing client or supply values are sent as empty strings rather than stopping
                 // the request.
-                var groupItemsFactureResponseSAP = await BusinessBase<InvoiceBusinessFacade>.Instance.GetBoleta(groupItemsInvoiceSAP, userSession?.userData?.IdCliente ?? "", supplyNumber ?? "", "2005");
+                var groupItemsFactureResponseSAP = await BusinessBase<InvoiceBusinessFacade>.Instance.GetBoleta(groupItemsInvoiceSAP, userSession?.userData?.IdCliente ?? "", supplyNumber ?? "", BusinessConstants.CODE_COMPANY);
                 var responseGetBoletaSAP = SSLExceptionManagerCore.RetrieveResponse(groupItemsFactureResponseSAP, this).Result;
                 
                 // True means the SSL manager already handled the response, for example by showing
@@ -152,7 +153,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.Payment.Presenter
                         groupItemsInvoice.Add(facturasAAgrupar);
                     });
 
-                    var groupItemsFactureResponse = await BusinessBase<InvoiceBusinessFacade>.Instance.getBarcodeGroup("PDF", supplyNumber, groupItemsInvoice, "2005");
+                    var groupItemsFactureResponse = await BusinessBase<InvoiceBusinessFacade>.Instance.getBarcodeGroup("PDF", supplyNumber, groupItemsInvoice, BusinessConstants.CODE_COMPANY);
 
                     var isSslError = SSLExceptionManagerCore.RetrieveResponse(groupItemsFactureResponse, this).Result;
 
@@ -179,7 +180,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.Payment.Presenter
                     }
                     
                     
-                    var groupItemsFactureResponseBar = await BusinessBase<InvoiceBusinessFacade>.Instance.getBarcodeGroup("BAR", supplyNumber, groupItemsInvoice, "2005");
+                    var groupItemsFactureResponseBar = await BusinessBase<InvoiceBusinessFacade>.Instance.getBarcodeGroup("BAR", supplyNumber, groupItemsInvoice, BusinessConstants.CODE_COMPANY);
 
                     var isSslErrorBar = SSLExceptionManagerCore.RetrieveResponse(groupItemsFactureResponseBar, this).Result;
 

@@ -2,6 +2,7 @@ using System;
 using System.Threading.Tasks;
 using System.Linq;
 using Bussines.Facade;
+using Bussines.Properties;
 using Common.functions;
 using Data.models.Home;
 using Data.services.Result;
@@ -151,7 +152,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.Emergency.Reconnection.Presenter
                     Direccion = supply.Direccion,
                     Nombre = userSession.userData.Nombre,
                     ApellidoPaterno = userSession.userData.ApellidoPaterno,
-                    CodigoEmpresa = "2005", //Fix value
+                    CodigoEmpresa = BusinessConstants.CODE_COMPANY, //Fix value
                     TelefonoPrincipal = userSession.userData.TelefonoPrincipal,
                     Email = userSession.userData.Email,
                     CodigoMunicipio = supply.CodigoMunicipio,

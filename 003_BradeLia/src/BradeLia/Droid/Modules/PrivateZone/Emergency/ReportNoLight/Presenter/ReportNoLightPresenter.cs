@@ -1,5 +1,6 @@
 using Bussines.Base;
 using Bussines.Facade;
+using Bussines.Properties;
 using Data.models.Request.Case.Create;
 using Data.models.Response.Case.Retrieve;
 using Data.models.Response.User.Retrieve;
@@ -114,7 +115,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.Emergency.ReportNoLight.Presenter
             GetProfileBody generalProfile = DataManager.RealmInstance.All<Data.models.Session.UserSession>().FirstOrDefault()?.userData;
             return new NewCaseBody()
             {
-                CodigoEmpresa = "2005",
+                CodigoEmpresa = BusinessConstants.CODE_COMPANY,
                 TipoAtencion = "",
 
                 //SetInformacionCliente
@@ -167,7 +168,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.Emergency.ReportNoLight.Presenter
             Data.models.Home.ListaSuministro supplyData = view.GetSupply();
             return new NewCaseBody()
             {
-                CodigoEmpresa = "2005",
+                CodigoEmpresa = BusinessConstants.CODE_COMPANY,
                 TipoAtencion = "",
 
                 //SetInformacionCliente

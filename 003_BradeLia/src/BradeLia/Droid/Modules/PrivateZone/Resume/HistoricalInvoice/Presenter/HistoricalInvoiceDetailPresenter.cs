@@ -7,6 +7,7 @@ using BradeLia.Droid.Modules.Core;
 using Data.services.Result;
 using Bussines.Facade;
 using Bussines.Base;
+using Bussines.Properties;
 using Data.models.Response.Invoice.Retrieve;
 using System.Collections.Generic;
 using System.Globalization;
@@ -68,7 +69,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.Resume.HistoricalInvoice.Presenter
         public async void GetLinkPDF(List<ListaFacturas> list)
         {
             // Missing session or supply values are sent as empty strings rather than null.
-            ServiceResponse serviceResponse = await BusinessBase<InvoiceBusinessFacade>.Instance.GetBoleta(list, userSession?.userData?.IdCliente ?? "", supply?.CodigoSuministro ?? "", "2005");
+            ServiceResponse serviceResponse = await BusinessBase<InvoiceBusinessFacade>.Instance.GetBoleta(list, userSession?.userData?.IdCliente ?? "", supply?.CodigoSuministro ?? "", BusinessConstants.CODE_COMPANY);
             // When the SSL manager handles the response it shows its own alert, so nothing else is
             // done here.
             if (SSLExceptionManagerCore.RetrieveResponse(serviceResponse, this).Result) return;

@@ -6,6 +6,7 @@ using BradeLia.Droid.Modules.Core;
 using System.Linq;
 using Bussines.Base;
 using Bussines.Facade.SupplyPrincipalFacade;
+using Bussines.Properties;
 using Data.models.Response.Invoice.Retrieve;
 using Data.services.Result;
 using System.Collections.Generic;
@@ -53,7 +54,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.Resume.HistoricalInvoice.Presenter
                 // otherwise Realm data is reused.
                 if (DataManager.RefreshHistoricalInvoice.AddMinutes(30) < DateTime.Now)
                 {
-                    ServiceResponse serviceResponse = await BusinessBase<SupplyPrincipalBusinessFacade>.Instance.GetHistoricalInvoices(supplyPrincipal.CodigoSuministro, "2005", "");
+                    ServiceResponse serviceResponse = await BusinessBase<SupplyPrincipalBusinessFacade>.Instance.GetHistoricalInvoices(supplyPrincipal.CodigoSuministro, BusinessConstants.CODE_COMPANY, "");
                     // The refresh time is set only after the SSL check passes, so an intercepted
                     // call is retried on the next visit.
                     if (SSLExceptionManagerCore.RetrieveResponse(serviceResponse, this).Result) return;

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Bussines.Base;
 using Bussines.Facade.SupplyPrincipalFacade;
+using Bussines.Properties;
 using Common.functions;
 using Data.models.Home;
 using Data.models.Response.Invoice.Retrieve;
@@ -48,7 +49,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.Resume.HistoricalPayment.Presenter
 
             // The service response is not inspected here; the check below reads the stored supply,
             // so the call is expected to fill ListHistoricalInvoices on it.
-            ServiceResponse result = await SupplyPrincipalBusinessFacade.Instance.GetHistoricalInvoices(supplyPrincipal.CodigoSuministro, "2005", String.Empty);
+            ServiceResponse result = await SupplyPrincipalBusinessFacade.Instance.GetHistoricalInvoices(supplyPrincipal.CodigoSuministro, BusinessConstants.CODE_COMPANY, String.Empty);
             if (SSLExceptionManagerCore.RetrieveResponse(result, this).Result)
                 return;
 

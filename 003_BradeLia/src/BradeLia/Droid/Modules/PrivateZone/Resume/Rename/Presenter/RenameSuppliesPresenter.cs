@@ -5,6 +5,7 @@ using Android.Util;
 using Autofac;
 using Bussines.Base;
 using Bussines.Facade.SupplyPrincipalFacade;
+using Bussines.Properties;
 using Common.functions;
 using Data.models.Home;
 using Data.models.Response.Invoice.Retrieve;
@@ -79,7 +80,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.Resume.Rename.Presenter
 
             // Same fixed arguments as elsewhere; this request also passes "CONSUM" as its third
             // argument.
-            ServiceResponse resultHistoricalInvoices = await SupplyPrincipalBusinessFacade.Instance.GetHistoricalInvoices(supplyPrincipal.CodigoSuministro, "2005", "CONSUM");
+            ServiceResponse resultHistoricalInvoices = await SupplyPrincipalBusinessFacade.Instance.GetHistoricalInvoices(supplyPrincipal.CodigoSuministro, BusinessConstants.CODE_COMPANY, "CONSUM");
             if (SSLExceptionManagerCore.RetrieveResponse(resultHistoricalInvoices, this).Result)
                 return;
 

@@ -15,6 +15,7 @@ using BradeLia.Droid.Modules.Core;
 using BradeLia.Droid.Modules.PrivateZone.MoreServices.TitularityChange.TitularityChangeSupply.IView;
 using BradeLia.Droid.Modules.PrivateZone.MoreServices.TitularityChange.TitularityChangeViewModel;
 using Bussines.Facade;
+using Bussines.Properties;
 using Data.models.Response.Client;
 using BradeLia.Droid.Modules.SSLExceptionManager;
 
@@ -198,13 +199,13 @@ namespace BradeLia.Droid.Modules.PrivateZone.MoreServices.TitularityChange.Titul
 		private async Task<bool> GetBarcodeGroup_Old(List<ListaFacturasAAgrupar> listaFacturasAAgrupar)
 		{
 			string canalId = "BAR";
-			responseBarCodeGroup = await Bussines.Base.BusinessBase<Bussines.Facade.InvoiceBusinessFacade>.Instance.getBarcodeGroup(canalId, bodySupplyDetail.NumeroSuministro, listaFacturasAAgrupar, "2005");
+			responseBarCodeGroup = await Bussines.Base.BusinessBase<Bussines.Facade.InvoiceBusinessFacade>.Instance.getBarcodeGroup(canalId, bodySupplyDetail.NumeroSuministro, listaFacturasAAgrupar, BusinessConstants.CODE_COMPANY);
 			return responseBarCodeGroup.Success;
 		}
 
         private async Task<bool> GetBoleta(List<ListaFacturas> listaFacturasAAgrupar)
         {
-            responseBarCodeGroup = await Bussines.Base.BusinessBase<InvoiceBusinessFacade>.Instance.GetBoleta(listaFacturasAAgrupar, userSession?.userData?.IdCliente ?? "", supply?.CodigoSuministro ?? "", "2005");
+            responseBarCodeGroup = await Bussines.Base.BusinessBase<InvoiceBusinessFacade>.Instance.GetBoleta(listaFacturasAAgrupar, userSession?.userData?.IdCliente ?? "", supply?.CodigoSuministro ?? "", BusinessConstants.CODE_COMPANY);
             if (SSLExceptionManagerCore.RetrieveResponse(responseBarCodeGroup, this).Result)
                 return false;
 
@@ -329,7 +330,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.MoreServices.TitularityChange.Titul
             // supply detail. Any other tab means search by address, and the fields come from what
             // the user typed.
             ViewModel.ChangeSupplyOwnerBody.NumeroSuministro = TabPosition == FIRST_POSITION ? _view.GetSupplyNumber() : string.Empty;
-            ViewModel.ChangeSupplyOwnerBody.CodigoEmpresa = "2005";
+            ViewModel.ChangeSupplyOwnerBody.CodigoEmpresa = BusinessConstants.CODE_COMPANY;
             ViewModel.ChangeSupplyOwnerBody.Notas = string.Empty;
 
             ViewModel.ChangeSupplyOwnerBody.DatosPropietarioActual.Direccion = TabPosition != FIRST_POSITION ? _view.GetSupplyAddress() ?? string.Empty : bodySupplyDetail.Direccion;

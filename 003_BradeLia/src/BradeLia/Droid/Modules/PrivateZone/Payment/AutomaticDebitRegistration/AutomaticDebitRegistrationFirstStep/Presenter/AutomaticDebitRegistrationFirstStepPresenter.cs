@@ -3,6 +3,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using Bussines.Base;
 using Bussines.Facade;
+using Bussines.Properties;
 using Common.functions;
 using Data.models.Home;
 using Data.models.Request.Case.Create;
@@ -166,7 +167,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.Payment.AutomaticDebitRegistration.
                 InitViewModel();
             }
 
-            ViewModel.NewRequestAutomaticDebitRegistrationBody.CodigoEmpresa = "2005";
+            ViewModel.NewRequestAutomaticDebitRegistrationBody.CodigoEmpresa = BusinessConstants.CODE_COMPANY;
             ViewModel.NewRequestAutomaticDebitRegistrationBody.TipoSolicitud = "21";
             ViewModel.NewRequestAutomaticDebitRegistrationBody.NumeroSuministro = _supplyPrincipalDB?.CodigoSuministro ?? string.Empty;
             ViewModel.NewRequestAutomaticDebitRegistrationBody.CodigoPais = "BR";
