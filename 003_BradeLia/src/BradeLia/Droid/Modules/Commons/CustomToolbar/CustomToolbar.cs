@@ -55,7 +55,7 @@ namespace BradeLia.Droid.Modules.Commons.CustomToolbar
         void Init(Context context)
         {
             LayoutInflater inflater = (LayoutInflater)Context.GetSystemService(Context.LayoutInflaterService);
-            View view = inflater.Inflate(2131624238, this, true);
+            View view = inflater.Inflate(Resource.Layout.toolbar_custom_layout, this, true);
 
             container = view.FindViewById<LinearLayout>(2131427667);
             backButton = view.FindViewById<ImageView>(2131429279);
@@ -63,7 +63,7 @@ namespace BradeLia.Droid.Modules.Commons.CustomToolbar
             title = view.FindViewById<TextView>(2131429282);
             deleteButton = view.FindViewById<LinearLayout>(2131427762);
             deleteacountlayout = view.FindViewById<LinearLayout>(2131427449);
-            deleteaccount = view.FindViewById<TextView>(2131427763);
+            deleteaccount = view.FindViewById<TextView>(Resource.Id.LinkAccountDelete);
             toolbarLogoEvvanix = view.FindViewById<ImageView>(2131429281);
             helpButton = view.FindViewById<TextView>(2131427952);
             helpLinearLayout = view.FindViewById<LinearLayout>(2131427953);
