@@ -70,7 +70,7 @@ namespace BradeLia.Droid.Modules.Commons.FinishProcess
                 array.Recycle();
             }
 
-            View view = Inflate(Context, 2131624047, this);
+            View view = Inflate(Context, Resource.Layout.finish_process_component_layout, this);
             FindViews(view);
         }
         /// <summary>
@@ -136,7 +136,7 @@ namespace BradeLia.Droid.Modules.Commons.FinishProcess
         /// </summary>
         public FinishProcess AddText(string text, bool isBlack = false)
         {
-            LinearLayout textLayout = (LinearLayout)Inflate(Context, 2131624051, null);
+            LinearLayout textLayout = (LinearLayout)Inflate(Context, Resource.Layout.finish_process_textview, null);
             TextView textView = (TextView)textLayout.GetChildAt(0);
             SetText(textView, text);
             if(isBlack)
@@ -150,7 +150,7 @@ namespace BradeLia.Droid.Modules.Commons.FinishProcess
 
         public FinishProcess AddPrimaryButton(string text, Action action)
         {
-            LinearLayout primaryButtonLayout = (LinearLayout)Inflate(Context, 2131624048, null);
+            LinearLayout primaryButtonLayout = (LinearLayout)Inflate(Context, Resource.Layout.finish_process_primary_button, null);
             AppCompatButton primaryButton = (AppCompatButton)primaryButtonLayout.GetChildAt(0);
             SetButton(primaryButton, text, action);
 
@@ -159,7 +159,7 @@ namespace BradeLia.Droid.Modules.Commons.FinishProcess
         }
         public FinishProcess AddSecondaryButton(string text, Action action)
         {
-            LinearLayout secondaryButtonLayout = (LinearLayout)Inflate(Context, 2131624049, null);
+            LinearLayout secondaryButtonLayout = (LinearLayout)Inflate(Context, Resource.Layout.finish_process_secondary_button, null);
             AppCompatButton secondaryButton = (AppCompatButton)secondaryButtonLayout.GetChildAt(0);
             SetButton(secondaryButton, text, action);
 
@@ -169,7 +169,7 @@ namespace BradeLia.Droid.Modules.Commons.FinishProcess
 
         public FinishProcess AddTextButton(string text, Action action)
         {
-            LinearLayout textButtonLayout = (LinearLayout)Inflate(Context, 2131624050, null);
+            LinearLayout textButtonLayout = (LinearLayout)Inflate(Context, Resource.Layout.finish_process_text_button, null);
             AppCompatButton textButton = (AppCompatButton)textButtonLayout.GetChildAt(0);
             SetButton(textButton, text, action);
 
@@ -184,7 +184,7 @@ namespace BradeLia.Droid.Modules.Commons.FinishProcess
         public FinishProcess AddExitButton()
         {
             hasExitButton = true;
-            LinearLayout exitButtonLayout = (LinearLayout)Inflate(Context, 2131624048, null);
+            LinearLayout exitButtonLayout = (LinearLayout)Inflate(Context, Resource.Layout.finish_process_primary_button, null);
             exitButton = (AppCompatButton)exitButtonLayout.GetChildAt(0);
             exitButtonHandlerSet = false;
 
@@ -195,7 +195,7 @@ namespace BradeLia.Droid.Modules.Commons.FinishProcess
         void SetExitButton()
         {
             // Each Show call goes through here. The click handler is added only once per exit button.
-            var text = Context.GetString(isPublic ? 2131951969 : 2131951968);
+            var text = Context.GetString(isPublic ? Resource.String.finish_process_exit_button_public : Resource.String.finish_process_exit_button_private);
 
             if (exitButtonHandlerSet)
             {
