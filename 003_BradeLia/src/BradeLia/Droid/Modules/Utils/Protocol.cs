@@ -42,9 +42,9 @@ namespace BradeLia.Droid.Modules.Utils
                 esAreaLogada = isPublic
             };
 
-            var asda = await BusinessBase<CaseBusinessFacade>.Instance.setRequest(body);
+            var response = await BusinessBase<CaseBusinessFacade>.Instance.setRequest(body);
             // .Result blocks until the response check completes.
-            var result = SSLExceptionManagerCore.RetrieveResponse(asda, null, null, _fragment, false).Result;
+            var result = SSLExceptionManagerCore.RetrieveResponse(response, null, null, _fragment, false).Result;
         }
 
         public async void CallServiceNewRequestProtocol(string supplyNumber = "")
@@ -71,8 +71,8 @@ namespace BradeLia.Droid.Modules.Utils
                 Tipo = "TIP003"
             };
 
-            var asda = await BusinessBase<CaseBusinessFacade>.Instance.NewCasePix(body);
-            var result = SSLExceptionManagerCore.RetrieveResponse(asda, null, null, _fragment, false).Result;
+            var response = await BusinessBase<CaseBusinessFacade>.Instance.NewCasePix(body);
+            var result = SSLExceptionManagerCore.RetrieveResponse(response, null, null, _fragment, false).Result;
         }
        
 
