@@ -120,18 +120,18 @@ namespace BradeLia.Droid.App.UsernameRecovery
         {
             if (tm.onTime)
             {
-                string txtNewPass = txtModifyUsernameNewUsername.Text;
+                string newUsername = txtModifyUsernameNewUsername.Text;
                 // A null Key is treated as e-mail here, matching the e-mail layout that
                 // SetTextActivity shows for null.
                 if (DataManager.resetUsername.Key != null && DataManager.resetUsername.Key != "EMAIL")
                 {
-                    txtNewPass = Composemobileprefix(phoneidentificationspinner, txtCheckInPhoneDDD.Text + txtModifyUsernameNewUsername.Text);
+                    newUsername = Composemobileprefix(phoneidentificationspinner, txtCheckInPhoneDDD.Text + txtModifyUsernameNewUsername.Text);
                 }
 
                 // The button is disabled only for the duration of the navigation call and
                 // re-enabled right after it returns.
                 btnResetPasswordFinish.Enabled = false;
-                DataManager.NewUsername = txtNewPass;
+                DataManager.NewUsername = newUsername;
                 ValidationAndroid.NavegationRecoverUsernameNewUsername(activity, OTPcode, view);
                 btnResetPasswordFinish.Enabled = true;
             }
