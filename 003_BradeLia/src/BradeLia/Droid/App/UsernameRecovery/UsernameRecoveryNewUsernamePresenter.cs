@@ -103,9 +103,9 @@ namespace BradeLia.Droid.App.UsernameRecovery
             string phonecustome = "";
             // The selected spinner entry is expected as text with a comma and a parenthesised
             // prefix after it; with no comma, temp[1] throws IndexOutOfRangeException.
-            string IDcasa = phoneidentificationspinner.GetItemAtPosition(phoneidentificationspinner.SelectedItemPosition).ToString();
+            string selectedEntry = phoneidentificationspinner.GetItemAtPosition(phoneidentificationspinner.SelectedItemPosition).ToString();
 
-            string[] temp = IDcasa.Split(",");
+            string[] temp = selectedEntry.Split(",");
             string number = temp[1];
             number = number.Replace("(", "");
             number = number.Replace(")", "");
