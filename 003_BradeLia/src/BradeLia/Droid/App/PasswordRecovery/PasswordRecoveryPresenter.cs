@@ -160,13 +160,13 @@ namespace BradeLia.Droid.App.PasswordRecovery
             var customDialog = new Dialog(activity, Resource.Style.MaterialDialogSheet);
             customDialog.SetCancelable(false); //<-- bothers about back-button click
             customDialog.SetContentView(Resource.Layout.alert_button);
-            var cancelButton = customDialog.FindViewById<Button>(Resource.Id.btnAcceptAlert);
+            var acceptButton = customDialog.FindViewById<Button>(Resource.Id.btnAcceptAlert);
             var title = customDialog.FindViewById<TextView>(Resource.Id.lblBodyAlert);
 
             title.Text = activity.Resources.GetString(Resource.String.password_changed_successfully);
-            cancelButton.Text = (activity.Resources.GetString(Resource.String.accept));
-            cancelButton.SetTextColor(activity.Resources.GetColor(Resource.Color.sparklingBlueThree));
-            cancelButton.Click += (object c, System.EventArgs e) =>
+            acceptButton.Text = (activity.Resources.GetString(Resource.String.accept));
+            acceptButton.SetTextColor(activity.Resources.GetColor(Resource.Color.sparklingBlueThree));
+            acceptButton.Click += (object c, System.EventArgs e) =>
             {
                 customDialog.Dismiss();
                 // "view" may already be null if the screen was destroyed while the dialog was
