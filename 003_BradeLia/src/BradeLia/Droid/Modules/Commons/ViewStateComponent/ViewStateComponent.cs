@@ -174,7 +174,7 @@ namespace BradeLia.Droid.Modules.Commons.ViewStateComponent
             this.imageImageView.SetImageResource(Resource.Drawable.emptyStateImage);
             this.titleTextView.Text = this.Context.GetString(Resource.String.viewState_default_title);
             this.messageTextView.Text = this.Context.GetString(Resource.String.viewState_default_message);
-            ((Button)this.viewStateActionButton).Text = this.Context.GetString(Resource.String.viewState_default_button);
+            this.viewStateActionButton.Text = this.Context.GetString(Resource.String.viewState_default_button);
         }
 
         private void SetConnectionError()
@@ -182,7 +182,7 @@ namespace BradeLia.Droid.Modules.Commons.ViewStateComponent
             this.imageImageView.SetImageResource(Resource.Drawable.iconWifi);
             this.titleTextView.Text = this.Context.GetString(Resource.String.viewState_connectionError_title);
             this.messageTextView.Text = this.Context.GetString(Resource.String.viewState_connectionError_message);
-            ((Button)this.viewStateActionButton).Text = this.Context.GetString(Resource.String.viewState_connectionError_button);
+            this.viewStateActionButton.Text = this.Context.GetString(Resource.String.viewState_connectionError_button);
         }
 
         public void ShowNetworkState()
