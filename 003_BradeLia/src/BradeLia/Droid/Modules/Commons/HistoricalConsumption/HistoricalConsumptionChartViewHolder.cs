@@ -69,7 +69,7 @@ namespace BradeLia.Droid.Modules.Commons.HistoricalConsumption
             bottomDataLinearLayout.Measure(-2, -2);
             int bottomDataHeight = bottomDataLinearLayout.MeasuredHeight;
             // The label block's height is subtracted so the bar plus labels fit within maxHeight.
-            int dpHeight = DpBarGraphicHeight(chartItem.amount, chartItem.maxValue, (int)chartItem.maxHeight-bottomDataHeight);
+            int dpHeight = DpBarGraphicHeight(chartItem.amount, chartItem.maxValue, chartItem.maxHeight-bottomDataHeight);
             if (prm != null)
             {
                 prm.Height = dpHeight;
