@@ -64,9 +64,9 @@ namespace BradeLia.Droid.Modules.Commons.HistoricalConsumption
                 amountTextView.Visibility = ViewStates.Gone;
             } 
             ViewGroup.LayoutParams prm = barGraphicView.LayoutParameters;
-            // -2 is the layout value for WRAP_CONTENT; measuring this way gives the label block's
-            // natural height before layout has run.
-            bottomDataLinearLayout.Measure(-2, -2);
+            // Measuring with WRAP_CONTENT gives the label block's natural height before layout
+            // has run.
+            bottomDataLinearLayout.Measure(ViewGroup.LayoutParams.WrapContent, ViewGroup.LayoutParams.WrapContent);
             int bottomDataHeight = bottomDataLinearLayout.MeasuredHeight;
             // The label block's height is subtracted so the bar plus labels fit within maxHeight.
             int dpHeight = DpBarGraphicHeight(chartItem.amount, chartItem.maxValue, chartItem.maxHeight-bottomDataHeight);
