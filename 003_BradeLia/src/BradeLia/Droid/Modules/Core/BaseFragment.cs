@@ -386,10 +386,9 @@ namespace BradeLia.Droid.Modules.Core
                 if (user != null && user.IsValid && !user.UsernameLogin.IsNullOrEmpty() && !user.PasswordLogin.IsNullOrEmpty())
                 {
                     var response = await Bussines.Base.BusinessBase<Bussines.Facade.UserBusinessFacade>.Instance.LoginUser(user.UsernameLogin, user.PasswordLogin, "RIO");
-                    var session = response as Data.services.Result.ServiceResponse;
                     // On a failed login, local session state, topic subscription and cached data
                     // are cleared, then the public home opens. Any exception is swallowed.
-                    if (!(bool)session.Success)
+                    if (!response.Success)
                     {
                         var realm = global::Common.functions.DataManager.RealmInstance.All<Data.models.Session.UserSession>();
                         global::Common.functions.DataManager.FirstTimeResume = true;
