@@ -10,8 +10,8 @@ namespace BradeLia.Droid.Modules.Utils
     {
         public static string SetFormatText(string inputText)
         {
-            string lowerText = ToTitleCase(inputText);
-            string textFormated = DeleteFinalDot(lowerText);
+            string titleCaseText = ToTitleCase(inputText);
+            string textFormated = DeleteFinalDot(titleCaseText);
             return textFormated;
         }
 
