@@ -11,8 +11,7 @@ namespace BradeLia.Droid.Modules.Utils
         public static string SetFormatText(string inputText)
         {
             string titleCaseText = ToTitleCase(inputText);
-            string textFormated = DeleteFinalDot(titleCaseText);
-            return textFormated;
+            return DeleteFinalDot(titleCaseText);
         }
 
         public static string ToTitleCase(string inputText)
