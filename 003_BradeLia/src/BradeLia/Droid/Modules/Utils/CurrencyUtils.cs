@@ -42,11 +42,11 @@ namespace BradeLia.Droid.Modules.Utils
         public static string ValueFormater(string amountString)
         {
             // Parsed as a float, so large amounts can lose cents before they are formatted.
-            float integerAmountString = float.Parse(amountString.Replace(',', '.'), CultureInfo.InvariantCulture);
+            float amount = float.Parse(amountString.Replace(',', '.'), CultureInfo.InvariantCulture);
             CultureInfo ptbr = new CultureInfo("pt-BR");
             // pt-BR currency format, e.g. 1234.5 gives "R$ 1.234,50"; the separator after the
             // symbol depends on the culture data.
-            return integerAmountString.ToString("c", ptbr);
+            return amount.ToString("c", ptbr);
         }
     }
 }
