@@ -12,14 +12,14 @@ namespace BradeLia.Droid.Modules.Utils
         /// </summary>
         public static string ValidationSystem(GetHistoricalInvoicesListaFactura point)
         {
-            string web = "SAP";
+            string system = "SAP";
 
             if (!point.EnlacePDF.IsNullOrEmpty() && !point.CodigoBarras.IsNullOrEmpty())
             {
-                web = "SYN";
+                system = "SYN";
             }
 
-            return web;
+            return system;
         }
 
         public static async Task WaitValidationLoadHome()
