@@ -252,13 +252,13 @@ namespace BradeLia.Droid.Modules.Utils
                 }
             }
             string tempCpf = cpf.Substring(0, 9);
-            int i2 = 0;
+            int soma = 0;
             for (int i = 0; i < 9; i++)
             {
-                i2 += int.Parse(tempCpf[i].ToString()) * multi1[i];
+                soma += int.Parse(tempCpf[i].ToString()) * multi1[i];
             }
 
-            int resto = i2 % 11;
+            int resto = soma % 11;
 
             if (resto < 2)
             {
@@ -271,13 +271,13 @@ namespace BradeLia.Droid.Modules.Utils
 
             var digito = resto.ToString();
             tempCpf += digito;
-            i2 = 0;
+            soma = 0;
             for (int i = 0; i < 10; i++)
             {
-                i2 += int.Parse(tempCpf[i].ToString()) * multi2[i];
+                soma += int.Parse(tempCpf[i].ToString()) * multi2[i];
             }
 
-            resto = i2 % 11;
+            resto = soma % 11;
 
             if (resto < 2)
             {
