@@ -103,7 +103,7 @@ namespace BradeLia.Droid.Modules.Utils
             if (value.Length <= numberCharacters)
                 numberCharacters = 1;
 
-            string pwd = string.Empty;
+            string mask = string.Empty;
 
             if (showFinalCharacters)
                 Array.Reverse(value.ToCharArray());
@@ -113,17 +113,17 @@ namespace BradeLia.Droid.Modules.Utils
             {
                 // Spaces are kept so word boundaries stay visible in the mask.
                 if (characters[i] == ' ')
-                    pwd += " ";
+                    mask += " ";
                 else
-                    pwd += "*";
+                    mask += "*";
             }
 
             if (showFinalCharacters)
-                Array.Reverse(pwd.ToCharArray());
+                Array.Reverse(mask.ToCharArray());
 
             // With showFinalCharacters the last numberCharacters characters are shown after the
             // mask instead of the first ones.
-            var response = !showFinalCharacters ? value.Substring(0, numberCharacters) + pwd : pwd + value.Substring(value.Length - numberCharacters, numberCharacters);
+            var response = !showFinalCharacters ? value.Substring(0, numberCharacters) + mask : mask + value.Substring(value.Length - numberCharacters, numberCharacters);
             return response;
         }
 
@@ -152,18 +152,18 @@ namespace BradeLia.Droid.Modules.Utils
                 numberCharactersEnd = value.Length / 3;
             }
             
-            string pwd = string.Empty;
+            string mask = string.Empty;
 
             char[] characters = value.ToCharArray();
             for (int i = numberCharactersStart; i < value.Length - numberCharactersEnd; i++)
             {
                 if (characters[i] == ' ')
-                    pwd += " ";
+                    mask += " ";
                 else
-                    pwd += "*";
+                    mask += "*";
             }
 
-            var response = value.Substring(0, numberCharactersStart) + pwd + value.Substring(value.Length - numberCharactersEnd, numberCharactersEnd);
+            var response = value.Substring(0, numberCharactersStart) + mask + value.Substring(value.Length - numberCharactersEnd, numberCharactersEnd);
 
             return response;
         }
