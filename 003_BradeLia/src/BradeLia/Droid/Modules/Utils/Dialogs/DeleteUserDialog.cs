@@ -75,15 +75,16 @@ namespace BradeLia.Droid.Modules.Utils.Dialogs
 
         /// <summary>
         /// Pass the presenter whose code should be resent and leave the others null. When several
-        /// are set, the first non-null in the order presenter, presenter1, presenter2, presenter3,
-        /// presenter4 wins. When all are null, yes only dismisses.
+        /// are set, the first non-null in the order passwordRecoveryPresenter, newUsernamePresenter,
+        /// verifyNewUsernamePresenter, verifyCheckInPresenter, searchSecurityCodeFragment wins. When
+        /// all are null, yes only dismisses.
         /// </summary>
         public static void ViewDialog(Activity activity,  
-                BradeLia.Droid.Modules.PublicZone.UserManagement.Register.VerifyCheckIn.Presenter.VerifyCheckInPresenter presenter3, 
-                BradeLia.Droid.App.PasswordRecovery.PasswordRecoveryPresenter presenter,
-                BradeLia.Droid.App.UsernameRecovery.UsernameRecoveryNewUsernamePresenter presenter1 = null,
-                BradeLia.Droid.Modules.PublicZone.UserManagement.UsernameRecovery.VerifyNewUsernamePresenter presenter2 = null,
-                BradeLia.Droid.Modules.PublicZone.ResearchYourInstallation.Step4_SearcSecurityData.Fragment.Step4_SearchSecurityCodeFragment presenter4 = null)
+                BradeLia.Droid.Modules.PublicZone.UserManagement.Register.VerifyCheckIn.Presenter.VerifyCheckInPresenter verifyCheckInPresenter, 
+                BradeLia.Droid.App.PasswordRecovery.PasswordRecoveryPresenter passwordRecoveryPresenter,
+                BradeLia.Droid.App.UsernameRecovery.UsernameRecoveryNewUsernamePresenter newUsernamePresenter = null,
+                BradeLia.Droid.Modules.PublicZone.UserManagement.UsernameRecovery.VerifyNewUsernamePresenter verifyNewUsernamePresenter = null,
+                BradeLia.Droid.Modules.PublicZone.ResearchYourInstallation.Step4_SearcSecurityData.Fragment.Step4_SearchSecurityCodeFragment searchSecurityCodeFragment = null)
         {
             customDialog = new Dialog(activity, Resource.Style.SheetDialog);
 
@@ -101,25 +102,25 @@ namespace BradeLia.Droid.Modules.Utils.Dialogs
             };
             yesButton.Click += async delegate
             {
-                if (presenter != null)
+                if (passwordRecoveryPresenter != null)
                 {
-                    presenter.ReSendOtp();
+                    passwordRecoveryPresenter.ReSendOtp();
                 }
-                else if (presenter1 != null)
+                else if (newUsernamePresenter != null)
                 {
-                    presenter1.ReSendOtp();
+                    newUsernamePresenter.ReSendOtp();
                 }
-                else if (presenter2 != null)
+                else if (verifyNewUsernamePresenter != null)
                 {
-                    presenter2.ReSendOtp();
+                    verifyNewUsernamePresenter.ReSendOtp();
                 }
-                else if (presenter3 != null)
+                else if (verifyCheckInPresenter != null)
                 {
-                    presenter3.ReSendOtp();
+                    verifyCheckInPresenter.ReSendOtp();
                 }
-                else if (presenter4 != null)
+                else if (searchSecurityCodeFragment != null)
                 {
-                    presenter4.ReSendOtp();
+                    searchSecurityCodeFragment.ReSendOtp();
                 }
 
                 customDialog.Dismiss();
