@@ -1173,7 +1173,7 @@ namespace BradeLia.Droid.Modules.Utils
             Button btnPrimary = customDialog.FindViewById<Button>(Resource.Id.btnPrimary);
             Button btnPrimaryRegisterAction = customDialog.FindViewById<Button>(Resource.Id.btnPrimaryRegisterAction);
             Button btnCancel = customDialog.FindViewById<Button>(Resource.Id.btnCancelar);
-            LinearLayout aux = customDialog.FindViewById<LinearLayout>(Resource.Id.LayoutRegisterDialog);
+            LinearLayout layoutRegisterDialog = customDialog.FindViewById<LinearLayout>(Resource.Id.LayoutRegisterDialog);
 
             txtContent.Text = message;
             txtContent.Gravity = GravityFlags.Center;
@@ -1195,7 +1195,7 @@ namespace BradeLia.Droid.Modules.Utils
                 customDialog.Dismiss();
             };
 
-            aux.Click += (c, e) =>
+            layoutRegisterDialog.Click += (c, e) =>
             {
                 customDialog.Dismiss();
             };
@@ -1224,7 +1224,7 @@ namespace BradeLia.Droid.Modules.Utils
                 Button btnPrimary = customDialog.FindViewById<Button>(Resource.Id.btnPrimary);
                 Button btnPrimaryRegisterAction = customDialog.FindViewById<Button>(Resource.Id.btnPrimaryRegisterAction);
                 Button btnCancel = customDialog.FindViewById<Button>(Resource.Id.btnCancelar);
-                LinearLayout aux = customDialog.FindViewById<LinearLayout>(Resource.Id.LayoutRegisterDialog);
+                LinearLayout layoutRegisterDialog = customDialog.FindViewById<LinearLayout>(Resource.Id.LayoutRegisterDialog);
 
                 txtContent.Text = message;
                 txtContent.Gravity = GravityFlags.Center;
@@ -1246,7 +1246,7 @@ namespace BradeLia.Droid.Modules.Utils
                     customDialog.Dismiss();
                 };
 
-                aux.Click += (c, e) =>
+                layoutRegisterDialog.Click += (c, e) =>
                 {
                     customDialog.Dismiss();
                 };
