@@ -476,12 +476,12 @@ namespace BradeLia.Droid.Modules.Commons.DocumentSelector.Component
         {
             var documentValue = documentNumberEditText.Text;
 
-            var cpf = GetCleanValue();
-            if (cpf.Length > 2)
+            var cnpj = GetCleanValue();
+            if (cnpj.Length > 2)
             {
-                var firstPart = cpf.Length - 2;
-                var value1 = cpf.Substring(0, firstPart);
-                var value2 = cpf.Substring(firstPart, 2);
+                var firstPart = cnpj.Length - 2;
+                var value1 = cnpj.Substring(0, firstPart);
+                var value2 = cnpj.Substring(firstPart, 2);
                 value1 = value1 + "-" + value2;
                 value1 = value1.Replace(",", ".");
 
@@ -491,10 +491,10 @@ namespace BradeLia.Droid.Modules.Commons.DocumentSelector.Component
 
             if (documentValue.Length > 7 && documentValue.Length <= 18)
             {
-                cpf = documentValue;
-                var firstPart = cpf.Length - 7;
-                var value1 = cpf.Substring(0, firstPart);
-                var value2 = cpf.Substring(firstPart, 7);
+                cnpj = documentValue;
+                var firstPart = cnpj.Length - 7;
+                var value1 = cnpj.Substring(0, firstPart);
+                var value2 = cnpj.Substring(firstPart, 7);
 
                 if (firstPart >= 4)
                 {
