@@ -284,9 +284,7 @@ namespace BradeLia.Droid.Modules.Commons.DocumentSelector.Component
 
         private DocumentType SetDocumentCnpj()
         {
-            DocumentType selected;
-            selected = DocumentType.CNPJ;
-            return selected;
+            return DocumentType.CNPJ;
         }
 
         private void SetHint()
