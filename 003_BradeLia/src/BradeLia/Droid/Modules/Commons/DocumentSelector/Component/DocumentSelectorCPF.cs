@@ -206,13 +206,11 @@ namespace BradeLia.Droid.Modules.Commons.DocumentSelector.Component
         /// </summary>
         private DocumentType GetDocumentType()
         {
-            DocumentType selected;
-            selected = (documentTypeDropdown.Text) switch
+            return (documentTypeDropdown.Text) switch
             {
                 "CPF" => DocumentType.CPF,
                 _ => throw new SwitchExpressionException(documentTypeDropdown.Text)
             };
-            return selected;
         }
 
         private void SetHint()
