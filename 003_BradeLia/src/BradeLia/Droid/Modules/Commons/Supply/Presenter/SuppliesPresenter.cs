@@ -124,15 +124,12 @@ namespace BradeLia.Droid.Modules.Commons.Supply.Presenter
             if (listSupplies == null || listSupplies.Count == 0) return listSupplies;
 
 
-            var nonDuplicates = new List<ListaSuministro>();
             // Keeps the first entry per CodigoSuministro in original order, e.g. codes A, B, A
             // give A, B.
-            nonDuplicates = listSupplies
+            return listSupplies
                        .GroupBy(x => x.CodigoSuministro)
                        .Select(x => x.FirstOrDefault())
                        .ToList();
-
-            return nonDuplicates;
         }
     }
 }
