@@ -288,14 +288,13 @@ namespace BradeLia.Droid.Modules.AdobeAnalytics
             {
                 // A social provider takes precedence over the username, and any value other than
                 // the three known ones throws, so TrackLogin then sends no login action.
-                var loginType = socialNetwork switch
+                return socialNetwork switch
                 {
                     global::Common.functions.Constants.SocialLogin.GOOGLE => "google",
                     global::Common.functions.Constants.SocialLogin.FACEBOOK => "facebook",
                     global::Common.functions.Constants.SocialLogin.APPLE => "apple",
                     _ => throw new ArgumentOutOfRangeException()
                 };
-                return loginType;
             }
             else
             {
