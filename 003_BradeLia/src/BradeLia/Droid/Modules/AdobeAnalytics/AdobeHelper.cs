@@ -111,7 +111,6 @@ namespace BradeLia.Droid.Modules.AdobeAnalytics
 
                 // dataProcess must contain copyPageName; without it the lookup throws and nothing
                 // is tracked.
-                string screen = dataProcess["copyPageName"];
                 ACPCore.TrackState(dataProcess["copyPageName"], adobeData);
             }
             catch (System.Exception e)
