@@ -24,7 +24,7 @@ namespace BradeLia.Droid.Modules.AdobeAnalytics
         /// </summary>
         public static string[] levelAction(LevelAction action , string process ,string events)
         {
-            var response = process switch
+            return process switch
             {
                 "MY_EVVANIX" => action switch
                 {
@@ -56,8 +56,6 @@ namespace BradeLia.Droid.Modules.AdobeAnalytics
                     _ => throw new ArgumentOutOfRangeException(nameof(action), $"Not expected direction value: {action}"),
                 },
             };
-
-            return response;
         }
 
         public static Dictionary<string,string> levelActionDictionary (LevelAction action, string events, string origin, string type, string level, Dictionary<string, string> newdicionary = null)
@@ -67,7 +65,7 @@ namespace BradeLia.Droid.Modules.AdobeAnalytics
             // downloadBillOK arms pin level to "level2" and drop newdicionary, so KO details reach
             // the payload only through downloadBillKO. The home-banner arm passes a null
             // eventName, so it adds no actionName.
-            var data = origin switch
+            return origin switch
             {
                 "PRIVATE_PAYMENT" => events switch
                 {
@@ -91,8 +89,6 @@ namespace BradeLia.Droid.Modules.AdobeAnalytics
                     _ => throw new ArgumentOutOfRangeException(nameof(action), $"Not expected direction value: {action}"),
                 },
             };
-
-            return data;
         }
 
         public class home
