@@ -11,8 +11,7 @@ namespace BradeLia.Droid.Modules.Utils
         /// </summary>
         public static decimal StringToDecimal(string number) 
         {
-            decimal converted = Math.Round(decimal.Parse(StringWithPoint(number), CultureInfo.InvariantCulture));
-            return converted;
+            return Math.Round(decimal.Parse(StringWithPoint(number), CultureInfo.InvariantCulture));
         }
 
         public static float StringToFloat(string number) 
@@ -50,8 +49,7 @@ namespace BradeLia.Droid.Modules.Utils
             valueFormat.NumberGroupSeparator = "";
             valueFormat.NumberDecimalSeparator = ",";
             // Example: "1234.5" gives "1234,50", with no thousands separator.
-            string formattedText = amount.ToString("N2", valueFormat);
-            return formattedText;
+            return amount.ToString("N2", valueFormat);
         }
 
         public static string decimalToStringWithPoint(decimal number)
