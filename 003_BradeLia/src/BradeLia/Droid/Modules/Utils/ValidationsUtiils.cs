@@ -45,8 +45,7 @@ namespace BradeLia.Droid.Modules.Utils
         {
             // Matches only the start of the string, so anything after a listed two-digit prefix is
             // accepted.
-            var phone = Regex.IsMatch(value, @"^(11|12|13|14|15|16|17|18|19|21|22|24|27|28|31|32|33|34|35|37|38|41|42|43|44|45|46|47|48|49|51|53|54|55|61|62|64|63|65|66|67|68|69|71|73|74|75|77|79|81|87|82|83|84|85|88|86|89|91|93|94|92|97|95|96|98|99)");
-            return phone;
+            return Regex.IsMatch(value, @"^(11|12|13|14|15|16|17|18|19|21|22|24|27|28|31|32|33|34|35|37|38|41|42|43|44|45|46|47|48|49|51|53|54|55|61|62|64|63|65|66|67|68|69|71|73|74|75|77|79|81|87|82|83|84|85|88|86|89|91|93|94|92|97|95|96|98|99)");
         }
 
         public static bool CellPhoneIsValid(this string value)
@@ -123,8 +122,7 @@ namespace BradeLia.Droid.Modules.Utils
 
             // With showFinalCharacters the last numberCharacters characters are shown after the
             // mask instead of the first ones.
-            var response = !showFinalCharacters ? value.Substring(0, numberCharacters) + mask : mask + value.Substring(value.Length - numberCharacters, numberCharacters);
-            return response;
+            return !showFinalCharacters ? value.Substring(0, numberCharacters) + mask : mask + value.Substring(value.Length - numberCharacters, numberCharacters);
         }
 
         /// <summary>
@@ -163,9 +161,7 @@ namespace BradeLia.Droid.Modules.Utils
                     mask += "*";
             }
 
-            var response = value.Substring(0, numberCharactersStart) + mask + value.Substring(value.Length - numberCharactersEnd, numberCharactersEnd);
-
-            return response;
+            return value.Substring(0, numberCharactersStart) + mask + value.Substring(value.Length - numberCharactersEnd, numberCharactersEnd);
         }
 
         public static bool CnpjIsValid(this string cnpj)
