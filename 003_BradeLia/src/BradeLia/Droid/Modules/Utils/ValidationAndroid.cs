@@ -671,14 +671,12 @@ namespace BradeLia.Droid.Modules.Utils
         /// </summary>
         private static GetUserAccountsRequest PrepareGetUserAccountsRequest(string personalId, string personalIdCountry)
         {
-            var request = new GetUserAccountsRequest()
+            return new GetUserAccountsRequest()
             {
                 username = "",
                 personalId = personalId,
                 personalIdCountry = personalIdCountry
             };
-
-            return request;
         }
 
         /// <summary>
