@@ -303,8 +303,7 @@ namespace BradeLia.Droid.Modules.Commons.Supply.Fragment
 
         public void NavigateToReportNoLight() {
             bundle.PutString("ORIGIN", origin);
-            var serializedSupplyObj = Newtonsoft.Json.JsonConvert.SerializeObject(supplySelected);
-            bundle.PutString("SUPPLY_OBJ", serializedSupplyObj);
+            bundle.PutString("SUPPLY_OBJ", Newtonsoft.Json.JsonConvert.SerializeObject(supplySelected));
             bundle.PutString("SUPPLY_NUMBER", supplySelected.CodigoSuministro);
             bundle.PutString("CLIENT_ID", clientID);
             var navigate = Navigate(Resource.Id.action_suppliesFragment_to_reportNoLightFragment).SetExtra(bundle).SetAnimation(NavigationAnims.AnimType.DEFAULT);
