@@ -404,31 +404,30 @@ namespace BradeLia.Droid.Modules.Commons.DocumentSelector.Component
         }
 
         /// <summary>
-        /// m is the starting weight and s the running total. For CPF, weights fall by one from left
-        /// to right. For CNPJ, weights run 2 to 9 from the right and wrap to 2, so 12 digits use
-        /// 2..9 then 2..5.
+        /// For CPF, weights fall by one from left to right. For CNPJ, weights run 2 to 9 from the
+        /// right and wrap to 2, so 12 digits use 2..9 then 2..5.
         /// </summary>
-        private int GetNumberCode(string auxValue, int m, int s, DocumentType type)
+        private int GetNumberCode(string auxValue, int weight, int total, DocumentType type)
         {
             if (type == DocumentType.CPF)
             {
                 for (int i = 0; i < auxValue.Length; i++)
                 {
-                    s += int.Parse(auxValue.Substring(i, 1)) * m;
-                    m--;
+                    total += int.Parse(auxValue.Substring(i, 1)) * weight;
+                    weight--;
                 }
             }
             else
             {
                 for (var i = auxValue.Length - 1; i >= 0; i--)
                 {
-                    s += int.Parse(auxValue.Substring(i, 1)) * m;
-                    m++;
-                    if (m > 9)
-                        m = 2;
+                    total += int.Parse(auxValue.Substring(i, 1)) * weight;
+                    weight++;
+                    if (weight > 9)
+                        weight = 2;
                 }
             }
-            return s;
+            return total;
         }
 
         /// <summary>
