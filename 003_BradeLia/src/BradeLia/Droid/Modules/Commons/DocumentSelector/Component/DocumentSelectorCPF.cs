@@ -280,27 +280,27 @@ namespace BradeLia.Droid.Modules.Commons.DocumentSelector.Component
             return isValid;
         }
 
-        private int GetNumberCode(string auxValue, int m, int s, DocumentType type)
+        private int GetNumberCode(string auxValue, int weight, int total, DocumentType type)
         {
             if (type == DocumentType.CPF)
             {
                 for (int i = 0; i < auxValue.Length; i++)
                 {
-                    s += int.Parse(auxValue.Substring(i, 1)) * m;
-                    m--;
+                    total += int.Parse(auxValue.Substring(i, 1)) * weight;
+                    weight--;
                 }
             }
             else
             {
                 for (var i = auxValue.Length - 1; i >= 0; i--)
                 {
-                    s += int.Parse(auxValue.Substring(i, 1)) * m;
-                    m++;
-                    if (m > 9)
-                        m = 2;
+                    total += int.Parse(auxValue.Substring(i, 1)) * weight;
+                    weight++;
+                    if (weight > 9)
+                        weight = 2;
                 }
             }
-            return s;
+            return total;
         }
 
         /// <summary>
