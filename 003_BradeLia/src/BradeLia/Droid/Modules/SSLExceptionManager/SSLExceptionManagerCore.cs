@@ -41,8 +41,8 @@ namespace BradeLia.Droid.Modules.SSLExceptionManager
                 return startProcess;
             }
             // Successful responses return above without running the key check.
-            var r = await SecurityHelper.validateKeysAND();
-            if (r == true)
+            var keysValid = await SecurityHelper.validateKeysAND();
+            if (keysValid == true)
             {
                 return startProcess;
             }
