@@ -111,7 +111,7 @@ namespace BradeLia.Droid.Modules.Utils
                 case 40301:
                     MessageActionDismissDialog.ViewDialog(activity, CommonsConstantsBR_ZENDETOR.MESSAGE_DIALOG_OTP_SERVER_FAIL, MessageActionDismissDialog.TYPE_OK);
                     break;
-                case 5555:
+                case CommonsConstantsBR_ZENDETOR.DELETE_PROFILE:
                     MessageActionDismissDialog.ViewDialogBR(activity, CommonsConstantsBR_ZENDETOR.MESSAGE_DIALOG_DELETE_PROFILE_ERROR);
                     break;
                 default:
