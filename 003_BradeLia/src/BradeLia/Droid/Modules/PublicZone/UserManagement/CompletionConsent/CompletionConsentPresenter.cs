@@ -29,6 +29,7 @@ using BradeLia.Droid.Modules.Utils;
 using BradeLia.Droid.Modules.Utils.Dialogs;
 using Plugin.Connectivity;
 using System.Linq;
+using System.Security.Cryptography;
 
 namespace BradeLia.Droid.Modules.PublicZone.UserManagement.CompletionConsent
 {
@@ -385,15 +386,13 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.CompletionConsent
                 typeDocument = "001";
             }
 
-            // Username carries the document type code, not the document number; the number itself
-            // goes in NumeroDocumento.
             return new NewAccountBody()
             {
                 TipoCliente = "PERSONA",
-                Username = typeDocument,
+                Username = accountResponse.email,
                 Nombre = accountResponse.firstName,
                 Email = accountResponse.email,
-                Password = "eliminar_01",
+                Password = new string(Enumerable.Repeat("ABCDEFGHIJKLMNOPQRSTUVWXYZ0123456789._,;", 10).Select(s => s[RandomNumberGenerator.GetInt32(s.Length)]).ToArray()),
                 TipoDocumento = typeDocument,
                 NumeroDocumento = txtDocument,
                 ApellidoPaterno = accountResponse.lastName,

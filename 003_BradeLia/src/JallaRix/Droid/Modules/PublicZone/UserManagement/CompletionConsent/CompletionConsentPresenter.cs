@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Security.Cryptography;
 using System.Threading.Tasks;
 using System.Timers;
 using Android.App;
@@ -401,10 +402,10 @@ namespace JallaRix.Droid.Modules.PublicZone.UserManagement.CompletionConsent
             NewAccountBody request = new NewAccountBody()
             {
                 TipoCliente = "PERSONA",
-                Username = typeDocument,
+                Username = accountResponse.email,
                 Nombre = accountResponse.firstName,
                 Email = accountResponse.email,
-                Password = "eliminar_01",
+                Password = new string(Enumerable.Repeat("ABCDEFGHIJKLMNOPQRSTUVWXYZ0123456789._,;", 10).Select(s => s[RandomNumberGenerator.GetInt32(s.Length)]).ToArray()),
                 TipoDocumento = typeDocument,
                 NumeroDocumento = txtDocument,
                 ApellidoPaterno = accountResponse.lastName,
