@@ -26,8 +26,10 @@ namespace BradeLia.Tests
         [InlineData("CPF", "111.444.777-36", false)]
         [InlineData("CPF", "111.111.111-11", false)]
         [InlineData("CPF", "1114447773", false)]
+        [InlineData("CPF", "111.444.77a-35", false)]
         [InlineData("CNPJ", "11.222.333/0001-81", true)]
         [InlineData("CNPJ", "11.222.333/0001-80", false)]
+        [InlineData("CNPJ", "11.222.33a/0001-81", false)]
         [InlineData("RG", "111.444.777-35", true)]
         public void Documents_are_checked_by_their_check_digits(string type, string number, bool valid)
         {

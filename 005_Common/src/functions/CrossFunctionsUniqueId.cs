@@ -186,10 +186,10 @@ namespace Common.functions
 
             cpf = cpf.Trim();
             // Dots, dashes and slashes are stripped first. Any other non-digit left in the string
-            // makes int.Parse throw.
+            // makes the number invalid.
             cpf = cpf.Replace(".", "").Replace("-", "").Replace("/", "");
 
-            if (cpf.Length != 11)
+            if (cpf.Length != 11 || !cpf.All(char.IsAsciiDigit))
             {
                 return false;
             }
@@ -258,7 +258,7 @@ namespace Common.functions
             cnpj = cnpj.Trim();
             cnpj = cnpj.Replace(".", "").Replace("-", "").Replace("/", "");
 
-            if (cnpj.Length != 14)
+            if (cnpj.Length != 14 || !cnpj.All(char.IsAsciiDigit))
             {
                 return false;
             }
