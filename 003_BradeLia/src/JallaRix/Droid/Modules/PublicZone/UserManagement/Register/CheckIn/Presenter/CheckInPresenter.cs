@@ -859,8 +859,8 @@ namespace JallaRix.Droid.Modules.PublicZone.UserManagement.Register.CheckIn.Pres
                 string documentType = string.Empty;
                 string documentNumber = string.Empty;
                 // A NIT loses its dashes and dots. Any other document must have the form
-                // "TYPE-NUMBER", for example "CPF-123" gives type "CPF" and number "123". With no
-                // dash, the second Split index throws.
+                // "TYPE-NUMBER", for example "CPF-123" gives type "CPF" and number "123"; with no
+                // dash, the error dialog is shown and no profile is sent.
                 if (TransverseUtilitiesAndroid.isNit(document))
                 {
                     documentType = "NIT";
@@ -869,6 +869,11 @@ namespace JallaRix.Droid.Modules.PublicZone.UserManagement.Register.CheckIn.Pres
                 }
                 else
                 {
+                    if (!document.Contains("-"))
+                    {
+                        MessageActionDismissDialog.ViewDialogSalesforceError(activity, "Ocorreu um problema ao criar seu Registro Único Evvanix. Entre em contato com algum de nossos canais de atendimento e fale com um atendente.");
+                        return;
+                    }
                     documentType = document.Split("-")[0];
                     documentNumber = document.Split("-")[1];
                 }
