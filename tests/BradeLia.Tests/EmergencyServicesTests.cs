@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 using System.Text.RegularExpressions;
 using Android.Content.Res;
@@ -121,6 +122,8 @@ namespace BradeLia.Tests
 
             Assert.Contains("\"Leitura enviada\"", screen);
             Assert.True(CaseExists(Protocol(screen), "52058830", "Autoleitura"));
+            lock (Backend.Db.Gate)
+                Assert.Equal(DateTime.Now.ToString("d/M/yyyy", CultureInfo.InvariantCulture), Backend.Db.Supply("52058830").supply["readings"][DateTime.Today.ToString("yyyyMM")]["FechaLectura"].ToString());
             Assert.Empty(Looper.MainLooper.Errors);
         }
 

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 
 using Android;
@@ -206,15 +207,14 @@ namespace BradeLia.Droid.Modules.PrivateZone.Reading.MeterReading.Presenter
             MeterReadingBodyBRRio body;
             UserSession userSession = DataManager.RealmInstance.All<UserSession>().FirstOrDefault();
 
-            // The reference month and year come from the device clock, while FechaLectura is a
-            // fixed string.
+            // The reference month and year and FechaLectura come from the device clock.
             body = new MeterReadingBodyBRRio {
                 NumeroSuministro = supplyPrincipal.CodigoSuministro,
                 MesReferencia = DateTime.Now.Month.ToString(),
                 AnioReferencia = DateTime.Now.Year.ToString(),
                 NombreRemitente = $"{userSession.userData.Nombre} {userSession.userData.ApellidoPaterno}",
                 TelefonoRemitente = userSession.userData.TelefonoPrincipal,
-                FechaLectura = "6/5/2021",
+                FechaLectura = DateTime.Now.ToString("d/M/yyyy", CultureInfo.InvariantCulture),
                 Tipo = view?.GetCurrentRate().ToString(),
                 LecturaConfirmada = "1"
             };
