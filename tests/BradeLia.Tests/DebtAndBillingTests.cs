@@ -155,6 +155,7 @@ namespace BradeLia.Tests
             Assert.Equal("237", request["Banco"].ToString());
             Assert.Equal("1520", request["Agencia"].ToString());
             Assert.Equal("0098765", request["NumeroCuentaBanco"].ToString());
+            Assert.Equal("ANA PAULA SOUZA MARTINS", request["TitularCuentaBancaria"].ToString());
             JsonNode item;
             lock (Backend.Db.Gate)
                 item = Backend.Db.Cases.Last(c => c["NumeroSuministro"].ToString() == "41099812").DeepClone();

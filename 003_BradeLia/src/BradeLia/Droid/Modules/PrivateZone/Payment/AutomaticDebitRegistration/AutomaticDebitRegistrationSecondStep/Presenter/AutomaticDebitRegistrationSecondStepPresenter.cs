@@ -178,7 +178,6 @@ namespace BradeLia.Droid.Modules.PrivateZone.Payment.AutomaticDebitRegistration.
             // A document type containing "CPF" maps to code "005"; any other value, including a
             // missing session, maps to "002".
             ViewModel.NewRequestAutomaticDebitRegistrationBody.InformacionContacto.TipoDocumento = (_userSessionlDB?.userData.TipoDocumentoIdentidad ?? string.Empty).Contains("CPF") ? "005" : "002";
-            ViewModel.NewRequestAutomaticDebitRegistrationBody.InformacionCargaAutomatica.TitularCuentaBancaria =  BankUtils.BankCodeList[_view.GetBank()];
         }
 
         /// <summary>
