@@ -216,7 +216,7 @@ namespace Data.services.Delegate
                             // CallToken obtain a new one. The same JSON is then posted again
                             // once through a recursive call, and its result replaces this response.
                             ServiceDataManager.tokensServices[this.GetType()] = string.Empty;
-                            serviceResponse = await RetryUnauthorized(() => this.CallServiceHistoricalConsumptions(jsonObjRequest, "UNDEFINED"), serviceResponse, requestConsumptionRetrieve);
+                            serviceResponse = await RetryUnauthorized(() => this.CallServiceHistoricalConsumptions(jsonObjRequest, districtCode), serviceResponse, requestConsumptionRetrieve);
                         }
                         else
                         {

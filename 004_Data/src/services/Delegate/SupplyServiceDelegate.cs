@@ -250,9 +250,7 @@ namespace Data.services.Delegate
                         else if (requestSupplyRetrieve.StatusCode == System.Net.HttpStatusCode.Unauthorized)
                         {
                             ServiceDataManager.tokensServices[Instance.GetType()] = string.Empty;
-                            // The call is repeated with "UNDEFINED" rather than the caller's
-                            // districtCode, so the TORNERO-only handling does not apply to it.
-                            serviceResponse = await RetryUnauthorized(() => this.GetSupply(request, "UNDEFINED"), serviceResponse, requestSupplyRetrieve);
+                            serviceResponse = await RetryUnauthorized(() => this.GetSupply(request, districtCode), serviceResponse, requestSupplyRetrieve);
                         }
                         else
                         {
@@ -385,9 +383,7 @@ namespace Data.services.Delegate
                         else if (requestSupplyRetrieve.StatusCode == System.Net.HttpStatusCode.Unauthorized)
                         {
                             ServiceDataManager.tokensServices[Instance.GetType()] = string.Empty;
-                            // The repeated call passes "UNDEFINED", so the TORNERO override does not
-                            // apply to it.
-                            serviceResponse = await RetryUnauthorized(() => this.GetDetailSuppy(request, "UNDEFINED"), serviceResponse, requestSupplyRetrieve);
+                            serviceResponse = await RetryUnauthorized(() => this.GetDetailSuppy(request, districtCode), serviceResponse, requestSupplyRetrieve);
                         }
                         else
                         {
