@@ -285,8 +285,8 @@ namespace Data.services.Delegate
         /// </summary>
         public async Task<ServiceResponse> GetLocalityByMunicipality(LocalityByMunicipalityRequest request)
         {
-            // Same flow as the other lookups, keyed by municipality. The payload is stored in
-            // ResponseBody as whatever type the deserialization below produces.
+            // Same flow as the other lookups, keyed by municipality. The whole reply is stored in
+            // ResponseBody, as no locality model exists.
             ServiceResponse serviceResponse = new ServiceResponse();
 
             try
@@ -318,7 +318,7 @@ namespace Data.services.Delegate
                             // string "0" means success.
                             if (jObjectValidation["Body"]["CodigoResultado"].ToString() == "0")
                             {
-                                LocalityByMunicipalityRequest response = JsonConvert.DeserializeObject<LocalityByMunicipalityRequest>(responseContent);
+                                JObject response = JsonConvert.DeserializeObject<JObject>(responseContent);
 
                                 serviceResponse.Message = requestClientRetrieve.StatusCode.ToString();
                                 serviceResponse.ResponseBody = response;
