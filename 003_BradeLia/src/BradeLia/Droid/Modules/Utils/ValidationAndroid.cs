@@ -76,8 +76,8 @@ namespace BradeLia.Droid.Modules.Utils
         }
 
         /// <summary>
-        /// Used by the unregistered-user dialog. Nothing in this file assigns it, so the dialog's
-        /// primary action does nothing while this is null.
+        /// Used by the unregistered-user dialog: the view of the last username recovery by
+        /// document, set by NavigationRecoverUsername.
         /// </summary>
         static IUsernameRecoveryEnterDocumentView viewUsernameRecoveryEnterDocumentView;
 
@@ -606,6 +606,7 @@ namespace BradeLia.Droid.Modules.Utils
         /// </summary>
         public static async void NavigationRecoverUsername(Activity activity, string typeDocument, string txtDocument, IUsernameRecoveryEnterDocumentView view)
         {
+            viewUsernameRecoveryEnterDocumentView = view;
             LoadingDialog.ViewDialogoLoading(activity);
 
             // Clears the previous user's usernames so a failed lookup does not reuse them.

@@ -501,6 +501,7 @@ namespace JallaRix.Droid.Modules.Utils
         /// </summary>
         public static async void NavigationRecoverUsername(Activity activity, String typeDocument, String txtDocument, IUsernameRecoveryEnterDocumentView view)
         {
+            viewUsernameRecoveryEnterDocumentView = view;
             LoadingDialog.ViewDialogoLoading(activity);
 
             if (!(DataManager.usernames == null))
