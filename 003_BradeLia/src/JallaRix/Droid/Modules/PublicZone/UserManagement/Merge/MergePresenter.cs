@@ -129,7 +129,7 @@ namespace JallaRix.Droid.Modules.PublicZone.UserManagement.Merge
                     }
 
                     // A transport failure shows the error and stops the remaining accounts. A body
-                    // with success false only clears the flag and the loop goes on.
+                    // with success false shows the error too, and the loop goes on.
                     if (response.Success)
                     {
                         // The body is serialized and then deserialized again to turn the untyped
@@ -139,6 +139,7 @@ namespace JallaRix.Droid.Modules.PublicZone.UserManagement.Merge
                         if (!verifyOTPResponse.success)
                         {
                             successAllAccounts = false;
+                            ValidationAndroid.ShowErrorMessage(response, activity);
                         }
                     }
                     else
