@@ -112,15 +112,15 @@ namespace BradeLia.Droid.Modules.PrivateZone.PaymentLocations.Presenter
             var city = view?.GetCitySelected();
             var category = view?.GetCategorySelected();
 
-            // A point is kept if its city matches or, failing that, its category matches. This is
-            // an OR, not an AND. Item.Ciudad or Tipo being null throws before the try.
+            // With both chosen, a point is kept if its city and its category match; with one, if
+            // that one matches. Item.Ciudad or Tipo being null throws before the try.
             paymentLocationList.ForEach(item => {
                 var city_found = item.Ciudad.Equals(city);
                 var type_found = item.Tipo.Equals(category);
                 try {
-                    if (city_found) {
+                    if (city_found && (type_found || string.IsNullOrEmpty(category))) {
                         selectedPointList.Add(item);
-                    } else if (type_found) {
+                    } else if (type_found && string.IsNullOrEmpty(city)) {
                             selectedPointList.Add(item);
                     }
                 } catch(Exception ex) {
