@@ -445,11 +445,9 @@ namespace BradeLia.Droid.Modules.PrivateZone.MoreServices.TitularityChange.Titul
             {
                 foreach (var item in _view.GetPaymentVoucherBase64())
                 {
-                    // Each voucher's description is changed in place and the document is appended
-                    // to the list, so calling this again on the same list would add the documents
-                    // twice.
-                    item.Descripcion = "Comprovante_Pagamento_" + item.Descripcion;
-                    listaDocumento.Add(item);
+                    // A copy of each voucher, its description prefixed, is appended to the list, so
+                    // calling this again on the same list would add the documents twice.
+                    listaDocumento.Add(new ChangeSupplyOwnerListaDocumento { Tipo = item.Tipo, Descripcion = "Comprovante_Pagamento_" + item.Descripcion, Adjunto = item.Adjunto });
                 }
             }
             return listaDocumento;

@@ -450,15 +450,14 @@ namespace JallaRix.Droid.Modules.PrivateZone.MoreServices.TitularityChange.Titul
         List<ChangeSupplyOwnerListaDocumento> LoadListDocument(List<ChangeSupplyOwnerListaDocumento> listaDocumento)
         {
             // Calls the view twice; both calls are expected to return the same items, which are
-            // changed in place.
+            // copied, so the view's own items keep their descriptions.
             if(_view.GetPaymentVoucherBase64()?.Count() > 0)
             {
                 foreach (var item in _view.GetPaymentVoucherBase64())
                 {
                     // Example: a description "a.pdf" becomes "Comprovante_Pagamento_a.pdf".
-                    item.Descripcion =  "Comprovante_Pagamento_" +
-                                        item.Descripcion;
-                    listaDocumento.Add(item);
+                    listaDocumento.Add(new ChangeSupplyOwnerListaDocumento { Tipo = item.Tipo, Descripcion = "Comprovante_Pagamento_" +
+                                        item.Descripcion, Adjunto = item.Adjunto });
                 }
             }
             return listaDocumento;
