@@ -1,6 +1,8 @@
 using System;
 using System.Linq;
+using Android.Content.Res;
 using Android.OS;
+using Android.Widget;
 using AndroidHost;
 using Common.functions;
 using Data.models.Response.User.Retrieve;
@@ -53,6 +55,8 @@ namespace BradeLia.Tests
             Assert.Equal("userRegistryFragment", device.Destination);
             Assert.Contains("#txtCheckInPhone \"" + phone + "\"", form);
             device.Execute("type txtCheckInPassword " + password);
+            var next = (Button)device.Activity.FindViewById(ResourceTable.IdOf("Id", "btnCheckInNext"));
+            Assert.Equal(ResourceTable.Color(ResourceTable.IdOf("Color", "gray_text")), next.CurrentTextColor);
             device.Execute("type txtCheckInReenterPassword " + password);
             device.Execute("check termsAndConditionCheck");
             device.Execute("tap consentAcceptButton");

@@ -497,7 +497,7 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.Register.CheckIn.Pres
         private void disableNextButton(Context context, Button btnCheckInNext)
         {
             btnCheckInNext.Background = context.Resources.GetDrawable(Resource.Drawable.light_gray_button_btn_color);
-            btnCheckInNext.SetTextColor(context.Resources.GetColor(2131099726));
+            btnCheckInNext.SetTextColor(context.Resources.GetColor(Resource.Color.gray_text));
             btnCheckInNext.Enabled = false;
         }
 
