@@ -196,7 +196,7 @@ namespace BradeLia.Droid.Modules.PrivateZone.Emergency.ReportNoLight.Fragment
 
         public string[] GetReasonsCodeTexts()
         {
-            return Resources.GetStringArray(Resource.Array.report_no_light_reasons);
+            return ReportNoLightConstants.Request.SUB_REASON_ARRAY;
         }
 
         public string GetObservation()

@@ -183,7 +183,7 @@ namespace JallaRix.Droid.Modules.PrivateZone.Emergency.ReportNoLight.Fragment
         public string[] GetReasonsTexts() => Resources.GetStringArray(Resource.Array.report_no_light_reason);
         public string GetReasonSelected() => report_no_light_reason.Text;
 
-        public string[] GetReasonsCodeTexts() => Resources.GetStringArray(Resource.Array.report_no_light_reason);
+        public string[] GetReasonsCodeTexts() => ReportNoLightConstants.Request.SUB_REASON_ARRAY;
 
         public string GetObservation() => report_no_light_input_observation.Text;
 
