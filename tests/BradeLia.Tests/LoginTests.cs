@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using Android.Content.Res;
 using Android.OS;
 using AndroidHost;
 using Common.functions;
@@ -53,6 +54,7 @@ namespace BradeLia.Tests
         {
             device.Execute("tap btnPhoneSelect");
             device.Execute("tap btnMailSelect");
+            Assert.Equal(ResourceTable.Color(ResourceTable.IdOf("Color", "colorLogin")), device.Activity.FindViewById(2131427667).BackgroundColor);
             Login("ana.souza@example.com", "Bradelia@2024");
 
             Assert.Equal("resumeFragment", device.Destination);

@@ -89,7 +89,7 @@ namespace BradeLia.Droid.Modules.Commons.CustomToolbar
             backButtonPrimaryColor.Visibility = ViewStates.Visible;
             toolbarLogoEvvanix.Visibility = ViewStates.Visible;
             helpLinearLayout.Visibility = ViewStates.Visible;
-            container.SetBackgroundColor(Resources.GetColor(2131099767));
+            container.SetBackgroundColor(Resources.GetColor(Resource.Color.colorLogin));
         }
 
         /// <summary>
@@ -102,7 +102,7 @@ namespace BradeLia.Droid.Modules.Commons.CustomToolbar
             backButtonPrimaryColor.Visibility = ViewStates.Visible;
             toolbarLogoEvvanix.Visibility = ViewStates.Visible;
             helpLinearLayout.Visibility = ViewStates.Gone;
-            container.SetBackgroundColor(Resources.GetColor(2131099767));
+            container.SetBackgroundColor(Resources.GetColor(Resource.Color.colorLogin));
         }
 
         public void SetTitle(string setTitle)
@@ -119,8 +119,8 @@ namespace BradeLia.Droid.Modules.Commons.CustomToolbar
             backButton.Click += delegate {
                 if(!deleteMode)
                 {
-                    container.SetBackgroundColor(new Color(ContextCompat.GetColor(Context, 2131099738)));
-                    activity.Window?.SetStatusBarColor(new Color(ContextCompat.GetColor(Context, 2131099738)));
+                    container.SetBackgroundColor(new Color(ContextCompat.GetColor(Context, Resource.Color.colorToolbarGrayLight)));
+                    activity.Window?.SetStatusBarColor(new Color(ContextCompat.GetColor(Context, Resource.Color.colorToolbarGrayLight)));
                 }
                 // This needs the toolbar to sit inside a BaseFragment. FindFragment throws when
                 // there is no hosting fragment.
@@ -135,8 +135,8 @@ namespace BradeLia.Droid.Modules.Commons.CustomToolbar
             backButtonPrimaryColor.Click += delegate {
                 if (!deleteMode)
                 {
-                    container.SetBackgroundColor(new Color(ContextCompat.GetColor(Context, 2131099738)));
-                    activity.Window?.SetStatusBarColor(new Color(ContextCompat.GetColor(Context, 2131099738)));
+                    container.SetBackgroundColor(new Color(ContextCompat.GetColor(Context, Resource.Color.colorToolbarGrayLight)));
+                    activity.Window?.SetStatusBarColor(new Color(ContextCompat.GetColor(Context, Resource.Color.colorToolbarGrayLight)));
                 }
                 HideKeyboard();
                 activity.OnBackPressed();
@@ -161,7 +161,7 @@ namespace BradeLia.Droid.Modules.Commons.CustomToolbar
         /// </summary>
         public void SetBackgroundDeleteMode(bool active = true)
         {
-            container.SetBackgroundColor(new Color(ContextCompat.GetColor(Context, active ? 2131099719 : 2131099738)));
+            container.SetBackgroundColor(new Color(ContextCompat.GetColor(Context, active ? Resource.Color.colorPrimary : Resource.Color.colorToolbarGrayLight)));
         }
 
         public void ShowDeleteAction()
