@@ -113,8 +113,9 @@ namespace BradeLia.Droid.Modules.PublicZone.UserManagement.Merge
 
         /// <summary>
         /// Accounts are merged one after another; the first transport failure shows its error and
-        /// stops the loop, while a reply with success false shows its error, marks the batch failed and
-        /// carries on with the rest. With no connection nothing happens and no message is shown.
+        /// stops the loop, while a reply with success false shows its error, marks the batch
+        /// failed and carries on with the rest. With no connection nothing happens and no message
+        /// is shown.
         /// </summary>
         private async Task MergeService(Activity activity)
         {

@@ -456,8 +456,7 @@ namespace JallaRix.Droid.Modules.PrivateZone.MoreServices.TitularityChange.Titul
                 foreach (var item in _view.GetPaymentVoucherBase64())
                 {
                     // Example: a description "a.pdf" becomes "Comprovante_Pagamento_a.pdf".
-                    listaDocumento.Add(new ChangeSupplyOwnerListaDocumento { Tipo = item.Tipo, Descripcion = "Comprovante_Pagamento_" +
-                                        item.Descripcion, Adjunto = item.Adjunto });
+                    listaDocumento.Add(new ChangeSupplyOwnerListaDocumento { Tipo = item.Tipo, Descripcion = "Comprovante_Pagamento_" + item.Descripcion, Adjunto = item.Adjunto });
                 }
             }
             return listaDocumento;
